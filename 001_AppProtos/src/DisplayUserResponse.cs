@@ -1,0 +1,40 @@
+using System;
+using ProtoBuf;
+
+namespace AppProtos
+{
+    [Serializable, ProtoContract(Name="DisplayUserResponse")]
+    public class DisplayUserResponse : IExtensible
+    {
+        [ProtoMember(1, IsRequired = false, Name="payloadSecurity", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(default(PayloadSecurity))]
+        public PayloadSecurity payloadSecurity
+        {
+            get { return _payloadSecurity; }
+            set { _payloadSecurity = value; }
+        }
+        private PayloadSecurity _payloadSecurity;
+
+        [ProtoMember(2, IsRequired = false, Name="error", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(default(Error))]
+        public Error error
+        {
+            get { return _error; }
+            set { _error = value; }
+        }
+        private Error _error;
+
+        [ProtoMember(3, IsRequired = false, Name="user", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(default(User))]
+        public User user
+        {
+            get { return _user; }
+            set { _user = value; }
+        }
+        private User _user;
+
+        private IExtension extensionObject;
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

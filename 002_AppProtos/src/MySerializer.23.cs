@@ -1,0 +1,641 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using AppProtos;
+
+public sealed partial class MySerializer : TypeModel
+{
+	private static SaveCribItemRequest ReadSaveCribItemRequest(SaveCribItemRequest obj, ProtoReader protoReader)
+	{
+		int num;
+		while ((num = protoReader.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SaveCribItemRequest(), protoReader);
+				}
+				SubItemToken token = ProtoReader.StartSubItem(protoReader);
+				PayloadSecurity payloadSecurity = MySerializer.ReadPayloadSecurity(obj.payloadSecurity, protoReader);
+				ProtoReader.EndSubItem(token, protoReader);
+				if (payloadSecurity != null)
+				{
+					obj.payloadSecurity = payloadSecurity;
+				}
+				continue;
+			}
+			if (num == 2)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SaveCribItemRequest(), protoReader);
+				}
+				List<Room> list = obj.rooms ?? new List<Room>();
+				int fieldNumber = protoReader.FieldNumber;
+				do
+				{
+					SubItemToken token = ProtoReader.StartSubItem(protoReader);
+					Room item = MySerializer.ReadRoom(null, protoReader);
+					ProtoReader.EndSubItem(token, protoReader);
+					list.Add(item);
+				}
+				while (protoReader.TryReadFieldHeader(fieldNumber));
+				continue;
+			}
+			if (obj == null)
+			{
+				ProtoReader.NoteObject(obj = new SaveCribItemRequest(), protoReader);
+			}
+			protoReader.AppendExtensionData(obj);
+		}
+		if (obj == null)
+		{
+			ProtoReader.NoteObject(obj = new SaveCribItemRequest(), protoReader);
+		}
+		return obj;
+	}
+
+	private static void WriteSaveCribItemResponse(SaveCribItemResponse obj, ProtoWriter protoWriter)
+	{
+		if (obj.GetType() != typeof(SaveCribItemResponse))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(SaveCribItemResponse), obj.GetType());
+		}
+		PayloadSecurity payloadSecurity = obj.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, protoWriter);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, protoWriter);
+			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
+			ProtoWriter.EndSubItem(token, protoWriter);
+		}
+		Error error = obj.error;
+		if (error != null)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, protoWriter);
+			SubItemToken token2 = ProtoWriter.StartSubItem(error, protoWriter);
+			MySerializer.WriteError(error, protoWriter);
+			ProtoWriter.EndSubItem(token2, protoWriter);
+		}
+		List<Room> rooms = obj.rooms;
+		if (rooms != null)
+		{
+			using (List<Room>.Enumerator enumerator = rooms.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					Room room = enumerator.Current;
+					ProtoWriter.WriteFieldHeader(3, WireType.String, protoWriter);
+					SubItemToken token3 = ProtoWriter.StartSubItem(room, protoWriter);
+					MySerializer.WriteRoom(room, protoWriter);
+					ProtoWriter.EndSubItem(token3, protoWriter);
+				}
+			}
+		}
+		ProtoWriter.AppendExtensionData(obj, protoWriter);
+	}
+
+	private static SaveCribItemResponse ReadSaveCribItemResponse(SaveCribItemResponse obj, ProtoReader protoReader)
+	{
+		int num;
+		while ((num = protoReader.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
+				}
+				SubItemToken token = ProtoReader.StartSubItem(protoReader);
+				PayloadSecurity payloadSecurity = MySerializer.ReadPayloadSecurity(obj.payloadSecurity, protoReader);
+				ProtoReader.EndSubItem(token, protoReader);
+				if (payloadSecurity != null)
+				{
+					obj.payloadSecurity = payloadSecurity;
+				}
+				continue;
+			}
+			if (num == 2)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
+				}
+				SubItemToken token2 = ProtoReader.StartSubItem(protoReader);
+				Error error = MySerializer.ReadError(obj.error, protoReader);
+				ProtoReader.EndSubItem(token2, protoReader);
+				if (error != null)
+				{
+					obj.error = error;
+				}
+				continue;
+			}
+			if (num == 3)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
+				}
+				List<Room> list = obj.rooms ?? new List<Room>();
+				int fieldNumber = protoReader.FieldNumber;
+				do
+				{
+					SubItemToken token3 = ProtoReader.StartSubItem(protoReader);
+					Room item = MySerializer.ReadRoom(null, protoReader);
+					ProtoReader.EndSubItem(token3, protoReader);
+					list.Add(item);
+				}
+				while (protoReader.TryReadFieldHeader(fieldNumber));
+				continue;
+			}
+			if (obj == null)
+			{
+				ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
+			}
+			protoReader.AppendExtensionData(obj);
+		}
+		if (obj == null)
+		{
+			ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
+		}
+		return obj;
+	}
+
+	private static void WriteSearchAlbumsRequest(SearchAlbumsRequest obj, ProtoWriter protoWriter)
+	{
+		if (obj.GetType() != typeof(SearchAlbumsRequest))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(SearchAlbumsRequest), obj.GetType());
+		}
+		PayloadSecurity payloadSecurity = obj.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, protoWriter);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, protoWriter);
+			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
+			ProtoWriter.EndSubItem(token, protoWriter);
+		}
+		string text = obj.searchWords;
+		if (text != null && text != "")
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, protoWriter);
+			ProtoWriter.WriteString(text, protoWriter);
+		}
+		SearchType searchType = obj.seachType;
+		if (searchType != SearchType.WORD_YEXIN_SINGER)
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
+			switch (searchType)
+			{
+			case SearchType.WORD_YEXIN_SINGER:
+				ProtoWriter.WriteInt32(0, protoWriter);
+				break;
+			case SearchType.WORD_SINGER:
+				ProtoWriter.WriteInt32(1, protoWriter);
+				break;
+			case SearchType.WORD_BOOKMISC:
+				ProtoWriter.WriteInt32(2, protoWriter);
+				break;
+			default:
+				ProtoWriter.ThrowEnumException(protoWriter, searchType);
+				break;
+			}
+		}
+		SortType sortType = obj.sortType;
+		if (sortType != SortType.SORT_NEW)
+		{
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, protoWriter);
+			switch (sortType)
+			{
+			case SortType.SORT_NEW:
+				ProtoWriter.WriteInt32(0, protoWriter);
+				break;
+			case SortType.SORT_BOOM:
+				ProtoWriter.WriteInt32(1, protoWriter);
+				break;
+			case SortType.SORT_POPULAR:
+				ProtoWriter.WriteInt32(2, protoWriter);
+				break;
+			default:
+				ProtoWriter.ThrowEnumException(protoWriter, sortType);
+				break;
+			}
+		}
+		int index = obj.index;
+		if (index != 0)
+		{
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, protoWriter);
+			ProtoWriter.WriteInt32(index, protoWriter);
+		}
+		int pageSize = obj.pageSize;
+		if (pageSize != 10)
+		{
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, protoWriter);
+			ProtoWriter.WriteInt32(pageSize, protoWriter);
+		}
+		ProtoWriter.AppendExtensionData(obj, protoWriter);
+	}
+
+	private static SearchAlbumsRequest ReadSearchAlbumsRequest(SearchAlbumsRequest obj, ProtoReader protoReader)
+	{
+		SearchType searchType = SearchType.WORD_YEXIN_SINGER;
+		SortType sortType = SortType.SORT_NEW;
+		int num;
+		while ((num = protoReader.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				SubItemToken token = ProtoReader.StartSubItem(protoReader);
+				PayloadSecurity payloadSecurity = MySerializer.ReadPayloadSecurity(obj.payloadSecurity, protoReader);
+				ProtoReader.EndSubItem(token, protoReader);
+				if (payloadSecurity != null)
+				{
+					obj.payloadSecurity = payloadSecurity;
+				}
+				continue;
+			}
+			if (num == 2)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				string text = protoReader.ReadString();
+				if (text != null)
+				{
+					obj.searchWords = text;
+				}
+				continue;
+			}
+			if (num == 3)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				int num2 = protoReader.ReadInt32();
+				switch (num2)
+				{
+				case 0:
+					searchType = SearchType.WORD_YEXIN_SINGER;
+					break;
+				case 1:
+					searchType = SearchType.WORD_SINGER;
+					break;
+				case 2:
+					searchType = SearchType.WORD_BOOKMISC;
+					break;
+				default:
+					protoReader.ThrowEnumException(typeof(SearchType), num2);
+					break;
+				}
+				obj.seachType = searchType;
+				continue;
+			}
+			if (num == 4)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				int num3 = protoReader.ReadInt32();
+				switch (num3)
+				{
+				case 0:
+					sortType = SortType.SORT_NEW;
+					break;
+				case 1:
+					sortType = SortType.SORT_BOOM;
+					break;
+				case 2:
+					sortType = SortType.SORT_POPULAR;
+					break;
+				default:
+					protoReader.ThrowEnumException(typeof(SortType), num3);
+					break;
+				}
+				obj.sortType = sortType;
+				continue;
+			}
+			if (num == 5)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				int index = protoReader.ReadInt32();
+				obj.index = index;
+				continue;
+			}
+			if (num == 6)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+				}
+				int pageSize = protoReader.ReadInt32();
+				obj.pageSize = pageSize;
+				continue;
+			}
+			if (obj == null)
+			{
+				ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+			}
+			protoReader.AppendExtensionData(obj);
+		}
+		if (obj == null)
+		{
+			ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
+		}
+		return obj;
+	}
+
+	private static void WriteSearchAlbumsResponse(SearchAlbumsResponse obj, ProtoWriter protoWriter)
+	{
+		if (obj.GetType() != typeof(SearchAlbumsResponse))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(SearchAlbumsResponse), obj.GetType());
+		}
+		PayloadSecurity payloadSecurity = obj.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, protoWriter);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, protoWriter);
+			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
+			ProtoWriter.EndSubItem(token, protoWriter);
+		}
+		List<Album> albums = obj.albums;
+		if (albums != null)
+		{
+			using (List<Album>.Enumerator enumerator = albums.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					Album album = enumerator.Current;
+					ProtoWriter.WriteFieldHeader(2, WireType.String, protoWriter);
+					SubItemToken token2 = ProtoWriter.StartSubItem(album, protoWriter);
+					MySerializer.WriteAlbum(album, protoWriter);
+					ProtoWriter.EndSubItem(token2, protoWriter);
+				}
+			}
+		}
+		ProtoWriter.AppendExtensionData(obj, protoWriter);
+	}
+
+	private static SearchAlbumsResponse ReadSearchAlbumsResponse(SearchAlbumsResponse obj, ProtoReader protoReader)
+	{
+		int num;
+		while ((num = protoReader.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsResponse(), protoReader);
+				}
+				SubItemToken token = ProtoReader.StartSubItem(protoReader);
+				PayloadSecurity payloadSecurity = MySerializer.ReadPayloadSecurity(obj.payloadSecurity, protoReader);
+				ProtoReader.EndSubItem(token, protoReader);
+				if (payloadSecurity != null)
+				{
+					obj.payloadSecurity = payloadSecurity;
+				}
+				continue;
+			}
+			if (num == 2)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchAlbumsResponse(), protoReader);
+				}
+				List<Album> list = obj.albums ?? new List<Album>();
+				int fieldNumber = protoReader.FieldNumber;
+				do
+				{
+					SubItemToken token2 = ProtoReader.StartSubItem(protoReader);
+					Album item = MySerializer.ReadAlbum(null, protoReader);
+					ProtoReader.EndSubItem(token2, protoReader);
+					list.Add(item);
+				}
+				while (protoReader.TryReadFieldHeader(fieldNumber));
+				continue;
+			}
+			if (obj == null)
+			{
+				ProtoReader.NoteObject(obj = new SearchAlbumsResponse(), protoReader);
+			}
+			protoReader.AppendExtensionData(obj);
+		}
+		if (obj == null)
+		{
+			ProtoReader.NoteObject(obj = new SearchAlbumsResponse(), protoReader);
+		}
+		return obj;
+	}
+
+	private static void WriteSearchGuildRequest(SearchGuildRequest obj, ProtoWriter protoWriter)
+	{
+		if (obj.GetType() != typeof(SearchGuildRequest))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(SearchGuildRequest), obj.GetType());
+		}
+		PayloadSecurity payloadSecurity = obj.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, protoWriter);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, protoWriter);
+			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
+			ProtoWriter.EndSubItem(token, protoWriter);
+		}
+		int limitCount = obj.limitCount;
+		if (limitCount != 0)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, protoWriter);
+			ProtoWriter.WriteInt32(limitCount, protoWriter);
+		}
+		string text = obj.searchKey;
+		if (text != null && text != "")
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.String, protoWriter);
+			ProtoWriter.WriteString(text, protoWriter);
+		}
+		ProtoWriter.AppendExtensionData(obj, protoWriter);
+	}
+
+	private static SearchGuildRequest ReadSearchGuildRequest(SearchGuildRequest obj, ProtoReader protoReader)
+	{
+		int num;
+		while ((num = protoReader.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
+				}
+				SubItemToken token = ProtoReader.StartSubItem(protoReader);
+				PayloadSecurity payloadSecurity = MySerializer.ReadPayloadSecurity(obj.payloadSecurity, protoReader);
+				ProtoReader.EndSubItem(token, protoReader);
+				if (payloadSecurity != null)
+				{
+					obj.payloadSecurity = payloadSecurity;
+				}
+				continue;
+			}
+			if (num == 2)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
+				}
+				int limitCount = protoReader.ReadInt32();
+				obj.limitCount = limitCount;
+				continue;
+			}
+			if (num == 3)
+			{
+				if (obj == null)
+				{
+					ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
+				}
+				string text = protoReader.ReadString();
+				if (text != null)
+				{
+					obj.searchKey = text;
+				}
+				continue;
+			}
+			if (obj == null)
+			{
+				ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
+			}
+			protoReader.AppendExtensionData(obj);
+		}
+		if (obj == null)
+		{
+			ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
+		}
+		return obj;
+	}
+
+	private static void WriteSearchGuildResponse(SearchGuildResponse obj, ProtoWriter protoWriter)
+	{
+		if (obj.GetType() != typeof(SearchGuildResponse))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(SearchGuildResponse), obj.GetType());
+		}
+		PayloadSecurity payloadSecurity = obj.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, protoWriter);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, protoWriter);
+			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
+			ProtoWriter.EndSubItem(token, protoWriter);
+		}
+		List<Guild> guilds = obj.guilds;
+		if (guilds != null)
+		{
+			using (List<Guild>.Enumerator enumerator = guilds.GetEnumerator())
+			{
+				while (enumerator.MoveNext())
+				{
+					Guild guild = enumerator.Current;
+					ProtoWriter.WriteFieldHeader(2, WireType.String, protoWriter);
+					SubItemToken token2 = ProtoWriter.StartSubItem(guild, protoWriter);
+					MySerializer.WriteGuild(guild, protoWriter);
+					ProtoWriter.EndSubItem(token2, protoWriter);
+				}
+			}
+		}
+		GuildCode retVal = obj.retVal;
+		if (retVal != GuildCode.OK)
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
+			switch (retVal)
+			{
+			case GuildCode.OK:
+				ProtoWriter.WriteInt32(1, protoWriter);
+				break;
+			case GuildCode.FRIEND:
+				ProtoWriter.WriteInt32(2, protoWriter);
+				break;
+			case GuildCode.YOURSELF:
+				ProtoWriter.WriteInt32(3, protoWriter);
+				break;
+			case GuildCode.ALREADY_APPLIED:
+				ProtoWriter.WriteInt32(4, protoWriter);
+				break;
+			case GuildCode.GUILD_NOT_EXISTS:
+				ProtoWriter.WriteInt32(5, protoWriter);
+				break;
+			case GuildCode.MODIFY_LIMIT:
+				ProtoWriter.WriteInt32(6, protoWriter);
+				break;
+			case GuildCode.GUILD_BATTLE:
+				ProtoWriter.WriteInt32(7, protoWriter);
+				break;
+			case GuildCode.OUT_OF_RULE:
+				ProtoWriter.WriteInt32(8, protoWriter);
+				break;
+			case GuildCode.SMOOI_TIMESTAMP:
+				ProtoWriter.WriteInt32(9, protoWriter);
+				break;
+			case GuildCode.GIFT_NOT_ENOUGH:
+				ProtoWriter.WriteInt32(10, protoWriter);
+				break;
+			case GuildCode.GIFT_MAX:
+				ProtoWriter.WriteInt32(11, protoWriter);
+				break;
+			case GuildCode.STENCIL_MAX:
+				ProtoWriter.WriteInt32(12, protoWriter);
+				break;
+			case GuildCode.OTHERS_MAX:
+				ProtoWriter.WriteInt32(13, protoWriter);
+				break;
+			case GuildCode.GUILD_CONFIG_CREATE:
+				ProtoWriter.WriteInt32(14, protoWriter);
+				break;
+			case GuildCode.GUILD_SMOOI_ARG:
+				ProtoWriter.WriteInt32(15, protoWriter);
+				break;
+			case GuildCode.GUILD_SUCCESS:
+				ProtoWriter.WriteInt32(16, protoWriter);
+				break;
+			case GuildCode.GUILD_HAS_GUILD:
+				ProtoWriter.WriteInt32(17, protoWriter);
+				break;
+			case GuildCode.GUILD_ALREADY_APPLIED:
+				ProtoWriter.WriteInt32(18, protoWriter);
+				break;
+			case GuildCode.GUILD_ADMIN_NO_PERMESSION:
+				ProtoWriter.WriteInt32(19, protoWriter);
+				break;
+			case GuildCode.GUILD_INVALID_USER:
+				ProtoWriter.WriteInt32(20, protoWriter);
+				break;
+			case GuildCode.GUILD_USER_APPLICATION_FAILD:
+				ProtoWriter.WriteInt32(21, protoWriter);
+				break;
+			case GuildCode.GUILD_ADMIN_APPLICATION_FAILD:
+				ProtoWriter.WriteInt32(22, protoWriter);
+				break;
+			case GuildCode.GUILD_DISBAND:
+				ProtoWriter.WriteInt32(23, protoWriter);
+				break;
+			case GuildCode.GUILD_HAS_BATTLE:
+				ProtoWriter.WriteInt32(24, protoWriter);
+				break;
+			default:
+				ProtoWriter.ThrowEnumException(protoWriter, retVal);
+				break;
+			}
+		}
+		ProtoWriter.AppendExtensionData(obj, protoWriter);
+	}
+}

@@ -1,0 +1,947 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+public sealed partial class MySerializer : TypeModel
+{
+	private static global::AppProtos.Album ReadAlbum(global::AppProtos.Album a, ProtoReader b)
+	{
+		int num;
+		while ((num = b.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album, b);
+					a = album;
+				}
+				string text = b.ReadString();
+				if (text != null)
+				{
+					a.id = text;
+				}
+			}
+			else if (num == 2)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album2 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album2, b);
+					a = album2;
+				}
+				string text2 = b.ReadString();
+				if (text2 != null)
+				{
+					a.authorId = text2;
+				}
+			}
+			else if (num == 3)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album3 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album3, b);
+					a = album3;
+				}
+				List<byte[]> list = a.content;
+				if (list == null)
+				{
+					list = new List<byte[]>();
+				}
+				int fieldNumber = b.FieldNumber;
+				do
+				{
+					list.Add(ProtoReader.AppendBytes(null, b));
+				}
+				while (b.TryReadFieldHeader(fieldNumber));
+			}
+			else if (num == 4)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album4 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album4, b);
+					a = album4;
+				}
+				double num2 = b.ReadDouble();
+				a.finalScore = num2;
+			}
+			else if (num == 5)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album5 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album5, b);
+					a = album5;
+				}
+				int num3 = b.ReadInt32();
+				a.finalGlobalRank = num3;
+			}
+			else if (num == 6)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album6 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album6, b);
+					a = album6;
+				}
+				int num3 = b.ReadInt32();
+				a.finalBracketRank = num3;
+			}
+			else if (num == 7)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album7 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album7, b);
+					a = album7;
+				}
+				string text3 = b.ReadString();
+				if (text3 != null)
+				{
+					a.bracketKey = text3;
+				}
+			}
+			else if (num == 8)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album8 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album8, b);
+					a = album8;
+				}
+				double num2 = b.ReadDouble();
+				a.baseSales = num2;
+			}
+			else if (num == 9)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album9 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album9, b);
+					a = album9;
+				}
+				int num3 = b.ReadInt32();
+				a.bracketWeight = num3;
+			}
+			else if (num == 10)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album10 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album10, b);
+					a = album10;
+				}
+				bool flag = b.ReadBoolean();
+				a.banned = flag;
+			}
+			else if (num == 11)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album11 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album11, b);
+					a = album11;
+				}
+				long num4 = b.ReadInt64();
+				a.dateCreated = num4;
+			}
+			else if (num == 12)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album12 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album12, b);
+					a = album12;
+				}
+				long num4 = b.ReadInt64();
+				a.dateLastUpdated = num4;
+			}
+			else if (num == 13)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album13 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album13, b);
+					a = album13;
+				}
+				long num4 = b.ReadInt64();
+				a.datePublished = num4;
+			}
+			else if (num == 14)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album14 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album14, b);
+					a = album14;
+				}
+				int num3 = b.ReadInt32();
+				a.popularIndex = num3;
+			}
+			else if (num == 15)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album15 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album15, b);
+					a = album15;
+				}
+				string text4 = b.ReadString();
+				if (text4 != null)
+				{
+					a.songName = text4;
+				}
+			}
+			else if (num == 16)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album16 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album16, b);
+					a = album16;
+				}
+				string text5 = b.ReadString();
+				if (text5 != null)
+				{
+					a.genre = text5;
+				}
+			}
+			else if (num == 17)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album17 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album17, b);
+					a = album17;
+				}
+				string text6 = b.ReadString();
+				if (text6 != null)
+				{
+					a.globalKey = text6;
+				}
+			}
+			else if (num == 18)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album18 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album18, b);
+					a = album18;
+				}
+				int num3 = b.ReadInt32();
+				a.finalVoteCounter = num3;
+			}
+			else if (num == 19)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album19 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album19, b);
+					a = album19;
+				}
+				int num3 = b.ReadInt32();
+				a.projectSales = num3;
+			}
+			else if (num == 20)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album20 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album20, b);
+					a = album20;
+				}
+				List<byte[]> list2 = a.frameOne;
+				if (list2 == null)
+				{
+					list2 = new List<byte[]>();
+				}
+				int fieldNumber2 = b.FieldNumber;
+				do
+				{
+					list2.Add(ProtoReader.AppendBytes(null, b));
+				}
+				while (b.TryReadFieldHeader(fieldNumber2));
+			}
+			else if (num == 21)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album21 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album21, b);
+					a = album21;
+				}
+				List<byte[]> list3 = a.frameTwo;
+				if (list3 == null)
+				{
+					list3 = new List<byte[]>();
+				}
+				int fieldNumber3 = b.FieldNumber;
+				do
+				{
+					list3.Add(ProtoReader.AppendBytes(null, b));
+				}
+				while (b.TryReadFieldHeader(fieldNumber3));
+			}
+			else if (num == 22)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album22 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album22, b);
+					a = album22;
+				}
+				List<byte[]> list4 = a.frameThree;
+				if (list4 == null)
+				{
+					list4 = new List<byte[]>();
+				}
+				int fieldNumber4 = b.FieldNumber;
+				do
+				{
+					list4.Add(ProtoReader.AppendBytes(null, b));
+				}
+				while (b.TryReadFieldHeader(fieldNumber4));
+			}
+			else if (num == 23)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album23 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album23, b);
+					a = album23;
+				}
+				List<byte[]> list5 = a.frameFour;
+				if (list5 == null)
+				{
+					list5 = new List<byte[]>();
+				}
+				int fieldNumber5 = b.FieldNumber;
+				do
+				{
+					list5.Add(ProtoReader.AppendBytes(null, b));
+				}
+				while (b.TryReadFieldHeader(fieldNumber5));
+			}
+			else if (num == 24)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album24 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album24, b);
+					a = album24;
+				}
+				string text7 = b.ReadString();
+				if (text7 != null)
+				{
+					a.creatorName = text7;
+				}
+			}
+			else if (num == 25)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album25 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album25, b);
+					a = album25;
+				}
+				int num3 = b.ReadInt32();
+				a.finalBracketAlbumCount = num3;
+			}
+			else if (num == 26)
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album26 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album26, b);
+					a = album26;
+				}
+				string text8 = b.ReadString();
+				if (text8 != null)
+				{
+					a.guildName = text8;
+				}
+			}
+			else
+			{
+				if (a == null)
+				{
+					global::AppProtos.Album album27 = new global::AppProtos.Album();
+					ProtoReader.NoteObject(album27, b);
+					a = album27;
+				}
+				b.AppendExtensionData(a);
+			}
+		}
+		if (a == null)
+		{
+			global::AppProtos.Album album28 = new global::AppProtos.Album();
+			ProtoReader.NoteObject(album28, b);
+			a = album28;
+		}
+		return a;
+	}
+	
+	private static void WriteAnalyticsDataV2(global::AppProtos.AnalyticsDataV2 a, ProtoWriter b)
+	{
+		if (a.GetType() != typeof(global::AppProtos.AnalyticsDataV2))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.AnalyticsDataV2), a.GetType());
+		}
+		global::AppProtos.Environment analyticsEnvironment = a.analyticsEnvironment;
+		if (analyticsEnvironment != global::AppProtos.Environment.DEVELOPMENT)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			switch (analyticsEnvironment)
+			{
+			case global::AppProtos.Environment.DEVELOPMENT:
+				ProtoWriter.WriteInt32(1, b);
+				break;
+			case global::AppProtos.Environment.SANDBOX:
+				ProtoWriter.WriteInt32(2, b);
+				break;
+			case global::AppProtos.Environment.PRODUCTION:
+				ProtoWriter.WriteInt32(3, b);
+				break;
+			default:
+				ProtoWriter.ThrowEnumException(b, analyticsEnvironment);
+				break;
+			}
+		}
+		global::AppProtos.Environment receiptEnvironment = a.receiptEnvironment;
+		if (receiptEnvironment != global::AppProtos.Environment.DEVELOPMENT)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			switch (receiptEnvironment)
+			{
+			case global::AppProtos.Environment.DEVELOPMENT:
+				ProtoWriter.WriteInt32(1, b);
+				break;
+			case global::AppProtos.Environment.SANDBOX:
+				ProtoWriter.WriteInt32(2, b);
+				break;
+			case global::AppProtos.Environment.PRODUCTION:
+				ProtoWriter.WriteInt32(3, b);
+				break;
+			default:
+				ProtoWriter.ThrowEnumException(b, receiptEnvironment);
+				break;
+			}
+		}
+		string analyticsGameId = a.analyticsGameId;
+		if (analyticsGameId != null && analyticsGameId != "")
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.String, b);
+			ProtoWriter.WriteString(analyticsGameId, b);
+		}
+		string localCurrencyCode = a.localCurrencyCode;
+		if (localCurrencyCode != null && localCurrencyCode != "")
+		{
+			ProtoWriter.WriteFieldHeader(4, WireType.String, b);
+			ProtoWriter.WriteString(localCurrencyCode, b);
+		}
+		float localCurrencyAmount = a.localCurrencyAmount;
+		if (localCurrencyAmount != 0f)
+		{
+			ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, b);
+			ProtoWriter.WriteSingle(localCurrencyAmount, b);
+		}
+		ProtoWriter.AppendExtensionData(a, b);
+	}
+	private static global::AppProtos.AnalyticsDataV2 ReadAnalyticsDataV2(global::AppProtos.AnalyticsDataV2 a, ProtoReader b)
+	{
+		global::AppProtos.Environment environment = default(global::AppProtos.Environment);
+		int num;
+		while ((num = b.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV, b);
+					a = analyticsDataV;
+				}
+				int num2 = b.ReadInt32();
+				if (num2 == 1)
+				{
+					environment = global::AppProtos.Environment.DEVELOPMENT;
+				}
+				else if (num2 == 2)
+				{
+					environment = global::AppProtos.Environment.SANDBOX;
+				}
+				else if (num2 == 3)
+				{
+					environment = global::AppProtos.Environment.PRODUCTION;
+				}
+				else
+				{
+					b.ThrowEnumException(typeof(global::AppProtos.Environment), num2);
+				}
+				a.analyticsEnvironment = environment;
+			}
+			else if (num == 2)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV2 = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV2, b);
+					a = analyticsDataV2;
+				}
+				int num3 = b.ReadInt32();
+				if (num3 == 1)
+				{
+					environment = global::AppProtos.Environment.DEVELOPMENT;
+				}
+				else if (num3 == 2)
+				{
+					environment = global::AppProtos.Environment.SANDBOX;
+				}
+				else if (num3 == 3)
+				{
+					environment = global::AppProtos.Environment.PRODUCTION;
+				}
+				else
+				{
+					b.ThrowEnumException(typeof(global::AppProtos.Environment), num3);
+				}
+				a.receiptEnvironment = environment;
+			}
+			else if (num == 3)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV3 = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV3, b);
+					a = analyticsDataV3;
+				}
+				string text = b.ReadString();
+				if (text != null)
+				{
+					a.analyticsGameId = text;
+				}
+			}
+			else if (num == 4)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV4 = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV4, b);
+					a = analyticsDataV4;
+				}
+				string text2 = b.ReadString();
+				if (text2 != null)
+				{
+					a.localCurrencyCode = text2;
+				}
+			}
+			else if (num == 5)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV5 = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV5, b);
+					a = analyticsDataV5;
+				}
+				float num4 = b.ReadSingle();
+				a.localCurrencyAmount = num4;
+			}
+			else
+			{
+				if (a == null)
+				{
+					global::AppProtos.AnalyticsDataV2 analyticsDataV6 = new global::AppProtos.AnalyticsDataV2();
+					ProtoReader.NoteObject(analyticsDataV6, b);
+					a = analyticsDataV6;
+				}
+				b.AppendExtensionData(a);
+			}
+		}
+		if (a == null)
+		{
+			global::AppProtos.AnalyticsDataV2 analyticsDataV7 = new global::AppProtos.AnalyticsDataV2();
+			ProtoReader.NoteObject(analyticsDataV7, b);
+			a = analyticsDataV7;
+		}
+		return a;
+	}
+	private static void WriteAppstoreIapValidationRequest(global::AppProtos.AppstoreIapValidationRequest a, ProtoWriter b)
+	{
+		if (a.GetType() != typeof(global::AppProtos.AppstoreIapValidationRequest))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.AppstoreIapValidationRequest), a.GetType());
+		}
+		string receipt = a.receipt;
+		if (receipt != null && receipt != "")
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+			ProtoWriter.WriteString(receipt, b);
+		}
+		string transactionId = a.transactionId;
+		if (transactionId != null && transactionId != "")
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+			ProtoWriter.WriteString(transactionId, b);
+		}
+		string productId = a.productId;
+		if (productId != null && productId != "")
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.String, b);
+			ProtoWriter.WriteString(productId, b);
+		}
+		global::AppProtos.AnalyticsDataV2 analyticsData = a.analyticsData;
+		if (analyticsData != null)
+		{
+			ProtoWriter.WriteFieldHeader(4, WireType.String, b);
+			SubItemToken token = ProtoWriter.StartSubItem(analyticsData, b);
+			WriteAnalyticsDataV2(analyticsData, b);
+			ProtoWriter.EndSubItem(token, b);
+		}
+		global::AppProtos.IdentifierV2 identifier = a.identifier;
+		if (identifier != null)
+		{
+			ProtoWriter.WriteFieldHeader(5, WireType.String, b);
+			SubItemToken token2 = ProtoWriter.StartSubItem(identifier, b);
+			WriteIdentifierV2(identifier, b);
+			ProtoWriter.EndSubItem(token2, b);
+		}
+		ProtoWriter.AppendExtensionData(a, b);
+	}
+	private static global::AppProtos.AppstoreIapValidationRequest ReadAppstoreIapValidationRequest(global::AppProtos.AppstoreIapValidationRequest a, ProtoReader b)
+	{
+		int num;
+		while ((num = b.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest, b);
+					a = appstoreIapValidationRequest;
+				}
+				string text = b.ReadString();
+				if (text != null)
+				{
+					a.receipt = text;
+				}
+			}
+			else if (num == 2)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest2 = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest2, b);
+					a = appstoreIapValidationRequest2;
+				}
+				string text2 = b.ReadString();
+				if (text2 != null)
+				{
+					a.transactionId = text2;
+				}
+			}
+			else if (num == 3)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest3 = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest3, b);
+					a = appstoreIapValidationRequest3;
+				}
+				string text3 = b.ReadString();
+				if (text3 != null)
+				{
+					a.productId = text3;
+				}
+			}
+			else if (num == 4)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest4 = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest4, b);
+					a = appstoreIapValidationRequest4;
+				}
+				global::AppProtos.AnalyticsDataV2 analyticsDataV = a.analyticsData;
+				SubItemToken token = ProtoReader.StartSubItem(b);
+				global::AppProtos.AnalyticsDataV2 analyticsDataV2 = ReadAnalyticsDataV2(analyticsDataV, b);
+				ProtoReader.EndSubItem(token, b);
+				global::AppProtos.AnalyticsDataV2 analyticsDataV3 = analyticsDataV2;
+				if (analyticsDataV3 != null)
+				{
+					a.analyticsData = analyticsDataV3;
+				}
+			}
+			else if (num == 5)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest5 = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest5, b);
+					a = appstoreIapValidationRequest5;
+				}
+				global::AppProtos.IdentifierV2 identifierV = a.identifier;
+				SubItemToken token2 = ProtoReader.StartSubItem(b);
+				global::AppProtos.IdentifierV2 identifierV2 = ReadIdentifierV2(identifierV, b);
+				ProtoReader.EndSubItem(token2, b);
+				global::AppProtos.IdentifierV2 identifierV3 = identifierV2;
+				if (identifierV3 != null)
+				{
+					a.identifier = identifierV3;
+				}
+			}
+			else
+			{
+				if (a == null)
+				{
+					global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest6 = new global::AppProtos.AppstoreIapValidationRequest();
+					ProtoReader.NoteObject(appstoreIapValidationRequest6, b);
+					a = appstoreIapValidationRequest6;
+				}
+				b.AppendExtensionData(a);
+			}
+		}
+		if (a == null)
+		{
+			global::AppProtos.AppstoreIapValidationRequest appstoreIapValidationRequest7 = new global::AppProtos.AppstoreIapValidationRequest();
+			ProtoReader.NoteObject(appstoreIapValidationRequest7, b);
+			a = appstoreIapValidationRequest7;
+		}
+		return a;
+	}
+	
+	private static void WriteAwardPlayerRequest(global::AppProtos.AwardPlayerRequest a, ProtoWriter b)
+	{
+		if (a.GetType() != typeof(global::AppProtos.AwardPlayerRequest))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.AwardPlayerRequest), a.GetType());
+		}
+		global::AppProtos.PayloadSecurity payloadSecurity = a.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, b);
+			WritePayloadSecurity(payloadSecurity, b);
+			ProtoWriter.EndSubItem(token, b);
+		}
+		List<global::AppProtos.Currency> awardedCurrencies = a.awardedCurrencies;
+		if (awardedCurrencies != null)
+		{
+			List<global::AppProtos.Currency> list = awardedCurrencies;
+			foreach (global::AppProtos.Currency currency in list)
+			{
+				ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+				SubItemToken token2 = ProtoWriter.StartSubItem(currency, b);
+				WriteCurrency(currency, b);
+				ProtoWriter.EndSubItem(token2, b);
+			}
+		}
+		ProtoWriter.AppendExtensionData(a, b);
+	}
+	private static global::AppProtos.AwardPlayerRequest ReadAwardPlayerRequest(global::AppProtos.AwardPlayerRequest a, ProtoReader b)
+	{
+		int num;
+		while ((num = b.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerRequest awardPlayerRequest = new global::AppProtos.AwardPlayerRequest();
+					ProtoReader.NoteObject(awardPlayerRequest, b);
+					a = awardPlayerRequest;
+				}
+				global::AppProtos.PayloadSecurity payloadSecurity = a.payloadSecurity;
+				SubItemToken token = ProtoReader.StartSubItem(b);
+				global::AppProtos.PayloadSecurity payloadSecurity2 = ReadPayloadSecurity(payloadSecurity, b);
+				ProtoReader.EndSubItem(token, b);
+				global::AppProtos.PayloadSecurity payloadSecurity3 = payloadSecurity2;
+				if (payloadSecurity3 != null)
+				{
+					a.payloadSecurity = payloadSecurity3;
+				}
+			}
+			else if (num == 2)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerRequest awardPlayerRequest2 = new global::AppProtos.AwardPlayerRequest();
+					ProtoReader.NoteObject(awardPlayerRequest2, b);
+					a = awardPlayerRequest2;
+				}
+				List<global::AppProtos.Currency> list = a.awardedCurrencies;
+				if (list == null)
+				{
+					list = new List<AppProtos.Currency>();
+				}
+				int fieldNumber = b.FieldNumber;
+				do
+				{
+					SubItemToken token2 = ProtoReader.StartSubItem(b);
+					global::AppProtos.Currency currency = ReadCurrency(null, b);
+					ProtoReader.EndSubItem(token2, b);
+					list.Add(currency);
+				}
+				while (b.TryReadFieldHeader(fieldNumber));
+			}
+			else
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerRequest awardPlayerRequest3 = new global::AppProtos.AwardPlayerRequest();
+					ProtoReader.NoteObject(awardPlayerRequest3, b);
+					a = awardPlayerRequest3;
+				}
+				b.AppendExtensionData(a);
+			}
+		}
+		if (a == null)
+		{
+			global::AppProtos.AwardPlayerRequest awardPlayerRequest4 = new global::AppProtos.AwardPlayerRequest();
+			ProtoReader.NoteObject(awardPlayerRequest4, b);
+			a = awardPlayerRequest4;
+		}
+		return a;
+	}
+	
+	private static void WriteAwardPlayerResponse(global::AppProtos.AwardPlayerResponse a, ProtoWriter b)
+	{
+		if (a.GetType() != typeof(global::AppProtos.AwardPlayerResponse))
+		{
+			TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.AwardPlayerResponse), a.GetType());
+		}
+		global::AppProtos.PayloadSecurity payloadSecurity = a.payloadSecurity;
+		if (payloadSecurity != null)
+		{
+			ProtoWriter.WriteFieldHeader(1, WireType.String, b);
+			SubItemToken token = ProtoWriter.StartSubItem(payloadSecurity, b);
+			WritePayloadSecurity(payloadSecurity, b);
+			ProtoWriter.EndSubItem(token, b);
+		}
+		global::AppProtos.Error error = a.error;
+		if (error != null)
+		{
+			ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+			SubItemToken token2 = ProtoWriter.StartSubItem(error, b);
+			WriteError(error, b);
+			ProtoWriter.EndSubItem(token2, b);
+		}
+		bool success = a.success;
+		if (success)
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteBoolean(success, b);
+		}
+		List<global::AppProtos.Currency> currencies = a.currencies;
+		if (currencies != null)
+		{
+			List<global::AppProtos.Currency> list = currencies;
+			foreach (global::AppProtos.Currency currency in list)
+			{
+				ProtoWriter.WriteFieldHeader(4, WireType.String, b);
+				SubItemToken token3 = ProtoWriter.StartSubItem(currency, b);
+				WriteCurrency(currency, b);
+				ProtoWriter.EndSubItem(token3, b);
+			}
+		}
+		ProtoWriter.AppendExtensionData(a, b);
+	}
+	private static global::AppProtos.AwardPlayerResponse ReadAwardPlayerResponse(global::AppProtos.AwardPlayerResponse a, ProtoReader b)
+	{
+		int num;
+		while ((num = b.ReadFieldHeader()) > 0)
+		{
+			if (num == 1)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerResponse awardPlayerResponse = new global::AppProtos.AwardPlayerResponse();
+					ProtoReader.NoteObject(awardPlayerResponse, b);
+					a = awardPlayerResponse;
+				}
+				global::AppProtos.PayloadSecurity payloadSecurity = a.payloadSecurity;
+				SubItemToken token = ProtoReader.StartSubItem(b);
+				global::AppProtos.PayloadSecurity payloadSecurity2 = ReadPayloadSecurity(payloadSecurity, b);
+				ProtoReader.EndSubItem(token, b);
+				global::AppProtos.PayloadSecurity payloadSecurity3 = payloadSecurity2;
+				if (payloadSecurity3 != null)
+				{
+					a.payloadSecurity = payloadSecurity3;
+				}
+			}
+			else if (num == 2)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerResponse awardPlayerResponse2 = new global::AppProtos.AwardPlayerResponse();
+					ProtoReader.NoteObject(awardPlayerResponse2, b);
+					a = awardPlayerResponse2;
+				}
+				global::AppProtos.Error error = a.error;
+				SubItemToken token2 = ProtoReader.StartSubItem(b);
+				global::AppProtos.Error error2 = ReadError(error, b);
+				ProtoReader.EndSubItem(token2, b);
+				global::AppProtos.Error error3 = error2;
+				if (error3 != null)
+				{
+					a.error = error3;
+				}
+			}
+			else if (num == 3)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerResponse awardPlayerResponse3 = new global::AppProtos.AwardPlayerResponse();
+					ProtoReader.NoteObject(awardPlayerResponse3, b);
+					a = awardPlayerResponse3;
+				}
+				bool flag = b.ReadBoolean();
+				a.success = flag;
+			}
+			else if (num == 4)
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerResponse awardPlayerResponse4 = new global::AppProtos.AwardPlayerResponse();
+					ProtoReader.NoteObject(awardPlayerResponse4, b);
+					a = awardPlayerResponse4;
+				}
+				List<global::AppProtos.Currency> list = a.currencies;
+				if (list == null)
+				{
+					list = new List<AppProtos.Currency>();
+				}
+				int fieldNumber = b.FieldNumber;
+				do
+				{
+					SubItemToken token3 = ProtoReader.StartSubItem(b);
+					global::AppProtos.Currency currency = ReadCurrency(null, b);
+					ProtoReader.EndSubItem(token3, b);
+					list.Add(currency);
+				}
+				while (b.TryReadFieldHeader(fieldNumber));
+			}
+			else
+			{
+				if (a == null)
+				{
+					global::AppProtos.AwardPlayerResponse awardPlayerResponse5 = new global::AppProtos.AwardPlayerResponse();
+					ProtoReader.NoteObject(awardPlayerResponse5, b);
+					a = awardPlayerResponse5;
+				}
+				b.AppendExtensionData(a);
+			}
+		}
+		if (a == null)
+		{
+			global::AppProtos.AwardPlayerResponse awardPlayerResponse6 = new global::AppProtos.AwardPlayerResponse();
+			ProtoReader.NoteObject(awardPlayerResponse6, b);
+			a = awardPlayerResponse6;
+		}
+		return a;
+	}
+}

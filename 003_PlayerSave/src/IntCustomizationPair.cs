@@ -1,0 +1,34 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+namespace PlayerSave
+{
+	[ProtoContract(Name="IntCustomizationPair")]
+	[Serializable()]
+	public class IntCustomizationPair : IExtensible
+	{
+		private int _key;
+		private Customization _value = null;
+
+		private IExtension extensionObject;
+		[global::ProtoBuf.ProtoMember(1, IsRequired=false, Name=@"key", DataFormat=global::ProtoBuf.DataFormat.ZigZag)]
+		[DefaultValue(0)]
+		public int key
+		{
+			get { return _key; }
+			set { _key = value; }
+		}
+		[global::ProtoBuf.ProtoMember(2, IsRequired=false, Name=@"value", DataFormat=global::ProtoBuf.DataFormat.Default)]
+		[DefaultValue(null)]
+		public Customization value
+		{
+			get { return _value; }
+			set { _value = value; }
+		}
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+	
+}

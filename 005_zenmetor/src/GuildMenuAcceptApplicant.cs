@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GuildMenuAcceptApplicant : GuildPopupMenuBase
+{
+	public void OnAcceptClick()
+	{
+	}
+
+	public void OnDenyClick()
+	{
+	}
+}

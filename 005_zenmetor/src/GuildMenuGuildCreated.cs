@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GuildMenuGuildCreated : GuildPopupMenuBase
+{
+	public void OnOkClick()
+	{
+		StarGuildsMenu.Instance.ShowMainMenu();
+	}
+}

@@ -1,0 +1,154 @@
+using AppProtos;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GuildMenuMemberOptions : GuildPopupMenuBase
+{
+    public Button leaveGuildButton;
+    public Text doingItText;
+
+    private float timer;
+
+    private int requestInt;
+
+    private bool allowButtonClick = true;
+
+    private void Awake()
+    {
+    }
+
+    private void OnEnable()
+    {
+        Safe.SetActive(doingItText, false);
+        this.requestInt++;
+    }
+
+    private void OnDisable()
+    {
+        this.requestInt++;
+    }
+
+    private void Update()
+    {
+        if (doingItText != null && doingItText.gameObject.activeSelf)
+        {
+            this.timer += Time.deltaTime * 5f;
+            int num = (int)this.timer % 4;
+            doingItText.text = string.Format("{0}{1}{2}{3}", new object[]
+            {
+                pellaNo.gtVariableTable.GetString("guilds_leavingguild"),
+                (num < 1) ? string.Empty : ".",
+                (num < 2) ? string.Empty : ".",
+                (num < 3) ? string.Empty : "."
+            });
+        }
+        this.leaveGuildButton.interactable = this.allowButtonClick;
+    }
+
+    public void OnLeaveGuildClick()
+    {
+        if (StarGuildsMenu.Instance.MainMenu.OurLevel == GuildMainMenu.Member.ELevel.CEO)
+        {
+            this.OnLeaveGuildClick_CEO();
+        }
+        else
+        {
+            this.DoOnLeaveGuild();
+        }
+    }
+
+    private void DoOnLeaveGuild()
+    {
+        this.leaveGuildButton.interactable = false;
+        this.allowButtonClick = false;
+        Safe.SetActive(this.doingItText, true);
+        if (this.doingItText != null)
+        {
+            this.doingItText.text = pellaNo.gtVariableTable.GetString("guilds_leavingguild");
+        }
+        this.timer = 0f;
+        GuildUtilityRequest request = new GuildUtilityRequest();
+        request.guildName = NetworkUserProxy.Instance.GuildId;
+        request.type = OperateType.Quit;
+
+        int thisRequestInt = this.requestInt;
+        GenericRestCall<GuildUtilityRequest, GuildUtilityResponse> restCall = new GenericRestCall<
+            GuildUtilityRequest, 
+            GuildUtilityResponse>(
+            request, 
+            "/api/guildutility", 
+            delegate(GuildUtilityResponse response, bool success, Error error)
+        {
+            bool flag = thisRequestInt == this.requestInt;
+            if (!success || response == null || response.retVal != GuildCode.Success)
+            {
+                string text = "Unknown Error 1";
+                if (!success)
+                {
+                    if (error != null)
+                    {
+                        text = error.message.ToString();
+                    }
+                }
+                else if (response != null)
+                {
+                    text = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
+                    if (string.IsNullOrEmpty(text))
+                    {
+                        text = response.retVal.ToString();
+                    }
+                }
+                else
+                {
+                    text = "Unknown Error 2";
+                }
+                if (flag)
+                {
+                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_errorleavingguild") + ": " + text, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+                }
+            }
+            else
+            {
+                StarAnalyticsEvents.GuildLeaveEvent();
+                StarChatManager.Instance.LeaveGuildRoom(StarPlayerInfo.Instance.m_GuildId);
+                StarPlayerInfo.Instance.m_GuildId = null;
+                StarPlayerInfo.Instance.m_GuildName = null;
+                StarPlayerInfo.Instance.m_GuildDesc = null;
+                StarGameManager.Instance.DemandSave(false);
+                if (flag)
+                {
+                    StarGuildsMenu.Instance.CloseGuildsMenu();
+                }
+                if (flag)
+                {
+                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_leftguild"), pellaNo.gtVariableTable.GetString("guilds_leftguild_message"), null, delegate
+                    {
+                        StarGuildsMenu.OpenGuildsMenu();
+                    }, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+                }
+            }
+        });
+        StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(restCall));
+    }
+
+    private bool OnLeaveGuildClick_CEO()
+    {
+        if (StarGuildsMenu.Instance.MainMenu.NumGuildMembers <= 1)
+        {
+            PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_ceo_about_to_abandon_title"), pellaNo.gtVariableTable.GetString("guilds_ceo_about_to_abandon_body"), pellaNo.gtVariableTable.GetString("general_no"), delegate
+            {
+                StarGuildsMenu.Instance.HidePopups(false);
+            }, pellaNo.gtVariableTable.GetString("general_yes"), delegate
+            {
+                this.DoOnLeaveGuild();
+            }, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+        }
+        else
+        {
+            PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_ceo_must_promote_new_ceo_title"), pellaNo.gtVariableTable.GetString("guilds_ceo_must_promote_new_ceo_body"), null, delegate
+            {
+            }, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+        }
+        return true;
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class GuildPopupMenuBase : MonoBehaviour
+{
+    public virtual void OnStartPopup(object prm)
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+public class LowMemoryException : Exception
+{
+    public LowMemoryException() : base()
+    {
+    }
+}

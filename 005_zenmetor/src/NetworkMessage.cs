@@ -1,0 +1,10 @@
+using UnityEngine;
+using AppProtos;
+
+public class NetworkMessage
+{
+    public NetworkMessage ()
+    {
+        
+    }
+}

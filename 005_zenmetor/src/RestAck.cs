@@ -1,0 +1,99 @@
+using System.IO;
+using UnityEngine;
+using AppProtos;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using System;
+using System.Collections.Generic;
+
+public class RestAck : NetworkRestCall {
+	public delegate void Success(RestAck restAck);
+	public delegate void Failure(Error error);
+	
+	private AckRequest _payloadSent;
+	private AckResponse _payloadReply;
+	private Success    _success;
+	private Failure    _failure;
+
+	public RestAck(List<AckEntry> entryAcknowledments, Success successDelegate, Failure failureDelegate)  {
+		_payloadSent = new AckRequest();
+		_payloadSent.ackEntries.AddRange(entryAcknowledments);
+		_success = successDelegate;
+		_failure = failureDelegate;
+	}
+	
+	public RestAck(AckEntry entryAcknowledment, Success successDelegate, Failure failureDelegate)  {
+		_payloadSent = new AckRequest();
+		_payloadSent.ackEntries.Add(entryAcknowledment);
+		_success = successDelegate;
+		_failure = failureDelegate;
+	}
+	
+	public AckResponse PayloadReply
+	{
+		get{ return _payloadReply;}
+	}
+	
+	public AckRequest PayloadSent
+	{
+		get{ return _payloadSent;}
+	}
+
+	public override WWW Send () {
+		
+		MemoryStream stream = new MemoryStream();
+		
+		_payloadSent.payloadSecurity = NetworkManager.Instance.GetPayloadSecurity ();
+		NetworkManager.Instance.MySerializer.Serialize(stream, _payloadSent);
+
+		_httpHeader.Clear();
+		_httpHeader.Add("Accept", "application/x-protobuf");
+		
+		string url =  NetworkManager.Instance.Hostname + "/api/ack";
+		_wwwRequest = new WWW(url, stream.ToArray(), _httpHeader);
+		
+		gtLogger.LogWarning("FYI", "WebService Ack attempted on {0}", url);
+		return _wwwRequest;
+	}
+	
+	public override void NetworkDone (NetworkRestWorker worker) 
+	{
+		if (!string.IsNullOrEmpty (_wwwRequest.error)) 
+		{
+			if(_retries > 0)
+			{
+				_retries--;
+				worker.Retry(2.0f); 
+				return;
+			}
+			
+			Error serverError = null;
+			if(_wwwRequest.error.Contains("400") == true) // Bad request
+			{
+	            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+	            serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+			}
+			if(_failure != null)
+			{
+				_failure(serverError); 
+			}
+		}
+		else
+		{
+            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+            _payloadReply = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(AckResponse)) as AckResponse;
+
+			NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
+
+			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.ErrNone && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
+			{
+				_failure(_payloadReply.error);
+			}
+			else if(_success != null)
+			{ 
+				_success(this); 
+			}
+		}
+		worker.Release();
+	}
+}

@@ -1,0 +1,87 @@
+using System.IO;
+using UnityEngine;
+using AppProtos;
+using ProtoBuf;
+using ProtoBuf.Meta;
+using System;
+using System.Collections.Generic;
+
+public class RestFindID : NetworkRestCall {
+	public delegate void Success(RestFindID restFindID);
+	public delegate void Failure(Error error);
+	
+	private FindZenmetorIdsRequest _payloadSent;
+	private FindZenmetorIdsResponse _payloadReply;
+	private Success    _success;
+	private Failure    _failure;
+
+	public RestFindID(List<SocialId> socialIds, Success successDelegate, Failure failureDelegate)  {
+		_payloadSent = new FindZenmetorIdsRequest();
+		_payloadSent.socialIds.AddRange(socialIds);
+		_success = successDelegate;
+		_failure = failureDelegate;
+	}
+	
+	public FindZenmetorIdsResponse PayloadReply
+	{
+		get{ return _payloadReply;}
+	}
+
+	public override WWW Send () {
+		
+		MemoryStream stream = new MemoryStream();
+		
+		_payloadSent.payloadSecurity = NetworkManager.Instance.GetPayloadSecurity ();
+		NetworkManager.Instance.MySerializer.Serialize(stream, _payloadSent);
+
+		_httpHeader.Clear();
+		_httpHeader.Add("Accept", "application/x-protobuf");
+		
+		string url =  NetworkManager.Instance.Hostname + "/api/findgluids";
+		_wwwRequest = new WWW(url, stream.ToArray(), _httpHeader);
+		
+		gtLogger.LogWarning("FYI", "WebService Login attempted on {0}", url);
+		return _wwwRequest;
+	}
+	
+	public override void NetworkDone (NetworkRestWorker worker) 
+	{
+		if (!string.IsNullOrEmpty (_wwwRequest.error)) 
+		{
+			if(_retries > 0)
+			{
+				_retries--;
+				worker.Retry(2.0f); 
+				return;
+			}
+			
+			Error serverError = null;
+			if(_wwwRequest.error.Contains("400") == true) // Bad request
+			{
+	            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+	            serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+			}
+			if(_failure != null)
+			{
+				_failure(serverError); 
+			}
+		}
+		else
+		{
+            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+            _payloadReply = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(FindZenmetorIdsResponse)) as FindZenmetorIdsResponse;
+
+			NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
+
+			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.ErrNone && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
+			{
+				_failure(_payloadReply.error);
+			}
+			else if(_success != null)
+			{ 
+				_success( this); 
+			}
+		}
+		worker.Release();
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using AppProtos;
+
+using HyperCasualStar;
+
+    public class RestTestBed : MonoBehaviour
+    {
+    }

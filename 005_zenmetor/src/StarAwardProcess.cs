@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using AppProtos;
+using UnityEngine;
+using pellaNo.Objects;
+
+public class StarAwardProcess
+{
+    static List<Currency> awardCurrencies = new List<Currency>();
+
+    public static void ServerAward(Currency.CurrencyType currencyType, int RewardValue)
+    {
+        Currency currAward = new Currency();
+        currAward.type = currencyType;
+        currAward.amount = RewardValue;
+        awardCurrencies.Add(currAward);
+        SendAwardCall();
+    }
+
+
+    static void SendAwardCall()
+    {
+        ZenmetorCrittercism.BeginTransaction("Server_Award");
+
+        RestAward.Success onSuccess = SuccessAward;
+        RestAward.Failure onFailure = FailAward;
+        RestAward restAward = new RestAward(awardCurrencies, onSuccess, onFailure);
+        awardCurrencies.Clear();
+        StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(restAward));
+    }
+
+    static void SuccessAward(RestAward reqAward)
+    {
+        ZenmetorCrittercism.EndTransaction("Server_Award");
+    }
+
+    static void FailAward(Error errors)
+    {
+        ZenmetorCrittercism.FailTransaction("Server_Award");
+    }
+}

@@ -1,0 +1,15 @@
+/*
+ * Component whose Start and Update are empty, so it does nothing.
+ */
+using UnityEngine;
+
+public class StarLogHangler : MonoBehaviour
+{
+  private void Start()
+  {
+  }
+
+  private void Update()
+  {
+  }
+}

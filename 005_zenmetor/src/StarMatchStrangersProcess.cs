@@ -1,0 +1,17 @@
+using UnityEngine;
+
+//--------------------------------------------------------------
+//	StarMatchStrangersProcess
+//--------------------------------------------------------------
+public class StarMatchStrangersProcess : MonoBehaviour
+{
+	void Start()
+	{
+		
+	}
+	
+	void Update()
+	{
+		
+	}
+}

@@ -1,0 +1,10 @@
+public static class fdebug
+{
+	public static bool weekendEvents;
+	public static int oneTimeSales;
+	public static bool guilds;
+	public static bool chat;
+	public static bool inbox;
+	public static bool save;
+	public static bool network;
+}

@@ -1,0 +1,8 @@
+namespace pellaNo.IO
+{
+	public enum ECompressionType
+	{
+		ZLib,
+		GLib
+	}
+}

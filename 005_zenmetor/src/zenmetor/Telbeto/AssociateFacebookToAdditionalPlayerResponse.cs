@@ -1,0 +1,49 @@
+using System;
+
+namespace zenmetor.Telbeto
+{
+	public class AssociateFacebookToAdditionalPlayerResponse : AbstractTelbetoResponseMessage
+	{
+		public AssociateFacebookToAdditionalPlayerResponse()
+		{
+		}
+		
+		public string zenmetorId {
+			  get;
+			  set;
+		}
+		
+		public string session {
+			  get;
+			  set;
+		}
+		
+		public PlayerInfo playerInfo {
+			  get;
+			  set;
+		}
+		
+		public string loginId {
+			  get;
+			  set;
+		}
+		
+		public DateTime expireTime {
+			  get;
+			  set;
+		}
+		
+		public override string ToString() {
+
+			string s = 	"AssociateFacebookToAdditionalPlayerResponse: \n" +
+			       		"  zenmetorId: " + zenmetorId + "\n" +
+			       		"  session: " + session + "\n" +
+			       		"  playerInfo: " + "\n" + playerInfo  + "\n" +
+			       		"  loginId: " + loginId + "\n" +
+			       		"  expireTime: " + expireTime + "\n" +
+			       		"  " + StatusToString();
+			return s;
+			
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using System;
+
+namespace zenmetor.Telbeto
+{
+	public class AuthenticateFacebookPlayerResponse : AbstractTelbetoResponseMessage
+	{
+		public AuthenticateFacebookPlayerResponse()
+		{
+		}
+		
+		public string zenmetorId {
+			  get;
+			  set;
+		}
+		
+		public string session {
+			  get;
+			  set;
+		}
+		
+		public PlayerInfo playerInfo {
+			  get;
+			  set;
+		}
+		
+		public string loginId {
+			  get;
+			  set;
+		}
+		
+		public DateTime expireTime {
+			  get;
+			  set;
+		}
+		
+		public override string ToString() {
+
+			string s = 	"AuthenticateFacebookPlayerResponse: \n" +
+			       		"  zenmetorId: " + zenmetorId + "\n" +
+			       		"  session: " + session + "\n" +
+			       		"  playerInfo: " + "\n" + playerInfo  + "\n" +
+			       		"  loginId: " + loginId + "\n" +
+			       		"  expireTime: " + expireTime + "\n" +
+			       		"  " + StatusToString();
+			return s;
+			
+		}
+	}
+}

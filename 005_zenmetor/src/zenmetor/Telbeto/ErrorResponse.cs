@@ -1,0 +1,9 @@
+namespace zenmetor.Telbeto
+{
+    public class ErrorResponse : AbstractTelbetoResponseMessage
+    {
+        public ErrorResponse()
+        {
+        }
+    }
+}

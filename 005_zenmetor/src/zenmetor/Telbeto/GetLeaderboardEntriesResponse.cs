@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+
+namespace zenmetor.Telbeto
+{
+	/// <summary>
+	/// Represents an SDK Telbeto response message for 
+	/// GetLeaderboardEntries API call.
+	/// </summary>
+	public class GetLeaderboardEntriesResponse : AbstractTelbetoResponseMessage
+	{
+		public GetLeaderboardEntriesResponse()
+		{
+		}
+
+		/// <summary>
+		/// The name of the leaderboard to get entries from.
+		/// </summary>
+		public string leaderboardName {
+			get; set;
+		}
+
+		/// <summary>
+		/// List of leaderboard entries.
+		/// </summary>
+		public List<RankedLeaderboardEntry> entries {
+			get; set;
+		}
+
+		/// <summary>
+		/// Return a human-readable string of the response
+		/// </summary>
+		public override string ToString()
+        {
+			string entriesStr = string.Empty;
+			if (entries != null)
+			{
+				foreach (RankedLeaderboardEntry entry in entries)
+				{
+					entriesStr += (entry + "\n");
+				}
+			}
+			string debugStr = "GetLeaderboardEntriesResponse: " + "\n  leaderboardName: " + leaderboardName + "\n  entries: " + "\n" + entriesStr + "  " + StatusToString();
+			return debugStr;
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+
+namespace zenmetor.Telbeto
+{
+    public class TelbetoException : Exception
+    {
+        private Exception _ex;
+        
+        public TelbetoException(string info)
+        {
+            _ex = new Exception(info);
+        }
+
+        public TelbetoException(Exception ex)
+        {
+            _ex = ex;
+        }
+
+        public TelbetoException(string msg, Exception ex)
+        {
+            _ex = new Exception(msg, ex);
+        }
+
+        public Exception exception
+        {
+            get { return _ex; }
+        }
+    }
+}
