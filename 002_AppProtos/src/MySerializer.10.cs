@@ -514,73 +514,73 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     if (instance == AppProtos.GuildCode.SUCCESS) {
       ProtoBuf.ProtoWriter.WriteInt32(1, dest);
     } else {
-      if (instance == AppProtos.GuildCode.EXCEPTION) {
+      if (instance == AppProtos.GuildCode.UNKNOW_REQ) {
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
       } else {
-        if (instance == AppProtos.GuildCode.NOT_EXIST) {
+        if (instance == AppProtos.GuildCode.ILLEGAL) {
           ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         } else {
-          if (instance == AppProtos.GuildCode.NO_PERMISSION) {
+          if (instance == AppProtos.GuildCode.ALREADY_EXIST) {
             ProtoBuf.ProtoWriter.WriteInt32(4, dest);
           } else {
-            if (instance == AppProtos.GuildCode.NO_NAME) {
+            if (instance == AppProtos.GuildCode.ALREADY_IN_GUILD) {
               ProtoBuf.ProtoWriter.WriteInt32(5, dest);
             } else {
-              if (instance == AppProtos.GuildCode.NO_DESC) {
+              if (instance == AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER) {
                 ProtoBuf.ProtoWriter.WriteInt32(6, dest);
               } else {
-                if (instance == AppProtos.GuildCode.IN_OTHER_GUILD) {
+                if (instance == AppProtos.GuildCode.GUILD_NOT_EXIST) {
                   ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                 } else {
-                  if (instance == AppProtos.GuildCode.FULL_MEMBERS) {
+                  if (instance == AppProtos.GuildCode.WAIT_FOR_APPROVED) {
                     ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                   } else {
-                    if (instance == AppProtos.GuildCode.NOT_IN_REQUIRED_AGE) {
+                    if (instance == AppProtos.GuildCode.NOT_IN_GUILD) {
                       ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                     } else {
-                      if (instance == AppProtos.GuildCode.DUPLICATED_NAME) {
+                      if (instance == AppProtos.GuildCode.INVALID_GUILD_NAME) {
                         ProtoBuf.ProtoWriter.WriteInt32(10, dest);
                       } else {
-                        if (instance == AppProtos.GuildCode.ALREADY_APPLIED) {
+                        if (instance == AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER) {
                           ProtoBuf.ProtoWriter.WriteInt32(11, dest);
                         } else {
-                          if (instance == AppProtos.GuildCode.MUST_WITHDRAW) {
+                          if (instance == AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD) {
                             ProtoBuf.ProtoWriter.WriteInt32(12, dest);
                           } else {
-                            if (instance == AppProtos.GuildCode.EMPTY_INVITER) {
+                            if (instance == AppProtos.GuildCode.NOT_IN_APPLICATION) {
                               ProtoBuf.ProtoWriter.WriteInt32(13, dest);
                             } else {
-                              if (instance == AppProtos.GuildCode.BLACK_LIST) {
+                              if (instance == AppProtos.GuildCode.INVALID_APPLICATION) {
                                 ProtoBuf.ProtoWriter.WriteInt32(14, dest);
                               } else {
-                                if (instance == AppProtos.GuildCode.DUPLICATED_CREATE) {
+                                if (instance == AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT) {
                                   ProtoBuf.ProtoWriter.WriteInt32(15, dest);
                                 } else {
-                                  if (instance == AppProtos.GuildCode.DUPLICATED_DESC) {
+                                  if (instance == AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED) {
                                     ProtoBuf.ProtoWriter.WriteInt32(16, dest);
                                   } else {
-                                    if (instance == AppProtos.GuildCode.IS_SELF) {
+                                    if (instance == AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED) {
                                       ProtoBuf.ProtoWriter.WriteInt32(17, dest);
                                     } else {
-                                      if (instance == AppProtos.GuildCode.IN_GUILD) {
+                                      if (instance == AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED) {
                                         ProtoBuf.ProtoWriter.WriteInt32(18, dest);
                                       } else {
-                                        if (instance == AppProtos.GuildCode.GUILD_CODE_INVALID) {
+                                        if (instance == AppProtos.GuildCode.NEED_UPDATE) {
                                           ProtoBuf.ProtoWriter.WriteInt32(19, dest);
                                         } else {
-                                          if (instance == AppProtos.GuildCode.FORBIDDEN) {
+                                          if (instance == AppProtos.GuildCode.NO_UPDATE) {
                                             ProtoBuf.ProtoWriter.WriteInt32(20, dest);
                                           } else {
-                                            if (instance == AppProtos.GuildCode.NEED_TO_LEVEL_UP) {
+                                            if (instance == AppProtos.GuildCode.IS_BANNED) {
                                               ProtoBuf.ProtoWriter.WriteInt32(21, dest);
                                             } else {
-                                              if (instance == AppProtos.GuildCode.REACH_PUSH_LIMIT) {
+                                              if (instance == AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD) {
                                                 ProtoBuf.ProtoWriter.WriteInt32(22, dest);
                                               } else {
-                                                if (instance == AppProtos.GuildCode.REQUEST_STATUS_WRONG) {
+                                                if (instance == AppProtos.GuildCode.GUILD_IS_FULL) {
                                                   ProtoBuf.ProtoWriter.WriteInt32(23, dest);
                                                 } else {
-                                                  if (instance == AppProtos.GuildCode.NOT_KICK_LEADER) {
+                                                  if (instance == AppProtos.GuildCode.SERVER_IS_BUSY) {
                                                     ProtoBuf.ProtoWriter.WriteInt32(24, dest);
                                                   } else {
                                                     // A value that matches none of the 24 named codes,
@@ -625,73 +625,73 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
       _enumValue = AppProtos.GuildCode.SUCCESS;
     } else {
       if (_value == 2) {
-        _enumValue = AppProtos.GuildCode.EXCEPTION;
+        _enumValue = AppProtos.GuildCode.UNKNOW_REQ;
       } else {
         if (_value == 3) {
-          _enumValue = AppProtos.GuildCode.NOT_EXIST;
+          _enumValue = AppProtos.GuildCode.ILLEGAL;
         } else {
           if (_value == 4) {
-            _enumValue = AppProtos.GuildCode.NO_PERMISSION;
+            _enumValue = AppProtos.GuildCode.ALREADY_EXIST;
           } else {
             if (_value == 5) {
-              _enumValue = AppProtos.GuildCode.NO_NAME;
+              _enumValue = AppProtos.GuildCode.ALREADY_IN_GUILD;
             } else {
               if (_value == 6) {
-                _enumValue = AppProtos.GuildCode.NO_DESC;
+                _enumValue = AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER;
               } else {
                 if (_value == 7) {
-                  _enumValue = AppProtos.GuildCode.IN_OTHER_GUILD;
+                  _enumValue = AppProtos.GuildCode.GUILD_NOT_EXIST;
                 } else {
                   if (_value == 8) {
-                    _enumValue = AppProtos.GuildCode.FULL_MEMBERS;
+                    _enumValue = AppProtos.GuildCode.WAIT_FOR_APPROVED;
                   } else {
                     if (_value == 9) {
-                      _enumValue = AppProtos.GuildCode.NOT_IN_REQUIRED_AGE;
+                      _enumValue = AppProtos.GuildCode.NOT_IN_GUILD;
                     } else {
                       if (_value == 10) {
-                        _enumValue = AppProtos.GuildCode.DUPLICATED_NAME;
+                        _enumValue = AppProtos.GuildCode.INVALID_GUILD_NAME;
                       } else {
                         if (_value == 11) {
-                          _enumValue = AppProtos.GuildCode.ALREADY_APPLIED;
+                          _enumValue = AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER;
                         } else {
                           if (_value == 12) {
-                            _enumValue = AppProtos.GuildCode.MUST_WITHDRAW;
+                            _enumValue = AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD;
                           } else {
                             if (_value == 13) {
-                              _enumValue = AppProtos.GuildCode.EMPTY_INVITER;
+                              _enumValue = AppProtos.GuildCode.NOT_IN_APPLICATION;
                             } else {
                               if (_value == 14) {
-                                _enumValue = AppProtos.GuildCode.BLACK_LIST;
+                                _enumValue = AppProtos.GuildCode.INVALID_APPLICATION;
                               } else {
                                 if (_value == 15) {
-                                  _enumValue = AppProtos.GuildCode.DUPLICATED_CREATE;
+                                  _enumValue = AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT;
                                 } else {
                                   if (_value == 16) {
-                                    _enumValue = AppProtos.GuildCode.DUPLICATED_DESC;
+                                    _enumValue = AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED;
                                   } else {
                                     if (_value == 17) {
-                                      _enumValue = AppProtos.GuildCode.IS_SELF;
+                                      _enumValue = AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED;
                                     } else {
                                       if (_value == 18) {
-                                        _enumValue = AppProtos.GuildCode.IN_GUILD;
+                                        _enumValue = AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED;
                                       } else {
                                         if (_value == 19) {
-                                          _enumValue = AppProtos.GuildCode.GUILD_CODE_INVALID;
+                                          _enumValue = AppProtos.GuildCode.NEED_UPDATE;
                                         } else {
                                           if (_value == 20) {
-                                            _enumValue = AppProtos.GuildCode.FORBIDDEN;
+                                            _enumValue = AppProtos.GuildCode.NO_UPDATE;
                                           } else {
                                             if (_value == 21) {
-                                              _enumValue = AppProtos.GuildCode.NEED_TO_LEVEL_UP;
+                                              _enumValue = AppProtos.GuildCode.IS_BANNED;
                                             } else {
                                               if (_value == 22) {
-                                                _enumValue = AppProtos.GuildCode.REACH_PUSH_LIMIT;
+                                                _enumValue = AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD;
                                               } else {
                                                 if (_value == 23) {
-                                                  _enumValue = AppProtos.GuildCode.REQUEST_STATUS_WRONG;
+                                                  _enumValue = AppProtos.GuildCode.GUILD_IS_FULL;
                                                 } else {
                                                   if (_value == 24) {
-                                                    _enumValue = AppProtos.GuildCode.NOT_KICK_LEADER;
+                                                    _enumValue = AppProtos.GuildCode.SERVER_IS_BUSY;
                                                   } else {
                                                     // Any number outside 1 to 24, such as 0 or 25, makes
                                                     // the reader throw.
@@ -758,33 +758,33 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
     AppProtos.OperateType _enumValue = instance.type;
     // QUERY_CREATE_POINTS counts as the default operation and is not written at all. Any other
     // value writes field 3 as a varint, so CREATE gives the header byte 0x18 followed by 9.
-    if (_enumValue != AppProtos.OperateType.QUERY_CREATE_POINTS) {
+    if (_enumValue != AppProtos.OperateType.SET_TO_PUBLIC) {
       ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
-      if (_enumValue == AppProtos.OperateType.QUERY_CREATE_POINTS) {
+      if (_enumValue == AppProtos.OperateType.SET_TO_PUBLIC) {
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
       } else {
-        if (_enumValue == AppProtos.OperateType.QUERY_PUSH_RADIUS) {
+        if (_enumValue == AppProtos.OperateType.SET_TO_PRIVATE) {
           ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         } else {
-          if (_enumValue == AppProtos.OperateType.QUERY_PUSH_LIMIT) {
+          if (_enumValue == AppProtos.OperateType.LEAVE_GUILD) {
             ProtoBuf.ProtoWriter.WriteInt32(3, dest);
           } else {
-            if (_enumValue == AppProtos.OperateType.QUERY_CREATE_REQUIRED_LEVEL) {
+            if (_enumValue == AppProtos.OperateType.APPROVE_APPLICATION) {
               ProtoBuf.ProtoWriter.WriteInt32(4, dest);
             } else {
-              if (_enumValue == AppProtos.OperateType.QUERY_CREATE_COIN_COST) {
+              if (_enumValue == AppProtos.OperateType.IGNORE_APPLICATION) {
                 ProtoBuf.ProtoWriter.WriteInt32(5, dest);
               } else {
-                if (_enumValue == AppProtos.OperateType.QUERY_MEMBER_LIMIT) {
+                if (_enumValue == AppProtos.OperateType.KICK_OUT) {
                   ProtoBuf.ProtoWriter.WriteInt32(6, dest);
                 } else {
-                  if (_enumValue == AppProtos.OperateType.QUERY_HEAPER_LIMIT) {
+                  if (_enumValue == AppProtos.OperateType.PROMOTE) {
                     ProtoBuf.ProtoWriter.WriteInt32(7, dest);
                   } else {
-                    if (_enumValue == AppProtos.OperateType.QUERY_ALL) {
+                    if (_enumValue == AppProtos.OperateType.DEMOTE) {
                       ProtoBuf.ProtoWriter.WriteInt32(8, dest);
                     } else {
-                      if (_enumValue == AppProtos.OperateType.CREATE) {
+                      if (_enumValue == AppProtos.OperateType.CHECK_UPDATE) {
                         ProtoBuf.ProtoWriter.WriteInt32(9, dest);
                       } else {
                         // An OperateType outside the nine mapped values makes the writer throw.
@@ -874,31 +874,31 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
             // and 1 becomes QUERY_CREATE_POINTS.
             int _value = source.ReadInt32();
             if (_value == 1) {
-              _enumValue = AppProtos.OperateType.QUERY_CREATE_POINTS;
+              _enumValue = AppProtos.OperateType.SET_TO_PUBLIC;
             } else {
               if (_value == 2) {
-                _enumValue = AppProtos.OperateType.QUERY_PUSH_RADIUS;
+                _enumValue = AppProtos.OperateType.SET_TO_PRIVATE;
               } else {
                 if (_value == 3) {
-                  _enumValue = AppProtos.OperateType.QUERY_PUSH_LIMIT;
+                  _enumValue = AppProtos.OperateType.LEAVE_GUILD;
                 } else {
                   if (_value == 4) {
-                    _enumValue = AppProtos.OperateType.QUERY_CREATE_REQUIRED_LEVEL;
+                    _enumValue = AppProtos.OperateType.APPROVE_APPLICATION;
                   } else {
                     if (_value == 5) {
-                      _enumValue = AppProtos.OperateType.QUERY_CREATE_COIN_COST;
+                      _enumValue = AppProtos.OperateType.IGNORE_APPLICATION;
                     } else {
                       if (_value == 6) {
-                        _enumValue = AppProtos.OperateType.QUERY_MEMBER_LIMIT;
+                        _enumValue = AppProtos.OperateType.KICK_OUT;
                       } else {
                         if (_value == 7) {
-                          _enumValue = AppProtos.OperateType.QUERY_HEAPER_LIMIT;
+                          _enumValue = AppProtos.OperateType.PROMOTE;
                         } else {
                           if (_value == 8) {
-                            _enumValue = AppProtos.OperateType.QUERY_ALL;
+                            _enumValue = AppProtos.OperateType.DEMOTE;
                           } else {
                             if (_value == 9) {
-                              _enumValue = AppProtos.OperateType.CREATE;
+                              _enumValue = AppProtos.OperateType.CHECK_UPDATE;
                             } else {
                               // A wire number outside 1 to 9 throws, so an unknown operation fails
                               // the whole read instead of becoming a default value.

@@ -14,7 +14,7 @@ if((((object)message).GetType()!=typeof(global::AppProtos.GuildUtilityResponse))
 	global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.GuildUtilityResponse), ((object)message).GetType());
 { global::AppProtos.PayloadSecurity x = message.payloadSecurity; if(x!= null) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.SubItemToken st = global::ProtoBuf.ProtoWriter.StartSubItem(x, writer); WritePayloadSecurity(x, writer); global::ProtoBuf.ProtoWriter.EndSubItem(st, writer); }}
 { global::AppProtos.Guild x = message.guild; if(x!= null) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.SubItemToken st = global::ProtoBuf.ProtoWriter.StartSubItem(x, writer); WriteGuild(x, writer); global::ProtoBuf.ProtoWriter.EndSubItem(st, writer); }}
-{ global::AppProtos.GuildCode x = message.retVal; if(x != global::AppProtos.GuildCode.GC_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); switch(x) { case global::AppProtos.GuildCode.GC_UNKNOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break; case global::AppProtos.GuildCode.GC_ERROR_NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break; case global::AppProtos.GuildCode.GC_ERROR_ALREADY_IN_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break; case global::AppProtos.GuildCode.GC_ERROR_INTERNAL_SERVER: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break; case global::AppProtos.GuildCode.GC_ERROR_INVALID_GUILD_NAME: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break; case global::AppProtos.GuildCode.GC_ERROR_FORBIDDEN: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break; case global::AppProtos.GuildCode.GC_ERROR_DB_CONNECTION_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break; case global::AppProtos.GuildCode.GC_ERROR_DB_CANNOT_FIND_IN_DB: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break; case global::AppProtos.GuildCode.GC_ERROR_GUILD_HAS_EXISTS: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break; case global::AppProtos.GuildCode.GC_ERROR_LEADER_NOT_ON_CREATOR: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break; case global::AppProtos.GuildCode.GC_ERROR_FIRST_OPERATOR_NOT_LEADER: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break; case global::AppProtos.GuildCode.GC_ERROR_FIRST_OPERATOR_NO_PERMISSION: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break; case global::AppProtos.GuildCode.GC_ERROR_SECOND_OPERATOR_NO_PERMISSION: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break; case global::AppProtos.GuildCode.GC_ERROR_NO_ROLE_RANK_IN_ROLE_DESC: global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer); break; case global::AppProtos.GuildCode.GC_ERROR_INITIATIVE_LEAVE_AS_LEADER: global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer); break; case global::AppProtos.GuildCode.GC_ERROR_CANNOT_SET_OFFICER_AS_LEADER: global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer); break; case global::AppProtos.GuildCode.GC_ERROR_CANNOT_EXPEL_LEADER_OR_HIGHER_RANK: global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer); break; case global::AppProtos.GuildCode.GC_ERROR_CANNOT_SET_HIGHER_RANK: global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer); break; case global::AppProtos.GuildCode.GC_ERROR_MEMBER_IN_APPLY_LIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)19, writer); break; case global::AppProtos.GuildCode.GC_ERROR_GUILD_NOT_FIND: global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer); break; case global::AppProtos.GuildCode.GC_ERROR_REQUEST_ID_INVALID: global::ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break; case global::AppProtos.GuildCode.GC_ERROR_ADD_MEMBER_TO_GUILD_FAIL: global::ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break; case global::AppProtos.GuildCode.GC_ERROR_ADD_MEMBER_TO_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break; case global::AppProtos.GuildCode.GC_ERROR_NO_FANTASYPOINT: global::ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break; default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, x); break; }}}
+{ global::AppProtos.GuildCode x = message.retVal; if(x != global::AppProtos.GuildCode.SUCCESS) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); switch(x) { case global::AppProtos.GuildCode.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break; case global::AppProtos.GuildCode.UNKNOW_REQ: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break; case global::AppProtos.GuildCode.ILLEGAL: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break; case global::AppProtos.GuildCode.ALREADY_EXIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break; case global::AppProtos.GuildCode.ALREADY_IN_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break; case global::AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break; case global::AppProtos.GuildCode.GUILD_NOT_EXIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break; case global::AppProtos.GuildCode.WAIT_FOR_APPROVED: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break; case global::AppProtos.GuildCode.NOT_IN_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break; case global::AppProtos.GuildCode.INVALID_GUILD_NAME: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break; case global::AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break; case global::AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break; case global::AppProtos.GuildCode.NOT_IN_APPLICATION: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break; case global::AppProtos.GuildCode.INVALID_APPLICATION: global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer); break; case global::AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT: global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer); break; case global::AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED: global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer); break; case global::AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED: global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer); break; case global::AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED: global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer); break; case global::AppProtos.GuildCode.NEED_UPDATE: global::ProtoBuf.ProtoWriter.WriteInt32((int)19, writer); break; case global::AppProtos.GuildCode.NO_UPDATE: global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer); break; case global::AppProtos.GuildCode.IS_BANNED: global::ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break; case global::AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD: global::ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break; case global::AppProtos.GuildCode.GUILD_IS_FULL: global::ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break; case global::AppProtos.GuildCode.SERVER_IS_BUSY: global::ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break; default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, x); break; }}}
 global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
 }
 private static global::AppProtos.GuildUtilityResponse ReadGuildUtilityResponse(global::AppProtos.GuildUtilityResponse message, global::ProtoBuf.ProtoReader reader) {
@@ -33,30 +33,30 @@ case 3: {
 if(message == null) { message = new global::AppProtos.GuildUtilityResponse(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
 int i = reader.ReadInt32();
 switch(i) {
-case 1: c_retVal = global::AppProtos.GuildCode.GC_UNKNOWN; break;
-case 2: c_retVal = global::AppProtos.GuildCode.GC_ERROR_NONE; break;
-case 3: c_retVal = global::AppProtos.GuildCode.GC_ERROR_ALREADY_IN_GUILD; break;
-case 4: c_retVal = global::AppProtos.GuildCode.GC_ERROR_INTERNAL_SERVER; break;
-case 5: c_retVal = global::AppProtos.GuildCode.GC_ERROR_INVALID_GUILD_NAME; break;
-case 6: c_retVal = global::AppProtos.GuildCode.GC_ERROR_FORBIDDEN; break;
-case 7: c_retVal = global::AppProtos.GuildCode.GC_ERROR_DB_CONNECTION_FAIL; break;
-case 8: c_retVal = global::AppProtos.GuildCode.GC_ERROR_DB_CANNOT_FIND_IN_DB; break;
-case 9: c_retVal = global::AppProtos.GuildCode.GC_ERROR_GUILD_HAS_EXISTS; break;
-case 10: c_retVal = global::AppProtos.GuildCode.GC_ERROR_LEADER_NOT_ON_CREATOR; break;
-case 11: c_retVal = global::AppProtos.GuildCode.GC_ERROR_FIRST_OPERATOR_NOT_LEADER; break;
-case 12: c_retVal = global::AppProtos.GuildCode.GC_ERROR_FIRST_OPERATOR_NO_PERMISSION; break;
-case 13: c_retVal = global::AppProtos.GuildCode.GC_ERROR_SECOND_OPERATOR_NO_PERMISSION; break;
-case 14: c_retVal = global::AppProtos.GuildCode.GC_ERROR_NO_ROLE_RANK_IN_ROLE_DESC; break;
-case 15: c_retVal = global::AppProtos.GuildCode.GC_ERROR_INITIATIVE_LEAVE_AS_LEADER; break;
-case 16: c_retVal = global::AppProtos.GuildCode.GC_ERROR_CANNOT_SET_OFFICER_AS_LEADER; break;
-case 17: c_retVal = global::AppProtos.GuildCode.GC_ERROR_CANNOT_EXPEL_LEADER_OR_HIGHER_RANK; break;
-case 18: c_retVal = global::AppProtos.GuildCode.GC_ERROR_CANNOT_SET_HIGHER_RANK; break;
-case 19: c_retVal = global::AppProtos.GuildCode.GC_ERROR_MEMBER_IN_APPLY_LIST; break;
-case 20: c_retVal = global::AppProtos.GuildCode.GC_ERROR_GUILD_NOT_FIND; break;
-case 21: c_retVal = global::AppProtos.GuildCode.GC_ERROR_REQUEST_ID_INVALID; break;
-case 22: c_retVal = global::AppProtos.GuildCode.GC_ERROR_ADD_MEMBER_TO_GUILD_FAIL; break;
-case 23: c_retVal = global::AppProtos.GuildCode.GC_ERROR_ADD_MEMBER_TO_GUILD; break;
-case 24: c_retVal = global::AppProtos.GuildCode.GC_ERROR_NO_FANTASYPOINT; break;
+case 1: c_retVal = global::AppProtos.GuildCode.SUCCESS; break;
+case 2: c_retVal = global::AppProtos.GuildCode.UNKNOW_REQ; break;
+case 3: c_retVal = global::AppProtos.GuildCode.ILLEGAL; break;
+case 4: c_retVal = global::AppProtos.GuildCode.ALREADY_EXIST; break;
+case 5: c_retVal = global::AppProtos.GuildCode.ALREADY_IN_GUILD; break;
+case 6: c_retVal = global::AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER; break;
+case 7: c_retVal = global::AppProtos.GuildCode.GUILD_NOT_EXIST; break;
+case 8: c_retVal = global::AppProtos.GuildCode.WAIT_FOR_APPROVED; break;
+case 9: c_retVal = global::AppProtos.GuildCode.NOT_IN_GUILD; break;
+case 10: c_retVal = global::AppProtos.GuildCode.INVALID_GUILD_NAME; break;
+case 11: c_retVal = global::AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER; break;
+case 12: c_retVal = global::AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD; break;
+case 13: c_retVal = global::AppProtos.GuildCode.NOT_IN_APPLICATION; break;
+case 14: c_retVal = global::AppProtos.GuildCode.INVALID_APPLICATION; break;
+case 15: c_retVal = global::AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT; break;
+case 16: c_retVal = global::AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED; break;
+case 17: c_retVal = global::AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED; break;
+case 18: c_retVal = global::AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED; break;
+case 19: c_retVal = global::AppProtos.GuildCode.NEED_UPDATE; break;
+case 20: c_retVal = global::AppProtos.GuildCode.NO_UPDATE; break;
+case 21: c_retVal = global::AppProtos.GuildCode.IS_BANNED; break;
+case 22: c_retVal = global::AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD; break;
+case 23: c_retVal = global::AppProtos.GuildCode.GUILD_IS_FULL; break;
+case 24: c_retVal = global::AppProtos.GuildCode.SERVER_IS_BUSY; break;
 default: reader.ThrowEnumException(typeof(global::AppProtos.GuildCode), i); break;
 }
 message.retVal = c_retVal;
@@ -104,7 +104,7 @@ if((((object)message).GetType()!=typeof(global::AppProtos.GvsValidationResponse)
 { global::AppProtos.PayloadSecurity x = message.payloadSecurity; if(x!= null) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.SubItemToken st = global::ProtoBuf.ProtoWriter.StartSubItem(x, writer); WritePayloadSecurity(x, writer); global::ProtoBuf.ProtoWriter.EndSubItem(st, writer); }}
 { global::AppProtos.Error x = message.error; if(x!= null) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer); global::ProtoBuf.SubItemToken st = global::ProtoBuf.ProtoWriter.StartSubItem(x, writer); WriteError(x, writer); global::ProtoBuf.ProtoWriter.EndSubItem(st, writer); }}
 { bool x = message.success; if(x) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteBoolean(x, writer); }}
-{ global::AppProtos.ErrorCode x = message.gvsErrorCode; if(x != global::AppProtos.ErrorCode.EC_ERROR_UNKNOWN) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); switch(x) { case global::AppProtos.ErrorCode.EC_ERROR_UNKNOWN: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_INVALID_PARAMETER: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_INVALID_TOKEN: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_EXPIRED_TOKEN: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_WRONG_PACKAGE: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_WRONG_DEVICE: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_INVALID_USER: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_FAIL_GOOGLE_ACCESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_FAIL_GUILD_ACCESS: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_INVALID_PAYMENT: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_MODIFIED_PAYMENT: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break; case global::AppProtos.ErrorCode.EC_ERROR_INTERNAL_SERVER: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break; default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, x); break; }}}
+{ global::AppProtos.ErrorCode x = message.gvsErrorCode; if(x != global::AppProtos.ErrorCode.BAD_REQUEST_PARAM) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer); switch(x) { case global::AppProtos.ErrorCode.BAD_REQUEST_PARAM: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break; case global::AppProtos.ErrorCode.UNSUPPORTED_STORE: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break; case global::AppProtos.ErrorCode.GAME_NOT_FOUND: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break; case global::AppProtos.ErrorCode.COULD_NOT_PARSE_RECEIPT: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break; case global::AppProtos.ErrorCode.COULD_NOT_COMMUNICATE_WITH_STORE: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break; case global::AppProtos.ErrorCode.ERROR_FROM_STORE: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break; case global::AppProtos.ErrorCode.DATABASE_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break; case global::AppProtos.ErrorCode.UNKNOWN_ERROR: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break; case global::AppProtos.ErrorCode.PLAYER_MISMATCH: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break; case global::AppProtos.ErrorCode.DATA_MISMATCH: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break; case global::AppProtos.ErrorCode.RECEIPT_NOT_VALIDATED: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break; case global::AppProtos.ErrorCode.RECEIPT_INVALID: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break; case global::AppProtos.ErrorCode.RECEIPT_ALREADY_CONSUMED: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break; default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, x); break; }}}
 { long x = message.hardCurrency; if(x != default(long)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(x, writer); }}
 { long x = message.softCurrency; if(x != default(long)) { global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer); global::ProtoBuf.ProtoWriter.WriteInt64(x, writer); }}
 global::ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
@@ -130,19 +130,19 @@ case 4: {
 if(message == null) { message = new global::AppProtos.GvsValidationResponse(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
 int i = reader.ReadInt32();
 switch(i) {
-case 1: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_UNKNOWN; break;
-case 2: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_NONE; break;
-case 3: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_INVALID_PARAMETER; break;
-case 4: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_INVALID_TOKEN; break;
-case 5: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_EXPIRED_TOKEN; break;
-case 6: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_WRONG_PACKAGE; break;
-case 7: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_WRONG_DEVICE; break;
-case 8: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_INVALID_USER; break;
-case 9: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_FAIL_GOOGLE_ACCESS; break;
-case 10: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_FAIL_GUILD_ACCESS; break;
-case 11: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_INVALID_PAYMENT; break;
-case 12: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_MODIFIED_PAYMENT; break;
-case 13: c_gvsErrorCode = global::AppProtos.ErrorCode.EC_ERROR_INTERNAL_SERVER; break;
+case 1: c_gvsErrorCode = global::AppProtos.ErrorCode.BAD_REQUEST_PARAM; break;
+case 2: c_gvsErrorCode = global::AppProtos.ErrorCode.UNSUPPORTED_STORE; break;
+case 3: c_gvsErrorCode = global::AppProtos.ErrorCode.GAME_NOT_FOUND; break;
+case 4: c_gvsErrorCode = global::AppProtos.ErrorCode.COULD_NOT_PARSE_RECEIPT; break;
+case 5: c_gvsErrorCode = global::AppProtos.ErrorCode.COULD_NOT_COMMUNICATE_WITH_STORE; break;
+case 6: c_gvsErrorCode = global::AppProtos.ErrorCode.ERROR_FROM_STORE; break;
+case 7: c_gvsErrorCode = global::AppProtos.ErrorCode.DATABASE_ERROR; break;
+case 8: c_gvsErrorCode = global::AppProtos.ErrorCode.UNKNOWN_ERROR; break;
+case 9: c_gvsErrorCode = global::AppProtos.ErrorCode.PLAYER_MISMATCH; break;
+case 10: c_gvsErrorCode = global::AppProtos.ErrorCode.DATA_MISMATCH; break;
+case 11: c_gvsErrorCode = global::AppProtos.ErrorCode.RECEIPT_NOT_VALIDATED; break;
+case 12: c_gvsErrorCode = global::AppProtos.ErrorCode.RECEIPT_INVALID; break;
+case 13: c_gvsErrorCode = global::AppProtos.ErrorCode.RECEIPT_ALREADY_CONSUMED; break;
 default: reader.ThrowEnumException(typeof(global::AppProtos.ErrorCode), i); break;
 }
 message.gvsErrorCode = c_gvsErrorCode;

@@ -16,24 +16,24 @@ public sealed partial class MySerializer : TypeModel
             ProtoWriter.WriteString(gameVersion, writer);
         }
         AppProtos.OsEnum os = obj.os;
-        if (os != AppProtos.OsEnum.WIN_EDITOR)
+        if (os != AppProtos.OsEnum.iOS)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (os)
             {
-                case AppProtos.OsEnum.WIN_EDITOR:
+                case AppProtos.OsEnum.iOS:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case AppProtos.OsEnum.OSX_EDITOR:
+                case AppProtos.OsEnum.Android:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case AppProtos.OsEnum.WIN_STANDALONE:
+                case AppProtos.OsEnum.Facebook:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
-                case AppProtos.OsEnum.OSX_STANDALONE:
+                case AppProtos.OsEnum.PC:
                     ProtoWriter.WriteInt32(4, writer);
                     break;
-                case AppProtos.OsEnum.NVN:
+                case AppProtos.OsEnum.Mac:
                     ProtoWriter.WriteInt32(5, writer);
                     break;
                 default:
@@ -71,19 +71,19 @@ public sealed partial class MySerializer : TypeModel
                     switch (key)
                     {
                         case 1:
-                            os = AppProtos.OsEnum.WIN_EDITOR;
+                            os = AppProtos.OsEnum.iOS;
                             break;
                         case 2:
-                            os = AppProtos.OsEnum.OSX_EDITOR;
+                            os = AppProtos.OsEnum.Android;
                             break;
                         case 3:
-                            os = AppProtos.OsEnum.WIN_STANDALONE;
+                            os = AppProtos.OsEnum.Facebook;
                             break;
                         case 4:
-                            os = AppProtos.OsEnum.OSX_STANDALONE;
+                            os = AppProtos.OsEnum.PC;
                             break;
                         case 5:
-                            os = AppProtos.OsEnum.NVN;
+                            os = AppProtos.OsEnum.Mac;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(AppProtos.OsEnum), key);

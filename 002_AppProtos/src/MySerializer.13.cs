@@ -26,35 +26,35 @@ public sealed partial class MySerializer : TypeModel
             ProtoBuf.ProtoWriter.EndSubItem(guildToken, writer);
         }
         GuildCode retVal = message.retVal;
-        if (retVal != GuildCode.OK)
+        if (retVal != GuildCode.SUCCESS)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             switch (retVal)
             {
-                case GuildCode.OK: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case GuildCode.NOTOK: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-                case GuildCode.ALREADY_JOINED: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-                case GuildCode.NOT_IN_A_GUILD: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-                case GuildCode.EXCEED_MAX_ALLOWED_REQUEST: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-                case GuildCode.INSUFFICIENT_LEVEL: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
-                case GuildCode.INSUFFICIENT_SCORE: ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
-                case GuildCode.NO_SUCH_GUILD_EXIST: ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
-                case GuildCode.INSUFFICIENT_GEMS: ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
-                case GuildCode.INVENTORY_NOT_FOUND: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
-                case GuildCode.INSUFFICIENT_COINS: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
-                case GuildCode.GUILD_ANNOUNCEMENT_NOT_PASSED: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
-                case GuildCode.NO_GUILD_REQUEST_FOUND: ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
-                case GuildCode.ACCEPT_INVITE_REQUEST_NOT_MEMBERS: ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
-                case GuildCode.NO_POWERUP_LEVEL_UPGRADE_FOUND: ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
-                case GuildCode.NOT_AN_OFFICER: ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
-                case GuildCode.NOT_A_MEMBER: ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
-                case GuildCode.KICK_OFFICER_NOT_LEADER: ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
-                case GuildCode.INSUFFICIENT_MEMBER_SLOT: ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
-                case GuildCode.TARGET_ALREADY_A_MEMBER: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-                case GuildCode.TARGET_PLAYER_NOT_FOUND: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
-                case GuildCode.POWERUP_ALREADY: ProtoBuf.ProtoWriter.WriteInt32(22, writer); break;
-                case GuildCode.INSUFFICIENT_POINTS: ProtoBuf.ProtoWriter.WriteInt32(23, writer); break;
-                case GuildCode.GUILD_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(24, writer); break;
+                case GuildCode.SUCCESS: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case GuildCode.UNKNOW_REQ: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case GuildCode.ILLEGAL: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case GuildCode.ALREADY_EXIST: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+                case GuildCode.ALREADY_IN_GUILD: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+                case GuildCode.CAN_NOT_FIND_CUR_USER: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+                case GuildCode.GUILD_NOT_EXIST: ProtoBuf.ProtoWriter.WriteInt32(7, writer); break;
+                case GuildCode.WAIT_FOR_APPROVED: ProtoBuf.ProtoWriter.WriteInt32(8, writer); break;
+                case GuildCode.NOT_IN_GUILD: ProtoBuf.ProtoWriter.WriteInt32(9, writer); break;
+                case GuildCode.INVALID_GUILD_NAME: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+                case GuildCode.CAN_NOT_FIND_TARGET_USER: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+                case GuildCode.TARGET_USER_NOT_IN_GUILD: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+                case GuildCode.NOT_IN_APPLICATION: ProtoBuf.ProtoWriter.WriteInt32(13, writer); break;
+                case GuildCode.INVALID_APPLICATION: ProtoBuf.ProtoWriter.WriteInt32(14, writer); break;
+                case GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT: ProtoBuf.ProtoWriter.WriteInt32(15, writer); break;
+                case GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED: ProtoBuf.ProtoWriter.WriteInt32(16, writer); break;
+                case GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED: ProtoBuf.ProtoWriter.WriteInt32(17, writer); break;
+                case GuildCode.MEMBER_CAN_NOT_BE_DEMOTED: ProtoBuf.ProtoWriter.WriteInt32(18, writer); break;
+                case GuildCode.NEED_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(19, writer); break;
+                case GuildCode.NO_UPDATE: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+                case GuildCode.IS_BANNED: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
+                case GuildCode.TARGET_USER_ALREADY_IN_GUILD: ProtoBuf.ProtoWriter.WriteInt32(22, writer); break;
+                case GuildCode.GUILD_IS_FULL: ProtoBuf.ProtoWriter.WriteInt32(23, writer); break;
+                case GuildCode.SERVER_IS_BUSY: ProtoBuf.ProtoWriter.WriteInt32(24, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, retVal); break;
             }
         }
@@ -96,30 +96,30 @@ public sealed partial class MySerializer : TypeModel
                         int rawValue = reader.ReadInt32();
                         switch (rawValue)
                         {
-                            case 1: code = GuildCode.OK; break;
-                            case 2: code = GuildCode.NOTOK; break;
-                            case 3: code = GuildCode.ALREADY_JOINED; break;
-                            case 4: code = GuildCode.NOT_IN_A_GUILD; break;
-                            case 5: code = GuildCode.EXCEED_MAX_ALLOWED_REQUEST; break;
-                            case 6: code = GuildCode.INSUFFICIENT_LEVEL; break;
-                            case 7: code = GuildCode.INSUFFICIENT_SCORE; break;
-                            case 8: code = GuildCode.NO_SUCH_GUILD_EXIST; break;
-                            case 9: code = GuildCode.INSUFFICIENT_GEMS; break;
-                            case 10: code = GuildCode.INVENTORY_NOT_FOUND; break;
-                            case 11: code = GuildCode.INSUFFICIENT_COINS; break;
-                            case 12: code = GuildCode.GUILD_ANNOUNCEMENT_NOT_PASSED; break;
-                            case 13: code = GuildCode.NO_GUILD_REQUEST_FOUND; break;
-                            case 14: code = GuildCode.ACCEPT_INVITE_REQUEST_NOT_MEMBERS; break;
-                            case 15: code = GuildCode.NO_POWERUP_LEVEL_UPGRADE_FOUND; break;
-                            case 16: code = GuildCode.NOT_AN_OFFICER; break;
-                            case 17: code = GuildCode.NOT_A_MEMBER; break;
-                            case 18: code = GuildCode.KICK_OFFICER_NOT_LEADER; break;
-                            case 19: code = GuildCode.INSUFFICIENT_MEMBER_SLOT; break;
-                            case 20: code = GuildCode.TARGET_ALREADY_A_MEMBER; break;
-                            case 21: code = GuildCode.TARGET_PLAYER_NOT_FOUND; break;
-                            case 22: code = GuildCode.POWERUP_ALREADY; break;
-                            case 23: code = GuildCode.INSUFFICIENT_POINTS; break;
-                            case 24: code = GuildCode.GUILD_UPDATE; break;
+                            case 1: code = GuildCode.SUCCESS; break;
+                            case 2: code = GuildCode.UNKNOW_REQ; break;
+                            case 3: code = GuildCode.ILLEGAL; break;
+                            case 4: code = GuildCode.ALREADY_EXIST; break;
+                            case 5: code = GuildCode.ALREADY_IN_GUILD; break;
+                            case 6: code = GuildCode.CAN_NOT_FIND_CUR_USER; break;
+                            case 7: code = GuildCode.GUILD_NOT_EXIST; break;
+                            case 8: code = GuildCode.WAIT_FOR_APPROVED; break;
+                            case 9: code = GuildCode.NOT_IN_GUILD; break;
+                            case 10: code = GuildCode.INVALID_GUILD_NAME; break;
+                            case 11: code = GuildCode.CAN_NOT_FIND_TARGET_USER; break;
+                            case 12: code = GuildCode.TARGET_USER_NOT_IN_GUILD; break;
+                            case 13: code = GuildCode.NOT_IN_APPLICATION; break;
+                            case 14: code = GuildCode.INVALID_APPLICATION; break;
+                            case 15: code = GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT; break;
+                            case 16: code = GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED; break;
+                            case 17: code = GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED; break;
+                            case 18: code = GuildCode.MEMBER_CAN_NOT_BE_DEMOTED; break;
+                            case 19: code = GuildCode.NEED_UPDATE; break;
+                            case 20: code = GuildCode.NO_UPDATE; break;
+                            case 21: code = GuildCode.IS_BANNED; break;
+                            case 22: code = GuildCode.TARGET_USER_ALREADY_IN_GUILD; break;
+                            case 23: code = GuildCode.GUILD_IS_FULL; break;
+                            case 24: code = GuildCode.SERVER_IS_BUSY; break;
                             default: reader.ThrowEnumException(typeof(GuildCode), rawValue); break;
                         }
                         GuildCode retVal = code;
@@ -443,13 +443,13 @@ public sealed partial class MySerializer : TypeModel
             ProtoBuf.ProtoWriter.WriteInt32(timezoneOffset, writer);
         }
         DeviceType deviceType = message.deviceType;
-        if (deviceType != DeviceType.IOS)
+        if (deviceType != DeviceType.ios)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             switch (deviceType)
             {
-                case DeviceType.IOS: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case DeviceType.ANDROID: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case DeviceType.ios: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case DeviceType.android: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, deviceType); break;
             }
         }

@@ -37,21 +37,21 @@ public sealed partial class MySerializer : TypeModel
 		NotificationEnum num2 = instance.type;
 		// TYPE_LAST_ONLINE is treated as the default and omitted. Every other value gets field 2
 		// as a varint holding the enum's integer value.
-		if (num2 != NotificationEnum.TYPE_LAST_ONLINE)
+		if (num2 != NotificationEnum.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			// Only the named enum members are written. Any other integer cast to NotificationEnum
 			// reaches the default branch, and the library throws its enum exception there.
 			switch (num2)
 			{
-				case NotificationEnum.TYPE_LAST_ONLINE:
-				case NotificationEnum.TYPE_LOGIN:
-				case NotificationEnum.TYPE_PAIR_LEFT:
-				case NotificationEnum.TYPE_PAIR_JOIN:
-				case NotificationEnum.TYPE_PAIR_DISSOLVED:
-				case NotificationEnum.TYPE_TEAM_JOIN:
-				case NotificationEnum.TYPE_TEAM_LEFT:
-				case NotificationEnum.TYPE_TEAM_DISSOLVED:
+				case NotificationEnum.NONE:
+				case NotificationEnum.APPLICATION:
+				case NotificationEnum.ADD:
+				case NotificationEnum.REMOVE:
+				case NotificationEnum.PROMOTE_TO_FOUNDER:
+				case NotificationEnum.PROMOTE_TO_OFFICER:
+				case NotificationEnum.DEMOTE_TO_OFFICER:
+				case NotificationEnum.DEMOTE_TO_MEMBER:
 					ProtoWriter.WriteInt32((int)num2, dest);
 					break;
 				default:
@@ -145,35 +145,35 @@ public sealed partial class MySerializer : TypeModel
 					int num2 = source.ReadInt32();
 					if (num2 == 1)
 					{
-						type = NotificationEnum.TYPE_LAST_ONLINE;
+						type = NotificationEnum.NONE;
 					}
 					else if (num2 == 2)
 					{
-						type = NotificationEnum.TYPE_LOGIN;
+						type = NotificationEnum.APPLICATION;
 					}
 					else if (num2 == 3)
 					{
-						type = NotificationEnum.TYPE_PAIR_LEFT;
+						type = NotificationEnum.ADD;
 					}
 					else if (num2 == 4)
 					{
-						type = NotificationEnum.TYPE_PAIR_JOIN;
+						type = NotificationEnum.REMOVE;
 					}
 					else if (num2 == 5)
 					{
-						type = NotificationEnum.TYPE_PAIR_DISSOLVED;
+						type = NotificationEnum.PROMOTE_TO_FOUNDER;
 					}
 					else if (num2 == 6)
 					{
-						type = NotificationEnum.TYPE_TEAM_JOIN;
+						type = NotificationEnum.PROMOTE_TO_OFFICER;
 					}
 					else if (num2 == 7)
 					{
-						type = NotificationEnum.TYPE_TEAM_LEFT;
+						type = NotificationEnum.DEMOTE_TO_OFFICER;
 					}
 					else if (num2 == 8)
 					{
-						type = NotificationEnum.TYPE_TEAM_DISSOLVED;
+						type = NotificationEnum.DEMOTE_TO_MEMBER;
 					}
 					else
 					{
@@ -215,14 +215,14 @@ public sealed partial class MySerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		switch (instance)
 		{
-			case NotificationEnum.TYPE_LAST_ONLINE:
-			case NotificationEnum.TYPE_LOGIN:
-			case NotificationEnum.TYPE_PAIR_LEFT:
-			case NotificationEnum.TYPE_PAIR_JOIN:
-			case NotificationEnum.TYPE_PAIR_DISSOLVED:
-			case NotificationEnum.TYPE_TEAM_JOIN:
-			case NotificationEnum.TYPE_TEAM_LEFT:
-			case NotificationEnum.TYPE_TEAM_DISSOLVED:
+			case NotificationEnum.NONE:
+			case NotificationEnum.APPLICATION:
+			case NotificationEnum.ADD:
+			case NotificationEnum.REMOVE:
+			case NotificationEnum.PROMOTE_TO_FOUNDER:
+			case NotificationEnum.PROMOTE_TO_OFFICER:
+			case NotificationEnum.DEMOTE_TO_OFFICER:
+			case NotificationEnum.DEMOTE_TO_MEMBER:
 				ProtoWriter.WriteInt32((int)instance, dest);
 				break;
 			default:
@@ -241,35 +241,35 @@ public sealed partial class MySerializer : TypeModel
 		int num = source.ReadInt32();
 		if (num == 1)
 		{
-			result = NotificationEnum.TYPE_LAST_ONLINE;
+			result = NotificationEnum.NONE;
 		}
 		else if (num == 2)
 		{
-			result = NotificationEnum.TYPE_LOGIN;
+			result = NotificationEnum.APPLICATION;
 		}
 		else if (num == 3)
 		{
-			result = NotificationEnum.TYPE_PAIR_LEFT;
+			result = NotificationEnum.ADD;
 		}
 		else if (num == 4)
 		{
-			result = NotificationEnum.TYPE_PAIR_JOIN;
+			result = NotificationEnum.REMOVE;
 		}
 		else if (num == 5)
 		{
-			result = NotificationEnum.TYPE_PAIR_DISSOLVED;
+			result = NotificationEnum.PROMOTE_TO_FOUNDER;
 		}
 		else if (num == 6)
 		{
-			result = NotificationEnum.TYPE_TEAM_JOIN;
+			result = NotificationEnum.PROMOTE_TO_OFFICER;
 		}
 		else if (num == 7)
 		{
-			result = NotificationEnum.TYPE_TEAM_LEFT;
+			result = NotificationEnum.DEMOTE_TO_OFFICER;
 		}
 		else if (num == 8)
 		{
-			result = NotificationEnum.TYPE_TEAM_DISSOLVED;
+			result = NotificationEnum.DEMOTE_TO_MEMBER;
 		}
 		else
 		{

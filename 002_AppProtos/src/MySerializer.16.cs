@@ -147,14 +147,14 @@ public sealed partial class MySerializer : TypeModel {
             ProtoWriter.WriteInt32(_id, dest);
         }
         AppProtos.Priority _priority = (AppProtos.Priority)value.priority;
-        if (_priority != AppProtos.Priority.PRIORITY_LOW)
+        if (_priority != AppProtos.Priority.MEDIUM)
         {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             switch(_priority) {
-                case AppProtos.Priority.PRIORITY_LOW : ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.Priority.PRIORITY_DEFAULT : ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.Priority.PRIORITY_HIGH : ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.Priority.PRIORITY_MAX : ProtoWriter.WriteInt32(4, dest); break;
+                case AppProtos.Priority.MEDIUM : ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.Priority.HIGH : ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.Priority.URGENT : ProtoWriter.WriteInt32(3, dest); break;
+                case AppProtos.Priority.LOW : ProtoWriter.WriteInt32(4, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, _priority); break;
             }
         }
@@ -219,10 +219,10 @@ public sealed partial class MySerializer : TypeModel {
                     }
                 	field = source.ReadInt32();
 	                switch(field) {
-		                case 1 : value.priority = AppProtos.Priority.PRIORITY_LOW; break;
-		                case 2 : value.priority = AppProtos.Priority.PRIORITY_DEFAULT; break;
-		                case 3 : value.priority = AppProtos.Priority.PRIORITY_HIGH; break;
-		                case 4 : value.priority = AppProtos.Priority.PRIORITY_MAX; break;
+		                case 1 : value.priority = AppProtos.Priority.MEDIUM; break;
+		                case 2 : value.priority = AppProtos.Priority.HIGH; break;
+		                case 3 : value.priority = AppProtos.Priority.URGENT; break;
+		                case 4 : value.priority = AppProtos.Priority.LOW; break;
 		                default: source.ThrowEnumException(typeof(AppProtos.Priority), field); break;
 	                }
                     continue;
@@ -319,13 +319,13 @@ public sealed partial class MySerializer : TypeModel {
             ProtoWriter.WriteInt32(_id, dest);
         }
         AppProtos.NotificationServerGift.NotificationServerGiftType _giftType = (AppProtos.NotificationServerGift.NotificationServerGiftType)value.giftType;
-        if (_giftType != AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_GOODS)
+        if (_giftType != AppProtos.NotificationServerGift.NotificationServerGiftType.EVENT)
         {
             ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             switch(_giftType) {
-                case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_GOODS : ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_SUBSCRIPTION : ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_MIXED : ProtoWriter.WriteInt32(3, dest); break;
+                case AppProtos.NotificationServerGift.NotificationServerGiftType.EVENT : ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDBRACKET : ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDGLOBAL : ProtoWriter.WriteInt32(3, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, _giftType); break;
             }
         }
@@ -400,9 +400,9 @@ public sealed partial class MySerializer : TypeModel {
                     }
                 	field = source.ReadInt32();
 	                switch(field) {
-		                case 1 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_GOODS; break;
-		                case 2 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_SUBSCRIPTION; break;
-		                case 3 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_MIXED; break;
+		                case 1 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.EVENT; break;
+		                case 2 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDBRACKET; break;
+		                case 3 : value.giftType = AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDGLOBAL; break;
 		                default: source.ThrowEnumException(typeof(AppProtos.NotificationServerGift.NotificationServerGiftType), field); break;
 	                }
                     continue;
@@ -505,18 +505,18 @@ public sealed partial class MySerializer : TypeModel {
     private static void WriteNotificationServerGiftType(AppProtos.NotificationServerGift.NotificationServerGiftType value, ProtoWriter dest) {
         ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch(value) {
-            case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_GOODS : ProtoWriter.WriteInt32(1, dest); break;
-            case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_SUBSCRIPTION : ProtoWriter.WriteInt32(2, dest); break;
-            case AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_MIXED : ProtoWriter.WriteInt32(3, dest); break;
+            case AppProtos.NotificationServerGift.NotificationServerGiftType.EVENT : ProtoWriter.WriteInt32(1, dest); break;
+            case AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDBRACKET : ProtoWriter.WriteInt32(2, dest); break;
+            case AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDGLOBAL : ProtoWriter.WriteInt32(3, dest); break;
             default: ProtoWriter.ThrowEnumException(dest, value); break;
         }
     }
     private static AppProtos.NotificationServerGift.NotificationServerGiftType ReadNotificationServerGiftType(AppProtos.NotificationServerGift.NotificationServerGiftType value, ProtoReader source) {
 	    int field = source.ReadInt32();
 	    switch(field) {
-		    case 1 : return AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_GOODS;
-		    case 2 : return AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_SUBSCRIPTION;
-		    case 3 : return AppProtos.NotificationServerGift.NotificationServerGiftType.GIFT_MIXED;
+		    case 1 : return AppProtos.NotificationServerGift.NotificationServerGiftType.EVENT;
+		    case 2 : return AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDBRACKET;
+		    case 3 : return AppProtos.NotificationServerGift.NotificationServerGiftType.LEADERBOARDGLOBAL;
 		    default: source.ThrowEnumException(typeof(AppProtos.NotificationServerGift.NotificationServerGiftType), field); return 0;
 	    }
     }
@@ -554,12 +554,12 @@ public sealed partial class MySerializer : TypeModel {
             ProtoWriter.WriteString(_message, dest);
         }
         AppProtos.SourceType _source = (AppProtos.SourceType)value.source;
-        if (_source != AppProtos.SourceType.SOURCE_SERVER)
+        if (_source != AppProtos.SourceType.ORIGINAL)
         {
             ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             switch(_source) {
-                case AppProtos.SourceType.SOURCE_SERVER : ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.SourceType.SOURCE_USER : ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.SourceType.ORIGINAL : ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.SourceType.FOLLOWUP : ProtoWriter.WriteInt32(2, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, _source); break;
             }
         }
@@ -582,14 +582,14 @@ public sealed partial class MySerializer : TypeModel {
             ProtoWriter.WriteInt64(_timeToLive, dest);
         }
         AppProtos.Priority _priority = (AppProtos.Priority)value.priority;
-        if (_priority != AppProtos.Priority.PRIORITY_LOW)
+        if (_priority != AppProtos.Priority.MEDIUM)
         {
             ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
             switch(_priority) {
-                case AppProtos.Priority.PRIORITY_LOW : ProtoWriter.WriteInt32(1, dest); break;
-                case AppProtos.Priority.PRIORITY_DEFAULT : ProtoWriter.WriteInt32(2, dest); break;
-                case AppProtos.Priority.PRIORITY_HIGH : ProtoWriter.WriteInt32(3, dest); break;
-                case AppProtos.Priority.PRIORITY_MAX : ProtoWriter.WriteInt32(4, dest); break;
+                case AppProtos.Priority.MEDIUM : ProtoWriter.WriteInt32(1, dest); break;
+                case AppProtos.Priority.HIGH : ProtoWriter.WriteInt32(2, dest); break;
+                case AppProtos.Priority.URGENT : ProtoWriter.WriteInt32(3, dest); break;
+                case AppProtos.Priority.LOW : ProtoWriter.WriteInt32(4, dest); break;
                 default: ProtoWriter.ThrowEnumException(dest, _priority); break;
             }
         }
@@ -680,8 +680,8 @@ public sealed partial class MySerializer : TypeModel {
                     }
                 	field = source.ReadInt32();
 	                switch(field) {
-		                case 1 : value.source = AppProtos.SourceType.SOURCE_SERVER; break;
-		                case 2 : value.source = AppProtos.SourceType.SOURCE_USER; break;
+		                case 1 : value.source = AppProtos.SourceType.ORIGINAL; break;
+		                case 2 : value.source = AppProtos.SourceType.FOLLOWUP; break;
 		                default: source.ThrowEnumException(typeof(AppProtos.SourceType), field); break;
 	                }
                     continue;
@@ -727,10 +727,10 @@ public sealed partial class MySerializer : TypeModel {
                     }
                 	field = source.ReadInt32();
 	                switch(field) {
-		                case 1 : value.priority = AppProtos.Priority.PRIORITY_LOW; break;
-		                case 2 : value.priority = AppProtos.Priority.PRIORITY_DEFAULT; break;
-		                case 3 : value.priority = AppProtos.Priority.PRIORITY_HIGH; break;
-		                case 4 : value.priority = AppProtos.Priority.PRIORITY_MAX; break;
+		                case 1 : value.priority = AppProtos.Priority.MEDIUM; break;
+		                case 2 : value.priority = AppProtos.Priority.HIGH; break;
+		                case 3 : value.priority = AppProtos.Priority.URGENT; break;
+		                case 4 : value.priority = AppProtos.Priority.LOW; break;
 		                default: source.ThrowEnumException(typeof(AppProtos.Priority), field); break;
 	                }
                     continue;

@@ -43,15 +43,15 @@ foreach(var item in receiverIds)
 			}
 		}
 		global::AppProtos.SourceType source = obj.source;
-		if (source != global::AppProtos.SourceType.AndroidStore)
+		if (source != global::AppProtos.SourceType.ORIGINAL)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			switch (source)
 			{
-				case global::AppProtos.SourceType.AndroidStore:
+				case global::AppProtos.SourceType.ORIGINAL:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::AppProtos.SourceType.PhysicalGoods:
+				case global::AppProtos.SourceType.FOLLOWUP:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -176,10 +176,10 @@ foreach(var item in parameters)
 					switch (value)
 					{
 						case 1:
-							source = global::AppProtos.SourceType.AndroidStore;
+							source = global::AppProtos.SourceType.ORIGINAL;
 							break;
 						case 2:
-							source = global::AppProtos.SourceType.PhysicalGoods;
+							source = global::AppProtos.SourceType.FOLLOWUP;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);
@@ -300,15 +300,15 @@ foreach(var item in receiverIds)
 			}
 		}
 		global::AppProtos.SourceType source = obj.source;
-		if (source != global::AppProtos.SourceType.AndroidStore)
+		if (source != global::AppProtos.SourceType.ORIGINAL)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			switch (source)
 			{
-				case global::AppProtos.SourceType.AndroidStore:
+				case global::AppProtos.SourceType.ORIGINAL:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::AppProtos.SourceType.PhysicalGoods:
+				case global::AppProtos.SourceType.FOLLOWUP:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -409,10 +409,10 @@ foreach(var item in parameters)
 					switch (value)
 					{
 						case 1:
-							source = global::AppProtos.SourceType.AndroidStore;
+							source = global::AppProtos.SourceType.ORIGINAL;
 							break;
 						case 2:
-							source = global::AppProtos.SourceType.PhysicalGoods;
+							source = global::AppProtos.SourceType.FOLLOWUP;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);
@@ -506,15 +506,15 @@ foreach(var item in parameters)
 			}
 		}
 		global::AppProtos.SourceType source = obj.source;
-		if (source != global::AppProtos.SourceType.AndroidStore)
+		if (source != global::AppProtos.SourceType.ORIGINAL)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			switch (source)
 			{
-				case global::AppProtos.SourceType.AndroidStore:
+				case global::AppProtos.SourceType.ORIGINAL:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::AppProtos.SourceType.PhysicalGoods:
+				case global::AppProtos.SourceType.FOLLOWUP:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
 				default:
@@ -606,10 +606,10 @@ foreach(var item in parameters)
 					switch (value)
 					{
 						case 1:
-							source = global::AppProtos.SourceType.AndroidStore;
+							source = global::AppProtos.SourceType.ORIGINAL;
 							break;
 						case 2:
-							source = global::AppProtos.SourceType.PhysicalGoods;
+							source = global::AppProtos.SourceType.FOLLOWUP;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);

@@ -57,15 +57,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
         }
         AppProtos.SourceType source = instance.source;
-        if(source != AppProtos.SourceType.SERVER)
+        if(source != AppProtos.SourceType.ORIGINAL)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             AppProtos.SourceType sourceValue = source;
-            if(sourceValue == AppProtos.SourceType.SERVER)
+            if(sourceValue == AppProtos.SourceType.ORIGINAL)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
-            else if(sourceValue == AppProtos.SourceType.CLIENT)
+            else if(sourceValue == AppProtos.SourceType.FOLLOWUP)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             }
@@ -244,11 +244,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 number = reader.ReadInt32();
                 if(number == 1)
                 {
-                    source = AppProtos.SourceType.SERVER;
+                    source = AppProtos.SourceType.ORIGINAL;
                 }
                 else if(number == 2)
                 {
-                    source = AppProtos.SourceType.CLIENT;
+                    source = AppProtos.SourceType.FOLLOWUP;
                 }
                 else
                 {
@@ -436,15 +436,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
         }
         AppProtos.SourceType source = instance.source;
-        if(source != AppProtos.SourceType.SERVER)
+        if(source != AppProtos.SourceType.ORIGINAL)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             AppProtos.SourceType sourceValue = source;
-            if(sourceValue == AppProtos.SourceType.SERVER)
+            if(sourceValue == AppProtos.SourceType.ORIGINAL)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
-            else if(sourceValue == AppProtos.SourceType.CLIENT)
+            else if(sourceValue == AppProtos.SourceType.FOLLOWUP)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             }
@@ -627,11 +627,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 number = reader.ReadInt32();
                 if(number == 1)
                 {
-                    source = AppProtos.SourceType.SERVER;
+                    source = AppProtos.SourceType.ORIGINAL;
                 }
                 else if(number == 2)
                 {
-                    source = AppProtos.SourceType.CLIENT;
+                    source = AppProtos.SourceType.FOLLOWUP;
                 }
                 else
                 {
@@ -828,15 +828,15 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         {
         }
         AppProtos.SourceType source = instance.source;
-        if(source != AppProtos.SourceType.SERVER)
+        if(source != AppProtos.SourceType.ORIGINAL)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             AppProtos.SourceType sourceValue = source;
-            if(sourceValue == AppProtos.SourceType.SERVER)
+            if(sourceValue == AppProtos.SourceType.ORIGINAL)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
             }
-            else if(sourceValue == AppProtos.SourceType.CLIENT)
+            else if(sourceValue == AppProtos.SourceType.FOLLOWUP)
             {
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             }
@@ -1018,11 +1018,11 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 number = reader.ReadInt32();
                 if(number == 1)
                 {
-                    source = AppProtos.SourceType.SERVER;
+                    source = AppProtos.SourceType.ORIGINAL;
                 }
                 else if(number == 2)
                 {
-                    source = AppProtos.SourceType.CLIENT;
+                    source = AppProtos.SourceType.FOLLOWUP;
                 }
                 else
                 {

@@ -58,15 +58,15 @@ public sealed partial class MySerializer : TypeModel
 		// Steam is never written. Epic, for example, yields header 5 followed by varint 2, while
 		// Steam leaves field 5 absent and the reader keeps the target's existing source. Any value
 		// other than Steam or Epic reaches the default branch and throws.
-		if (a.source != SourceType.Steam)
+		if (a.source != SourceType.ORIGINAL)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			switch (a.source)
 			{
-			case SourceType.Steam:
+			case SourceType.ORIGINAL:
 				ProtoWriter.WriteInt32(1, b);
 				break;
-			case SourceType.Epic:
+			case SourceType.FOLLOWUP:
 				ProtoWriter.WriteInt32(2, b);
 				break;
 			default:
@@ -250,12 +250,12 @@ public sealed partial class MySerializer : TypeModel
 									}
 									else
 									{
-										source = SourceType.Epic;
+										source = SourceType.FOLLOWUP;
 									}
 								}
 								else
 								{
-									source = SourceType.Steam;
+									source = SourceType.ORIGINAL;
 								}
 								a.source = source;
 							}
@@ -368,15 +368,15 @@ public sealed partial class MySerializer : TypeModel
 		}
 		// Same source encoding as the other notifications: Steam is omitted, Epic is written as 2,
 		// and anything else throws.
-		if (a.source != SourceType.Steam)
+		if (a.source != SourceType.ORIGINAL)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			switch (a.source)
 			{
-			case SourceType.Steam:
+			case SourceType.ORIGINAL:
 				ProtoWriter.WriteInt32(1, b);
 				break;
-			case SourceType.Epic:
+			case SourceType.FOLLOWUP:
 				ProtoWriter.WriteInt32(2, b);
 				break;
 			default:
@@ -574,12 +574,12 @@ public sealed partial class MySerializer : TypeModel
 									}
 									else
 									{
-										source = SourceType.Epic;
+										source = SourceType.FOLLOWUP;
 									}
 								}
 								else
 								{
-									source = SourceType.Steam;
+									source = SourceType.ORIGINAL;
 								}
 								a.source = source;
 							}
@@ -689,15 +689,15 @@ public sealed partial class MySerializer : TypeModel
 			ProtoWriter.WriteString(a.message, b);
 		}
 		// Omitting Steam means a private message from a Steam sender carries no field 5 at all.
-		if (a.source != SourceType.Steam)
+		if (a.source != SourceType.ORIGINAL)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			switch (a.source)
 			{
-			case SourceType.Steam:
+			case SourceType.ORIGINAL:
 				ProtoWriter.WriteInt32(1, b);
 				break;
-			case SourceType.Epic:
+			case SourceType.FOLLOWUP:
 				ProtoWriter.WriteInt32(2, b);
 				break;
 			default:
@@ -862,12 +862,12 @@ public sealed partial class MySerializer : TypeModel
 									}
 									else
 									{
-										source = SourceType.Epic;
+										source = SourceType.FOLLOWUP;
 									}
 								}
 								else
 								{
-									source = SourceType.Steam;
+									source = SourceType.ORIGINAL;
 								}
 								a.source = source;
 							}
@@ -954,13 +954,13 @@ public sealed partial class MySerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 		switch (a)
 		{
-		case OnlineStatus.Player:
+		case OnlineStatus.ONLINE:
 			ProtoWriter.WriteInt32(0, b);
 			break;
-		case OnlineStatus.Bot:
+		case OnlineStatus.OFFLINE:
 			ProtoWriter.WriteInt32(1, b);
 			break;
-		case OnlineStatus.Server:
+		case OnlineStatus.BUSY:
 			ProtoWriter.WriteInt32(2, b);
 			break;
 		default:
@@ -986,21 +986,21 @@ public sealed partial class MySerializer : TypeModel
 					// Result is also set on this path, so every branch assigns it before the
 					// return.
 					b.ThrowEnumException(typeof(OnlineStatus), num);
-					result = OnlineStatus.Player;
+					result = OnlineStatus.ONLINE;
 				}
 				else
 				{
-					result = OnlineStatus.Server;
+					result = OnlineStatus.BUSY;
 				}
 			}
 			else
 			{
-				result = OnlineStatus.Bot;
+				result = OnlineStatus.OFFLINE;
 			}
 		}
 		else
 		{
-			result = OnlineStatus.Player;
+			result = OnlineStatus.ONLINE;
 		}
 		return result;
 	}

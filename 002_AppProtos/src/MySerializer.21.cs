@@ -653,16 +653,16 @@ public sealed partial class MySerializer : TypeModel
             ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         AppProtos.DeviceType deviceType = obj.deviceType;
-        if (deviceType != DeviceType.ANDROID)
+        if (deviceType != DeviceType.ios)
         {
             ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             switch (deviceType)
             {
-                case DeviceType.ANDROID:
+                case DeviceType.ios:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
 
-                case DeviceType.IOS:
+                case DeviceType.android:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
 
@@ -718,11 +718,11 @@ public sealed partial class MySerializer : TypeModel
                 switch (value)
                 {
                     case 1:
-                        type = DeviceType.ANDROID;
+                        type = DeviceType.ios;
                         break;
 
                     case 2:
-                        type = DeviceType.IOS;
+                        type = DeviceType.android;
                         break;
 
                     default:

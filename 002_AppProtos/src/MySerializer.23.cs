@@ -184,18 +184,18 @@ public sealed partial class MySerializer : TypeModel
 			ProtoWriter.WriteString(text, protoWriter);
 		}
 		SearchType searchType = obj.seachType;
-		if (searchType != SearchType.WORD_YEXIN_SINGER)
+		if (searchType != SearchType.FriendsOnly)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
 			switch (searchType)
 			{
-			case SearchType.WORD_YEXIN_SINGER:
+			case SearchType.FriendsOnly:
 				ProtoWriter.WriteInt32(0, protoWriter);
 				break;
-			case SearchType.WORD_SINGER:
+			case SearchType.SubscriptionsOnly:
 				ProtoWriter.WriteInt32(1, protoWriter);
 				break;
-			case SearchType.WORD_BOOKMISC:
+			case SearchType.HotBeats:
 				ProtoWriter.WriteInt32(2, protoWriter);
 				break;
 			default:
@@ -204,18 +204,18 @@ public sealed partial class MySerializer : TypeModel
 			}
 		}
 		SortType sortType = obj.sortType;
-		if (sortType != SortType.SORT_NEW)
+		if (sortType != SortType.NumOfLikes)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, protoWriter);
 			switch (sortType)
 			{
-			case SortType.SORT_NEW:
+			case SortType.NumOfLikes:
 				ProtoWriter.WriteInt32(0, protoWriter);
 				break;
-			case SortType.SORT_BOOM:
+			case SortType.DateAdded:
 				ProtoWriter.WriteInt32(1, protoWriter);
 				break;
-			case SortType.SORT_POPULAR:
+			case SortType.Trending:
 				ProtoWriter.WriteInt32(2, protoWriter);
 				break;
 			default:
@@ -240,8 +240,8 @@ public sealed partial class MySerializer : TypeModel
 
 	private static SearchAlbumsRequest ReadSearchAlbumsRequest(SearchAlbumsRequest obj, ProtoReader protoReader)
 	{
-		SearchType searchType = SearchType.WORD_YEXIN_SINGER;
-		SortType sortType = SortType.SORT_NEW;
+		SearchType searchType = SearchType.FriendsOnly;
+		SortType sortType = SortType.NumOfLikes;
 		int num;
 		while ((num = protoReader.ReadFieldHeader()) > 0)
 		{
@@ -283,13 +283,13 @@ public sealed partial class MySerializer : TypeModel
 				switch (num2)
 				{
 				case 0:
-					searchType = SearchType.WORD_YEXIN_SINGER;
+					searchType = SearchType.FriendsOnly;
 					break;
 				case 1:
-					searchType = SearchType.WORD_SINGER;
+					searchType = SearchType.SubscriptionsOnly;
 					break;
 				case 2:
-					searchType = SearchType.WORD_BOOKMISC;
+					searchType = SearchType.HotBeats;
 					break;
 				default:
 					protoReader.ThrowEnumException(typeof(SearchType), num2);
@@ -308,13 +308,13 @@ public sealed partial class MySerializer : TypeModel
 				switch (num3)
 				{
 				case 0:
-					sortType = SortType.SORT_NEW;
+					sortType = SortType.NumOfLikes;
 					break;
 				case 1:
-					sortType = SortType.SORT_BOOM;
+					sortType = SortType.DateAdded;
 					break;
 				case 2:
-					sortType = SortType.SORT_POPULAR;
+					sortType = SortType.Trending;
 					break;
 				default:
 					protoReader.ThrowEnumException(typeof(SortType), num3);
@@ -554,81 +554,81 @@ public sealed partial class MySerializer : TypeModel
 			}
 		}
 		GuildCode retVal = obj.retVal;
-		if (retVal != GuildCode.OK)
+		if (retVal != GuildCode.SUCCESS)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, protoWriter);
 			switch (retVal)
 			{
-			case GuildCode.OK:
+			case GuildCode.SUCCESS:
 				ProtoWriter.WriteInt32(1, protoWriter);
 				break;
-			case GuildCode.FRIEND:
+			case GuildCode.UNKNOW_REQ:
 				ProtoWriter.WriteInt32(2, protoWriter);
 				break;
-			case GuildCode.YOURSELF:
+			case GuildCode.ILLEGAL:
 				ProtoWriter.WriteInt32(3, protoWriter);
 				break;
-			case GuildCode.ALREADY_APPLIED:
+			case GuildCode.ALREADY_EXIST:
 				ProtoWriter.WriteInt32(4, protoWriter);
 				break;
-			case GuildCode.GUILD_NOT_EXISTS:
+			case GuildCode.ALREADY_IN_GUILD:
 				ProtoWriter.WriteInt32(5, protoWriter);
 				break;
-			case GuildCode.MODIFY_LIMIT:
+			case GuildCode.CAN_NOT_FIND_CUR_USER:
 				ProtoWriter.WriteInt32(6, protoWriter);
 				break;
-			case GuildCode.GUILD_BATTLE:
+			case GuildCode.GUILD_NOT_EXIST:
 				ProtoWriter.WriteInt32(7, protoWriter);
 				break;
-			case GuildCode.OUT_OF_RULE:
+			case GuildCode.WAIT_FOR_APPROVED:
 				ProtoWriter.WriteInt32(8, protoWriter);
 				break;
-			case GuildCode.SMOOI_TIMESTAMP:
+			case GuildCode.NOT_IN_GUILD:
 				ProtoWriter.WriteInt32(9, protoWriter);
 				break;
-			case GuildCode.GIFT_NOT_ENOUGH:
+			case GuildCode.INVALID_GUILD_NAME:
 				ProtoWriter.WriteInt32(10, protoWriter);
 				break;
-			case GuildCode.GIFT_MAX:
+			case GuildCode.CAN_NOT_FIND_TARGET_USER:
 				ProtoWriter.WriteInt32(11, protoWriter);
 				break;
-			case GuildCode.STENCIL_MAX:
+			case GuildCode.TARGET_USER_NOT_IN_GUILD:
 				ProtoWriter.WriteInt32(12, protoWriter);
 				break;
-			case GuildCode.OTHERS_MAX:
+			case GuildCode.NOT_IN_APPLICATION:
 				ProtoWriter.WriteInt32(13, protoWriter);
 				break;
-			case GuildCode.GUILD_CONFIG_CREATE:
+			case GuildCode.INVALID_APPLICATION:
 				ProtoWriter.WriteInt32(14, protoWriter);
 				break;
-			case GuildCode.GUILD_SMOOI_ARG:
+			case GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT:
 				ProtoWriter.WriteInt32(15, protoWriter);
 				break;
-			case GuildCode.GUILD_SUCCESS:
+			case GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED:
 				ProtoWriter.WriteInt32(16, protoWriter);
 				break;
-			case GuildCode.GUILD_HAS_GUILD:
+			case GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED:
 				ProtoWriter.WriteInt32(17, protoWriter);
 				break;
-			case GuildCode.GUILD_ALREADY_APPLIED:
+			case GuildCode.MEMBER_CAN_NOT_BE_DEMOTED:
 				ProtoWriter.WriteInt32(18, protoWriter);
 				break;
-			case GuildCode.GUILD_ADMIN_NO_PERMESSION:
+			case GuildCode.NEED_UPDATE:
 				ProtoWriter.WriteInt32(19, protoWriter);
 				break;
-			case GuildCode.GUILD_INVALID_USER:
+			case GuildCode.NO_UPDATE:
 				ProtoWriter.WriteInt32(20, protoWriter);
 				break;
-			case GuildCode.GUILD_USER_APPLICATION_FAILD:
+			case GuildCode.IS_BANNED:
 				ProtoWriter.WriteInt32(21, protoWriter);
 				break;
-			case GuildCode.GUILD_ADMIN_APPLICATION_FAILD:
+			case GuildCode.TARGET_USER_ALREADY_IN_GUILD:
 				ProtoWriter.WriteInt32(22, protoWriter);
 				break;
-			case GuildCode.GUILD_DISBAND:
+			case GuildCode.GUILD_IS_FULL:
 				ProtoWriter.WriteInt32(23, protoWriter);
 				break;
-			case GuildCode.GUILD_HAS_BATTLE:
+			case GuildCode.SERVER_IS_BUSY:
 				ProtoWriter.WriteInt32(24, protoWriter);
 				break;
 			default:

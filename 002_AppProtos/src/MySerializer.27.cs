@@ -78,16 +78,16 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             }
         }
         global::AppProtos.OnlineStatus status = (global::AppProtos.OnlineStatus)obj.status;
-        if(status != AppProtos.OnlineStatus.Invisible)
+        if(status != AppProtos.OnlineStatus.ONLINE)
         {
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader((int)9, ProtoBuf.WireType.Variant, writer);
                 var writtenVal = status;
                 switch (writtenVal)
                 {
-                    case AppProtos.OnlineStatus.Invisible: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-                    case AppProtos.OnlineStatus.Online: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                    case AppProtos.OnlineStatus.Offline: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                    case AppProtos.OnlineStatus.ONLINE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+                    case AppProtos.OnlineStatus.OFFLINE: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case AppProtos.OnlineStatus.BUSY: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, writtenVal); break;
                 }
             }
@@ -308,9 +308,9 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 System.Int32 number = reader.ReadInt32();
                 switch (number)
                 {
-                    case 0: status = AppProtos.OnlineStatus.Invisible; break;
-                    case 1: status = AppProtos.OnlineStatus.Online; break;
-                    case 2: status = AppProtos.OnlineStatus.Offline; break;
+                    case 0: status = AppProtos.OnlineStatus.ONLINE; break;
+                    case 1: status = AppProtos.OnlineStatus.OFFLINE; break;
+                    case 2: status = AppProtos.OnlineStatus.BUSY; break;
                     default: reader.ThrowEnumException(typeof(global::AppProtos.OnlineStatus), number); break;
                 }
                 obj.status = status;
@@ -524,14 +524,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             }
         }
         global::AppProtos.UserFeed.FeedType feedType = (global::AppProtos.UserFeed.FeedType)obj.type;
-        if(feedType != AppProtos.UserFeed.FeedType.Video)
+        if(feedType != AppProtos.UserFeed.FeedType.GENERAL)
         {
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader((int)3, ProtoBuf.WireType.Variant, writer);
                 var writtenVal = feedType;
                 switch (writtenVal)
                 {
-                    case AppProtos.UserFeed.FeedType.Video: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                    case AppProtos.UserFeed.FeedType.GENERAL: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, writtenVal); break;
                 }
             }
@@ -597,7 +597,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 System.Int32 number = reader.ReadInt32();
                 switch (number)
                 {
-                    case 1: feedType = AppProtos.UserFeed.FeedType.Video; break;
+                    case 1: feedType = AppProtos.UserFeed.FeedType.GENERAL; break;
                     default: reader.ThrowEnumException(typeof(global::AppProtos.UserFeed.FeedType), number); break;
                 }
                 obj.type = feedType;
@@ -645,7 +645,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     {
 
         {
-            int writtenVal; if((obj == AppProtos.UserFeed.FeedType.Video)) {  writtenVal = (int)1; } else {  writtenVal = (int)((int)obj); }
+            int writtenVal; if((obj == AppProtos.UserFeed.FeedType.GENERAL)) {  writtenVal = (int)1; } else {  writtenVal = (int)((int)obj); }
 
             ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, writer);
             switch (writtenVal){
@@ -662,7 +662,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
         number=reader.ReadInt32();
         switch (number)
         {
-            case 1: feedType = AppProtos.UserFeed.FeedType.Video; break;
+            case 1: feedType = AppProtos.UserFeed.FeedType.GENERAL; break;
             default: reader.ThrowEnumException(typeof(global::AppProtos.UserFeed.FeedType), number); break;
         }
         return feedType;

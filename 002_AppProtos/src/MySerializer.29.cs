@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 using AppProtos;
 
 public sealed partial class MySerializer : TypeModel {
-	protected internal override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
+	protected override object Deserialize(int key, object value, ProtoBuf.ProtoReader source) {
 		switch (key) {
 			case 0: return ReadAckEntry((AppProtos.AckEntry)value, source);
 			case 1: return ReadAckTypeOrDefault(value, source);

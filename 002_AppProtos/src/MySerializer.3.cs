@@ -392,18 +392,18 @@ public sealed partial class MySerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.AnalyticsDataV2), a.GetType());
 		}
 		global::AppProtos.Environment analyticsEnvironment = a.analyticsEnvironment;
-		if (analyticsEnvironment != global::AppProtos.Environment.DEVELOPMENT)
+		if (analyticsEnvironment != global::AppProtos.Environment.PROD)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (analyticsEnvironment)
 			{
-			case global::AppProtos.Environment.DEVELOPMENT:
+			case global::AppProtos.Environment.PROD:
 				ProtoWriter.WriteInt32(1, b);
 				break;
 			case global::AppProtos.Environment.SANDBOX:
 				ProtoWriter.WriteInt32(2, b);
 				break;
-			case global::AppProtos.Environment.PRODUCTION:
+			case global::AppProtos.Environment.QA:
 				ProtoWriter.WriteInt32(3, b);
 				break;
 			default:
@@ -412,18 +412,18 @@ public sealed partial class MySerializer : TypeModel
 			}
 		}
 		global::AppProtos.Environment receiptEnvironment = a.receiptEnvironment;
-		if (receiptEnvironment != global::AppProtos.Environment.DEVELOPMENT)
+		if (receiptEnvironment != global::AppProtos.Environment.PROD)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			switch (receiptEnvironment)
 			{
-			case global::AppProtos.Environment.DEVELOPMENT:
+			case global::AppProtos.Environment.PROD:
 				ProtoWriter.WriteInt32(1, b);
 				break;
 			case global::AppProtos.Environment.SANDBOX:
 				ProtoWriter.WriteInt32(2, b);
 				break;
-			case global::AppProtos.Environment.PRODUCTION:
+			case global::AppProtos.Environment.QA:
 				ProtoWriter.WriteInt32(3, b);
 				break;
 			default:
@@ -468,7 +468,7 @@ public sealed partial class MySerializer : TypeModel
 				int num2 = b.ReadInt32();
 				if (num2 == 1)
 				{
-					environment = global::AppProtos.Environment.DEVELOPMENT;
+					environment = global::AppProtos.Environment.PROD;
 				}
 				else if (num2 == 2)
 				{
@@ -476,7 +476,7 @@ public sealed partial class MySerializer : TypeModel
 				}
 				else if (num2 == 3)
 				{
-					environment = global::AppProtos.Environment.PRODUCTION;
+					environment = global::AppProtos.Environment.QA;
 				}
 				else
 				{
@@ -495,7 +495,7 @@ public sealed partial class MySerializer : TypeModel
 				int num3 = b.ReadInt32();
 				if (num3 == 1)
 				{
-					environment = global::AppProtos.Environment.DEVELOPMENT;
+					environment = global::AppProtos.Environment.PROD;
 				}
 				else if (num3 == 2)
 				{
@@ -503,7 +503,7 @@ public sealed partial class MySerializer : TypeModel
 				}
 				else if (num3 == 3)
 				{
-					environment = global::AppProtos.Environment.PRODUCTION;
+					environment = global::AppProtos.Environment.QA;
 				}
 				else
 				{
@@ -833,7 +833,7 @@ public sealed partial class MySerializer : TypeModel
 		bool success = a.success;
 		if (success)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteBoolean(success, b);
 		}
 		List<global::AppProtos.Currency> currencies = a.currencies;

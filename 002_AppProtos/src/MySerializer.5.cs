@@ -22,80 +22,80 @@ public sealed partial class MySerializer : TypeModel  {
             ProtoWriter.EndSubItem(stoken2, writer);
         }
         AppProtos.GuildCode code = obj.retVal;
-        if(code != AppProtos.GuildCode.kSuccess) {
+        if(code != AppProtos.GuildCode.SUCCESS) {
             ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             switch(code)
             {
-                case AppProtos.GuildCode.kSuccess:
+                case AppProtos.GuildCode.SUCCESS:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-                case AppProtos.GuildCode.kInternalServerError:
+                case AppProtos.GuildCode.UNKNOW_REQ:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-                case AppProtos.GuildCode.kBadInput:
+                case AppProtos.GuildCode.ILLEGAL:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-                case AppProtos.GuildCode.kInvalidGuildId:
+                case AppProtos.GuildCode.ALREADY_EXIST:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-                case AppProtos.GuildCode.kInvalidRequest:
+                case AppProtos.GuildCode.ALREADY_IN_GUILD:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-                case AppProtos.GuildCode.kNotAuthorized:
+                case AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-                case AppProtos.GuildCode.kNotAuthenticated:
+                case AppProtos.GuildCode.GUILD_NOT_EXIST:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-                case AppProtos.GuildCode.kAuthTokenExpired:
+                case AppProtos.GuildCode.WAIT_FOR_APPROVED:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-                case AppProtos.GuildCode.kInvalidUpn:
+                case AppProtos.GuildCode.NOT_IN_GUILD:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-                case AppProtos.GuildCode.kUpnSuspended:
+                case AppProtos.GuildCode.INVALID_GUILD_NAME:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-                case AppProtos.GuildCode.kUpnBlocked:
+                case AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
-                case AppProtos.GuildCode.kUpnCreateRateExceeded:
+                case AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD:
                 ProtoWriter.WriteInt32(12, writer);
                 break;
-                case AppProtos.GuildCode.kUpnAllowanceExceeded:
+                case AppProtos.GuildCode.NOT_IN_APPLICATION:
                 ProtoWriter.WriteInt32(13, writer);
                 break;
-                case AppProtos.GuildCode.kUpnLoggingSectionExceeded:
+                case AppProtos.GuildCode.INVALID_APPLICATION:
                 ProtoWriter.WriteInt32(14, writer);
                 break;
-                case AppProtos.GuildCode.kUpnPerceptionSectionExceeded:
+                case AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT:
                 ProtoWriter.WriteInt32(15, writer);
                 break;
-                case AppProtos.GuildCode.kUpnTenantAccessExceeded:
+                case AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED:
                 ProtoWriter.WriteInt32(16, writer);
                 break;
-                case AppProtos.GuildCode.kUpnInvalidNamespaceId:
+                case AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED:
                 ProtoWriter.WriteInt32(17, writer);
                 break;
-                case AppProtos.GuildCode.kUpnLargeRequest:
+                case AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED:
                 ProtoWriter.WriteInt32(18, writer);
                 break;
-                case AppProtos.GuildCode.kUpnUnsupportedMediaType:
+                case AppProtos.GuildCode.NEED_UPDATE:
                 ProtoWriter.WriteInt32(19, writer);
                 break;
-                case AppProtos.GuildCode.kUpnServiceUnavailable:
+                case AppProtos.GuildCode.NO_UPDATE:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-                case AppProtos.GuildCode.kUpnSmartScanDisabled:
+                case AppProtos.GuildCode.IS_BANNED:
                 ProtoWriter.WriteInt32(21, writer);
                 break;
-                case AppProtos.GuildCode.kAlreadyResponded:
+                case AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD:
                 ProtoWriter.WriteInt32(22, writer);
                 break;
-                case AppProtos.GuildCode.kGoogleUpnExpired:
+                case AppProtos.GuildCode.GUILD_IS_FULL:
                 ProtoWriter.WriteInt32(23, writer);
                 break;
-                case AppProtos.GuildCode.kGoogleUpnOutOfOrder:
+                case AppProtos.GuildCode.SERVER_IS_BUSY:
                 ProtoWriter.WriteInt32(24, writer);
                 break;
                 default:
@@ -136,76 +136,76 @@ public sealed partial class MySerializer : TypeModel  {
             switch(rawEnumValue)
             {
                 case 1:
-                code = AppProtos.GuildCode.kSuccess;
+                code = AppProtos.GuildCode.SUCCESS;
                 break;
                 case 2:
-                code = AppProtos.GuildCode.kInternalServerError;
+                code = AppProtos.GuildCode.UNKNOW_REQ;
                 break;
                 case 3:
-                code = AppProtos.GuildCode.kBadInput;
+                code = AppProtos.GuildCode.ILLEGAL;
                 break;
                 case 4:
-                code = AppProtos.GuildCode.kInvalidGuildId;
+                code = AppProtos.GuildCode.ALREADY_EXIST;
                 break;
                 case 5:
-                code = AppProtos.GuildCode.kInvalidRequest;
+                code = AppProtos.GuildCode.ALREADY_IN_GUILD;
                 break;
                 case 6:
-                code = AppProtos.GuildCode.kNotAuthorized;
+                code = AppProtos.GuildCode.CAN_NOT_FIND_CUR_USER;
                 break;
                 case 7:
-                code = AppProtos.GuildCode.kNotAuthenticated;
+                code = AppProtos.GuildCode.GUILD_NOT_EXIST;
                 break;
                 case 8:
-                code = AppProtos.GuildCode.kAuthTokenExpired;
+                code = AppProtos.GuildCode.WAIT_FOR_APPROVED;
                 break;
                 case 9:
-                code = AppProtos.GuildCode.kInvalidUpn;
+                code = AppProtos.GuildCode.NOT_IN_GUILD;
                 break;
                 case 10:
-                code = AppProtos.GuildCode.kUpnSuspended;
+                code = AppProtos.GuildCode.INVALID_GUILD_NAME;
                 break;
                 case 11:
-                code = AppProtos.GuildCode.kUpnBlocked;
+                code = AppProtos.GuildCode.CAN_NOT_FIND_TARGET_USER;
                 break;
                 case 12:
-                code = AppProtos.GuildCode.kUpnCreateRateExceeded;
+                code = AppProtos.GuildCode.TARGET_USER_NOT_IN_GUILD;
                 break;
                 case 13:
-                code = AppProtos.GuildCode.kUpnAllowanceExceeded;
+                code = AppProtos.GuildCode.NOT_IN_APPLICATION;
                 break;
                 case 14:
-                code = AppProtos.GuildCode.kUpnLoggingSectionExceeded;
+                code = AppProtos.GuildCode.INVALID_APPLICATION;
                 break;
                 case 15:
-                code = AppProtos.GuildCode.kUpnPerceptionSectionExceeded;
+                code = AppProtos.GuildCode.ONLY_MEMBER_CAN_BE_KICKED_OUT;
                 break;
                 case 16:
-                code = AppProtos.GuildCode.kUpnTenantAccessExceeded;
+                code = AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_PROMOTED;
                 break;
                 case 17:
-                code = AppProtos.GuildCode.kUpnInvalidNamespaceId;
+                code = AppProtos.GuildCode.FOUNDER_CAN_NOT_BE_DEMOTED;
                 break;
                 case 18:
-                code = AppProtos.GuildCode.kUpnLargeRequest;
+                code = AppProtos.GuildCode.MEMBER_CAN_NOT_BE_DEMOTED;
                 break;
                 case 19:
-                code = AppProtos.GuildCode.kUpnUnsupportedMediaType;
+                code = AppProtos.GuildCode.NEED_UPDATE;
                 break;
                 case 20:
-                code = AppProtos.GuildCode.kUpnServiceUnavailable;
+                code = AppProtos.GuildCode.NO_UPDATE;
                 break;
                 case 21:
-                code = AppProtos.GuildCode.kUpnSmartScanDisabled;
+                code = AppProtos.GuildCode.IS_BANNED;
                 break;
                 case 22:
-                code = AppProtos.GuildCode.kAlreadyResponded;
+                code = AppProtos.GuildCode.TARGET_USER_ALREADY_IN_GUILD;
                 break;
                 case 23:
-                code = AppProtos.GuildCode.kGoogleUpnExpired;
+                code = AppProtos.GuildCode.GUILD_IS_FULL;
                 break;
                 case 24:
-                code = AppProtos.GuildCode.kGoogleUpnOutOfOrder;
+                code = AppProtos.GuildCode.SERVER_IS_BUSY;
                 break;
                 default:
                 reader.ThrowEnumException(typeof(AppProtos.GuildCode), rawEnumValue);
@@ -568,39 +568,39 @@ public sealed partial class MySerializer : TypeModel  {
     {
         if((object)obj.GetType() != typeof(AppProtos.Currency)) TypeModel.ThrowUnexpectedSubtype(typeof(AppProtos.Currency), obj.GetType());
         AppProtos.Currency.CurrencyType currencyType = obj.type;
-        if(currencyType != AppProtos.Currency.CurrencyType.kKondo)
+        if(currencyType != AppProtos.Currency.CurrencyType.Soft)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             switch(currencyType)
             {
-                case AppProtos.Currency.CurrencyType.kKondo:
+                case AppProtos.Currency.CurrencyType.Soft:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kCredits:
+                case AppProtos.Currency.CurrencyType.Hard:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kPea:
+                case AppProtos.Currency.CurrencyType.Third:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kHands:
+                case AppProtos.Currency.CurrencyType.Guild:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kPens:
+                case AppProtos.Currency.CurrencyType.Event:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kMoney:
+                case AppProtos.Currency.CurrencyType.AwardableSoft:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kGems:
+                case AppProtos.Currency.CurrencyType.AwardableHard:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kCoins:
+                case AppProtos.Currency.CurrencyType.AwardableThird:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kStamps:
+                case AppProtos.Currency.CurrencyType.AwardableGuild:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-                case AppProtos.Currency.CurrencyType.kTickets:
+                case AppProtos.Currency.CurrencyType.AwardableEvent:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
                 default:

@@ -138,7 +138,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void WriteErrorCode(AppProtos.ErrorCode value, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         // Only members 1 to 13 can be written. Each case writes back the same number it matched,
         // so the wire value always equals the enum's numeric value.
         switch (value)

@@ -424,18 +424,18 @@ return obj;
         
         // Offline maps to 0, the wire default, so it is left out; Online writes header 0x10 then
         // 1, and Away writes 0x10 then 2.
-        if (obj.status != AppProtos.OnlineStatus.Offline)
+        if (obj.status != AppProtos.OnlineStatus.ONLINE)
         {
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         switch (obj.status)
     {
-        case AppProtos.OnlineStatus.Offline:
+        case AppProtos.OnlineStatus.ONLINE:
         ProtoWriter.WriteInt32(0, writer);
             break;
-            case AppProtos.OnlineStatus.Online:
+            case AppProtos.OnlineStatus.OFFLINE:
         ProtoWriter.WriteInt32(1, writer);
             break;
-            case AppProtos.OnlineStatus.Away:
+            case AppProtos.OnlineStatus.BUSY:
         ProtoWriter.WriteInt32(2, writer);
             break;
             default:
@@ -479,9 +479,9 @@ int num;
                     int value = reader.ReadInt32();
                     switch (value)
                     {
-                case 0: status = AppProtos.OnlineStatus.Offline; break;
-                case 1: status = AppProtos.OnlineStatus.Online; break;
-                case 2: status = AppProtos.OnlineStatus.Away; break;
+                case 0: status = AppProtos.OnlineStatus.ONLINE; break;
+                case 1: status = AppProtos.OnlineStatus.OFFLINE; break;
+                case 2: status = AppProtos.OnlineStatus.BUSY; break;
                 // Any other number, for example 3, throws instead of being stored or kept as
                 // extension data.
                 default: reader.ThrowEnumException(typeof(AppProtos.OnlineStatus), value); break;

@@ -39,23 +39,23 @@ public sealed partial class MySerializer : TypeModel
         }
         
         // ack
-        if (instance.ack != AppProtos.AckEntry.AckType.Received)
+        if (instance.ack != AppProtos.AckEntry.AckType.ACCEPTED)
         {
             // The header for field 2 as a varint is (2 << 3) | 0 = 0x10, so ack Opened goes out as
             // the two bytes 0x10 0x02. The field is written only when ack is not Received, which
             // means a reader that sees no field 2 keeps whatever ack the target instance already
             // holds.
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             // Each member is mapped to an explicit wire number instead of casting the enum to int,
             // so the bytes stay the same even if the C# numeric values of the members differ or
             // change.
             switch(instance.ack)
             {
-                case AppProtos.AckEntry.AckType.Received:
-                    ProtoWriter.WriteInt32(1, dest); // AckEntry.AckType.Received
+                case AppProtos.AckEntry.AckType.ACCEPTED:
+                    ProtoWriter.WriteInt32(1, dest); // AckEntry.AckType.ACCEPTED
                     break;
-                case AppProtos.AckEntry.AckType.Opened:
-                    ProtoWriter.WriteInt32(2, dest); // AckEntry.AckType.Opened
+                case AppProtos.AckEntry.AckType.REJECTED:
+                    ProtoWriter.WriteInt32(2, dest); // AckEntry.AckType.REJECTED
                     break;
                 default:
                     // A value that is not a named member, such as an arbitrary int cast to
@@ -67,60 +67,60 @@ public sealed partial class MySerializer : TypeModel
         }
 
         // type
-        if (instance.type != AppProtos.AckEntry.NotificationType.UserFriendInvite)
+        if (instance.type != AppProtos.AckEntry.NotificationType.NotificationUserFriendInvite)
         {
             // Field 3 as a varint has header (3 << 3) | 0 = 0x18. For example, ServerGeneral is
             // written as 0x18 0x0F. The field is left out when type is UserFriendInvite.
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             // Wire numbers 1 to 15 follow the member order listed here. ReadAckEntry and
             // ReadNotificationType must use the same table, or a value written as one kind would
             // read back as another.
             switch(instance.type)
             {
-                case AppProtos.AckEntry.NotificationType.UserFriendInvite:
-                    ProtoWriter.WriteInt32(1, dest); // AckEntry.NotificationType.UserFriendInvite
+                case AppProtos.AckEntry.NotificationType.NotificationUserFriendInvite:
+                    ProtoWriter.WriteInt32(1, dest); // AckEntry.NotificationType.NotificationUserFriendInvite
                     break;
-                case AppProtos.AckEntry.NotificationType.UserGiftGive:
-                    ProtoWriter.WriteInt32(2, dest); // AckEntry.NotificationType.UserGiftGive
+                case AppProtos.AckEntry.NotificationType.NotificationUserGiftGive:
+                    ProtoWriter.WriteInt32(2, dest); // AckEntry.NotificationType.NotificationUserGiftGive
                     break;
-                case AppProtos.AckEntry.NotificationType.UserPrivateMsg:
-                    ProtoWriter.WriteInt32(3, dest); // AckEntry.NotificationType.UserPrivateMsg
+                case AppProtos.AckEntry.NotificationType.NotificationUserGuildApply:
+                    ProtoWriter.WriteInt32(3, dest); // AckEntry.NotificationType.NotificationUserGuildApply
                     break;
-                case AppProtos.AckEntry.NotificationType.UserPartyInvite:
-                    ProtoWriter.WriteInt32(4, dest); // AckEntry.NotificationType.UserPartyInvite
+                case AppProtos.AckEntry.NotificationType.NotificationUserGuildInvite:
+                    ProtoWriter.WriteInt32(4, dest); // AckEntry.NotificationType.NotificationUserGuildInvite
                     break;
-                case AppProtos.AckEntry.NotificationType.UserGuildApply:
-                    ProtoWriter.WriteInt32(5, dest); // AckEntry.NotificationType.UserGuildApply
+                case AppProtos.AckEntry.NotificationType.NotificationUserPartyInvite:
+                    ProtoWriter.WriteInt32(5, dest); // AckEntry.NotificationType.NotificationUserPartyInvite
                     break;
-                case AppProtos.AckEntry.NotificationType.UserGuildInvite:
-                    ProtoWriter.WriteInt32(6, dest); // AckEntry.NotificationType.UserGuildInvite
+                case AppProtos.AckEntry.NotificationType.NotificationServerSpecific:
+                    ProtoWriter.WriteInt32(6, dest); // AckEntry.NotificationType.NotificationServerSpecific
                     break;
-                case AppProtos.AckEntry.NotificationType.UserGuildJoined:
-                    ProtoWriter.WriteInt32(7, dest); // AckEntry.NotificationType.UserGuildJoined
+                case AppProtos.AckEntry.NotificationType.NotificationServerSpecificGift:
+                    ProtoWriter.WriteInt32(7, dest); // AckEntry.NotificationType.NotificationServerSpecificGift
                     break;
-                case AppProtos.AckEntry.NotificationType.UserGuildLeft:
-                    ProtoWriter.WriteInt32(8, dest); // AckEntry.NotificationType.UserGuildLeft
+                case AppProtos.AckEntry.NotificationType.NotificationServerSpecificGems:
+                    ProtoWriter.WriteInt32(8, dest); // AckEntry.NotificationType.NotificationServerSpecificGems
                     break;
-                case AppProtos.AckEntry.NotificationType.UserAlbumBroadcast:
-                    ProtoWriter.WriteInt32(9, dest); // AckEntry.NotificationType.UserAlbumBroadcast
+                case AppProtos.AckEntry.NotificationType.NotificationUserAlbumBroadcast:
+                    ProtoWriter.WriteInt32(9, dest); // AckEntry.NotificationType.NotificationUserAlbumBroadcast
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerEvent:
-                    ProtoWriter.WriteInt32(10, dest); // AckEntry.NotificationType.ServerEvent
+                case AppProtos.AckEntry.NotificationType.NotificationServerGeneral:
+                    ProtoWriter.WriteInt32(10, dest); // AckEntry.NotificationType.NotificationServerGeneral
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerCongratFood:
-                    ProtoWriter.WriteInt32(11, dest); // AckEntry.NotificationType.ServerCongratFood
+                case AppProtos.AckEntry.NotificationType.NotificationServerGift:
+                    ProtoWriter.WriteInt32(11, dest); // AckEntry.NotificationType.NotificationServerGift
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerValentine:
-                    ProtoWriter.WriteInt32(12, dest); // AckEntry.NotificationType.ServerValentine
+                case AppProtos.AckEntry.NotificationType.NotificationServerEvent:
+                    ProtoWriter.WriteInt32(12, dest); // AckEntry.NotificationType.NotificationServerEvent
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerUpgrade:
-                    ProtoWriter.WriteInt32(13, dest); // AckEntry.NotificationType.ServerUpgrade
+                case AppProtos.AckEntry.NotificationType.NotificationUserGuildJoined:
+                    ProtoWriter.WriteInt32(13, dest); // AckEntry.NotificationType.NotificationUserGuildJoined
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerGift:
-                    ProtoWriter.WriteInt32(14, dest); // AckEntry.NotificationType.ServerGift
+                case AppProtos.AckEntry.NotificationType.NotificationUserGuildLeft:
+                    ProtoWriter.WriteInt32(14, dest); // AckEntry.NotificationType.NotificationUserGuildLeft
                     break;
-                case AppProtos.AckEntry.NotificationType.ServerGeneral:
-                    ProtoWriter.WriteInt32(15, dest); // AckEntry.NotificationType.ServerGeneral
+                case AppProtos.AckEntry.NotificationType.NotificationUserGuildUpdate:
+                    ProtoWriter.WriteInt32(15, dest); // AckEntry.NotificationType.NotificationUserGuildUpdate
                     break;
                 default:
                     ProtoWriter.ThrowEnumException(dest, instance.type);
@@ -177,10 +177,10 @@ public sealed partial class MySerializer : TypeModel
                         switch((int)tmp2)
                         {
                             case 1:
-                                tmp2 = AckEntry.AckType.Received;
+                                tmp2 = AckEntry.AckType.ACCEPTED;
                                 break;
                             case 2:
-                                tmp2 = AckEntry.AckType.Opened;
+                                tmp2 = AckEntry.AckType.REJECTED;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.AckEntry.AckType), (int)tmp2);
@@ -202,49 +202,49 @@ public sealed partial class MySerializer : TypeModel
                         switch((int)tmp3)
                         {
                             case 1:
-                                tmp3 = AckEntry.NotificationType.UserFriendInvite;
+                                tmp3 = AckEntry.NotificationType.NotificationUserFriendInvite;
                                 break;
                             case 2:
-                                tmp3 = AckEntry.NotificationType.UserGiftGive;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGiftGive;
                                 break;
                             case 3:
-                                tmp3 = AckEntry.NotificationType.UserPrivateMsg;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGuildApply;
                                 break;
                             case 4:
-                                tmp3 = AckEntry.NotificationType.UserPartyInvite;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGuildInvite;
                                 break;
                             case 5:
-                                tmp3 = AckEntry.NotificationType.UserGuildApply;
+                                tmp3 = AckEntry.NotificationType.NotificationUserPartyInvite;
                                 break;
                             case 6:
-                                tmp3 = AckEntry.NotificationType.UserGuildInvite;
+                                tmp3 = AckEntry.NotificationType.NotificationServerSpecific;
                                 break;
                             case 7:
-                                tmp3 = AckEntry.NotificationType.UserGuildJoined;
+                                tmp3 = AckEntry.NotificationType.NotificationServerSpecificGift;
                                 break;
                             case 8:
-                                tmp3 = AckEntry.NotificationType.UserGuildLeft;
+                                tmp3 = AckEntry.NotificationType.NotificationServerSpecificGems;
                                 break;
                             case 9:
-                                tmp3 = AckEntry.NotificationType.UserAlbumBroadcast;
+                                tmp3 = AckEntry.NotificationType.NotificationUserAlbumBroadcast;
                                 break;
                             case 10:
-                                tmp3 = AckEntry.NotificationType.ServerEvent;
+                                tmp3 = AckEntry.NotificationType.NotificationServerGeneral;
                                 break;
                             case 11:
-                                tmp3 = AckEntry.NotificationType.ServerCongratFood;
+                                tmp3 = AckEntry.NotificationType.NotificationServerGift;
                                 break;
                             case 12:
-                                tmp3 = AckEntry.NotificationType.ServerValentine;
+                                tmp3 = AckEntry.NotificationType.NotificationServerEvent;
                                 break;
                             case 13:
-                                tmp3 = AckEntry.NotificationType.ServerUpgrade;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGuildJoined;
                                 break;
                             case 14:
-                                tmp3 = AckEntry.NotificationType.ServerGift;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGuildLeft;
                                 break;
                             case 15:
-                                tmp3 = AckEntry.NotificationType.ServerGeneral;
+                                tmp3 = AckEntry.NotificationType.NotificationUserGuildUpdate;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(AppProtos.AckEntry.NotificationType), (int)tmp3);
@@ -281,14 +281,14 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     static void WriteAckType(AppProtos.AckEntry.AckType enumValue, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch(enumValue)
         {
-            case AppProtos.AckEntry.AckType.Received:
-                ProtoWriter.WriteInt32(1, dest); // AckEntry.AckType.Received
+            case AppProtos.AckEntry.AckType.ACCEPTED:
+                ProtoWriter.WriteInt32(1, dest); // AckEntry.AckType.ACCEPTED
                 break;
-            case AppProtos.AckEntry.AckType.Opened:
-                ProtoWriter.WriteInt32(2, dest); // AckEntry.AckType.Opened
+            case AppProtos.AckEntry.AckType.REJECTED:
+                ProtoWriter.WriteInt32(2, dest); // AckEntry.AckType.REJECTED
                 break;
             default:
                 ProtoWriter.ThrowEnumException(dest, enumValue);
@@ -306,10 +306,10 @@ public sealed partial class MySerializer : TypeModel
         switch(value)
         {
             case 1:
-                result = AckEntry.AckType.Received;
+                result = AckEntry.AckType.ACCEPTED;
                 break;
             case 2:
-                result = AckEntry.AckType.Opened;
+                result = AckEntry.AckType.REJECTED;
                 break;
             default:
                 source.ThrowEnumException(typeof(AppProtos.AckEntry.AckType), value);
@@ -326,53 +326,53 @@ public sealed partial class MySerializer : TypeModel
     /// </summary>
     static void WriteNotificationType(AppProtos.AckEntry.NotificationType enumValue, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         switch(enumValue)
         {
-            case AppProtos.AckEntry.NotificationType.UserFriendInvite:
-                ProtoWriter.WriteInt32(1, dest); // AckEntry.NotificationType.UserFriendInvite
+            case AppProtos.AckEntry.NotificationType.NotificationUserFriendInvite:
+                ProtoWriter.WriteInt32(1, dest); // AckEntry.NotificationType.NotificationUserFriendInvite
                 break;
-            case AppProtos.AckEntry.NotificationType.UserGiftGive:
-                ProtoWriter.WriteInt32(2, dest); // AckEntry.NotificationType.UserGiftGive
+            case AppProtos.AckEntry.NotificationType.NotificationUserGiftGive:
+                ProtoWriter.WriteInt32(2, dest); // AckEntry.NotificationType.NotificationUserGiftGive
                 break;
-            case AppProtos.AckEntry.NotificationType.UserPrivateMsg:
-                ProtoWriter.WriteInt32(3, dest); // AckEntry.NotificationType.UserPrivateMsg
+            case AppProtos.AckEntry.NotificationType.NotificationUserGuildApply:
+                ProtoWriter.WriteInt32(3, dest); // AckEntry.NotificationType.NotificationUserGuildApply
                 break;
-            case AppProtos.AckEntry.NotificationType.UserPartyInvite:
-                ProtoWriter.WriteInt32(4, dest); // AckEntry.NotificationType.UserPartyInvite
+            case AppProtos.AckEntry.NotificationType.NotificationUserGuildInvite:
+                ProtoWriter.WriteInt32(4, dest); // AckEntry.NotificationType.NotificationUserGuildInvite
                 break;
-            case AppProtos.AckEntry.NotificationType.UserGuildApply:
-                ProtoWriter.WriteInt32(5, dest); // AckEntry.NotificationType.UserGuildApply
+            case AppProtos.AckEntry.NotificationType.NotificationUserPartyInvite:
+                ProtoWriter.WriteInt32(5, dest); // AckEntry.NotificationType.NotificationUserPartyInvite
                 break;
-            case AppProtos.AckEntry.NotificationType.UserGuildInvite:
-                ProtoWriter.WriteInt32(6, dest); // AckEntry.NotificationType.UserGuildInvite
+            case AppProtos.AckEntry.NotificationType.NotificationServerSpecific:
+                ProtoWriter.WriteInt32(6, dest); // AckEntry.NotificationType.NotificationServerSpecific
                 break;
-            case AppProtos.AckEntry.NotificationType.UserGuildJoined:
-                ProtoWriter.WriteInt32(7, dest); // AckEntry.NotificationType.UserGuildJoined
+            case AppProtos.AckEntry.NotificationType.NotificationServerSpecificGift:
+                ProtoWriter.WriteInt32(7, dest); // AckEntry.NotificationType.NotificationServerSpecificGift
                 break;
-            case AppProtos.AckEntry.NotificationType.UserGuildLeft:
-                ProtoWriter.WriteInt32(8, dest); // AckEntry.NotificationType.UserGuildLeft
+            case AppProtos.AckEntry.NotificationType.NotificationServerSpecificGems:
+                ProtoWriter.WriteInt32(8, dest); // AckEntry.NotificationType.NotificationServerSpecificGems
                 break;
-            case AppProtos.AckEntry.NotificationType.UserAlbumBroadcast:
-                ProtoWriter.WriteInt32(9, dest); // AckEntry.NotificationType.UserAlbumBroadcast
+            case AppProtos.AckEntry.NotificationType.NotificationUserAlbumBroadcast:
+                ProtoWriter.WriteInt32(9, dest); // AckEntry.NotificationType.NotificationUserAlbumBroadcast
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerEvent:
-                ProtoWriter.WriteInt32(10, dest); // AckEntry.NotificationType.ServerEvent
+            case AppProtos.AckEntry.NotificationType.NotificationServerGeneral:
+                ProtoWriter.WriteInt32(10, dest); // AckEntry.NotificationType.NotificationServerGeneral
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerCongratFood:
-                ProtoWriter.WriteInt32(11, dest); // AckEntry.NotificationType.ServerCongratFood
+            case AppProtos.AckEntry.NotificationType.NotificationServerGift:
+                ProtoWriter.WriteInt32(11, dest); // AckEntry.NotificationType.NotificationServerGift
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerValentine:
-                ProtoWriter.WriteInt32(12, dest); // AckEntry.NotificationType.ServerValentine
+            case AppProtos.AckEntry.NotificationType.NotificationServerEvent:
+                ProtoWriter.WriteInt32(12, dest); // AckEntry.NotificationType.NotificationServerEvent
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerUpgrade:
-                ProtoWriter.WriteInt32(13, dest); // AckEntry.NotificationType.ServerUpgrade
+            case AppProtos.AckEntry.NotificationType.NotificationUserGuildJoined:
+                ProtoWriter.WriteInt32(13, dest); // AckEntry.NotificationType.NotificationUserGuildJoined
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerGift:
-                ProtoWriter.WriteInt32(14, dest); // AckEntry.NotificationType.ServerGift
+            case AppProtos.AckEntry.NotificationType.NotificationUserGuildLeft:
+                ProtoWriter.WriteInt32(14, dest); // AckEntry.NotificationType.NotificationUserGuildLeft
                 break;
-            case AppProtos.AckEntry.NotificationType.ServerGeneral:
-                ProtoWriter.WriteInt32(15, dest); // AckEntry.NotificationType.ServerGeneral
+            case AppProtos.AckEntry.NotificationType.NotificationUserGuildUpdate:
+                ProtoWriter.WriteInt32(15, dest); // AckEntry.NotificationType.NotificationUserGuildUpdate
                 break;
             default:
                 ProtoWriter.ThrowEnumException(dest, enumValue);
@@ -390,49 +390,49 @@ public sealed partial class MySerializer : TypeModel
         switch(value)
         {
             case 1:
-                result = AckEntry.NotificationType.UserFriendInvite;
+                result = AckEntry.NotificationType.NotificationUserFriendInvite;
                 break;
             case 2:
-                result = AckEntry.NotificationType.UserGiftGive;
+                result = AckEntry.NotificationType.NotificationUserGiftGive;
                 break;
             case 3:
-                result = AckEntry.NotificationType.UserPrivateMsg;
+                result = AckEntry.NotificationType.NotificationUserGuildApply;
                 break;
             case 4:
-                result = AckEntry.NotificationType.UserPartyInvite;
+                result = AckEntry.NotificationType.NotificationUserGuildInvite;
                 break;
             case 5:
-                result = AckEntry.NotificationType.UserGuildApply;
+                result = AckEntry.NotificationType.NotificationUserPartyInvite;
                 break;
             case 6:
-                result = AckEntry.NotificationType.UserGuildInvite;
+                result = AckEntry.NotificationType.NotificationServerSpecific;
                 break;
             case 7:
-                result = AckEntry.NotificationType.UserGuildJoined;
+                result = AckEntry.NotificationType.NotificationServerSpecificGift;
                 break;
             case 8:
-                result = AckEntry.NotificationType.UserGuildLeft;
+                result = AckEntry.NotificationType.NotificationServerSpecificGems;
                 break;
             case 9:
-                result = AckEntry.NotificationType.UserAlbumBroadcast;
+                result = AckEntry.NotificationType.NotificationUserAlbumBroadcast;
                 break;
             case 10:
-                result = AckEntry.NotificationType.ServerEvent;
+                result = AckEntry.NotificationType.NotificationServerGeneral;
                 break;
             case 11:
-                result = AckEntry.NotificationType.ServerCongratFood;
+                result = AckEntry.NotificationType.NotificationServerGift;
                 break;
             case 12:
-                result = AckEntry.NotificationType.ServerValentine;
+                result = AckEntry.NotificationType.NotificationServerEvent;
                 break;
             case 13:
-                result = AckEntry.NotificationType.ServerUpgrade;
+                result = AckEntry.NotificationType.NotificationUserGuildJoined;
                 break;
             case 14:
-                result = AckEntry.NotificationType.ServerGift;
+                result = AckEntry.NotificationType.NotificationUserGuildLeft;
                 break;
             case 15:
-                result = AckEntry.NotificationType.ServerGeneral;
+                result = AckEntry.NotificationType.NotificationUserGuildUpdate;
                 break;
             default:
                 source.ThrowEnumException(typeof(AppProtos.AckEntry.NotificationType), value);

@@ -12,7 +12,6 @@ using AppProtos;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace AppProtoSerializers {
   public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Writes an invite as a flat sequence of numbered fields (1 to 11) followed by any stored
@@ -55,17 +54,17 @@ namespace AppProtoSerializers {
       // The default source kind is never written. On read-back, the absence of field 5 leaves
       // obj.source unchanged.
       AppProtos.SourceType source = obj.source;
-      if (source != AppProtos.SourceType.MPEG) {
+      if (source != AppProtos.SourceType.ORIGINAL) {
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         // The wire numbers come from this explicit mapping, not from the enum's underlying integer
         // values. Reordering the enum members therefore does not change the bytes, but adding a
         // member needs a case here and in the reader.
         switch (source) {
-          case AppProtos.SourceType.MPEG: {
+          case AppProtos.SourceType.ORIGINAL: {
             ProtoWriter.WriteInt32(1, writer);
             break;
           }
-          case AppProtos.SourceType.TS: {
+          case AppProtos.SourceType.FOLLOWUP: {
             ProtoWriter.WriteInt32(2, writer);
             break;
           }
@@ -210,11 +209,11 @@ namespace AppProtoSerializers {
             int value = reader.ReadInt32();
             switch (value) {
               case 1: {
-                source = AppProtos.SourceType.MPEG;
+                source = AppProtos.SourceType.ORIGINAL;
                 break;
               }
               case 2: {
-                source = AppProtos.SourceType.TS;
+                source = AppProtos.SourceType.FOLLOWUP;
                 break;
               }
               default: {
@@ -357,14 +356,14 @@ namespace AppProtoSerializers {
       // The default kind is skipped. Every other kind maps explicitly to wire value 1 or 2, and an
       // unmapped value throws.
       AppProtos.SourceType source = obj.source;
-      if (source != AppProtos.SourceType.MPEG) {
+      if (source != AppProtos.SourceType.ORIGINAL) {
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         switch (source) {
-          case AppProtos.SourceType.MPEG: {
+          case AppProtos.SourceType.ORIGINAL: {
             ProtoWriter.WriteInt32(1, writer);
             break;
           }
-          case AppProtos.SourceType.TS: {
+          case AppProtos.SourceType.FOLLOWUP: {
             ProtoWriter.WriteInt32(2, writer);
             break;
           }
@@ -494,11 +493,11 @@ namespace AppProtoSerializers {
             int value = reader.ReadInt32();
             switch (value) {
               case 1: {
-                source = AppProtos.SourceType.MPEG;
+                source = AppProtos.SourceType.ORIGINAL;
                 break;
               }
               case 2: {
-                source = AppProtos.SourceType.TS;
+                source = AppProtos.SourceType.FOLLOWUP;
                 break;
               }
               default: {
@@ -636,14 +635,14 @@ namespace AppProtoSerializers {
       // The default kind is left off the wire. On read, the missing field 5 leaves source at the
       // object's existing value.
       AppProtos.SourceType source = obj.source;
-      if (source != AppProtos.SourceType.MPEG) {
+      if (source != AppProtos.SourceType.ORIGINAL) {
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         switch (source) {
-          case AppProtos.SourceType.MPEG: {
+          case AppProtos.SourceType.ORIGINAL: {
             ProtoWriter.WriteInt32(1, writer);
             break;
           }
-          case AppProtos.SourceType.TS: {
+          case AppProtos.SourceType.FOLLOWUP: {
             ProtoWriter.WriteInt32(2, writer);
             break;
           }
@@ -769,11 +768,11 @@ namespace AppProtoSerializers {
             int value = reader.ReadInt32();
             switch (value) {
               case 1: {
-                source = AppProtos.SourceType.MPEG;
+                source = AppProtos.SourceType.ORIGINAL;
                 break;
               }
               case 2: {
-                source = AppProtos.SourceType.TS;
+                source = AppProtos.SourceType.FOLLOWUP;
                 break;
               }
               default: {
@@ -878,4 +877,3 @@ namespace AppProtoSerializers {
       return obj;
     }
   }
-}

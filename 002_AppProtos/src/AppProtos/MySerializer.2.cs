@@ -9,8 +9,7 @@
  * the wrong member.
  */
 #pragma warning disable CS1591, CS0612, CS3021
-namespace AppProtos
-{
+using AppProtos;
 
     public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     {
@@ -271,13 +270,13 @@ namespace AppProtos
                     // dest.
                     switch (val0)
                     {
-                        case global::AppProtos.OnlineStatus.ONLINE_STATUS_ONLINE:
+                        case global::AppProtos.OnlineStatus.ONLINE:
                             ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
                             break;
-                        case global::AppProtos.OnlineStatus.ONLINE_STATUS_INVISIBLE:
+                        case global::AppProtos.OnlineStatus.OFFLINE:
                             ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
                             break;
-                        case global::AppProtos.OnlineStatus.ONLINE_STATUS_OFFLINE:
+                        case global::AppProtos.OnlineStatus.BUSY:
                             ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
                             break;
                         default:
@@ -782,13 +781,13 @@ namespace AppProtos
                         switch (statusValue)
                         {
                             case 0:
-                                val9 = global::AppProtos.OnlineStatus.ONLINE_STATUS_ONLINE;
+                                val9 = global::AppProtos.OnlineStatus.ONLINE;
                                 break;
                             case 1:
-                                val9 = global::AppProtos.OnlineStatus.ONLINE_STATUS_INVISIBLE;
+                                val9 = global::AppProtos.OnlineStatus.OFFLINE;
                                 break;
                             case 2:
-                                val9 = global::AppProtos.OnlineStatus.ONLINE_STATUS_OFFLINE;
+                                val9 = global::AppProtos.OnlineStatus.BUSY;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(global::AppProtos.OnlineStatus), statusValue);
@@ -1093,4 +1092,3 @@ namespace AppProtos
             return obj;
         }
     }
-}

@@ -11,8 +11,7 @@
  * exception.
  */
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace AppProtos
-{
+using AppProtos;
 
     public sealed partial class MySerializer : global::ProtoBuf.Meta.TypeModel
     {
@@ -100,10 +99,10 @@ namespace AppProtos
                         switch (num5)
                         {
                             case 1:
-                                deviceType = global::AppProtos.DeviceType.iOS;
+                                deviceType = global::AppProtos.DeviceType.ios;
                                 break;
                             case 2:
-                                deviceType = global::AppProtos.DeviceType.Android;
+                                deviceType = global::AppProtos.DeviceType.android;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(global::AppProtos.DeviceType), num5);
@@ -220,7 +219,7 @@ namespace AppProtos
                 // Fail is treated as the default and omitted, so only Success reaches the wire, as
                 // tag 24 then value 2; ReadLoginResponse leaves status unchanged when field 3 is
                 // absent.
-                if (val != global::AppProtos.LoginResponse.Status.Fail)
+                if (val != global::AppProtos.LoginResponse.Status.NewUserCreated)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                     AppProtos.LoginResponse.Status _status = val;
@@ -229,10 +228,10 @@ namespace AppProtos
                     // enum value goes to ThrowEnumException.
                     switch (_status)
                     {
-                        case global::AppProtos.LoginResponse.Status.Fail:
+                        case global::AppProtos.LoginResponse.Status.NewUserCreated:
                             global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                             break;
-                        case global::AppProtos.LoginResponse.Status.Success:
+                        case global::AppProtos.LoginResponse.Status.ExistingUserFound:
                             global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                             break;
                         default:
@@ -328,10 +327,10 @@ namespace AppProtos
                         switch (num5)
                         {
                             case 1:
-                                status = global::AppProtos.LoginResponse.Status.Fail;
+                                status = global::AppProtos.LoginResponse.Status.NewUserCreated;
                                 break;
                             case 2:
-                                status = global::AppProtos.LoginResponse.Status.Success;
+                                status = global::AppProtos.LoginResponse.Status.ExistingUserFound;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(global::AppProtos.LoginResponse.Status), num5);
@@ -386,10 +385,10 @@ namespace AppProtos
             global::AppProtos.LoginResponse.Status _status = val;
             switch (_status)
             {
-                case global::AppProtos.LoginResponse.Status.Fail:
+                case global::AppProtos.LoginResponse.Status.NewUserCreated:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::AppProtos.LoginResponse.Status.Success:
+                case global::AppProtos.LoginResponse.Status.ExistingUserFound:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -409,10 +408,10 @@ namespace AppProtos
             switch (num)
             {
                 case 1:
-                    status = global::AppProtos.LoginResponse.Status.Fail;
+                    status = global::AppProtos.LoginResponse.Status.NewUserCreated;
                     break;
                 case 2:
-                    status = global::AppProtos.LoginResponse.Status.Success;
+                    status = global::AppProtos.LoginResponse.Status.ExistingUserFound;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::AppProtos.LoginResponse.Status), num);
@@ -773,5 +772,4 @@ namespace AppProtos
             global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006
