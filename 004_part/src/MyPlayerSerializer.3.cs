@@ -9,37 +9,37 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		if(obj.GetType() != typeof(PlayerSave.ContactDefinition)) ThrowUnexpectedSubtype(typeof(PlayerSave.ContactDefinition), obj.GetType());
 		var val = obj.npcIndex;
 		if(val != 0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		
 		var val2 = obj.isRomantic;
 		if(val2) {
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(val2, dest);
 		}
 		
 		var val3 = obj.relationshipValue;
 		if(val3 != 0) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val3, dest);
 		}
 		
 		var val4 = obj.broken;
 		if(val4) {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteBoolean(val4, dest);
 		}
 		
 		var val5 = obj.lastInvite;
 		if(val5 != 0) {
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteUInt32(val5, dest);
 		}
 		
 		var val6 = obj.availableTime;
 		if(val6 != 0) {
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteUInt32(val6, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -128,13 +128,13 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		if(obj.GetType() != typeof(PlayerSave.ContactsLists)) ThrowUnexpectedSubtype(typeof(PlayerSave.ContactsLists), obj.GetType());
 		var val = obj.contactsListSize;
 		if(val != 0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		
 		var val2 = obj.contactCount;
 		if(val2 != 0) {
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val2, dest);
 		}
 		
@@ -160,7 +160,7 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		
 		var val5 = obj.boughtContactSlots;
 		if(val5 != 0) {
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val5, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -251,7 +251,7 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		if(obj.GetType() != typeof(PlayerSave.Customization)) ThrowUnexpectedSubtype(typeof(PlayerSave.Customization), obj.GetType());
 		var val = obj.customizationIndex;
 		if(val != 0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val, dest);
 		}
 		
@@ -275,7 +275,7 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		
 		var val5 = obj.color;
 		if(val5 != 0) {
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteUInt32(val5, dest);
 		}
 		
@@ -480,13 +480,13 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		
 		var val7 = obj.currentProjectIndex;
 		if(val7 != 0) {
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val7, dest);
 		}
 		
 		var val8 = obj.currentTypeIndex;
 		if(val8 != 0) {
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val8, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -624,7 +624,7 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		
 		var val4 = obj.lastProjectID;
 		if(val4 != 0) {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val4, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
@@ -710,7 +710,7 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 		
 		var val3 = obj.stylePoints;
 		if(val3 != 0) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(val3, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);

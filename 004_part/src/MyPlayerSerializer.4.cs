@@ -356,7 +356,7 @@ public sealed partial class MyPlayerSerializer : TypeModel
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             SubItemToken token = ProtoWriter.StartSubItem(value, writer);
-            WriteCustomization(obj: value, writer: writer);
+            WriteCustomization(value, writer);
             ProtoWriter.EndSubItem(token: token, writer: writer);
         }
 
@@ -391,7 +391,7 @@ public sealed partial class MyPlayerSerializer : TypeModel
                         }
                         PlayerSave.Customization existing = obj.value;
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        PlayerSave.Customization read = ReadCustomization(obj: existing, reader: reader);
+                        PlayerSave.Customization read = ReadCustomization(existing, reader);
                         ProtoReader.EndSubItem(token: token, reader: reader);
                         PlayerSave.Customization value = read;
                         if (value != null)
@@ -517,7 +517,7 @@ public sealed partial class MyPlayerSerializer : TypeModel
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(customization, writer);
-                WriteCustomization(obj: customization, writer: writer);
+                WriteCustomization(customization, writer);
                 ProtoWriter.EndSubItem(token: token, writer: writer);
             }
         }
@@ -561,7 +561,7 @@ public sealed partial class MyPlayerSerializer : TypeModel
                         {
                             List<PlayerSave.Customization> target = values;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
-                            PlayerSave.Customization item = ReadCustomization(obj: null, reader: reader);
+                            PlayerSave.Customization item = ReadCustomization(null, reader);
                             ProtoReader.EndSubItem(token: token, reader: reader);
                             target.Add(item: item);
                         }
@@ -987,7 +987,7 @@ public sealed partial class MyPlayerSerializer : TypeModel
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(entry, writer);
-                WriteLanguageEntry(obj: entry, writer: writer);
+                WriteLanguageEntry(entry, writer);
                 ProtoWriter.EndSubItem(token: token, writer: writer);
             }
         }

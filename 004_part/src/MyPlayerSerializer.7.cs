@@ -318,7 +318,7 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 		int goalCompletionRequirement = obj.goalCompletionRequirement;
 		if (goalCompletionRequirement != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(goalCompletionRequirement, writer);
 		}
 		string goalHashValue = obj.goalHashValue1;
@@ -336,19 +336,19 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 		int goalValueRangeMin = obj.goalValueRangeMin;
 		if (goalValueRangeMin != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(goalValueRangeMin, writer);
 		}
 		int goalValueRangeMax = obj.goalValueRangeMax;
 		if (goalValueRangeMax != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(goalValueRangeMax, writer);
 		}
 		int goalRevealIndex = obj.goalRevealIndex;
 		if (goalRevealIndex != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(goalRevealIndex, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -692,7 +692,7 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 		int rewardAmount = obj.rewardAmount;
 		if (rewardAmount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(rewardAmount, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -833,7 +833,7 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 		int variableValue = obj.variableValue;
 		if (variableValue != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(variableValue, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);

@@ -51,9 +51,9 @@ public class AAdsManager
         AAds.Init(null);
         
         // Initialize SponsorPay plugin and register its event handler.
-        SponsorPay.Init();
+        Zenmetor.Plugins.AAds.SponsorPay.Init();
 
-        SponsorPay.RewardsReceived += Instance.OnSponsorPayRewardsReceived;
+        Zenmetor.Plugins.AAds.SponsorPay.RewardsReceived += Instance.OnSponsorPayRewardsReceived;
         
         // Tapjoy
         AAds.Tapjoy.Init(StarGameManager.Instance.gameObject.name);

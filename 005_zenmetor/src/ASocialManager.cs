@@ -1,6 +1,6 @@
 using AppProtos;
 using pellaNo.Social;
-using pellaNo.Social.gtFacebook;
+using static pellaNo.Social.gtFacebook;
 using pellaNo.Objects;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using AppProtos;
-using AppSecurity;
 using UnityEngine;
 using System.Collections.Generic;
 using Zenmetor.Plugins.AStats;

@@ -13,12 +13,12 @@ public class AlbumCharacterPoseButton : MonoBehaviour {
     public StarPurchaseBanner buyBanner;
     public Button thisButton;
 
-    StarMenuController menuController;
+    protected StarMenuController menuController;
     /// <summary>
     /// Keeps the button locked until Init supplies the real level.
     /// </summary>
     int unlockLevel = 999;
-    string poseAnimationName;
+    protected string poseAnimationName;
     pellaNo.Manager.ChatCostItem poseCost;
 
     void Start() {
@@ -82,7 +82,7 @@ public class AlbumCharacterPoseButton : MonoBehaviour {
         UpdateBuyBanner();
     }
 
-    public void OnClick() {
+    public virtual void OnClick() {
         if (StarSelectionHandler.Exists()) {
             var selected = StarSelectionHandler.Instance.selectedObj;
             // Any other kind of selection is ignored.
@@ -98,9 +98,12 @@ public class AlbumCharacterPoseButton : MonoBehaviour {
         if(StarPlayerInfo.Instance.CheckCost(poseCost)) {
             StarPlayerInfo.Instance.SpendCost(gtHelpers.Hash(poseCost.costName), poseCost.costValue, onPurchaseCallback, poseAnimationName, null, false);
             // Analytics is sent when the spend is requested, before the callback reports success.
-            StarAnalyticsEvents.SinkEvent(poseCost.costName, "albumpose", gameObject.name, "albumpose", poseCost.costValue, "self");
+            StarAnalyticsEvents.SinkEvent(poseCost.costName, itemType, gameObject.name, itemType, poseCost.costValue, "self");
         }
     }
+
+    // The analytics type of what this button sells.
+    protected virtual string itemType { get { return "albumpose"; } }
 
     void onPurchaseCallback(bool successful, object callbackObject) {
         // On failure, ownership and banner stay unchanged.

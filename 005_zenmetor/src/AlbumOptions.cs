@@ -199,8 +199,8 @@ public class CharacterGroupOption : MonoBehaviour
       menuController.LoadMenu("romantic_contacts");
     } else
     {
-      StarDialogManager.Instance.SetupOkayDialog(gtVariableTable.FillInString("%no_contacts_of_type_title%", null), 
-        gtVariableTable.FillInString("%no_contacts_of_type_body%", null), -1, -1, null);
+      StarDialogManager.Instance.SetupOkayDialog(gtVariableTable.FillInString("%no_contacts_of_type_title%"), 
+        gtVariableTable.FillInString("%no_contacts_of_type_body%"), -1, -1, null);
       StarDialogManager.Instance.Show();
     }
   }
@@ -213,8 +213,8 @@ public class CharacterGroupOption : MonoBehaviour
     }
     else
     {
-      StarDialogManager.Instance.SetupOkayDialog(gtVariableTable.FillInString("%no_contacts_of_type_title%", null), 
-        gtVariableTable.FillInString("%no_contacts_of_type_body%", null), -1, -1, null);
+      StarDialogManager.Instance.SetupOkayDialog(gtVariableTable.FillInString("%no_contacts_of_type_title%"), 
+        gtVariableTable.FillInString("%no_contacts_of_type_body%"), -1, -1, null);
       StarDialogManager.Instance.Show();
     }
   }

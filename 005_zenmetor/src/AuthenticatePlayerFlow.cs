@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using zenmetor.Telbeto;
 using zenmetor.Telbeto.Internal;
+using ResponseStatus = zenmetor.Telbeto.TelbetoResponseStatus;
 
 public class AuthenticatePlayerFlow {
 

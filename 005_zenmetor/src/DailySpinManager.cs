@@ -6,7 +6,6 @@ using System;
 using pellaNo.Manager;
 using UnityEngine.UI;
 using pellaNo.UI;
-using pellaNo.Effects.Parameters;
 using pellaNo.Objects;
 using pellaNo.Collections;
 using UnityEngine.EventSystems;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.Manager.DeepLinking;
 using pellaNo;
 
 public class DesignVariables

@@ -188,3 +188,12 @@ public class DetectLeaks : MonoBehaviour
         return list;
     }
 }
+
+/// <summary>
+/// What one type of loaded object adds up to: how many there are and their summed runtime size.
+/// </summary>
+public class ObjectData
+{
+    public int Count;
+    public long Size;
+}

@@ -155,7 +155,7 @@ public class GenericRestCall<TRequest, TResponse> : NetworkRestCall
 				}
 			}
 
-			if(error != null && error.message != Error.ErrorMessage.ErrNone && error.message != Error.ErrorMessage.ErrSocialIdNotFound)
+			if(error != null && error.message != Error.ErrorMessage.None && error.message != Error.ErrorMessage.ErrSocialIdNotFound)
 			{
 				if(_onDone != null)
 				{

@@ -171,7 +171,7 @@ public class GuildMainMenu : MonoBehaviour
 				return;
 			}
 			if (!success || response == null || (
-				response.retVal != GuildCode.GC_Success
+				response.retVal != GuildCode.SUCCESS
 				&& response.retVal != GuildCode.GC_GetByNameSuccess
 				&& response.retVal != GuildCode.GC_InfoSuccess))
 			{
@@ -187,7 +187,7 @@ public class GuildMainMenu : MonoBehaviour
 					NumMembersText.text = "0/0";
 				}
 
-				if (response != null && (response.retVal == GuildCode.GC_NotInGuild || response.retVal == GuildCode.GC_UserNotExist))
+				if (response != null && (response.retVal == GuildCode.NOT_IN_GUILD || response.retVal == GuildCode.CAN_NOT_FIND_CUR_USER))
 				{
 					// You are not currently in a guild. The guild must have deleted it.
 					NetworkUserProxy.Instance.GuildId = null; // We want to be able to join new guilds.
@@ -674,13 +674,13 @@ public class GuildMainMenu : MonoBehaviour
 
         GuildUtilityRequest request = new GuildUtilityRequest();
         request.guildName = NetworkUserProxy.Instance.GuildId;
-        request.type = isAccept ? OperateType.OT_AcceptApplication : OperateType.OT_RejectApplication;
+        request.type = isAccept ? OperateType.APPROVE_APPLICATION : OperateType.IGNORE_APPLICATION;
         request.arg0 = applicantGluid;
         GenericRestCall<GuildUtilityRequest, GuildUtilityResponse> call = new GenericRestCall<GuildUtilityRequest, GuildUtilityResponse>(request, "/api/guildutility", delegate (GuildUtilityResponse response, bool success, Error error)
 		{
 			allowAcceptJoinButtonClicks = true;
 			if (!success || response == null || (
-				response.retVal != GuildCode.GC_Success))
+				response.retVal != GuildCode.SUCCESS))
 			{
 				string error_code = "Unknown Error 1";
 				if (!success)
@@ -705,7 +705,7 @@ public class GuildMainMenu : MonoBehaviour
 
 				if (!HasBeenDestroyed)
 				{
-					string errorStringID = (request.type == OperateType.OT_AcceptApplication ? "guilds_erroracceptingapplicant" : "guilds_errorrejectingapplicant");
+					string errorStringID = (request.type == OperateType.APPROVE_APPLICATION ? "guilds_erroracceptingapplicant" : "guilds_errorrejectingapplicant");
 					PopupDialog.DoDialog(
 						pellaNo.gtVariableTable.GetString("guilds_error"),
 						pellaNo.gtVariableTable.GetString(errorStringID) + ": " + error_code,
@@ -739,8 +739,8 @@ public class GuildMainMenu : MonoBehaviour
 
 			if (!HasBeenDestroyed)
 			{
-				string titleStringID = (request.type == OperateType.OT_AcceptApplication ? "guilds_applicantaccepted" : "guilds_applicantrejected");
-				string messageStringID = (request.type == OperateType.OT_AcceptApplication ? "guilds_applicantaccepted_message" : "guilds_applicantrejected_message");
+				string titleStringID = (request.type == OperateType.APPROVE_APPLICATION ? "guilds_applicantaccepted" : "guilds_applicantrejected");
+				string messageStringID = (request.type == OperateType.APPROVE_APPLICATION ? "guilds_applicantaccepted_message" : "guilds_applicantrejected_message");
 				PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString(titleStringID), pellaNo.gtVariableTable.GetString(messageStringID), null,
 					delegate {
 						if (guildData != null && guildData.applicants != null && guildData.applicants.Count == 0)

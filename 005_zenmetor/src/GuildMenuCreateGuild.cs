@@ -186,7 +186,7 @@ public class GuildMenuCreateGuild : GuildPopupMenuBase
 			Safe.SetActive(this.creatingGuildText, false);
 			this.allowButtonClick = true;
 
-			if (!success || response == null || response.retVal != AppProtos.GuildCode.Success)
+			if (!success || response == null || response.retVal != AppProtos.GuildCode.SUCCESS)
 			{
 				if (!this.dialogIsGone)
 				{
@@ -251,7 +251,7 @@ public class GuildMenuCreateGuild : GuildPopupMenuBase
 		timer = 0f;
 
 		AppProtos.GuildUtilityRequest request = new AppProtos.GuildUtilityRequest();
-		request.type = publicToggle.isOn ? AppProtos.OperateType.UtilityEditGuildToPublic : AppProtos.OperateType.UtilityEditGuildToPrivate;
+		request.type = publicToggle.isOn ? AppProtos.OperateType.SET_TO_PUBLIC : AppProtos.OperateType.SET_TO_PRIVATE;
 		request.guildName = init.guild.name;
 		request.arg0 = guildDescText.text;
 
@@ -268,7 +268,7 @@ public class GuildMenuCreateGuild : GuildPopupMenuBase
 			Safe.SetActive(this.creatingGuildText, false);
 			this.allowButtonClick = true;
 
-			if (!success || response == null || response.retVal != AppProtos.GuildCode.Success)
+			if (!success || response == null || response.retVal != AppProtos.GuildCode.SUCCESS)
 			{
 				if (!this.dialogIsGone)
 				{

@@ -238,11 +238,11 @@ public class GuildMenuJoinGuild : GuildPopupMenuBase
 
 			allowJoinButton = true;
 
-			if (!success || response == null || ((response.retVal != AppProtos.GuildCode.Success) && (response.retVal != AppProtos.GuildCode.AlreadyInGuild)))
+			if (!success || response == null || ((response.retVal != AppProtos.GuildCode.SUCCESS) && (response.retVal != AppProtos.GuildCode.ALREADY_IN_GUILD)))
 			{
 				if (!this.dialogIsGone)
 				{
-					if (response != null && response.retVal == AppProtos.GuildCode.GuildFull)
+					if (response != null && response.retVal == AppProtos.GuildCode.GUILD_IS_FULL)
 					{
 						PopupDialog.DoDialog(
 							pellaNo.gtVariableTable.GetString("guilds_errorguildfull_title"),

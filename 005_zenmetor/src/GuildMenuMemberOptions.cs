@@ -69,7 +69,7 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
         this.timer = 0f;
         GuildUtilityRequest request = new GuildUtilityRequest();
         request.guildName = NetworkUserProxy.Instance.GuildId;
-        request.type = OperateType.Quit;
+        request.type = OperateType.LEAVE_GUILD;
 
         int thisRequestInt = this.requestInt;
         GenericRestCall<GuildUtilityRequest, GuildUtilityResponse> restCall = new GenericRestCall<
@@ -80,7 +80,7 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
             delegate(GuildUtilityResponse response, bool success, Error error)
         {
             bool flag = thisRequestInt == this.requestInt;
-            if (!success || response == null || response.retVal != GuildCode.Success)
+            if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
                 string text = "Unknown Error 1";
                 if (!success)

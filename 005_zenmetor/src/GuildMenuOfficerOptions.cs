@@ -88,17 +88,17 @@ public class GuildMenuOfficerOptions : GuildPopupMenuBase
 
     private void OnPromoteClick_DoIt(string doneMessageBody)
     {
-        this.DoProDeKick(OperateType.Promote, "guilds_promotingmember", "guilds_errorpromotingmember", "guilds_member_promoted", doneMessageBody);
+        this.DoProDeKick(OperateType.PROMOTE, "guilds_promotingmember", "guilds_errorpromotingmember", "guilds_member_promoted", doneMessageBody);
     }
 
     public void OnDemoteClick()
     {
-        this.DoProDeKick(OperateType.Demote, "guilds_demotingmember", "guilds_errordemotingmember", "guilds_member_demoted", "guilds_member_demoted_message");
+        this.DoProDeKick(OperateType.DEMOTE, "guilds_demotingmember", "guilds_errordemotingmember", "guilds_member_demoted", "guilds_member_demoted_message");
     }
 
     public void OnKickClick()
     {
-        this.DoProDeKick(OperateType.Expel, "guilds_kickingmember", "guilds_errorkickingmember", "guilds_member_kicked", "guilds_member_kicked_message");
+        this.DoProDeKick(OperateType.KICK_OUT, "guilds_kickingmember", "guilds_errorkickingmember", "guilds_member_kicked", "guilds_member_kicked_message");
     }
 
     public void DoProDeKick(OperateType opType, string doingItKey, string errorMessageKey, string successTitleKey, string successBodyKey)
@@ -133,7 +133,7 @@ public class GuildMenuOfficerOptions : GuildPopupMenuBase
             {
                 StarGuildsMenu.Instance.HidePopups(false);
             }
-            if (!success || response == null || response.retVal != GuildCode.Success)
+            if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
                 string text = "Unknown Error 1";
                 if (!success)

@@ -155,7 +155,7 @@ public class GuildMenuPickNewCEO : GuildPopupMenuBase
         this.allowButtons = false;
         GuildUtilityRequest request = new GuildUtilityRequest();
         request.guildName = NetworkUserProxy.Instance.GuildId;
-        request.type = OperateType.Promote;
+        request.type = OperateType.PROMOTE;
         request.arg0 = zenmetorId;
         int thisRequestInt = this.requestInt;
         GenericRestCall<GuildUtilityRequest, GuildUtilityResponse> restCall = new GenericRestCall<
@@ -170,7 +170,7 @@ public class GuildMenuPickNewCEO : GuildPopupMenuBase
             {
                 StarGuildsMenu.Instance.HidePopups(false);
             }
-            if (!success || response == null || response.retVal != GuildCode.Success)
+            if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
                 string text = "Unknown Error 1";
                 if (!success)

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkTonic.MasterAudio;
 using UnityEngine.UI;
 
 public class HelpShiftButton : MonoBehaviour

@@ -8,7 +8,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using ProtoBuf.Meta;
 using AppProtos;
-using pellaNo.Utility;
 
 public class NetworkManager
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using AppProtos;
-using PlayerSaveSerializers;
 using PlayerSave;
 
 public class PublishAlbumsProcess

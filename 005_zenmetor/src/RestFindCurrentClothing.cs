@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using AppProtos;
-using pellaNo.Logging;
 using UnityEngine;
 
 public class RestFindCurrentClothing : NetworkRestCall

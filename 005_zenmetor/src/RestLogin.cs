@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using AppProtos;
-using Welmeria;
-using pellaNo.Logging;
 using pellaNo.Utilities;
 using ProtoBuf;
 using UnityEngine;
@@ -56,7 +54,7 @@ public class RestLogin : NetworkRestCall
         DateTime currentDate = DateTime.Now;
         System.TimeSpan currentOffset = localZone.GetUtcOffset(currentDate);
         _payloadSent.timezoneOffset = (int) Math.Round(currentOffset.TotalHours, 0);
-        _payloadSent.deviceType = AppProtos.DeviceType.DEVICE_TYPE_ANDROID;
+        _payloadSent.deviceType = AppProtos.DeviceType.android;
         _payloadSent.mergeDeviceAccount = false;
 
         _success = successDelegate;

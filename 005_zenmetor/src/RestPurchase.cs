@@ -93,7 +93,7 @@ public class RestPurchase : NetworkRestCall {
 
 			NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
 
-			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.ErrNone)
+			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.None)
 			{
 				_failure(_payloadReply.error, _purchase, _callbackObject);
 			}

@@ -20,11 +20,11 @@ public class RestRegPush : NetworkRestCall {
 		_payloadSent.deviceToken = pushToken;
 		if(platform == "iOS")
 		{
-			_payloadSent.deviceType = DeviceType.iPhonePlatform;
+			_payloadSent.deviceType = DeviceType.ios;
 		}
 		else
 		{
-			_payloadSent.deviceType = DeviceType.AndroidPlatform;
+			_payloadSent.deviceType = DeviceType.android;
 		}
 		_success = successDelegate;
 		_failure = failureDelegate;
@@ -80,7 +80,7 @@ public class RestRegPush : NetworkRestCall {
 
 			NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
 
-			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.ErrNone && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
+			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.None && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
 			{
 				_failure(_payloadReply.error);
 			}

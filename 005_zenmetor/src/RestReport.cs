@@ -71,7 +71,7 @@ public class RestReport : NetworkRestCall
 			
 			NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
 
-			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.ErrNone && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
+			if(_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.None && _payloadReply.error.message != Error.ErrorMessage.ErrSocialIdNotFound)
 			{
 				_failure(_payloadReply.error);
 			}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using AppProtos;
 
-using HyperCasualStar;
 
     public class RestTestBed : MonoBehaviour
     {

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using AppProtos;
-using pellaNo.Logging;
 using ProtoBuf;
 using UnityEngine;
 

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using AppProtos;
 
-using HyperCasualStar;
 
 public class RestValidateIAP : NetworkRestCall
 {
@@ -91,7 +90,7 @@ public class RestValidateIAP : NetworkRestCall
             _payloadReply = (GvsValidationResponse)NetworkManager.Instance.MySerializer.Deserialize(dataStream, null, typeof(GvsValidationResponse));
             NetworkManager.Instance.ValidatePayloadSecurity(_payloadReply.payloadSecurity);
 
-            if (_failure != null && _payloadReply.error != null && _payloadReply.error.message != AppProtos.Error.ErrorMessage.SUCCESS)
+            if (_failure != null && _payloadReply.error != null && _payloadReply.error.message != AppProtos.Error.ErrorMessage.None)
             {
                 _failure(_payloadReply.error, _validateIAP);
             }

@@ -9,7 +9,7 @@ public class StarAckProcess
 	static public void RejectMessage(string messageID, AckEntry.NotificationType notificationType)
 	{
 		AckEntry entry = new AckEntry();
-		entry.ack = AckEntry.AckType.REJECT;
+		entry.ack = AckEntry.AckType.REJECTED;
 		entry.notificationId = messageID;
 		entry.type = notificationType;
 		

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class StarAlbumDecoration : StarSelectableObj
 {
 	protected string selectedMenuSetupString;
@@ -45,5 +47,15 @@ public class StarAlbumDecoration : StarSelectableObj
 	protected override StarSelectionContext CreateContext ()
 	{
 		return null;
+	}
+
+	// Puts a saved placement back on this decoration; a scaleX of 0 (unset) shows it unflipped.
+	protected void ImportRect(float x, float y, float width, float height, float rotationZ, float scaleX)
+	{
+		RectTransform rt = GetComponent<RectTransform>();
+		rt.anchoredPosition = new Vector2(x, y);
+		rt.sizeDelta = new Vector2(width, height);
+		rt.localRotation = Quaternion.Euler(0f, 0f, rotationZ);
+		rt.localScale = new Vector3(scaleX == 0f ? 1f : scaleX, 1f, 1f);
 	}
 }

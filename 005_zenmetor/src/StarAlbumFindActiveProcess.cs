@@ -1,7 +1,6 @@
 using UnityEngine;
 using AppProtos;
 using pellaNo;
-using MeshMaker;
 
 public class StarAlbumFindActiveProcess : MonoBehaviour
 {

@@ -1,15 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Zenmetor.Tracking;
 using System;
 using System.Text;
 using Zenmetor.Localization;
-using Zenmetor.Plugins.APurchaseV2.Android;
-using Zenmetor.ZenmetorSDKManager;
-using Zenmetor.Plugins.AStats.MobileApptracking;
 using Zenmetor.Plugins.AStats;
-using gtDebug;
-using ZenmetorSupport;
 using Zenmetor.ZenmetorAnalytic;
 using Zenmetor.Geolocation;
 

@@ -3,7 +3,6 @@ using pellaNo.UI;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo;
-using DebugConsole;
 using System;
 
 public class StarBottomRightHud : gtUIObject

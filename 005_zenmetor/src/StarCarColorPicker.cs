@@ -1,5 +1,6 @@
 using pellaNo;
 using pellaNo.Manager;
+using pellaNo.Objects;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using pellaNo;
-using pellaNo.Net;
-using pellaNo.Net.RestData;
 using pellaNo.Objects;
 using pellaNo.Manager;
 using pellaNo.GameSystems;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using zenmetor.Telbeto;
+using ResponseStatus = zenmetor.Telbeto.TelbetoResponseStatus;
 using System.Diagnostics;
 using UnityEngine.UI;
 using pellaNo.Objects;

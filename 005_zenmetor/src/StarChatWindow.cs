@@ -567,7 +567,7 @@ public class StarChatWindow : BaseChatWindow
 
 	public void Open()
 	{
-		StarSFXManager.TriggerSFX(pellaNo.sfxTriggerEvent.OnConvoStart);
+		StarSFXManager.TriggerSFX(sfxTriggerEvent.OnConvoStart);
 		m_chatWindow.OpenHelper(m_startSoundHash);
 	}
 

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 
 using AppProtos;
-using AppProtos.ProtoServers;
-using AppProtoSerializers;
 using PlayerSave;
-using PlayerSaveSerializers;
 using ProtoBuf.Meta;
 
 using UnityEngine;
@@ -133,7 +130,7 @@ public class StarClothingFindCurrentProcess
 		GenericRestCall<FindClothingInfoRequest, FindClothingInfoResponse> restCall = new 
 			GenericRestCall<FindClothingInfoRequest, FindClothingInfoResponse>(request, "/api/findcltinfo",
 				(response, success, error) => {
-					if (success && response != null && (error == null || error.message == Error.ErrorMessage.MSG_Success)) 
+					if (success && response != null && (error == null || error.message == Error.ErrorMessage.None)) 
 					{
 						if (response.zenmetorIdClothings != null) 
 						{

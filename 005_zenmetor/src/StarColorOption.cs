@@ -1,4 +1,5 @@
 using UnityEngine;
+using pellaNo;
 using pellaNo.Utilities;
 using pellaNo.Manager;
 using pellaNo.UI;

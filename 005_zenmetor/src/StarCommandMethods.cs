@@ -21,7 +21,7 @@ public class StarCommandMethods
         }
         
 		BlErrorCode errorCode = gtStaticComponent<gtCommandBufferManager>.Instance.RunCommandBuffer(fileName,CommandCB);
-        if (errorCode == BlErrorCode.SUCCESS)
+        if (errorCode == BlErrorCode.kSuccess)
         {
             while (gtStaticComponent<gtCommandBufferManager>.Instance.HasActiveCommand())
             {

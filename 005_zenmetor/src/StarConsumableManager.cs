@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using pellaNo;
-using pellaNo.Utility;
 using pellaNo.Objects;
 using pellaNo.GameSystems;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Object = pellaNo.Objects.Object;
 
 public class StarDialogRewardContainer : MonoBehaviour
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Object = pellaNo.Objects.Object;
 using pellaNo.UI;
 using pellaNo;
 using pellaNo.Manager;

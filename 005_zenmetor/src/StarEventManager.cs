@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using UnityEngine;
-using Object = pellaNo.Objects.Object;
 using pellaNo.Manager;
 using DateTime = System.DateTime;
 using TimeSpan = System.TimeSpan;

@@ -3,7 +3,7 @@ using pellaNo.GameSystems;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using Zenmetor.Localization;
-using PlayerSave;
+using EvergreenNPC = PlayerSave.EvergreenNPC;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -705,7 +705,7 @@ public class StarEvergreenManager : MonoBehaviour
 	  	for( int qIdx = 0; qIdx < activeQuests.Count; qIdx++ ){
 		  	for( int aIdx = 0; aIdx < activeQuests[qIdx].activeGoals.Count; aIdx ++ ){
 					ActiveGoal ag = activeQuests[qIdx].activeGoals[aIdx];
-			  	if( ag.linkedGoal.goalTypeName == "project" && ag.currentStatus == QuestData.QueststatusType.Inactive
+			  	if( ag.linkedGoal.goalTypeName == "project" && ag.currentStatus == GoalStatus.Incomplete
                 		&& gtHelpers.Hash(ag.linkedGoal.goalHashValue1) == projHash ){
 				activeQuests[qIdx].linkedQuest.failTime = 0;
 		  		return;

@@ -56,7 +56,7 @@ public class StarFacebookManager : MonoBehaviour
       if (!gtStaticComponent<StarDialogManager>.Exists())
         return;
       // "No Thanks" only hides the dialog, while "Log Out" runs OnLogoutClicked.
-      gtStaticComponent<StarDialogManager>.Instance.SetupDialogDoubleButton("Oops!", "You're already logged in to Facebook. Would you like to log out and create a new save?", "No Thanks", "Log Out", new StarDialogManager.ButtonClicked(this.OnNoThanksClicked), new StarDialogManager.ButtonClicked(this.OnLogoutClicked), (StarDialog.DialogHiddenCallback) null, (StarDialog.DialogHiddenCallback) null, -1, -1f);
+      gtStaticComponent<StarDialogManager>.Instance.SetupDialogDoubleButton("Oops!", "You're already logged in to Facebook. Would you like to log out and create a new save?", "No Thanks", "Log Out", new StarDialogManager.ButtonClicked(this.OnNoThanksClicked), new StarDialogManager.ButtonClicked(this.OnLogoutClicked), null, null, -1, -1f);
       gtStaticComponent<StarDialogManager>.Instance.Show();
     }
     else

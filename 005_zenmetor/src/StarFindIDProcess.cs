@@ -3,9 +3,7 @@ using pellaNo;
 using Facebook;
 using System.Collections.Generic;
 using AppProtos;
-using AppProtos.ProtoServers;
 using PlayerSave;
-using PlayerSaveSerializers;
 using pellaNo.Objects;
 using ProtoBuf.Meta;
 

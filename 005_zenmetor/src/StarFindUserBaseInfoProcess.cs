@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections.Generic;
 using AppProtos;
-using AppProtos.ProtoServers;
 using pellaNo.Objects;
 
 

@@ -1,20 +1,12 @@
 using pellaNo;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.Scenes.Loading.Tips;
 using pellaNo.Social;
 using Zenmetor;
-using Zenmetor.Plugins.AUI;
 using Zenmetor.Plugins.AMiscUtils;
 using Zenmetor.Plugins.AMiscUtils.Json;
-using Zenmetor.Plugins.ASocialManager;
-using Zenmetor.Plugins.AStorage;
-using Zenmetor.Plugins.AAnalytics;
-using Zenmetor.Plugins.AAnalytics.Data;
-using Zenmetor.Plugins.AToolkit;
-using Zenmetor.Plugins.AInterstitialAds;
 using PlayerSave;
-using PlayerSaveSerializers;
+using QuestEventData = pellaNo.Manager.QuestEventData;
 using ProtoBuf;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -312,7 +304,7 @@ public class StarGameManager : gtGameManager
 
         StarProjectLoadScene.UpdateLoadText("Setup Scenes", 2, 19);
         gtLogger.Log("setup the scenes in build");
-        gtGameScenes.SetupScenesInBuild();
+        pellaNo.GameSystems.gtGameScenes.SetupScenesInBuild();
 
         StarProjectLoadScene.UpdateLoadText("Setup Fame", 2, 20);
         StarCommandMethods.RunCommandList("fame_ranks");
@@ -878,7 +870,7 @@ public class StarGameManager : gtGameManager
 
     public static void refreshEntrances(QuestEventData eventData = null)
     {
-        GameSystems.NavigationButton.RefreshAllNavButtons();
+        pellaNo.GameSystems.NavigationButton.RefreshAllNavButtons();
     }
 
     public static void openStore(QuestEventData eventData)

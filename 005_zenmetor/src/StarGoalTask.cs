@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SmartLocalization;
 using pellaNo;
 using pellaNo.Objects;
 using pellaNo.Manager;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using pellaNo;
 using pellaNo.Objects;
 using pellaNo.Manager;
-using SmartLocalization;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -152,22 +152,22 @@ public class StarHudInboxMessageListEntry : gtUIObject
 				// the first button deletes the invite, the other one accepts it
 				if( buttonIndex == 0 )
 				{
-					invite.AckMessage( AppProtos.AckEntry.AckType.Delete, RemoveEntryFromScrollList); 
+					invite.AckMessage( AppProtos.AckEntry.AckType.REJECTED, RemoveEntryFromScrollList); 
 				}
 				else
 				{
-					invite.AckMessage( AppProtos.AckEntry.AckType.Ack, RemoveEntryFromScrollList);
+					invite.AckMessage( AppProtos.AckEntry.AckType.ACCEPTED, RemoveEntryFromScrollList);
 				}
 			}
 			else if (invite.SourceType == AppProtos.SourceType.kNpc)
 			{
 				// npcs only have one button and is always an accept
-				invite.AckMessage(AppProtos.AckEntry.AckType.Ack, RemoveEntryFromScrollList);
+				invite.AckMessage(AppProtos.AckEntry.AckType.ACCEPTED, RemoveEntryFromScrollList);
 			}
 		}
 		else
 		{
-			inboxMessage.AckMessage(AppProtos.AckEntry.AckType.Ack, RemoveEntryFromScrollList);
+			inboxMessage.AckMessage(AppProtos.AckEntry.AckType.ACCEPTED, RemoveEntryFromScrollList);
 		}
 	}
 

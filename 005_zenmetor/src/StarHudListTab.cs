@@ -286,7 +286,7 @@ public class StarHudListTab : MonoBehaviour {
 			for(int j = 0; j < allTypes.Length && foundClothing == false; ++j)
 			{
 				string customizationTypesData = isBoy ? "boy_starting_customizations:types" : "girl_starting_customizations:types";
-				Manager.SList customizations = gtVariableTable.ListManager.GetList(gtHelpers.Hash(customizationTypesData));
+				pellaNo.Manager.SList customizations = gtVariableTable.ListManager.GetList(gtHelpers.Hash(customizationTypesData));
 				if(customizations == null)
 				{
 					continue;
@@ -329,7 +329,7 @@ public class StarHudListTab : MonoBehaviour {
 			for(int j = 0; j < allTypes.Length && foundClothing == false; ++j)
 			{
 				string customizationTypesData = isBoy ? "boy_starting_customizations:types" : "girl_starting_customizations:types";
-				Manager.SList customizations = gtVariableTable.ListManager.GetList(gtHelpers.Hash(customizationTypesData));
+				pellaNo.Manager.SList customizations = gtVariableTable.ListManager.GetList(gtHelpers.Hash(customizationTypesData));
 				if(customizations == null)
 				{
 					continue;

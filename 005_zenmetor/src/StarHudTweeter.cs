@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 
 using pellaNo;
-using pellaNo.Internals;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.UI;

@@ -28,8 +28,8 @@ public class StarIAPOption : MonoBehaviour {
 	public static readonly float bigHeight = 122;
 
 	bool fromPopup;
-	Manager.ChatCostItem cost;
-	Manager.ChatCostItem reward;
+	pellaNo.Manager.ChatCostItem cost;
+	pellaNo.Manager.ChatCostItem reward;
 	Product associatedProduct;
 
 	void Awake() {
@@ -43,7 +43,7 @@ public class StarIAPOption : MonoBehaviour {
 	void Update () {
 	}
 
-	void DisplayCurrencyReward(Manager.ChatCostItem reward_data) {
+	void DisplayCurrencyReward(pellaNo.Manager.ChatCostItem reward_data) {
 		rewardCurrencyIcon_bgem.SetActive (reward_data.costName == "prem");
 		rewardCurrencyIcon_cash.SetActive (reward_data.costName == "cash");
 		rewardCurrencyIcon_energy.SetActive (reward_data.costName == "energy");
@@ -51,7 +51,7 @@ public class StarIAPOption : MonoBehaviour {
 	}
 
 	/// Fills the cost of the CenteredCost/CurrencyCost UI's. Needs the Subscription info to know if it needs a "/month"
-	void DisplayCurrencyCost(Manager.ChatCostItem cost_data, bool isSubscription) {
+	void DisplayCurrencyCost(pellaNo.Manager.ChatCostItem cost_data, bool isSubscription) {
 		premCostIcon.SetActive(cost_data.costName == "prem");
 		unobCostIcon.SetActive(cost_data.costName == "tc");
 
@@ -86,7 +86,7 @@ public class StarIAPOption : MonoBehaviour {
 		}
 	}
 
-	public void SetupOption(Sprite bgImage, Manager.ChatCostItem costVal, Manager.ChatCostItem rewardVal, int pctBonus, int subscriptionReward, Product productData) {
+	public void SetupOption(Sprite bgImage, pellaNo.Manager.ChatCostItem costVal, pellaNo.Manager.ChatCostItem rewardVal, int pctBonus, int subscriptionReward, Product productData) {
 		cost = costVal;
 		reward = rewardVal;
 
@@ -114,7 +114,7 @@ public class StarIAPOption : MonoBehaviour {
 		DisplayCurrencyReward (rewardVal);
 	}
 	
-	public void SetupOption(string bgImageName, Manager.ChatCostItem costVal, Manager.ChatCostItem rewardVal, int pctBonus, int subscriptionReward, Product productData) {
+	public void SetupOption(string bgImageName, pellaNo.Manager.ChatCostItem costVal, pellaNo.Manager.ChatCostItem rewardVal, int pctBonus, int subscriptionReward, Product productData) {
 		cost = costVal;
 		reward = rewardVal;
 
@@ -150,7 +150,7 @@ public class StarIAPOption : MonoBehaviour {
 		DisplayCurrencyReward (rewardVal);
 	}
 
-	public void SetupPopupOption(string bgImageName, Manager.ChatCostItem costVal, Manager.ChatCostItem rewardVal, bool showValueTag, int subscriptionReward, Product productData) {
+	public void SetupPopupOption(string bgImageName, pellaNo.Manager.ChatCostItem costVal, pellaNo.Manager.ChatCostItem rewardVal, bool showValueTag, int subscriptionReward, Product productData) {
 		fromPopup = true;
 		cost = costVal;
 		reward = rewardVal;

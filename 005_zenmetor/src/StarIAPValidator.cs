@@ -5,14 +5,9 @@ using System;
 using System.Text;
 using Zenmetor.Plugins.AInAppPurchase;
 using Zenmetor.IAP;
-using AppProtocol;
 using pellaNo;
-using pellaNo.Managers;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using gtSingletons;
-using ZenmetorUnity;
-using pellaNo.Helper;  
 using SimpleJSON;
 
 public class StarIAPValidator : MonoBehaviour

@@ -50,7 +50,7 @@ public class StarInitProcess
         }
 
         gtLogger.LogError("Error", ">>> FAIL - call to server Init returned with an error {0}", errorString);
-        if (error == null || error.message != Error.ErrorMessage.CheckSumMissMatch)
+        if (error == null || error.message != Error.ErrorMessage.InvalidChecksum)
             gtStaticComponent<StarDialogManager>.Instance.SetupDialog( string.Empty, "Failed to reach server for Init \n\n Details : "+errorString, "Retry", DialogOkay);
         else
             gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "You have a corrupted version of this game. Please uninstall it and install the latest version from the Google Play Store!", "OK", DialogChecksumOkay);

@@ -6,7 +6,6 @@ using pellaNo.Manager;
 using AppProtos;
 using pellaNo;
 using PlayerSave;
-using MeshMaker;
 
 public class StarLeaderboardListEntry : StarScrollListUIEntry
 {

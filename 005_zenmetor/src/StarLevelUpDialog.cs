@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using pellaNo;
-using pellaNo.Core;
 using pellaNo.Manager;
 using pellaNo.Objects;
 

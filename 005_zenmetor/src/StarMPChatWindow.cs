@@ -7,7 +7,6 @@ using pellaNo;
 using pellaNo.Objects;
 using zenmetor.Telbeto;
 using pellaNo.UI;
-using UnityEngine.SocialPlatforms;
 
 public class StarMPChatWindow : MonoBehaviour 
 {

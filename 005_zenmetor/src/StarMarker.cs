@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using pellaNo.Core;
 using pellaNo.Objects;
-using pellaNo.PageComponent;
-using pellaNo.PageComponent.View;
 using pellaNo.Manager;
 using pellaNo.GameSystems;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using pellaNo;
-using pellaNo.Core;
 using pellaNo.GameSystems;
 using pellaNo.Objects;
 using pellaNo.Manager;

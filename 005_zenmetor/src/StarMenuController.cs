@@ -60,7 +60,7 @@ public class StarMenuController : MonoBehaviour {
         }
     }
 
-    public void LoadMenu(string menuKey, string setupString) {
+    public void LoadMenu(string menuKey, string setupString = null) {
         StarMenuBuilder menuBuilder = null;
         if (!menuMap.TryGetValue(menuKey, out menuBuilder)) {
             //default menu
@@ -72,7 +72,7 @@ public class StarMenuController : MonoBehaviour {
         DoSpecialLoadLogic(menuKey, setupString);
     }
 
-    public void LoadDefaultMenu(string setupString) {
+    public void LoadDefaultMenu(string setupString = null) {
         LoadMenu(defaultMenuKey, setupString);
     }
 

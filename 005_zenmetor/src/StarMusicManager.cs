@@ -357,7 +357,7 @@ public class StarMusicManager : MonoBehaviour
 		
 		if (currentProject != null)
 		{
-			if(currentProject.basicData.stage == (int)EProjectStageArgs.Audition &&
+			if(currentProject.basicData.stage == (int)EProjectStage.Audition &&
 			   currentProject.projectDef.auditionMusic != null)
 			{
 				return currentProject.projectDef.auditionMusic;

@@ -7,7 +7,7 @@ using pellaNo;
 using pellaNo.Collections;
 using pellaNo.Manager;
 
-using ListManager = pellaNo.gtVariableTable.ListManager;
+using static pellaNo.gtVariableTable;
 
 public class StarNPCManager : MonoBehaviour {
 

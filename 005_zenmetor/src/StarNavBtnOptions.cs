@@ -310,7 +310,7 @@ public class StarNavBtnOptions : pellaNo.GameSystems.NavButtonOptions {
 			projIds.Add(new List<int>());
 			foreach(ProjectInstance inst in gtStaticComponent<ProjectManager>.Instance.ProjectInstanceList) {
 				if(inst.projectDef != null && inst.projectDef.workingStage.scenes[0].hashName == gtHelpers.Hash(navButton.targetLocationNames[i])
-					&& (inst.basicData.stage == (int)PlayerData.ProjectData.Stage.ACTIVE || inst.basicData.stage == (int)PlayerData.ProjectData.Stage.COMPLETE)) {
+					&& (inst.basicData.stage == (int)EProjectStage.Working || inst.basicData.stage == (int)EProjectStage.WaitForWorkingFinished)) {
 						if(!inst.markedForDeletion)
 							projIds[i].Add(inst.projectDef.nameHash);
 					}

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using pellaNo.Objects;
 using AppProtos;
-using AppProtos.ProtoServers;
-using AppProtoSerializers;
 using pellaNo;
 using PlayerSave;
 

@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using System.Collections;
 using System.Collections.Generic;
 using pellaNo;
-using Facebook.MiniJSON;
 using PlayerSave;
 
 

@@ -1,13 +1,11 @@
 using UnityEngine;
 using System.Collections.Generic;
 using pellaNo;
-using pellaNo.Managers;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using JetBrains.Annotations;
 using PlayerSave;
-using RestPurchase;
-using pellaNo.SynchronicitySAE;
+using static RestPurchase;
 using pellaNo.UI;
 using System;
 using Object = UnityEngine.Object;

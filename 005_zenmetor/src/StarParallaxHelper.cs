@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using pellaNo;
-using pellaNo.Extensions;
 using pellaNo.Manager;
 using pellaNo.Objects;
 

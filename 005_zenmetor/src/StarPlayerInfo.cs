@@ -1235,7 +1235,7 @@ public class StarPlayerInfo : MonoBehaviour
 		
 		if( gtStaticComponent<ProjectManager>.Instance.CurrActiveProject != null )
 		{
-			if( gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.stage == (int)ProjectManager.ProjectStage.Audition )
+			if( gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.stage == (int)pellaNo.GameSystems.EProjectStage.Audition )
 			{
 				m_CurrentMarker = FindPlayerMarker("player_marker_" + gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.projectDef.platform + "_audition", markerList);
 				
@@ -1249,7 +1249,7 @@ public class StarPlayerInfo : MonoBehaviour
 		// check for project
 		if(gtStaticComponent<ProjectManager>.Instance.CurrActiveProject != null )
 		{
-			if(gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.stage == (int)ProjectManager.ProjectStage.Project)
+			if(gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.stage == (int)pellaNo.GameSystems.EProjectStage.Working)
 			{
 				m_CurrentMarker = FindPlayerMarker("player_marker_" + gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.projectDef.genre, markerList);
 			} 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using gtSystem.Utilities;
 using pellaNo.Collections;
 
 public class StarProfileManager : MonoBehaviour 

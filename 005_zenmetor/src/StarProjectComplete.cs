@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using gtSystem.Runtime.Serialization;
 using pellaNo;
 using pellaNo.GameSystems;
 using pellaNo.Manager;

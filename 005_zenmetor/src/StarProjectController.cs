@@ -7,7 +7,6 @@ using pellaNo;
 using pellaNo.Collections;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
-using pellaNo.Gui;
 
 public class StarProjectController : DefaultProjectController
 {

@@ -7,7 +7,6 @@ using System;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using Ionic.Zlib;
-using gtDebug;
 
 public class StarProtoBufSerialization : MonoBehaviour
 {

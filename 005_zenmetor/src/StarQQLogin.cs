@@ -67,7 +67,7 @@ public class StarQQLogin : MonoBehaviour
         if (this.loginStatus == (UnityEngine.Object)null)
             return;
         if (StarQQLogin.isLoggedIn)
-            this.loginStatus.text = gtVariableTable.FillInString("%general_log_out%", (gtDictionary)null);
+            this.loginStatus.text = gtVariableTable.FillInString("%general_log_out%");
         else
             this.loginStatus.text = "QQ";
     }
@@ -116,7 +116,7 @@ public class StarQQLogin : MonoBehaviour
             if (!gtStaticComponent<StarDialogManager>.Exists())
                 return;
             // Cancel only hides the dialog, while the log out button runs LogoutClicked.
-            gtStaticComponent<StarDialogManager>.Instance.SetupDialogDoubleButton(gtVariableTable.FillInString("%leaderboard_empty_my_spot_title%", (gtDictionary)null), gtVariableTable.FillInString("%general_log_out%", (gtDictionary)null), gtVariableTable.FillInString("%general_cancel%", (gtDictionary)null), gtVariableTable.FillInString("%general_log_out%", (gtDictionary)null), new StarDialogManager.ButtonClicked(this.cancelClicked), new StarDialogManager.ButtonClicked(this.LogoutClicked), (StarDialog.DialogHiddenCallback)null, (StarDialog.DialogHiddenCallback)null, -1, -1f);
+            gtStaticComponent<StarDialogManager>.Instance.SetupDialogDoubleButton(gtVariableTable.FillInString("%leaderboard_empty_my_spot_title%"), gtVariableTable.FillInString("%general_log_out%"), gtVariableTable.FillInString("%general_cancel%"), gtVariableTable.FillInString("%general_log_out%"), new StarDialogManager.ButtonClicked(this.cancelClicked), new StarDialogManager.ButtonClicked(this.LogoutClicked), null, null, -1, -1f);
             gtStaticComponent<StarDialogManager>.Instance.Show();
         }
         else

@@ -1,6 +1,4 @@
 using AppProtos;
-using AppProtos.ProtoServers;
-using AppProtoSerializers;
 using PlayerSave;
 
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using pellaNo.Objects;
 using AppProtos;
-using AppProtos.ProtoServers;
-using AppProtoSerializers;
 using pellaNo;
 
 public class StarReportProcess

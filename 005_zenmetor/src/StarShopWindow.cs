@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using pellaNo.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using PlayerSaveEnums;
 
 public partial class StarShopWindow : pellaNo.UI.gtUIObject
 {

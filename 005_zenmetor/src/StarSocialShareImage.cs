@@ -29,7 +29,7 @@ public class StarSocialShareImage : MonoBehaviour
     {
       // The callbacks follow the label order: "others" runs OnShareToOthers, cancel has no
       // handler, and Facebook runs OnShareToFacebook.
-      gtStaticComponent<StarDialogManager>.Instance.SetupDialogTripleButton(gtVariableTable.GetString("general_share_cover", (gtDictionary) null), gtVariableTable.GetString("general_share_to", (gtDictionary) null), gtVariableTable.GetString("general_others", (gtDictionary) null), gtVariableTable.GetString("general_cancel", (gtDictionary) null), gtVariableTable.GetString("general_facebook", (gtDictionary) null), new StarDialogManager.ButtonClicked(StarSocialShareImage.OnShareToOthers), (StarDialog.DialogHiddenCallback) null, new StarDialogManager.ButtonClicked(StarSocialShareImage.OnShareToFacebook), (StarDialog.DialogHiddenCallback) null, (StarDialog.DialogHiddenCallback) null, -1, -1f);
+      gtStaticComponent<StarDialogManager>.Instance.SetupDialogTripleButton(gtVariableTable.GetString("general_share_cover"), gtVariableTable.GetString("general_share_to"), gtVariableTable.GetString("general_others"), gtVariableTable.GetString("general_cancel"), gtVariableTable.GetString("general_facebook"), new StarDialogManager.ButtonClicked(StarSocialShareImage.OnShareToOthers), null, new StarDialogManager.ButtonClicked(StarSocialShareImage.OnShareToFacebook), null, null, -1, -1f);
       gtStaticComponent<StarDialogManager>.Instance.Show();
     }
     else

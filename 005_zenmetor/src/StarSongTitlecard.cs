@@ -1,7 +1,5 @@
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.PlayerData;
-using pellaNo.Util;
 using UnityEngine;
 using UnityEngine.UI;
 

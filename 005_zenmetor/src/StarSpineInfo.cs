@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using pellaNo.Utility;
+using pellaNo;
 using pellaNo.Collections;
 using System;
 public class StarSpineTexture

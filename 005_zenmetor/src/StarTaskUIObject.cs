@@ -2,16 +2,12 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using pellaNo.UI;
-using pellaNo.InputSystem;
-using pellaNo.InputSystem.Interpreters;
-using pellaNo.GameInput;
 using pellaNo.GameSystems;
 
 using System.Collections;
 
 using pellaNo;
 using pellaNo.Objects;
-using pellaNo.Scenes;
 
 using pellaNo.Manager;
 

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using pellaNo;
-using pellaNo.InputSystem;
-using pellaNo.InputSystem.Interpreters;
 
 /// <summary>
 /// Sets a ui text object to say what string that is passed through is

@@ -1,7 +1,6 @@
 using UnityEngine;
 using pellaNo;
 using pellaNo.Objects;
-using pellaNo.Scenes;
 using pellaNo.Manager;
 
 //This class handles the logic to pay RC to skip the timer of a current quest and force it to show up

@@ -7,7 +7,6 @@ using pellaNo.UI;
 using pellaNo.GameSystems;
 using pellaNo.Objects;
 using pellaNo.Manager;
-using pellaNo.Manager.Popup;
 
 
 public class StarTravelWindow : gtUIObject {

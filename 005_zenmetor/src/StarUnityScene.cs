@@ -4,7 +4,6 @@ using pellaNo.UI;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using AppProtoSerializers;
 using AppProtos;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

@@ -3,7 +3,6 @@ using pellaNo;
 using System;
 using System.Collections.Generic;
 using pellaNo.UI;
-using AppProtoSerializers;
 using AppProtos;
 
 using pellaNo.Manager;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using pellaNo;
-using MeshMaker;
 using PlayerSave;
 
 

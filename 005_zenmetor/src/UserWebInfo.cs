@@ -446,7 +446,7 @@ public class UserWebInfo
 
         foreach (NotificationServerGeneral message in p_Payload.notificationServerGenerals)
         {
-            AckEntry.NotificationType msgType = AckEntry.NotificationType.NOTIFICATION_SERVER_GENERAL;
+            AckEntry.NotificationType msgType = AckEntry.NotificationType.NotificationServerGeneral;
             WebInboxMessage msg = new WebInboxMessage(msgType, message.id.ToString(), message.message, message.parameters, message.title, message.dateCreated);
             AddToInbox(msg);
         }
@@ -465,7 +465,7 @@ public class UserWebInfo
             {
                 // A gift notification with no gift IDs is rejected back to the server and never
                 // shown.
-                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_SERVER_GIFT);
+                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NotificationServerGift);
                 continue;
             }
             // Only the first gift ID is used; any further IDs in the message are ignored.
@@ -477,10 +477,10 @@ public class UserWebInfo
                                         message.parameters,
                                         message.title,
                                         firstGiftID,
-                                        AckEntry.NotificationType.NOTIFICATION_SERVER_GIFT, message.dateCreated);
+                                        AckEntry.NotificationType.NotificationServerGift, message.dateCreated);
             if (giftMsg == null)
             {
-                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_SERVER_GIFT);
+                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NotificationServerGift);
                 continue;
             }
             AddToInbox(giftMsg);
@@ -491,7 +491,7 @@ public class UserWebInfo
             // Gem messages already give the currency name and amount, so they skip
             // CreateGiftInboxMessage's checks and only pass through AddToInbox's duplicate check.
             WebMsgCurrencyGift msg = new WebMsgCurrencyGift(
-                                        AckEntry.NotificationType.NOTIFICATION_SERVER_SPECIFIC_GEMS, message.id,
+                                        AckEntry.NotificationType.NotificationServerSpecificGems, message.id,
                                         message.message,
                                         message.parameters,
                                         message.title,
@@ -505,7 +505,7 @@ public class UserWebInfo
             // repeated ID is built again and then dropped by AddToInbox.
             if (message.giftIds == null || message.giftIds.Count == 0)
             {
-                StarAckProcess.RejectMessage(message.id, AckEntry.NotificationType.NOTIFICATION_SERVER_SPECIFIC_GIFT);
+                StarAckProcess.RejectMessage(message.id, AckEntry.NotificationType.NotificationServerSpecificGift);
                 continue;
             }
             string firstGiftID = message.giftIds[0]; // no case where this shouldnt be the only gift
@@ -516,10 +516,10 @@ public class UserWebInfo
                                         message.parameters,
                                         message.title,
                                         firstGiftID,
-                                        AckEntry.NotificationType.NOTIFICATION_SERVER_SPECIFIC_GIFT, message.dateCreated);
+                                        AckEntry.NotificationType.NotificationServerSpecificGift, message.dateCreated);
             if (giftMsg == null)
             {
-                StarAckProcess.RejectMessage(message.id, AckEntry.NotificationType.NOTIFICATION_SERVER_SPECIFIC_GIFT);
+                StarAckProcess.RejectMessage(message.id, AckEntry.NotificationType.NotificationServerSpecificGift);
                 continue;
             }
             AddToInbox(giftMsg);
@@ -527,7 +527,7 @@ public class UserWebInfo
 
         foreach (NotificationServerSpecific message in p_Payload.notificationServerSpecifics)
         {
-            AckEntry.NotificationType msgType = AckEntry.NotificationType.NOTIFICATION_SERVER_SPECIFIC;
+            AckEntry.NotificationType msgType = AckEntry.NotificationType.NotificationServerSpecific;
             WebInboxMessage msg = new WebInboxMessage(msgType, message.id, message.message, message.parameters, message.title, message.dateCreated);
             AddToInbox(msg);
         }
@@ -598,7 +598,7 @@ public class UserWebInfo
                         }
 
                         // acknowledge this kind 
-                        StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_FRIEND_INVITE);
+                        StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserFriendInvite);
                     }
                     else
                     {
@@ -615,7 +615,7 @@ public class UserWebInfo
                 else
                 {
                     // not a valid FB message..reject it silently
-                    StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_FRIEND_INVITE);
+                    StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserFriendInvite);
                 }
             }
             else
@@ -630,7 +630,7 @@ public class UserWebInfo
                         StarPlayerInfo.Instance.m_Unfriends.Add(message.senderId);
                     }
                     // acknowledge this kind since its a .. message you dont need to read...sort of ...
-                    StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_FRIEND_INVITE);
+                    StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserFriendInvite);
                 }
                 else
                     AddToInbox(msg);
@@ -679,7 +679,7 @@ public class UserWebInfo
                                                             "notification_gift_from_friend_body",
                                                             msgParams,
                                                             "notification_gift_from_friend_title", clothingIdParam,
-                                                            AckEntry.NotificationType.NOTIFICATION_USER_GIFT_GIVE, message.dateCreated);
+                                                            AckEntry.NotificationType.NotificationUserGiftGive, message.dateCreated);
 
                 // step 4 validate message...
                 if (someClothingGift != null)
@@ -702,7 +702,7 @@ public class UserWebInfo
             // gift.
             if (!successfullyAddedAtLeastOneClothing)
             {
-                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_GIFT_GIVE);
+                StarAckProcess.RejectMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserGiftGive);
             }
 
         }
@@ -718,13 +718,13 @@ public class UserWebInfo
             {
                 StarGuildsManager.Instance.OnNotification_GuildUpdate(message);
             }
-            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_GUILD_UPDATE);
+            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserGuildUpdate);
         }
 
         // Guild applications and invites are only acknowledged here and produce no inbox entry.
         foreach (NotificationUserGuildApply message in p_Payload.notificationUserGuildApplies)
         {
-            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_GUILD_APPLY);
+            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserGuildApply);
         }
 
         foreach (NotificationUserGuildJoined message in p_Payload.notificationUserGuildJoined)
@@ -753,7 +753,7 @@ public class UserWebInfo
                 const string msgTitle = "guilds_joinedguild_title";
                 const string msgMessage = "guilds_joinedguild_message_1spc";
                 List<string> msgParams = new List<string>() { message.guildName };
-                var msg = new WebInboxMessage(AckEntry.NotificationType.NOTIFICATION_USER_GUILD_JOINED, message.id.ToString(),
+                var msg = new WebInboxMessage(AckEntry.NotificationType.NotificationUserGuildJoined, message.id.ToString(),
                     msgMessage, msgParams, msgTitle, message.dateCreated);
                 AddToInbox(msg);
             }
@@ -761,14 +761,14 @@ public class UserWebInfo
 
         foreach (NotificationUserGuildInvite message in p_Payload.notificationUserGuildInvites)
         {
-            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_GUILD_INVITE);
+            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserGuildInvite);
         }
 
         foreach (NotificationUserGuildLeft message in p_Payload.notificationUserGuildLeft)
         {
             // Leaving is acknowledged first. The old ID is read before GuildId is cleared so the
             // chat manager still knows which room to leave.
-            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NOTIFICATION_USER_GUILD_LEFT);
+            StarAckProcess.AckMessage(message.id.ToString(), AckEntry.NotificationType.NotificationUserGuildLeft);
 
             string oldGuildName = NetworkUserProxy.Instance.GuildId;
             NetworkUserProxy.Instance.GuildId = null;

@@ -13,7 +13,7 @@ public class WebMsgFriendInvite : WebInboxMessage
 	protected override void AckSuccess ( RestAck restAck )
 	{
 		AppProtos.AckEntry.AckType ackType = restAck.PayloadSent.ackEntries[0].ack;
-		if ( ackType == AppProtos.AckEntry.AckType.ACCEPT )
+		if ( ackType == AppProtos.AckEntry.AckType.ACCEPTED )
 		{
 			if ( SourceType == AppProtos.SourceType.FRIEND_THEIR_CODE )
 			{

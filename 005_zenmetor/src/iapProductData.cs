@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 
-using com.zenmetor.plugins.ainapppurchase;
 
 using Zenmetor.IAP;
-using Zenmetor.Plugins.AWebAnalytics;
-using Zenmetor.PlatformPlugins;
 using pellaNo;
 using pellaNo.Manager;
-using AppProto;
 
 
 public class iapProductData

@@ -3,7 +3,6 @@ using pellaNo;
 using pellaNo.Collections;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.StateMachine;
 using pellaNo.UI;
 using System;
 using UnityEngine;

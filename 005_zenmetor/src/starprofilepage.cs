@@ -3,7 +3,6 @@ using pellaNo;
 using pellaNo.UI;
 using pellaNo.Objects;
 using pellaNo.Manager;
-using pellaNo.StateMachine;
 using UnityEngine;
 using UnityEngine.UI;
 

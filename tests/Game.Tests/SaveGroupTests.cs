@@ -4,21 +4,52 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Job 6 (save/load local): a save group, the unit the save files hold, keeps its sections through the wire.
+    // Job 6 (save/load local): save groups and language files go through MyPlayerSerializer, as StarProtoBufSerialization uses it.
     public class SaveGroupTests
     {
-        [Fact]
-        public void SaveGroupKeepsItsSectionsThroughTheWire()
+        static byte[] Write(object value)
         {
-            var group = new SaveGroup { groupName = "GROUP_GAMEINFO" };
-            group.sections.Add(new SaveSection { typeId = 42, componentData = new byte[] { 1, 2, 3 } });
             var stream = new MemoryStream();
-            ProtoBuf.Serializer.Serialize(stream, group);
-            stream.Position = 0;
-            var back = ProtoBuf.Serializer.Deserialize<SaveGroup>(stream);
+            new MyPlayerSerializer().Serialize(stream, value);
+            return stream.ToArray();
+        }
+
+        static object Read(byte[] bytes, object into, System.Type type)
+        {
+            return new MyPlayerSerializer().Deserialize(new MemoryStream(bytes), into, type);
+        }
+
+        [Fact]
+        public void SaveGroupKeepsASectionsNestedProjectData()
+        {
+            var projects = new ProjectSaveData { uniqueInstanceId = 7 };
+            projects.projectTable.Add(new ProjectInstanceSerializeData { roleId = 3, basicData = new ProjectInstanceBasicData { stage = 2, performanceRating = 0.5f, platformType = "stage" } });
+            var group = new SaveGroup { groupName = "GROUP_GAMEINFO" };
+            group.sections.Add(new SaveSection { typeId = 42, componentData = Write(projects) });
+
+            var back = (SaveGroup)Read(Write(group), null, typeof(SaveGroup));
+
             Assert.Equal("GROUP_GAMEINFO", back.groupName);
             Assert.Equal(42, back.sections[0].typeId);
-            Assert.Equal(new byte[] { 1, 2, 3 }, back.sections[0].componentData);
+            var project = ((ProjectSaveData)Read(back.sections[0].componentData, null, typeof(ProjectSaveData))).projectTable[0];
+            Assert.Equal(3, project.roleId);
+            Assert.Equal(2, project.basicData.stage);
+            Assert.Equal(0.5f, project.basicData.performanceRating);
+            Assert.Equal("stage", project.basicData.platformType);
+        }
+
+        [Fact]
+        public void LanguageFileIsReadWithItsEntries()
+        {
+            var file = new Language { LangKey = "fr" };
+            file.stringEntries.Add(new LanguageEntry { key = "HELLO", locString = "Bonjour" });
+            file.stringEntries.Add(new LanguageEntry { key = "BYE", locString = "Au revoir" });
+
+            var lang = (Language)Read(Write(file), new Language(), typeof(Language));
+
+            Assert.Equal("fr", lang.LangKey);
+            Assert.Equal(new[] { "HELLO", "BYE" }, lang.stringEntries.ConvertAll(e => e.key));
+            Assert.Equal("Au revoir", lang.stringEntries[1].locString);
         }
     }
 }

@@ -512,7 +512,7 @@ namespace pellaNo
 		/*
 		*  Add a callback to be invoked when tween is complete
 		*/
-		public gtTweenObject WithCallback(TweenCallbackFunction tweenCb, System.Object userData)
+		public gtTweenObject WithCallback(TweenCallbackFunction tweenCb, System.Object userData = null)
 		{
 			tweenCallback		= tweenCb;
 			callbackData		= userData;			

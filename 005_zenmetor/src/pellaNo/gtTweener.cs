@@ -1,5 +1,4 @@
 using UnityEngine;
-using pellaNo.Controls;
 using System.Collections.Generic;
 using pellaNo.Objects;
 

@@ -9,7 +9,6 @@
 using pellaNo.Collections;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.Utils;
 using System;
 using System.IO;
 using System.Text;

@@ -18,6 +18,14 @@ namespace pellaNo.GameSystems
 		Random,
 		Count
 	}
+
+	/// <summary>
+	/// The display type of a task group that is not shown. The importer gives no group this value.
+	/// </summary>
+	public static class TaskDisplayType
+	{
+		public const EProjectGroupDisplayType kTaskDisplayType_None = (EProjectGroupDisplayType)(-1);
+	}
 	
 	public enum EProjectStage
 	{
@@ -27,6 +35,7 @@ namespace pellaNo.GameSystems
 		Working, 
 		WaitForWorkingFinished, 
 		WaitForOpening, 
+		Rewards, 
 		Count
 	};
 

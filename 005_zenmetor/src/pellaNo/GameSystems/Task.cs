@@ -9,13 +9,10 @@
  */
 namespace pellaNo.GameSystems {
 using System.Collections.Generic;
-using gtAnalytics;
 using gtDebug;
-using pellaNo.Data;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using pellaNo.UI;
-using LZ4Sharp;
 
 using UnityEngine;
 

@@ -12,9 +12,8 @@ using System;
 using System.Collections.Generic;
 using pellaNo.Manager;
 using pellaNo.Objects;
-using pellaNo.PCG.Generators;
 using pellaNo.Serialization;
-using RestPurchase;
+using static RestPurchase;
 using UnityEngine;
 
 namespace pellaNo.Manager

@@ -11,6 +11,7 @@ namespace pellaNo.Manager
 		MiscCamera4,
 		MiscCamera5,
 		MiscCamera6,
+		MasterScene,
 		Count
 	}
 

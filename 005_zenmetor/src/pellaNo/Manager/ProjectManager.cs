@@ -12,6 +12,8 @@
 using pellaNo.GameSystems;
 using pellaNo.Objects;
 using PlayerSave;
+using ProjectInstanceBasicData = pellaNo.GameSystems.ProjectInstanceBasicData;
+using ProjectInstanceSerializeData = PlayerSave.ProjectInstanceSerializeData;
 using ProtoBuf;
 using System;
 using System.Collections.Generic;

@@ -468,13 +468,13 @@ namespace pellaNo.Manager
 				if(!hasProject) {
 					GoalStatus goalStatus = this.activeGoals[i].currentStatus;
 					if(this.activeGoals[i].linkedGoal.goalTypeName.Equals("project") &&
-						goalStatus == GoalStatus.AVAILABLE) {
+						goalStatus == GoalStatus.Incomplete) {
 						hasProject = true;
 					}
 				} else {
 					GoalStatus goalStatus = this.activeGoals[i].currentStatus;
 					if(this.activeGoals[i].linkedGoal.goalTypeName.Equals("time") &&
-						goalStatus == GoalStatus.AVAILABLE) {
+						goalStatus == GoalStatus.Incomplete) {
 						return false;
 					}
 				}

@@ -22,7 +22,7 @@ namespace pellaNo.Manager
         }
         public static UnityEngine.Camera Hud
         {
-            get { return GetValidCamera((int)(ECamera_Type.HUD)); }
+            get { return GetValidCamera((int)(ECamera_Type.Hud)); }
         }
 
         // ---------------------------------------[ member variables ]
@@ -41,9 +41,9 @@ namespace pellaNo.Manager
             }
             initialized = true;
 
-            cameraList = new List<UnityEngine.Camera>((int)ECamera_Type.COUNT);
+            cameraList = new List<UnityEngine.Camera>((int)ECamera_Type.Count);
 
-            for (int i = 0; i < (int)ECamera_Type.COUNT; ++i )
+            for (int i = 0; i < (int)ECamera_Type.Count; ++i )
             {
                 cameraList.Add(new UnityEngine.Camera());
             }

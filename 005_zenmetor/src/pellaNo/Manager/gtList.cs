@@ -152,6 +152,10 @@ namespace pellaNo.Manager
             {
                 var fieldName = field.Name;
                 var data = GetItemAtIndex(string.Format("{0}:{1}", filename, fieldName), destRow);
+                var column = (ColumnAttribute)Attribute.GetCustomAttribute(field, typeof(ColumnAttribute));
+                if (column != null)
+                    foreach (var name in column.Names)
+                        if (string.IsNullOrEmpty(data)) data = GetItemAtIndex(string.Format("{0}:{1}", filename, name), destRow);
 
                 if (string.IsNullOrEmpty(data))
                 {
@@ -306,7 +310,7 @@ namespace pellaNo.Manager
 			        return null;
 			    }
 			    SList src = lists[name];
-				int index = gtHelpers.Random_NextInt( 0, src.numItems );
+				int index = gtHelpers.Random_NextInt( 0, src.numItems - 1 );
 				
 				// check to see if this list is part of a category
 				if ( src.category != 0 )

@@ -303,7 +303,7 @@ namespace pellaNo.Manager {
 			TextAsset[] jsons;
 			BlErrorCode code = gtFileManager.LoadAllTextFilesFromResource(managerInfo.jsonFolder, out jsons);
 			
-			if (code != BlErrorCode.kOk)
+			if (code != BlErrorCode.kSuccess)
 				return;
 
 			stringHash.Clear();

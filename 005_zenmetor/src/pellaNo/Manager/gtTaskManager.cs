@@ -597,7 +597,7 @@ namespace pellaNo.Manager
 			if (file == null)
 			{
 				BlErrorCode error = gtFileManager.LoadTextFileFromResource(TaskSrcFolder, filename, out file);
-				if (error != BlErrorCode.NO_ERROR) return;
+				if (error != BlErrorCode.kSuccess) return;
 			}
 
 			Dictionary<string, object> dict = null;

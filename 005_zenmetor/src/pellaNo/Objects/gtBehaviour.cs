@@ -151,7 +151,7 @@ namespace pellaNo.Objects
 		/// <param name="type">An enum type of the eventname.</param>
 		/// <param name="func">A callback function, if given that function will be called when the callback is issued.</param>
 		/// <param name="userData">A user specified object that would be passed as a part of the event.</param>
-		public void AddCallback(Enum type, gtEventHandler.CallbackFunction func, object userData)
+		public void AddCallback(Enum type, gtEventHandler.CallbackFunction func, object userData = null)
 		{
 			this.EventHandler.AddCallback(type, func, userData, true);
 		}

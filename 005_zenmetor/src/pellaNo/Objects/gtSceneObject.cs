@@ -1,8 +1,6 @@
 using pellaNo;
 using pellaNo.Manager;
 using UnityEngine;
-using pellaNo.Manager.BitLogic;
-using pellaNo.Manager.Event;
 using pellaNo.Rendering;
 using pellaNo.UI;
 

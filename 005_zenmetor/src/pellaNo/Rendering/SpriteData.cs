@@ -170,7 +170,7 @@ namespace pellaNo.Rendering
             BlErrorCode code = gtFileManager.LoadFile(spriteData, SSpriteInfo.kBlSpriteFileDataCode, SSpriteInfo.kBlSpriteFileVersion, bufSprite);
             bufSprite.FileName = p_ResourceName;
 
-            if (code != BlErrorCode.kNoError && code != BlErrorCode.kNotBlFile)
+            if (code != BlErrorCode.kSuccess && code != BlErrorCode.kNotBlFile)
             {
                 gtBufferManager.FreeBuffer(bufSprite);
                 spriteData = null;

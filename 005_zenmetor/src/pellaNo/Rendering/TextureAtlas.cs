@@ -11,7 +11,6 @@ using Windows.Storage;
 #endif
 using pellaNo.Manager;
 using pellaNo.Rendering;
-using Star;
 using UnityEngine;
 
 namespace pellaNo.Rendering

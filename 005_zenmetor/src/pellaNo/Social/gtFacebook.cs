@@ -1,5 +1,4 @@
 using Facebook;
-using pellaNo.EventSystem;
 using MiniJSON;
 using System;
 using System.Collections.Generic;
@@ -14,8 +13,6 @@ namespace pellaNo.Social {
 
     public class gtFacebook : IGtEventHandler
     {
-#if !XAML && FACEBOOK
-
         public enum EFBResponseType
         {
             LoginSuccess,
@@ -235,7 +232,7 @@ namespace pellaNo.Social {
 
                     var id = new AppProtos.SocialId();
                     id.id = friend;
-                    id.type = AppProtos.SocialId.SocialIdTypeEnum.FACEBOOK_ID;
+                    id.type = AppProtos.SocialId.SocialIdTypeEnum.FACEBOOK;
                     ids.Add(id);
 
                     fbFriends.Add(new SFacebookUser(name, friend));
@@ -248,6 +245,5 @@ namespace pellaNo.Social {
             
         }
 
-#endif
     }
 }

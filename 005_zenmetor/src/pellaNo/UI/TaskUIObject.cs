@@ -1,4 +1,3 @@
-using pellaNo.Model;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
-using pellaNo.Management;
 using pellaNo.Objects;
-using pellaNo.Controls;
 using UnityEngine.UI;
 
 namespace pellaNo.UI

@@ -4,10 +4,6 @@ using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using System.Collections;
-using gtUIAnimation;
-using pellaNo.Management;
-using pellaNo.FX;
-using pellaNo.Controls;
 
 namespace pellaNo.UI
 {

@@ -11,4 +11,12 @@ namespace Zenmetor.MoPub
 	{
 		IMoPubInterstitialShow Show(Action<IMoPubInterstitialShow> onFinish);
 	}
+
+	public interface IMoPubInterstitialPrefetch
+	{
+	}
+
+	public interface IMoPubInterstitialShow
+	{
+	}
 }

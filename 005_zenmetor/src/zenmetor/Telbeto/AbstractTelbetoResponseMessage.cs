@@ -23,7 +23,7 @@ namespace zenmetor.Telbeto
         {
             string status = "Status: ";
 
-            if (this.status == TelbetoResponseStatus.success)
+            if (this.status == TelbetoResponseStatus.SUCCESS)
             {
                 status += "Success";
             }

@@ -3,7 +3,6 @@
  * owner id and delta into a request, and the completed message is handed to the callback set by
  * Send.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -3,7 +3,6 @@
  * to the callback stored by Send after the base completion step.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -3,7 +3,6 @@
  * inherited path, and calls the callback after the base completion step. The id-based constructor
  * only wraps its three arguments in a request.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -4,7 +4,6 @@
  * CompleteRequest hands the finished message to it.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

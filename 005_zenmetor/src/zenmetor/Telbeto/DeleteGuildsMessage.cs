@@ -3,7 +3,6 @@
  * through a stored callback that runs after the base completion step.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -3,7 +3,6 @@
  * message to the stored callback.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

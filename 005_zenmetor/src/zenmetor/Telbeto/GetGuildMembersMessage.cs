@@ -2,7 +2,6 @@
  * Requests the members of one guild, carrying lastGuildMemberKey as an untyped object, and
  * delivers the completed message to the callback stored by Send.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

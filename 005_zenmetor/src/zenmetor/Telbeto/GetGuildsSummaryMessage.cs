@@ -3,7 +3,6 @@
  * records the callback, and CompleteRequest invokes it after the base completion.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -3,7 +3,6 @@
  * message to the callback saved by Send.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -2,7 +2,6 @@
  * Asks for the leaderboard entries whose ranks fall between two bounds for a given entity type,
  * and delivers the completed message to a stored callback.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

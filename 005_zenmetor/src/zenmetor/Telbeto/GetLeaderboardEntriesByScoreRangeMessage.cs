@@ -3,7 +3,6 @@
  * only in whether a LeaderboardSortingOrder is supplied, and both funnel into the request
  * constructor. Send then stores the callback that CompleteRequest calls after the base step.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

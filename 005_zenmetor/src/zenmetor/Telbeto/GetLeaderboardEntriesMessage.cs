@@ -3,7 +3,6 @@
  * the completed message to the callback recorded by Send.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

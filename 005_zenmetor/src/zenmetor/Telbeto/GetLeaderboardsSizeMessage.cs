@@ -3,7 +3,6 @@
  * callback after the base completion step.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -4,7 +4,6 @@
  * CompleteRequest invokes.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

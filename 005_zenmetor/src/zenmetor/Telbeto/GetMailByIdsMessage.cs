@@ -3,7 +3,6 @@
  * the callback recorded by Send.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -2,7 +2,6 @@
  * Requests one player's mail, with lastMailId, tag, an unread-only flag and a MailType carried in
  * the request, and calls the stored callback once the base has completed it.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -2,7 +2,6 @@
  * Requests matches on a matchmaking board for a player within a score range and presence type,
  * then passes the completed message to the callback saved by Send.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

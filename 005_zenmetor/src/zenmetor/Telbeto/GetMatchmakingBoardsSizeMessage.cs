@@ -3,7 +3,6 @@
  * callback after the base completes the request.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

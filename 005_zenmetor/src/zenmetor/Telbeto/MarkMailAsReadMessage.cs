@@ -3,7 +3,6 @@
  * stored by Send.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -2,7 +2,6 @@
  * Removes one owner's entry from a named leaderboard, and hands the completed message to the
  * callback saved by Send once the base completion runs.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -3,7 +3,6 @@
  * base has completed it.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -5,7 +5,6 @@
  * after the base completion step.
  */
 using System.Collections.Generic;
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

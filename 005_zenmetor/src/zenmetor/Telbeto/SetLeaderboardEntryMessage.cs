@@ -1,7 +1,6 @@
 /*
  * Writes a single LeaderboardEntry and calls a stored callback after the base completion step.
  */
-using zenmetor.Platform;
 
 namespace zenmetor.Telbeto
 {

@@ -2,12 +2,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using zenmetor.Cap;
-using crypto;
 using UnityEngine;
-using Facebook;
-using Diagnostics;
-using Zenmetor.Plibnet;
 
 namespace zenmetor.Telbeto
 {

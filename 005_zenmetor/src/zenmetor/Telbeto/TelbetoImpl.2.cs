@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using zenmetor.Telbeto.Internal;
-using zenmetor.Plugins.AError;
 using UnityEngine;
 
 using Debug = UnityEngine.Debug;
@@ -18,27 +17,27 @@ namespace zenmetor.Telbeto
         {
             if (!this.newLoginMethod)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] TO BE DEPRECATED - If this is a new game using Telbeto (no previous SDK version used in production), please use the new LogInToTelbeto() method instead!", Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] TO BE DEPRECATED - If this is a new game using Telbeto (no previous SDK version used in production), please use the new LogInToTelbeto() method instead!", LogLevel.LOG_LEVEL_WARN);
             }
             else
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] If this game is already in production and was upgraded from a previous SDK version, please use the old Login() method instead!", Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] If this game is already in production and was upgraded from a previous SDK version, please use the old Login() method instead!", LogLevel.LOG_LEVEL_WARN);
             }
 
             try
             {
                 LoginState loginState = LoginState.ERROR;
 
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Beginning Login, first make sure we're not already logged in", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Beginning Login, first make sure we're not already logged in", LogLevel.LOG_LEVEL_DEBUG);
 
                 if (this.loginType != LoginType.NONE)
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] User was already logged in with loginType: " + this.loginType, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] User was already logged in with loginType: " + this.loginType, LogLevel.LOG_LEVEL_DEBUG);
                     loginState = LoginState.ALREADY_LOGGED_IN;
                     return loginState;
                 }
 
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connecting to Edge...", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connecting to Edge...", LogLevel.LOG_LEVEL_DEBUG);
 
                 Telbeto.Instance.loginError = ErrorType.NO_ERROR;
                 Telbeto.Instance.loginErrorDescription = string.Empty;
@@ -52,34 +51,34 @@ namespace zenmetor.Telbeto
                 this.callersOnLogin = onLogin;
 
                 string lastLoginType = PlayerPrefs.GetString("LastLoginType", string.Empty);
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Last login type: " + lastLoginType, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Last login type: " + lastLoginType, LogLevel.LOG_LEVEL_DEBUG);
                 Telbeto.Instance.lastLoginType = lastLoginType;
 
                 string sessionId = PlayerPrefs.GetString("Session", string.Empty);
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] SessionId present: " + !string.IsNullOrEmpty(sessionId), Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] SessionId present: " + !string.IsNullOrEmpty(sessionId), LogLevel.LOG_LEVEL_DEBUG);
                 Telbeto.Instance.session = sessionId;
 
                 string playerId = PlayerPrefs.GetString("PlayerId", string.Empty);
                 if (!string.IsNullOrEmpty(playerId))
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] PlayerId from previous login: " + playerId, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] PlayerId from previous login: " + playerId, LogLevel.LOG_LEVEL_DEBUG);
                 }
                 Telbeto.Instance.playerInfo.playerId = playerId;
 
                 if (Telbeto.Instance.lastLoginType == "Facebook")
                 {
                     string facebookId = PlayerPrefs.GetString("FacebookId", string.Empty);
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] FacebookId: " + facebookId, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] FacebookId: " + facebookId, LogLevel.LOG_LEVEL_DEBUG);
                     Telbeto.Instance.facebookId = facebookId;
                     string facebookName = PlayerPrefs.GetString("FacebookName", string.Empty);
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] facebookName: " + facebookName, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] facebookName: " + facebookName, LogLevel.LOG_LEVEL_DEBUG);
                     Telbeto.Instance.facebookName = facebookName;
                 }
 
                 if (Telbeto.Instance.lastLoginType == "Email")
                 {
                     string emailAddress = PlayerPrefs.GetString("EmailAddress", string.Empty);
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] emailAddress: " + emailAddress, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] emailAddress: " + emailAddress, LogLevel.LOG_LEVEL_DEBUG);
                     Telbeto.Instance.emailAddress = emailAddress;
                 }
 
@@ -99,10 +98,10 @@ namespace zenmetor.Telbeto
                 if (lastLoginType == "Email")
                 {
                     string encryptedLoginEmailPasswordString = PlayerPrefs.GetString("EmailHash", string.Empty);
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] encryptedLoginEmailPasswordString present: " + !string.IsNullOrEmpty(encryptedLoginEmailPasswordString), Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] encryptedLoginEmailPasswordString present: " + !string.IsNullOrEmpty(encryptedLoginEmailPasswordString), LogLevel.LOG_LEVEL_DEBUG);
                     if (string.IsNullOrEmpty(encryptedLoginEmailPasswordString))
                     {
-                        TelbetoClient.Instance.LogMessage("[TelbetoImpl] LastLoginType set to email, but no credentials were set in PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                        TelbetoClient.Instance.LogMessage("[TelbetoImpl] LastLoginType set to email, but no credentials were set in PlayerPrefs", LogLevel.LOG_LEVEL_WARN);
                         if (PlayerPrefs.HasKey("LastLoginType"))
                         {
                             PlayerPrefs.DeleteKey("LastLoginType");
@@ -139,7 +138,7 @@ namespace zenmetor.Telbeto
                 {
                     string playerGameCenterId = PlayerPrefs.GetString("GameCenterId", string.Empty);
 
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] gameCenterId: " + gameCenterId, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] gameCenterId: " + gameCenterId, LogLevel.LOG_LEVEL_DEBUG);
                     loginState = this.LoginGameCenterPlayer(playerGameCenterId, this.OnGameCenterLoginCompleteForLogin);
                     return loginState;
                 }
@@ -160,7 +159,7 @@ namespace zenmetor.Telbeto
 
             if (!success)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Failed to connect to Edge", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Failed to connect to Edge", LogLevel.LOG_LEVEL_DEBUG);
                 if (Telbeto.Instance.loginError == ErrorType.NO_ERROR)
                 {
                     Telbeto.Instance.loginError = ErrorType.SEND_ERROR;
@@ -172,11 +171,11 @@ namespace zenmetor.Telbeto
             {
                 if (!string.IsNullOrEmpty(Telbeto.Instance.session))
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connected (for Login), SessionId exists, so we'll AuthenticateSession", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connected (for Login), SessionId exists, so we'll AuthenticateSession", LogLevel.LOG_LEVEL_DEBUG);
                 }
                 else
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connected (for Login), LastLoginType not set, so we'll just AuthenticateDevice", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connected (for Login), LastLoginType not set, so we'll just AuthenticateDevice", LogLevel.LOG_LEVEL_DEBUG);
                 }
 
                 this.AuthenticateDeviceForLogin();
@@ -186,13 +185,13 @@ namespace zenmetor.Telbeto
         private void AuthenticateDeviceForLogin()
         {
             AuthenticationState authenticationState = this.AuthenticateDevice(this.OnDeviceAuthenticatedForLogin);
-            if (authenticationState == AuthenticationState.IN_PROGRESS)
+            if (authenticationState == AuthenticationState.AUTHENTICATING)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticatePlayer in-progress", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticatePlayer in-progress", LogLevel.LOG_LEVEL_DEBUG);
             }
             else
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authentication error before sending request: " + authenticationState, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authentication error before sending request: " + authenticationState, LogLevel.LOG_LEVEL_DEBUG);
                 if (Telbeto.Instance.loginError == ErrorType.NO_ERROR)
                 {
                     Telbeto.Instance.loginError = ErrorType.SEND_ERROR;
@@ -205,7 +204,7 @@ namespace zenmetor.Telbeto
 
         private void OnDeviceAuthenticatedForLogin(bool success)
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticatePlayer (for Login) callback hit, with 'success': " + success, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticatePlayer (for Login) callback hit, with 'success': " + success, LogLevel.LOG_LEVEL_DEBUG);
 
             if (success)
             {
@@ -213,7 +212,7 @@ namespace zenmetor.Telbeto
             }
             else if (Telbeto.Instance.loginError == ErrorType.INVALID_SESSION)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invalid Session hit, trying to login again (with the session now wiped from PlayerPrefs)...", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invalid Session hit, trying to login again (with the session now wiped from PlayerPrefs)...", LogLevel.LOG_LEVEL_DEBUG);
 
                 LoginState loginState = Telbeto.Instance.Login(this.callersOnLogin);
                 if (loginState != LoginState.LOGIN_IN_PROGRESS)
@@ -229,7 +228,7 @@ namespace zenmetor.Telbeto
 
         private void OnFacebookLoginCompleteForLogin(bool success)
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginFacebook (for Login) callback hit, with 'success': " + success, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginFacebook (for Login) callback hit, with 'success': " + success, LogLevel.LOG_LEVEL_DEBUG);
 
             if (success)
             {
@@ -252,7 +251,7 @@ namespace zenmetor.Telbeto
                 else
                 {
                     // the issue is not a send error, so most likely an invalid session issue (which would need to be re-registered)
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", LogLevel.LOG_LEVEL_DEBUG);
                     if (PlayerPrefs.HasKey("LastLoginType"))
                     {
                         PlayerPrefs.DeleteKey("LastLoginType");
@@ -280,7 +279,7 @@ namespace zenmetor.Telbeto
 
         private void OnEmailLoginCompleteForLogin(bool success)
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginEmail (for Login) callback hit, with 'success': " + success, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginEmail (for Login) callback hit, with 'success': " + success, LogLevel.LOG_LEVEL_DEBUG);
 
             if (success)
             {
@@ -303,7 +302,7 @@ namespace zenmetor.Telbeto
                 else
                 {
                     // the issue is not a send error, so most likely an invalid session issue (which would need to be re-registered)
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", LogLevel.LOG_LEVEL_DEBUG);
                     if (PlayerPrefs.HasKey("LastLoginType"))
                     {
                         PlayerPrefs.DeleteKey("LastLoginType");
@@ -331,7 +330,7 @@ namespace zenmetor.Telbeto
 
         private void OnGameCenterLoginCompleteForLogin(bool success)
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginGameCenter (for Login) callback hit, with 'success': " + success, Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] LoginGameCenter (for Login) callback hit, with 'success': " + success, LogLevel.LOG_LEVEL_DEBUG);
 
             if (success)
             {
@@ -354,7 +353,7 @@ namespace zenmetor.Telbeto
                 else
                 {
                     // the issue is not a send error, so most likely an invalid session issue (which would need to be re-registered)
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Deleting LastLoginType from PlayerPrefs", LogLevel.LOG_LEVEL_DEBUG);
                     if (PlayerPrefs.HasKey("LastLoginType"))
                     {
                         PlayerPrefs.DeleteKey("LastLoginType");
@@ -384,7 +383,7 @@ namespace zenmetor.Telbeto
         {
             if (success)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset success, now re-connect login flow with red/black", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset success, now re-connect login flow with red/black", LogLevel.LOG_LEVEL_DEBUG);
 
                 LoginState loginStateResponse = Telbeto.Instance.Login(this.callersOnLogin);
                 if (loginStateResponse != LoginState.LOGIN_IN_PROGRESS)
@@ -394,7 +393,7 @@ namespace zenmetor.Telbeto
             }
             else
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer callback...", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer callback...", LogLevel.LOG_LEVEL_DEBUG);
 
                 if (Telbeto.Instance.loginError == ErrorType.NO_ERROR)
                 {
@@ -408,11 +407,11 @@ namespace zenmetor.Telbeto
 
         private void InvokeOnLoginDelegateSuccess()
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invoking developer delegate for OnLogin, notifying of success", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invoking developer delegate for OnLogin, notifying of success", LogLevel.LOG_LEVEL_DEBUG);
 
             if (!TelbetoClient.Instance.redBlackLoginComplete)
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Completed initial loign - Resetting login state and reconnecting to Telbeto for red/black support", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Completed initial loign - Resetting login state and reconnecting to Telbeto for red/black support", LogLevel.LOG_LEVEL_DEBUG);
                 this.Reset(this.OnResetForRedBlackConnection);
             }
             else
@@ -423,7 +422,7 @@ namespace zenmetor.Telbeto
 
         private void InvokeOnLoginDelegateFail()
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invoking developer delegate for OnLogin, notifying of error", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Invoking developer delegate for OnLogin, notifying of error", LogLevel.LOG_LEVEL_DEBUG);
             this.callersOnLogin(false);
         }
 
@@ -433,22 +432,22 @@ namespace zenmetor.Telbeto
             {
                 if (this.IsAuthenticated())
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticateDevice called when already authenticated", Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticateDevice called when already authenticated", LogLevel.LOG_LEVEL_WARN);
                     return AuthenticationState.ALREADY_AUTHENTICATED;
                 }
 
                 if (!string.IsNullOrEmpty(Telbeto.Instance.session))
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authenticating Session (via device flow)...", Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authenticating Session (via device flow)...", LogLevel.LOG_LEVEL_INFO);
                 }
                 else
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authenticating device...", Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Authenticating device...", LogLevel.LOG_LEVEL_INFO);
                 }
 
                 if (string.IsNullOrEmpty(this._loginId))
                 {
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Checking PlayerPrefs for TelbetoLoginId in AuthenticateDevice()", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] Checking PlayerPrefs for TelbetoLoginId in AuthenticateDevice()", LogLevel.LOG_LEVEL_DEBUG);
                     this._loginId = PlayerPrefs.GetString("TelbetoLoginId", string.Empty);
                     if (string.IsNullOrEmpty(this._loginId))
                     {
@@ -462,18 +461,18 @@ namespace zenmetor.Telbeto
                             this._loginId = this._deviceId;
                             PlayerPrefs.SetString("TelbetoLoginId", this._loginId);
                             PlayerPrefs.Save();
-                            TelbetoClient.Instance.LogMessage("[TelbetoImpl] loginId string saved into PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                            TelbetoClient.Instance.LogMessage("[TelbetoImpl] loginId string saved into PlayerPrefs", LogLevel.LOG_LEVEL_DEBUG);
                         }
                     }
                 }
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] loginId: " + this._loginId, Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] loginId: " + this._loginId, LogLevel.LOG_LEVEL_INFO);
 
                 this._password = "password";
 
                 if (string.IsNullOrEmpty(this._deviceId))
                 {
                     this._deviceId = getDeviceIdentifier();
-                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] deviceId: " + this._deviceId, Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                    TelbetoClient.Instance.LogMessage("[TelbetoImpl] deviceId: " + this._deviceId, LogLevel.LOG_LEVEL_INFO);
                 }
 
                 return this.authenticatePlayerFlow.AuthenticateDevice(onAuthenticated);
@@ -490,9 +489,9 @@ namespace zenmetor.Telbeto
         /// </summary>
         public override bool Logout(Telbeto.OnLogoutDelegate onLogout)
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logout called, need to log out of: " + this.loginType, Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logout called, need to log out of: " + this.loginType, LogLevel.LOG_LEVEL_INFO);
 
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Resetting Instance variables and PlayerPrefs", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Resetting Instance variables and PlayerPrefs", LogLevel.LOG_LEVEL_DEBUG);
 
             Telbeto.Instance.zenmetorId = null;
             Telbeto.Instance.loginId = null;
@@ -561,7 +560,7 @@ namespace zenmetor.Telbeto
 
         private void OnDisconnectedForLogout()
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] OnDisconnectedForLogout hit, trigger OnLogout callback", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] OnDisconnectedForLogout hit, trigger OnLogout callback", LogLevel.LOG_LEVEL_DEBUG);
             this.callersOnLogout();
         }
 
@@ -620,7 +619,7 @@ namespace zenmetor.Telbeto
         {
             try
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Registered CGS type: " + type.Name, Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Registered CGS type: " + type.Name, LogLevel.LOG_LEVEL_INFO);
                 TelbetoClient.Instance.MapTypeToAssembly(type);
             }
             catch (System.Exception e)
@@ -686,7 +685,7 @@ namespace zenmetor.Telbeto
         {
             try
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Getting Facebook Name...", Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Getting Facebook Name...", LogLevel.LOG_LEVEL_INFO);
 
                 if (!this.IsLoggedInToFacebook())
                 {
@@ -722,7 +721,7 @@ namespace zenmetor.Telbeto
                     this.authenticatePlayerFlow.onDisconnectedWithDescription = OnDisconnectedUninitiatedWithDescription;
                 }
 
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Make sure we're disconnected, then login with Facebook...", Plugins.ADebug.LogLevel.LOG_LEVEL_INFO);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Make sure we're disconnected, then login with Facebook...", LogLevel.LOG_LEVEL_INFO);
 
                 this.callersOnLoginFacebook = onFacebookLoginComplete;
 
@@ -740,7 +739,7 @@ namespace zenmetor.Telbeto
 
         private void OnDisconnectedForLoginFacebookPlayer()
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnected (for LoginFacebook) - now we can LoginFacebookPlayer", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnected (for LoginFacebook) - now we can LoginFacebookPlayer", LogLevel.LOG_LEVEL_DEBUG);
             this.loginFacebookFlow.LoginFacebookPlayer(this.callersOnLoginFacebook);
             this._deviceId = getDeviceIdentifier();
         }
@@ -782,7 +781,7 @@ namespace zenmetor.Telbeto
                     return LoginState.ALREADY_LOGGED_IN;
                 }
 
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnecting as prerequisite for Facebook login...", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnecting as prerequisite for Facebook login...", LogLevel.LOG_LEVEL_DEBUG);
 
                 this.callersOnRegisterFacebook = onFacebookLoginComplete;
 
@@ -800,7 +799,7 @@ namespace zenmetor.Telbeto
 
         private void OnDisconnectedForRegisterFacebook()
         {
-            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnected (for RegisterFacebook) - now we can RegisterFacebook", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+            TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnected (for RegisterFacebook) - now we can RegisterFacebook", LogLevel.LOG_LEVEL_DEBUG);
             this.loginFacebookFlow.RegisterFacebookPlayer(this.OnRegisterFacebook);
             this._deviceId = getDeviceIdentifier();
         }
@@ -813,15 +812,15 @@ namespace zenmetor.Telbeto
             }
             else
             {
-                TelbetoClient.Instance.LogMessage("Since Register failed we need to re-login to device", Plugins.ADebug.LogLevel.LOG_LEVEL_DEBUG);
+                TelbetoClient.Instance.LogMessage("Since Register failed we need to re-login to device", LogLevel.LOG_LEVEL_DEBUG);
 
                 this.registerFacebookError = (ErrorType)System.Enum.Parse(typeof(ErrorType), this.loginError.ToString(), true);
                 this.registerFacebookErrorDescription = this.loginErrorDescription;
 
                 AuthenticationState authenticationState = this.AuthenticateDevice(this.OnDeviceLoginForFailedRegisterFacebook);
-                if (authenticationState != AuthenticationState.IN_PROGRESS)
+                if (authenticationState != AuthenticationState.AUTHENTICATING)
                 {
-                    TelbetoClient.Instance.LogMessage("AuthenticateDevice returned " + authenticationState + " after RegisterFacebook failed, this was not expected.. trigger developer's RegisterFacebook callback and OnDisconnected", Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                    TelbetoClient.Instance.LogMessage("AuthenticateDevice returned " + authenticationState + " after RegisterFacebook failed, this was not expected.. trigger developer's RegisterFacebook callback and OnDisconnected", LogLevel.LOG_LEVEL_WARN);
 
                     this.loginError = (ErrorType)System.Enum.Parse(typeof(ErrorType), this.registerFacebookError.ToString(), true);
                     this.loginErrorDescription = this.registerFacebookErrorDescription;
@@ -839,7 +838,7 @@ namespace zenmetor.Telbeto
             }
             else
             {
-                TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticateDevice failed after RegisterFacebook failure, loginError: " + this.loginError + ", loginErrorDescription: " + this.loginErrorDescription, Plugins.ADebug.LogLevel.LOG_LEVEL_WARN);
+                TelbetoClient.Instance.LogMessage("[TelbetoImpl] AuthenticateDevice failed after RegisterFacebook failure, loginError: " + this.loginError + ", loginErrorDescription: " + this.loginErrorDescription, LogLevel.LOG_LEVEL_WARN);
                 this.loginError = (ErrorType)System.Enum.Parse(typeof(ErrorType), this.registerFacebookError.ToString(), true);
                 this.loginErrorDescription = this.registerFacebookErrorDescription;
                 this.callersOnRegisterFacebook(false);

@@ -1,8 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using AppProtos;
-using com.zenmetor.protocol;
-using LZ4Sharp;
 using UnityEngine;
 
 namespace zenmetor.Telbeto {
@@ -21,33 +18,33 @@ namespace zenmetor.Telbeto {
                 }
 
                 if (String.IsNullOrEmpty(Telbeto.Instance.loginId)) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Unable to set the device Id";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
 
                 if (this.loginType == LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.NOT_LOGGED_IN;
+                    this.loginError = ErrorType.NOT_LOGGED_IN;
                     this.loginErrorDescription = "The device login method must be called successfully prior to AssociateFacebookToAdditionalPlayer";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
                 else if (this.loginType == LoginType.EMAIL || 
                       this.loginType == LoginType.FACEBOOK || 
                       this.loginType == LoginType.GAMECENTER) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
 
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Disconnecting as prerequisite for Facebook login...", LogLevel.LOG_LEVEL_DEBUG);
                 callersOnAssociateFacebook = onFacebookLoginComplete;
                 DisconnectInternal(OnDisconnectedForAssociateFacebook);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -72,7 +69,7 @@ namespace zenmetor.Telbeto {
 
                 AuthenticationState authState = AuthenticateDevice(OnDeviceLoginForFailedAssociateFacebook);
 
-                if (authState != AuthenticationState.SUCCESS) {
+                if (authState != AuthenticationState.AUTHENTICATING) {
                     TelbetoClient.Instance.LogMessage("AuthenticateDevice returned "+authState+" after AssociateFacebookToAdditionalPlayer failed, this was not expected.. trigger developer's AssociateFacebookToAdditionalPlayer callback and OnDisconnected", LogLevel.LOG_LEVEL_WARN);
                     //Return the original Facebook error details
                     this.loginError = (ErrorType)Enum.Parse(typeof(ErrorType), this.associateFacebookError.ToString(), true);
@@ -128,10 +125,10 @@ namespace zenmetor.Telbeto {
         public override LoginState LoginGameCenterPlayer(string gameCenterId, LoginGameCenterFlow.OnGameCenterLoginCompleteDelegate onGameCenterLoginComplete) {
             try {
                 if (this.loginType != LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
                     TelbetoClient.Instance.LogMessage("[TelbetoImpl] " + this.loginErrorDescription, LogLevel.LOG_LEVEL_DEBUG);
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
                 Telbeto.Instance.loginError = ErrorType.NO_ERROR;
                 Telbeto.Instance.loginErrorDescription = string.Empty;
@@ -147,11 +144,11 @@ namespace zenmetor.Telbeto {
                 this.callersOnLoginGameCenter = onGameCenterLoginComplete;
                 Connect(OnConnectForLoginGameCenterPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -164,8 +161,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connect failed, set error details and return developer AuthGameCenter callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connect failed prior to Email login";
                 }
 
@@ -185,21 +182,21 @@ namespace zenmetor.Telbeto {
                 }
 
                 if (String.IsNullOrEmpty(Telbeto.Instance.loginId)) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Unable to set the device Id";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
 
                 if (this.loginType == LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.NOT_LOGGED_IN;
+                    this.loginError = ErrorType.NOT_LOGGED_IN;
                     this.loginErrorDescription = "The device login method must be called successfully prior to RegisterGameCenter";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 } else if (this.loginType == LoginType.EMAIL || 
                       this.loginType == LoginType.FACEBOOK || 
                       this.loginType == LoginType.GAMECENTER) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
 
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logged in with DEVICE as intended, resetting, then calling RegisterEmail...", LogLevel.LOG_LEVEL_DEBUG);
@@ -209,11 +206,11 @@ namespace zenmetor.Telbeto {
 
                 Reset(OnResetForRegisterGameCenterPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -225,8 +222,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer RegisterGameCenter callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connection reset failed prior to GameCenter register";
                 }
 
@@ -246,7 +243,7 @@ namespace zenmetor.Telbeto {
 
                 AuthenticationState authState = AuthenticateDevice(this.OnDeviceLoginForRegisterGameCenterFailure);
 
-                if (authState != AuthenticationState.SUCCESS) {
+                if (authState != AuthenticationState.AUTHENTICATING) {
                     TelbetoClient.Instance.LogMessage("AuthenticateDevice returned "+authState+" after RegisterGameCenter failed, this was not expected.. trigger developer's RegisterGameCenter callback and OnDisconnected", LogLevel.LOG_LEVEL_WARN);
 
                     //Return the original GameCenter error details
@@ -283,21 +280,21 @@ namespace zenmetor.Telbeto {
                 }
 
                 if (String.IsNullOrEmpty(Telbeto.Instance.loginId)) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Unable to set the device Id";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
 
                 if (this.loginType == LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.NOT_LOGGED_IN;
+                    this.loginError = ErrorType.NOT_LOGGED_IN;
                     this.loginErrorDescription = "The device login method must be called successfully prior to AssociateEmailToAdditionalPlayer";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 } else if (this.loginType == LoginType.EMAIL || 
                       this.loginType == LoginType.FACEBOOK || 
                       this.loginType == LoginType.GAMECENTER) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
 
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logged in with DEVICE as intended, resetting, then calling AssociateGameCenterToAdditionalPlayer...", LogLevel.LOG_LEVEL_DEBUG);
@@ -307,11 +304,11 @@ namespace zenmetor.Telbeto {
 
                 Reset(OnResetForAssociateGameCenterPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -323,8 +320,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer AssociateGameCenter callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connection reset failed prior to Email association";
                 }
 
@@ -344,7 +341,7 @@ namespace zenmetor.Telbeto {
 
                 AuthenticationState authState = AuthenticateDevice(this.OnDeviceLoginForAssociateGameCenterFailure);
 
-                if (authState != AuthenticationState.SUCCESS) {
+                if (authState != AuthenticationState.AUTHENTICATING) {
                     TelbetoClient.Instance.LogMessage("AuthenticateDevice returned "+authState+" after AssociateGameCenterToAnotherPlayer failed, this was not expected.. trigger developer's AssociateGameCenterToAnotherPlayer callback and OnDisconnected", LogLevel.LOG_LEVEL_WARN);
 
                     //Return the original GameCenter error details
@@ -403,9 +400,9 @@ namespace zenmetor.Telbeto {
         public override LoginState LoginEmailPlayer(string email, string password, LoginEmailFlow.OnEmailLoginCompleteDelegate onEmailLoginComplete) {
             try {
                 if (this.loginType != LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
                 Telbeto.Instance.loginError = ErrorType.NO_ERROR;
                 Telbeto.Instance.loginErrorDescription = string.Empty;
@@ -423,11 +420,11 @@ namespace zenmetor.Telbeto {
                 this.callersOnLoginEmail = onEmailLoginComplete;
                 Connect(OnConnectForLoginEmailPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -440,8 +437,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Connect failed, set error details and return developer AuthEmail callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connect failed prior to Email login";
                 }
 
@@ -460,22 +457,22 @@ namespace zenmetor.Telbeto {
                 }
 
                 if (String.IsNullOrEmpty(Telbeto.Instance.loginId)) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Unable to set the device Id";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
 
                 if (this.loginType == LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.NOT_LOGGED_IN;
+                    this.loginError = ErrorType.NOT_LOGGED_IN;
                     this.loginErrorDescription = "The device login method must be called successfully prior to RegisterEmail";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
                 else if (this.loginType == LoginType.EMAIL || 
                       this.loginType == LoginType.FACEBOOK || 
                       this.loginType == LoginType.GAMECENTER) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
 
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logged in with DEVICE as intended, resetting, then calling RegisterEmail...", LogLevel.LOG_LEVEL_DEBUG);
@@ -487,11 +484,11 @@ namespace zenmetor.Telbeto {
 
                 Reset(OnResetForRegisterEmailPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -503,8 +500,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer RegisterEmail callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connection reset failed prior to Email register";
                 }
 
@@ -524,7 +521,7 @@ namespace zenmetor.Telbeto {
 
                 AuthenticationState authState = AuthenticateDevice(this.OnDeviceLoginForRegisterEmailFailure);
 
-                if (authState != AuthenticationState.SUCCESS) {
+                if (authState != AuthenticationState.AUTHENTICATING) {
                     TelbetoClient.Instance.LogMessage("AuthenticateDevice returned "+authState+" after RegisterEmail failed, this was not expected.. trigger developer's RegisterEmail callback and OnDisconnected", LogLevel.LOG_LEVEL_WARN);
 
                     //Return the original Email error details
@@ -561,21 +558,21 @@ namespace zenmetor.Telbeto {
                 }
 
                 if (String.IsNullOrEmpty(Telbeto.Instance.loginId)) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Unable to set the device Id";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 }
 
                 if (this.loginType == LoginType.NONE) {
-                    this.loginError = Telbeto.ErrorType.NOT_LOGGED_IN;
+                    this.loginError = ErrorType.NOT_LOGGED_IN;
                     this.loginErrorDescription = "The device login method must be called successfully prior to AssociateEmailToAdditionalPlayer";
-                    return Telbeto.LoginState.ERROR;
+                    return LoginState.ERROR;
                 } else if (this.loginType == LoginType.EMAIL || 
                       this.loginType == LoginType.FACEBOOK || 
                       this.loginType == LoginType.GAMECENTER) {
-                    this.loginError = Telbeto.ErrorType.ALREADY_LOGGED_IN;
+                    this.loginError = ErrorType.ALREADY_LOGGED_IN;
                     this.loginErrorDescription = "Already Logged in with: " + this.loginType + ", need to first Logout";
-                    return Telbeto.LoginState.ALREADY_LOGGED_IN;
+                    return LoginState.ALREADY_LOGGED_IN;
                 }
 
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Logged in with DEVICE as intended, resetting, then calling AssociateEmailToAdditionalPlayer...", LogLevel.LOG_LEVEL_DEBUG);
@@ -587,11 +584,11 @@ namespace zenmetor.Telbeto {
 
                 Reset(OnResetForAssociateEmailPlayer);
 
-                return Telbeto.LoginState.LOGIN_IN_PROGRESS;
+                return LoginState.LOGIN_IN_PROGRESS;
             } catch (Exception e) {
                 TelbetoClient.Instance.ExceptionDetailsToErrorLog(e, Environment.StackTrace);
-                this.loginError = Telbeto.ErrorType.EXCEPTION;
-                return Telbeto.LoginState.ERROR;
+                this.loginError = ErrorType.EXCEPTION;
+                return LoginState.ERROR;
             }
         }
 
@@ -603,8 +600,8 @@ namespace zenmetor.Telbeto {
                 _deviceId = getDeviceIdentifier();
             } else {
                 TelbetoClient.Instance.LogMessage("[TelbetoImpl] Reset failed, set error details and return developer AssociateEmail callback...", LogLevel.LOG_LEVEL_DEBUG);
-                if ( Telbeto.Instance.loginError == Telbeto.ErrorType.NO_ERROR ) {
-                    this.loginError = Telbeto.ErrorType.SEND_ERROR;
+                if ( Telbeto.Instance.loginError == ErrorType.NO_ERROR ) {
+                    this.loginError = ErrorType.SEND_ERROR;
                     this.loginErrorDescription = "Connection reset failed prior to Email association";
                 }
 

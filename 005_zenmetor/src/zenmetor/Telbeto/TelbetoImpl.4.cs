@@ -10,12 +10,6 @@
  * re-login and always ends by telling the association caller it failed.
  */
 using zenmetor.Telbeto.Internal;
-using zenmetor.Telbeto.Internal.Catalog;
-using zenmetor.Telbeto.Internal.CommunityCalendar;
-using zenmetor.Telbeto.Internal.CustomGameServer;
-using zenmetor.Telbeto.Internal.Document;
-using zenmetor.Telbeto.Internal.Time;
-using LoginLibrary;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -70,9 +64,9 @@ namespace zenmetor.Telbeto
             // handler when the login runs asynchronously. The returned state says whether that
             // asynchronous path was taken.
             AuthenticationState deviceAuthenticationResult = AuthenticateDevice(OnDeviceLoginForAssociateEmailFailure);
-            // Only IN_PROGRESS leaves the rest of the work to the callback. Every other state is
+            // Only AUTHENTICATING leaves the rest of the work to the callback. Every other state is
             // handled right here as a complete failure, with no further callback awaited.
-            if (deviceAuthenticationResult != AuthenticationState.IN_PROGRESS)
+            if (deviceAuthenticationResult != AuthenticationState.AUTHENTICATING)
             {
                 // AUTHENTICATED result indicates we are already authenticated so we can just treat this
                 // as a full failure. FAILED means we are not authenticated and we need to do a fresh login

@@ -64,7 +64,7 @@ namespace zenmetor.Telbeto
 		/// queueMaxWeight. None of these is checked here, not even for null or an empty list; they
 		/// go into the message exactly as given.
 		/// </summary>
-		public override global::AddQueuedItemsMessage AddQueuedItems(global::EscrowAccount ownerId, global::EscrowAccount targetId, List<global::EscrowItem> items, string queueName, int queueMaxWeight, global::AddQueuedItemsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override AddQueuedItemsMessage AddQueuedItems(EscrowAccount ownerId, EscrowAccount targetId, List<EscrowItem> items, string queueName, int queueMaxWeight, AddQueuedItemsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			// The try covers both construction and sending. A throw from either step lands in the
 			// same catch, so the caller cannot tell which step failed.
@@ -120,7 +120,7 @@ namespace zenmetor.Telbeto
 		/// Begin, Commit and Rollback all take the same account and list of item ids, so one list
 		/// can be passed to each of the three.
 		/// </summary>
-		public override global::ClaimQueuedItemsBeginMessage ClaimQueuedItemsBegin(global::EscrowAccount accountId, List<string> itemIds, global::ClaimQueuedItemsBeginMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ClaimQueuedItemsBeginMessage ClaimQueuedItemsBegin(EscrowAccount accountId, List<string> itemIds, ClaimQueuedItemsBeginMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try
 			{
@@ -157,7 +157,7 @@ namespace zenmetor.Telbeto
 		/// Has the same argument shape as ClaimQueuedItemsBegin, and the same dispatch and logging
 		/// path as every other request here.
 		/// </summary>
-		public override global::ClaimQueuedItemsCommitMessage ClaimQueuedItemsCommit(global::EscrowAccount accountId, List<string> itemIds, global::ClaimQueuedItemsCommitMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ClaimQueuedItemsCommitMessage ClaimQueuedItemsCommit(EscrowAccount accountId, List<string> itemIds, ClaimQueuedItemsCommitMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try
 			{
@@ -194,7 +194,7 @@ namespace zenmetor.Telbeto
 		/// A Rollback that fails to build or send also comes back as null. The only signs of the
 		/// failure are that null and the logged exception.
 		/// </summary>
-		public override global::ClaimQueuedItemsRollbackMessage ClaimQueuedItemsRollback(global::EscrowAccount accountId, List<string> itemIds, global::ClaimQueuedItemsRollbackMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ClaimQueuedItemsRollbackMessage ClaimQueuedItemsRollback(EscrowAccount accountId, List<string> itemIds, ClaimQueuedItemsRollbackMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try
 			{
@@ -231,7 +231,7 @@ namespace zenmetor.Telbeto
 		/// The filter is a nested type of GetQueuedItemsRequest and is passed to the message
 		/// together with queueName. A null queueName is not rejected at this point.
 		/// </summary>
-		public override global::GetQueuedItemsMessage GetQueuedItems(global::EscrowAccount accountId, global::GetQueuedItemsRequest.Filter filter, string queueName, global::GetQueuedItemsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetQueuedItemsMessage GetQueuedItems(EscrowAccount accountId, GetQueuedItemsRequest.Filter filter, string queueName, GetQueuedItemsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try
 			{
@@ -269,7 +269,7 @@ namespace zenmetor.Telbeto
 		/// CreateGuildRequest. guildName and ownerPlayerId are sent as given, with no check that
 		/// either is non-empty.
 		/// </summary>
-		public override global::CreateGuildMessage CreateGuild(string guildName, string ownerPlayerId, List<global::GuildAttribute> attributes, bool isGuildOpen, global::CreateGuildRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, global::CreateGuildMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override CreateGuildMessage CreateGuild(string guildName, string ownerPlayerId, List<GuildAttribute> attributes, bool isGuildOpen, CreateGuildRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, CreateGuildMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -306,7 +306,7 @@ namespace zenmetor.Telbeto
 		/// Deletes several guilds in one request. An empty or null guildIds list still produces and
 		/// sends a message, because nothing here inspects it.
 		/// </summary>
-		public override global::DeleteGuildsMessage DeleteGuilds(string ownerPlayerId, List<string> guildIds, global::DeleteGuildsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteGuildsMessage DeleteGuilds(string ownerPlayerId, List<string> guildIds, DeleteGuildsMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -343,7 +343,7 @@ namespace zenmetor.Telbeto
 		/// Identifies the guild by its current name together with the owner's player id, not by
 		/// guild id. ChangeGuildOwner below takes a guildId instead.
 		/// </summary>
-		public override global::ChangeGuildNameMessage ChangeGuildName(string ownerPlayerId, string currentGuildName, string newGuildName, global::ChangeGuildNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ChangeGuildNameMessage ChangeGuildName(string ownerPlayerId, string currentGuildName, string newGuildName, ChangeGuildNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -380,7 +380,7 @@ namespace zenmetor.Telbeto
 		/// Passes both the current and the new owner id, so the message carries the expected
 		/// present owner alongside the intended next one.
 		/// </summary>
-		public override global::ChangeGuildOwnerMessage ChangeGuildOwner(string guildId, string currentOwnerPlayerId, string newOwnerPlayerId, global::ChangeGuildOwnerMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ChangeGuildOwnerMessage ChangeGuildOwner(string guildId, string currentOwnerPlayerId, string newOwnerPlayerId, ChangeGuildOwnerMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -417,7 +417,7 @@ namespace zenmetor.Telbeto
 		/// Requests summaries for several guilds at once from a list of ids. Without deleg, no
 		/// callback is attached and the caller has only the returned message.
 		/// </summary>
-		public override global::GetGuildsSummaryMessage GetGuildsSummary(List<string> guildIds, global::GetGuildsSummaryMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetGuildsSummaryMessage GetGuildsSummary(List<string> guildIds, GetGuildsSummaryMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -454,7 +454,7 @@ namespace zenmetor.Telbeto
 		/// Adds a batch of player ids to one guild in a single request. Duplicates in playerIds are
 		/// passed on as they are, because nothing here filters them.
 		/// </summary>
-		public override global::AddGuildMembersMessage AddGuildMembers(string guildId, List<string> playerIds, global::AddGuildMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override AddGuildMembersMessage AddGuildMembers(string guildId, List<string> playerIds, AddGuildMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -491,7 +491,7 @@ namespace zenmetor.Telbeto
 		/// lastGuildMemberKey is typed as object, so this method accepts any value, including null,
 		/// and forwards it unchanged to the message constructor.
 		/// </summary>
-		public override global::GetGuildMembersMessage GetGuildMembers(string guildId, object lastGuildMemberKey, global::GetGuildMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetGuildMembersMessage GetGuildMembers(string guildId, object lastGuildMemberKey, GetGuildMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -528,7 +528,7 @@ namespace zenmetor.Telbeto
 		/// Takes a list of player ids, so one call can cover several players leaving the same
 		/// guild.
 		/// </summary>
-		public override global::LeaveGuildMessage LeaveGuild(string guildId, List<string> playerIds, global::LeaveGuildMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override LeaveGuildMessage LeaveGuild(string guildId, List<string> playerIds, LeaveGuildMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -567,7 +567,7 @@ namespace zenmetor.Telbeto
 		/// maxGroupSize reaches the message constructor as is. From here on the methods declare the
 		/// message with var, but the build, send and catch steps are unchanged.
 		/// </summary>
-		public override global::AcceptJoinGroupInviteMessage AcceptJoinGroupInvite (string invitiationId, int maxGroupSize, global::AcceptJoinGroupInviteMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override AcceptJoinGroupInviteMessage AcceptJoinGroupInvite (string invitiationId, int maxGroupSize, AcceptJoinGroupInviteMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -605,7 +605,7 @@ namespace zenmetor.Telbeto
 		/// delta is a signed long, so negative values pass through unchanged. No overflow or range
 		/// check is applied before the message is built.
 		/// </summary>
-		public override global::ApplyDeltaToGroupAttributeMessage ApplyDeltaToGroupAttribute (string groupName, string groupType, string attributeName, long delta, global::ApplyDeltaToGroupAttributeMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ApplyDeltaToGroupAttributeMessage ApplyDeltaToGroupAttribute (string groupName, string groupType, string attributeName, long delta, ApplyDeltaToGroupAttributeMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			// The group methods address a group by the pair groupName and groupType, and pass both
 			// strings to every group message.
@@ -645,7 +645,7 @@ namespace zenmetor.Telbeto
 		/// Refers to a join request by requestId alone and sends maxGroupSize in the same message.
 		/// AcceptJoinGroupInvite does the same for invitations.
 		/// </summary>
-		public override global::ApproveJoinGroupRequestMessage ApproveJoinGroupRequest (string requestId, int maxGroupSize, global::ApproveJoinGroupRequestMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ApproveJoinGroupRequestMessage ApproveJoinGroupRequest (string requestId, int maxGroupSize, ApproveJoinGroupRequestMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -683,7 +683,7 @@ namespace zenmetor.Telbeto
 		/// Unlike ChangeGuildName, no owner id is passed; the group is named only by groupName and
 		/// groupType.
 		/// </summary>
-		public override global::ChangeGroupNameMessage ChangeGroupName (string groupName, string groupType, string newGroupName, global::ChangeGroupNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ChangeGroupNameMessage ChangeGroupName (string groupName, string groupType, string newGroupName, ChangeGroupNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -721,7 +721,7 @@ namespace zenmetor.Telbeto
 		/// playerId is the only player argument. ChangeGuildOwner, by contrast, passes both the
 		/// current and the new owner.
 		/// </summary>
-		public override global::ChangeGroupOwnerMessage ChangeGroupOwner (string groupName, string groupType, string playerId, global::ChangeGroupOwnerMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override ChangeGroupOwnerMessage ChangeGroupOwner (string groupName, string groupType, string playerId, ChangeGroupOwnerMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -759,7 +759,7 @@ namespace zenmetor.Telbeto
 		/// Takes only the name and type. Like every method here it accepts a null deleg, in which
 		/// case the request is sent with no response callback attached.
 		/// </summary>
-		public override global::CheckGroupNameMessage CheckGroupName (string groupName, string groupType, global::CheckGroupNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override CheckGroupNameMessage CheckGroupName (string groupName, string groupType, CheckGroupNameMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -798,7 +798,7 @@ namespace zenmetor.Telbeto
 		/// seven-argument message constructor. It is wrapped in try/catch like the other request
 		/// methods.
 		/// </summary>
-		public override global::CreateGroupMessage CreateGroup (string groupName, string groupType, List<global::GroupAttribute> attributes, bool isGroupOpen, global::CreateGroupRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, bool uniqueInvitesOnly, bool uniqueJoinRequestsOnly, global::CreateGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override CreateGroupMessage CreateGroup (string groupName, string groupType, List<GroupAttribute> attributes, bool isGroupOpen, CreateGroupRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, bool uniqueInvitesOnly, bool uniqueJoinRequestsOnly, CreateGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -837,7 +837,7 @@ namespace zenmetor.Telbeto
 		/// and turned into a null. Callers switching between the two overloads must be ready for
 		/// both outcomes.
 		/// </summary>
-		public override global::CreateGroupMessage CreateGroup (string groupName, string groupType, List<global::GroupAttribute> attributes, bool isGroupOpen, global::CreateGroupRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, global::CreateGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override CreateGroupMessage CreateGroup (string groupName, string groupType, List<GroupAttribute> attributes, bool isGroupOpen, CreateGroupRequest.OwnerAbandonBehaviour ownerAbandonBehaviour, CreateGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			var message = new CreateGroupMessage(groupName, groupType, attributes, isGroupOpen, ownerAbandonBehaviour);
 			
@@ -867,7 +867,7 @@ namespace zenmetor.Telbeto
 		/// Clears every group-level attribute in one request. DeleteGroupAttributes, by contrast,
 		/// removes only the names it is given.
 		/// </summary>
-		public override global::DeleteAllGroupAttributesMessage DeleteAllGroupAttributes (string groupName, string groupType, global::DeleteAllGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteAllGroupAttributesMessage DeleteAllGroupAttributes (string groupName, string groupType, DeleteAllGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -905,7 +905,7 @@ namespace zenmetor.Telbeto
 		/// Targets the member attributes of the players in playerIds.
 		/// DeleteAllMyGroupMemberAttributes below takes no player list.
 		/// </summary>
-		public override global::DeleteAllGroupMemberAttributesMessage DeleteAllGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, global::DeleteAllGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteAllGroupMemberAttributesMessage DeleteAllGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, DeleteAllGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -942,7 +942,7 @@ namespace zenmetor.Telbeto
 		/// <summary>
 		/// Takes no player list, so the message names only the group.
 		/// </summary>
-		public override global::DeleteAllMyGroupMemberAttributesMessage DeleteAllMyGroupMemberAttributes (string groupName, string groupType, global::DeleteAllMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteAllMyGroupMemberAttributesMessage DeleteAllMyGroupMemberAttributes (string groupName, string groupType, DeleteAllMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -979,7 +979,7 @@ namespace zenmetor.Telbeto
 		/// <summary>
 		/// attributeNames is forwarded unchecked. An empty list still builds and sends a message.
 		/// </summary>
-		public override global::DeleteGroupAttributesMessage DeleteGroupAttributes (string groupName, string groupType, List<string> attributeNames, global::DeleteGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteGroupAttributesMessage DeleteGroupAttributes (string groupName, string groupType, List<string> attributeNames, DeleteGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1017,7 +1017,7 @@ namespace zenmetor.Telbeto
 		/// Takes attributeNames but no playerIds, which sets it apart from
 		/// DeleteGroupMemberAttributes, which takes both lists.
 		/// </summary>
-		public override global::DeleteGroupMemberAttributesForAllMembersMessage DeleteGroupMemberAttributesForAllMembers (string groupName, string groupType, List<string> attributeNames, global::DeleteGroupMemberAttributesForAllMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteGroupMemberAttributesForAllMembersMessage DeleteGroupMemberAttributesForAllMembers (string groupName, string groupType, List<string> attributeNames, DeleteGroupMemberAttributesForAllMembersMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1056,7 +1056,7 @@ namespace zenmetor.Telbeto
 		/// two List&lt;string&gt; arguments still compiles, so their order has to be checked by eye
 		/// at each call site.
 		/// </summary>
-		public override global::DeleteGroupMemberAttributesMessage DeleteGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, List<string> attributeNames, global::DeleteGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteGroupMemberAttributesMessage DeleteGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, List<string> attributeNames, DeleteGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1094,7 +1094,7 @@ namespace zenmetor.Telbeto
 		/// Uses the same two-string group key as the other group methods, with no further
 		/// arguments.
 		/// </summary>
-		public override global::DeleteGroupMessage DeleteGroup (string groupName, string groupType, global::DeleteGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteGroupMessage DeleteGroup (string groupName, string groupType, DeleteGroupMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1131,7 +1131,7 @@ namespace zenmetor.Telbeto
 		/// <summary>
 		/// Invitations are addressed by a single id string rather than by group name and type.
 		/// </summary>
-		public override global::DeleteJoinGroupInviteMessage DeleteJoinGroupInvite (string invitiationId, global::DeleteJoinGroupInviteMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteJoinGroupInviteMessage DeleteJoinGroupInvite (string invitiationId, DeleteJoinGroupInviteMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1169,7 +1169,7 @@ namespace zenmetor.Telbeto
 		/// Join requests, like invitations, are addressed by one id string. Here that id is
 		/// requestId.
 		/// </summary>
-		public override global::DeleteJoinGroupRequestMessage DeleteJoinGroupRequest (string requestId, global::DeleteJoinGroupRequestMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteJoinGroupRequestMessage DeleteJoinGroupRequest (string requestId, DeleteJoinGroupRequestMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1207,7 +1207,7 @@ namespace zenmetor.Telbeto
 		/// Takes attributeNames but no player list, so only the group and the names go into the
 		/// message.
 		/// </summary>
-		public override global::DeleteMyGroupMemberAttributesMessage DeleteMyGroupMemberAttributes (string groupName, string groupType, List<string> attributeNames, global::DeleteMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override DeleteMyGroupMemberAttributesMessage DeleteMyGroupMemberAttributes (string groupName, string groupType, List<string> attributeNames, DeleteMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1245,7 +1245,7 @@ namespace zenmetor.Telbeto
 		/// The counterpart of GetGroupAttributes that names no attributes, so the message carries
 		/// only the group key.
 		/// </summary>
-		public override global::GetAllGroupAttributesMessage GetAllGroupAttributes (string groupName, string groupType, global::GetAllGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetAllGroupAttributesMessage GetAllGroupAttributes (string groupName, string groupType, GetAllGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1285,7 +1285,7 @@ namespace zenmetor.Telbeto
 		/// pageIndex and memberSize are forwarded unchecked, so a negative page index or a zero
 		/// size reaches the message constructor as given. playerIds travels alongside them.
 		/// </summary>
-		public override global::GetAllGroupMemberAttributesMessage GetAllGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, int pageIndex, int memberSize, global::GetAllGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetAllGroupMemberAttributesMessage GetAllGroupMemberAttributes (string groupName, string groupType, List<string> playerIds, int pageIndex, int memberSize, GetAllGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1323,7 +1323,7 @@ namespace zenmetor.Telbeto
 		/// The second paging number here is attributeSize rather than memberSize, and there is no
 		/// player list.
 		/// </summary>
-		public override global::GetAllMyGroupMemberAttributesMessage GetAllMyGroupMemberAttributes (string groupName, string groupType, int pageIndex, int attributeSize, global::GetAllMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetAllMyGroupMemberAttributesMessage GetAllMyGroupMemberAttributes (string groupName, string groupType, int pageIndex, int attributeSize, GetAllMyGroupMemberAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{
@@ -1361,7 +1361,7 @@ namespace zenmetor.Telbeto
 		/// Reads only the attributes named in attributeNames, as the selective counterpart of
 		/// GetAllGroupAttributes.
 		/// </summary>
-		public override global::GetGroupAttributesMessage GetGroupAttributes (string groupName, string groupType, List<string> attributeNames, global::GetGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
+		public override GetGroupAttributesMessage GetGroupAttributes (string groupName, string groupType, List<string> attributeNames, GetGroupAttributesMessage.OnResponse deleg, Nullable<float> timeoutInSeconds)
 		{
 			try 
 			{

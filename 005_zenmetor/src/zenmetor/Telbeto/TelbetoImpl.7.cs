@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using UnityEngine;
-using AOT;
 using System.Linq.Expressions;
 
 namespace zenmetor.Telbeto

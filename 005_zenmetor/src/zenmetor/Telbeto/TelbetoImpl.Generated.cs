@@ -11,14 +11,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using com.zenmetor.messages;
-using com.zenmetor.messages.telbeto;
-using com.zenmetor.messages.rwf;
-using com.zenmetor.messages.mail;
-using com.zenmetor.messages.playerSave;
-using com.zenmetor.messages.todoManager;
-using com.zenmetor.messages.walletManager;
-using com.zenmetor.messages.achievement;
 
 
 namespace zenmetor.Telbeto

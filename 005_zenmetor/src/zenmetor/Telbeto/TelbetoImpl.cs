@@ -14,8 +14,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 
-using zenmetor.Main;
-using D = Diagnostics;
 
 namespace zenmetor.Telbeto 
 {

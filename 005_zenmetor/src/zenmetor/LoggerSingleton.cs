@@ -1,0 +1,21 @@
+/*
+ * Base of the packages' own loggers: each subclass is one logger that names itself with
+ * SetLoggerName in its constructor.
+ */
+namespace Zenmetor
+{
+	public class LoggerSingleton<T> where T : LoggerSingleton<T>
+	{
+		string loggerName = typeof(T).Name;
+
+		public string LoggerName
+		{
+			get { return loggerName; }
+		}
+
+		protected void SetLoggerName(string name)
+		{
+			loggerName = name;
+		}
+	}
+}

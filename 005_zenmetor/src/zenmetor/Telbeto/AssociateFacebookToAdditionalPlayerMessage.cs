@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class AssociateFacebookToAdditionalPlayerMessage : TelbetoMessage<AssociateFacebookToAdditionalPlayerRequest, AssociateFacebookToAdditionalPlayerResponse>
+    {
+        public delegate void OnResponse(AssociateFacebookToAdditionalPlayerMessage message);
+
+        public AssociateFacebookToAdditionalPlayerMessage.OnResponse onResponse;
+
+        public AssociateFacebookToAdditionalPlayerMessage(string loginId, string accessToken, string clientId, string clientSecret, string gameId, PlatformType platform, string store) : this(new AssociateFacebookToAdditionalPlayerRequest(loginId, accessToken, clientId, clientSecret, gameId, platform, store))
+        {
+        }
+
+        public AssociateFacebookToAdditionalPlayerMessage(AssociateFacebookToAdditionalPlayerRequest req) : base(req)
+        {
+        }
+
+        public void Send(AssociateFacebookToAdditionalPlayerMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(AssociateFacebookToAdditionalPlayerMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.loginId != null && this.request.accessToken != null && this.request.gameId != null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class AuthenticatePlayerMessage : TelbetoMessage<AuthenticatePlayerRequest, AuthenticatePlayerResponse>
+    {
+        public delegate void OnResponse(AuthenticatePlayerMessage message);
+
+        public AuthenticatePlayerMessage.OnResponse onResponse;
+
+        public AuthenticatePlayerMessage(string loginId, string password, string gameId, PlatformType platform, string store) : this(new AuthenticatePlayerRequest(loginId, password, gameId, platform, store))
+        {
+        }
+
+        public AuthenticatePlayerMessage(AuthenticatePlayerRequest req) : base(req)
+        {
+        }
+
+        public void Send(AuthenticatePlayerMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(AuthenticatePlayerMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.loginId != null && this.request.password != null && this.request.gameId != null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class CreateWalletReceiptMessage : TelbetoMessage<CreateWalletReceiptRequest, CreateWalletReceiptResponse>
+    {
+        public delegate void OnResponse(CreateWalletReceiptMessage message);
+
+        public CreateWalletReceiptMessage.OnResponse onResponse;
+
+        public CreateWalletReceiptMessage(int currencyType, string providerType, string receiptData, ReceiptState initialState) : this(new CreateWalletReceiptRequest(currencyType, providerType, receiptData, initialState))
+        {
+        }
+
+        public CreateWalletReceiptMessage(CreateWalletReceiptRequest req) : base(req)
+        {
+        }
+
+        public void Send(CreateWalletReceiptMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(CreateWalletReceiptMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.providerType != null && this.request.receiptData != null;
+        }
+    }
+}

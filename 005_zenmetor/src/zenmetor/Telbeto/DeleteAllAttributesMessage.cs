@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class DeleteAllAttributesMessage : TelbetoMessage<DeleteAllAttributesRequest, DeleteAllAttributesResponse>
+    {
+        public delegate void OnResponse(DeleteAllAttributesMessage message);
+
+        public DeleteAllAttributesMessage.OnResponse onResponse;
+
+        public DeleteAllAttributesMessage(string playerId) : this(new DeleteAllAttributesRequest(playerId))
+        {
+        }
+
+        public DeleteAllAttributesMessage(DeleteAllAttributesRequest req) : base(req)
+        {
+        }
+
+        public void Send(DeleteAllAttributesMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(DeleteAllAttributesMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.playerId != null;
+        }
+    }
+}

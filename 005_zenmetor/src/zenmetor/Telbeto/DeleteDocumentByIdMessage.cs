@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class DeleteDocumentByIdMessage : TelbetoMessage<DeleteDocumentByIdRequest, DeleteDocumentByIdResponse>
+    {
+        public delegate void OnResponse(DeleteDocumentByIdMessage message);
+
+        public DeleteDocumentByIdMessage.OnResponse onResponse;
+
+        public DeleteDocumentByIdMessage(string documentId) : this(new DeleteDocumentByIdRequest(documentId))
+        {
+        }
+
+        public DeleteDocumentByIdMessage(DeleteDocumentByIdRequest req) : base(req)
+        {
+        }
+
+        public void Send(DeleteDocumentByIdMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(DeleteDocumentByIdMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.documentId != null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class GetAllAttributesMessage : TelbetoMessage<GetAllAttributesRequest, GetAllAttributesResponse>
+    {
+        public delegate void OnResponse(GetAllAttributesMessage message);
+
+        public GetAllAttributesMessage.OnResponse onResponse;
+
+        public GetAllAttributesMessage(string playerId) : this(new GetAllAttributesRequest(playerId))
+        {
+        }
+
+        public GetAllAttributesMessage(GetAllAttributesRequest req) : base(req)
+        {
+        }
+
+        public void Send(GetAllAttributesMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(GetAllAttributesMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.playerId != null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class GetAllMyGroupMemberAttributesMessage : TelbetoMessage<GetAllMyGroupMemberAttributesRequest, GetAllMyGroupMemberAttributesResponse>
+    {
+        public delegate void OnResponse(GetAllMyGroupMemberAttributesMessage message);
+
+        public GetAllMyGroupMemberAttributesMessage.OnResponse onResponse;
+
+        public GetAllMyGroupMemberAttributesMessage(string groupName, string groupType, int pageIndex, int attributeSize) : this(new GetAllMyGroupMemberAttributesRequest(groupName, groupType, pageIndex, attributeSize))
+        {
+        }
+
+        public GetAllMyGroupMemberAttributesMessage(GetAllMyGroupMemberAttributesRequest req) : base(req)
+        {
+        }
+
+        public void Send(GetAllMyGroupMemberAttributesMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(GetAllMyGroupMemberAttributesMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.groupName != null && this.request.groupType != null;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace zenmetor.Telbeto
+{
+    public class GetGroupMemberAttributesForPlayersMessage : TelbetoMessage<GetGroupMemberAttributesForPlayersRequest, GetGroupMemberAttributesForPlayersResponse>
+    {
+        public delegate void OnResponse(GetGroupMemberAttributesForPlayersMessage message);
+
+        public GetGroupMemberAttributesForPlayersMessage.OnResponse onResponse;
+
+        public GetGroupMemberAttributesForPlayersMessage(string groupName, string groupType, List<string> playerIds, List<string> attributeNames) : this(new GetGroupMemberAttributesForPlayersRequest(groupName, groupType, playerIds, attributeNames))
+        {
+        }
+
+        public GetGroupMemberAttributesForPlayersMessage(GetGroupMemberAttributesForPlayersRequest req) : base(req)
+        {
+        }
+
+        public void Send(GetGroupMemberAttributesForPlayersMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(GetGroupMemberAttributesForPlayersMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.groupName != null && this.request.groupType != null && this.request.playerIds != null && this.request.attributeNames != null;
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace zenmetor.Telbeto
+{
+    public class SearchForPlayersMessage : TelbetoMessage<SearchForPlayersRequest, SearchForPlayersResponse>
+    {
+        public delegate void OnResponse(SearchForPlayersMessage message);
+
+        public SearchForPlayersMessage.OnResponse onResponse;
+
+        public SearchForPlayersMessage(PlayerCredentialType playerCredentialType, List<string> identifiers, int maxPlayersToReturn) : this(new SearchForPlayersRequest(playerCredentialType, identifiers, maxPlayersToReturn))
+        {
+        }
+
+        public SearchForPlayersMessage(SearchForPlayersRequest req) : base(req)
+        {
+        }
+
+        public void Send(SearchForPlayersMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(SearchForPlayersMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.identifiers != null;
+        }
+    }
+}

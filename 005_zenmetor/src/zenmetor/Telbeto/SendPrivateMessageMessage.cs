@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class SendPrivateMessageMessage : TelbetoMessage<SendPrivateMessageRequest, SendPrivateMessageResponse>
+    {
+        public delegate void OnResponse(SendPrivateMessageMessage message);
+
+        public SendPrivateMessageMessage.OnResponse onResponse;
+
+        public SendPrivateMessageMessage(string to, string message) : this(new SendPrivateMessageRequest(to, message))
+        {
+        }
+
+        public SendPrivateMessageMessage(SendPrivateMessageRequest req) : base(req)
+        {
+        }
+
+        public void Send(SendPrivateMessageMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(SendPrivateMessageMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.to != null && this.request.message != null;
+        }
+    }
+}

@@ -1,0 +1,43 @@
+namespace zenmetor.Telbeto
+{
+    public class SendRoomMessageMessage : TelbetoMessage<SendRoomMessageRequest, SendRoomMessageResponse>
+    {
+        public delegate void OnResponse(SendRoomMessageMessage message);
+
+        public SendRoomMessageMessage.OnResponse onResponse;
+
+        public SendRoomMessageMessage(string room, string message) : this(new SendRoomMessageRequest(room, message))
+        {
+        }
+
+        public SendRoomMessageMessage(SendRoomMessageRequest req) : base(req)
+        {
+        }
+
+        public void Send(SendRoomMessageMessage.OnResponse deleg)
+        {
+            this.onResponse = deleg;
+            base.Send();
+        }
+
+        public void Send(SendRoomMessageMessage.OnResponse deleg, float timeout)
+        {
+            this.onResponse = deleg;
+            base.Send(timeout);
+        }
+
+        protected override void CompleteRequest()
+        {
+            base.CompleteRequest();
+            if (this.onResponse != null)
+            {
+                this.onResponse(this);
+            }
+        }
+
+        protected override bool ValidateRequest()
+        {
+            return this.request.room != null && this.request.message != null;
+        }
+    }
+}

@@ -1,0 +1,64 @@
+// Stand-in for Unity's engine: UnityEngine.Input, Touch, TouchPhase and KeyCode - no device here: no touches, keys
+// or mouse buttons unless the host feeds them (EngineLoop.SetTouches / SetMouse / PressKey), for one frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public float deltaTime { get; set; }
+        public int tapCount { get; set; }
+        public TouchPhase phase { get; set; }
+    }
+
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319,
+        Mouse0 = 323, Mouse1, Mouse2
+    }
+
+    public static class Input
+    {
+        static Touch[] s_Touches = new Touch[0];
+        static readonly bool[] s_Mouse = new bool[3], s_MouseDown = new bool[3], s_MouseUp = new bool[3];
+        static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
+
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static Vector3 mousePosition { get; internal set; }
+        public static int touchCount { get { return s_Touches.Length; } }
+        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
+        public static Touch GetTouch(int index) { return s_Touches[index]; }
+        public static bool GetMouseButton(int button) { return s_Mouse[button]; }
+        public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
+        public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
+        public static bool GetKey(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
+
+        internal static void SetTouches(Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
+        internal static void SetMouse(Vector3 position, bool down)
+        {
+            mousePosition = position;
+            s_MouseDown[0] = down && !s_Mouse[0];
+            s_MouseUp[0] = !down && s_Mouse[0];
+            s_Mouse[0] = down;
+        }
+        internal static void PressKey(KeyCode key) { s_KeysUp.Add(key); }
+
+        // Fed input lasts one frame; a held mouse button stays held.
+        internal static void EndFrame()
+        {
+            s_Touches = new Touch[0];
+            s_MouseDown[0] = s_MouseUp[0] = false;
+            s_KeysUp.Clear();
+        }
+    }
+}
