@@ -226,6 +226,36 @@ namespace AppProtos {
 		ORIGINAL = 1,
 		
 		[ProtoBuf.ProtoEnum(Name=@"FOLLOWUP", Value=2)]
-		FOLLOWUP = 2
+		FOLLOWUP = 2,
+		
+		[ProtoBuf.ProtoEnum(Name=@"DEFAULT", Value=3)]
+		DEFAULT = 3,
+		
+		[ProtoBuf.ProtoEnum(Name=@"Guild", Value=4)]
+		Guild = 4,
+		
+		[ProtoBuf.ProtoEnum(Name=@"SOURCE_TYPE_FACEBOOK", Value=5)]
+		SOURCE_TYPE_FACEBOOK = 5,
+		
+		[ProtoBuf.ProtoEnum(Name=@"SRC_PROFILE_PAGE", Value=6)]
+		SRC_PROFILE_PAGE = 6,
+		
+		[ProtoBuf.ProtoEnum(Name=@"FRIEND_THEIR_CODE", Value=7)]
+		FRIEND_THEIR_CODE = 7,
+		
+		[ProtoBuf.ProtoEnum(Name=@"FRIEND_REQUEST_FINISHED", Value=8)]
+		FRIEND_REQUEST_FINISHED = 8,
+		
+		[ProtoBuf.ProtoEnum(Name=@"DELETE_REQUEST", Value=9)]
+		DELETE_REQUEST = 9,
+		
+		[ProtoBuf.ProtoEnum(Name=@"SOURCE_USER", Value=10)]
+		SOURCE_USER = 10,
+		
+		[ProtoBuf.ProtoEnum(Name=@"kNpc", Value=11)]
+		kNpc = 11,
+		
+		[ProtoBuf.ProtoEnum(Name=@"kHappyfriend", Value=12)]
+		kHappyfriend = 12
   }
 }

@@ -55,7 +55,21 @@ namespace AppProtos
             [global::ProtoBuf.ProtoEnum(Name="NotificationsSendCapExceeded", Value=19)]
             NotificationsSendCapExceeded = 19,
             [global::ProtoBuf.ProtoEnum(Name="AlreadyAwardedSubscriber", Value=20)]
-            AlreadyAwardedSubscriber = 20
+            AlreadyAwardedSubscriber = 20,
+            [global::ProtoBuf.ProtoEnum(Name="UPGRADE_AVAILABLE_EXCEPTION", Value=21)]
+            UPGRADE_AVAILABLE_EXCEPTION = 21,
+            [global::ProtoBuf.ProtoEnum(Name="OPERATION_IN_PROGRESS_EXCEPTION", Value=22)]
+            OPERATION_IN_PROGRESS_EXCEPTION = 22,
+            [global::ProtoBuf.ProtoEnum(Name="ErrSocialIdNotFound", Value=23)]
+            ErrSocialIdNotFound = 23,
+            [global::ProtoBuf.ProtoEnum(Name="INACTIVE", Value=24)]
+            INACTIVE = 24,
+            [global::ProtoBuf.ProtoEnum(Name="ALREADYVOTED", Value=25)]
+            ALREADYVOTED = 25,
+            [global::ProtoBuf.ProtoEnum(Name="ERR_AlreadyExists", Value=26)]
+            ERR_AlreadyExists = 26,
+            [global::ProtoBuf.ProtoEnum(Name="ErrRemoteEndPointInvalid", Value=27)]
+            ErrRemoteEndPointInvalid = 27
         }
         
         private Error.ErrorMessage _message = Error.ErrorMessage.None;

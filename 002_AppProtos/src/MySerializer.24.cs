@@ -505,6 +505,16 @@ public sealed partial class MySerializer : TypeModel {
     switch (a) {
       case (global::AppProtos.SourceType)1: ProtoWriter.WriteInt32(1, b); break;
       case (global::AppProtos.SourceType)2: ProtoWriter.WriteInt32(2, b); break;
+      case (global::AppProtos.SourceType)3: ProtoWriter.WriteInt32(3, b); break;
+      case (global::AppProtos.SourceType)4: ProtoWriter.WriteInt32(4, b); break;
+      case (global::AppProtos.SourceType)5: ProtoWriter.WriteInt32(5, b); break;
+      case (global::AppProtos.SourceType)6: ProtoWriter.WriteInt32(6, b); break;
+      case (global::AppProtos.SourceType)7: ProtoWriter.WriteInt32(7, b); break;
+      case (global::AppProtos.SourceType)8: ProtoWriter.WriteInt32(8, b); break;
+      case (global::AppProtos.SourceType)9: ProtoWriter.WriteInt32(9, b); break;
+      case (global::AppProtos.SourceType)10: ProtoWriter.WriteInt32(10, b); break;
+      case (global::AppProtos.SourceType)11: ProtoWriter.WriteInt32(11, b); break;
+      case (global::AppProtos.SourceType)12: ProtoWriter.WriteInt32(12, b); break;
       default: ProtoWriter.ThrowEnumException(b, (object)a); break;
     }
   }
@@ -514,6 +524,16 @@ public sealed partial class MySerializer : TypeModel {
     switch (d) {
       case 1: e = (global::AppProtos.SourceType)1; break;
       case 2: e = (global::AppProtos.SourceType)2; break;
+      case 3: e = (global::AppProtos.SourceType)3; break;
+      case 4: e = (global::AppProtos.SourceType)4; break;
+      case 5: e = (global::AppProtos.SourceType)5; break;
+      case 6: e = (global::AppProtos.SourceType)6; break;
+      case 7: e = (global::AppProtos.SourceType)7; break;
+      case 8: e = (global::AppProtos.SourceType)8; break;
+      case 9: e = (global::AppProtos.SourceType)9; break;
+      case 10: e = (global::AppProtos.SourceType)10; break;
+      case 11: e = (global::AppProtos.SourceType)11; break;
+      case 12: e = (global::AppProtos.SourceType)12; break;
       default: b.ThrowEnumException(typeof(global::AppProtos.SourceType), d); break;
     }
     return e;

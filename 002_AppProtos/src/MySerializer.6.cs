@@ -473,6 +473,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					case (AppProtos.Error.ErrorMessage)18: ProtoBuf.ProtoWriter.WriteInt32(18, dest); break;
 					case (AppProtos.Error.ErrorMessage)19: ProtoBuf.ProtoWriter.WriteInt32(19, dest); break;
 					case (AppProtos.Error.ErrorMessage)20: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
+			case (AppProtos.Error.ErrorMessage)21: ProtoBuf.ProtoWriter.WriteInt32(21, dest); break;
+			case (AppProtos.Error.ErrorMessage)22: ProtoBuf.ProtoWriter.WriteInt32(22, dest); break;
+			case (AppProtos.Error.ErrorMessage)23: ProtoBuf.ProtoWriter.WriteInt32(23, dest); break;
+			case (AppProtos.Error.ErrorMessage)24: ProtoBuf.ProtoWriter.WriteInt32(24, dest); break;
+			case (AppProtos.Error.ErrorMessage)25: ProtoBuf.ProtoWriter.WriteInt32(25, dest); break;
+			case (AppProtos.Error.ErrorMessage)26: ProtoBuf.ProtoWriter.WriteInt32(26, dest); break;
+			case (AppProtos.Error.ErrorMessage)27: ProtoBuf.ProtoWriter.WriteInt32(27, dest); break;
 					// Any number outside 1 to 20 throws rather than being written.
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)tmp); break;
 				}

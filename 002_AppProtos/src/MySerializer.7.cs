@@ -118,6 +118,41 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 result = (AppProtos.Error.ErrorMessage)20;
                 break;
             }
+            case 21:
+            {
+                result = (AppProtos.Error.ErrorMessage)21;
+                break;
+            }
+            case 22:
+            {
+                result = (AppProtos.Error.ErrorMessage)22;
+                break;
+            }
+            case 23:
+            {
+                result = (AppProtos.Error.ErrorMessage)23;
+                break;
+            }
+            case 24:
+            {
+                result = (AppProtos.Error.ErrorMessage)24;
+                break;
+            }
+            case 25:
+            {
+                result = (AppProtos.Error.ErrorMessage)25;
+                break;
+            }
+            case 26:
+            {
+                result = (AppProtos.Error.ErrorMessage)26;
+                break;
+            }
+            case 27:
+            {
+                result = (AppProtos.Error.ErrorMessage)27;
+                break;
+            }
             // Numbers outside 1 to 20 are not kept as raw integers or as extension data.
             // ThrowEnumException is given the enum type and the offending key so the failure names
             // both.

@@ -649,7 +649,7 @@ public class DailySpinManager : MonoBehaviour
                 StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash(prize[0])] = new List<StarPlayerInfo.Customization>();
                 StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash(prize[0])].Add(cust);
             }
-            StarAnalyticsEvents.ItemSourceEvent("clothing", "daily_spin", numberOfSpins == 0 ? "daily_spin_free" : "daily_spin_paid", cust.customizationName);
+            StarAnalyticsEvents.ItemSourceEvent("clothing", "daily_spin", numberOfSpins == 0 ? "daily_spin_free" : "daily_spin_paid", cust.customizationName, 1);
         }
         else
         {

@@ -160,7 +160,7 @@ public class GuildMainMenu : MonoBehaviour
         startRefreshTime = gtHelpers.GetCurrentTimeDateTime();
         doingRefreshMembers = true;
         GuildUtilityRequest request = new AppProtos.GuildUtilityRequest();
-        request.type = AppProtos.OperateType.OT_Info;
+        request.type = AppProtos.OperateType.CHECK_UPDATE;
         request.guildName = guildId;
         GenericRestCall<GuildUtilityRequest, GuildUtilityResponse> call = new GenericRestCall<GuildUtilityRequest, GuildUtilityResponse>(request, "/api/guildutility", delegate (GuildUtilityResponse response, bool success, Error error)
 		{
@@ -172,8 +172,8 @@ public class GuildMainMenu : MonoBehaviour
 			}
 			if (!success || response == null || (
 				response.retVal != GuildCode.SUCCESS
-				&& response.retVal != GuildCode.GC_GetByNameSuccess
-				&& response.retVal != GuildCode.GC_InfoSuccess))
+				&& response.retVal != GuildCode.NEED_UPDATE
+				&& response.retVal != GuildCode.NO_UPDATE))
 			{
 				doingRefreshMembers = false;
 

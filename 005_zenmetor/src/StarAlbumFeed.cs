@@ -5,6 +5,7 @@ using pellaNo.Manager;
 using System.Collections;
 using System.Collections.Generic;
 using PlayerSave;
+using Vector2 = UnityEngine.Vector2;
 
 public class StarAlbumFeed : MonoBehaviour
 {
@@ -85,7 +86,7 @@ public class StarAlbumFeed : MonoBehaviour
         {
             if (currentAlbumInfo.deliveryType == AlbumFeedMsg.DeliveryType.ServerMessage)
             {
-                StarAckProcess.AckMessage(currentAlbumInfo.msgID, AppProtos.AckEntry.NotificationType.VIEW_ALBUM_FEED_ALBUM_VALUE);
+                StarAckProcess.AckMessage(currentAlbumInfo.msgID, AppProtos.AckEntry.NotificationType.NotificationUserAlbumBroadcast);
             }
             NetworkManager.Instance.userInfo.albumMsgs.RemoveFirst();
             currentAlbumInfo = new AlbumInfo();
@@ -165,7 +166,7 @@ public class StarAlbumFeed : MonoBehaviour
         {
             RestRankLeaderboard rank = new RestRankLeaderboard(album.bracketKey, album.id, delegate(RestRankLeaderboard success)
             {
-                long sales = success.PayloadReply.rankLeaderboardList[0].leaderboardEntries[0].score;
+                long sales = (long)success.PayloadReply.rankLeaderboardList[0].leaderboardEntries[0].score;
                 FinishedRequestingSales(sales);
             },
             delegate(AppProtos.Error fail)
@@ -199,9 +200,9 @@ public class StarAlbumFeed : MonoBehaviour
     {
         string errorString = pellaNo.gtVariableTable.GetStringWithFailedLoc("generic_no_error_provided");
 
-        if (error != null && !string.IsNullOrEmpty(error.message))
+        if (error != null && !string.IsNullOrEmpty(error.message.ToString()))
         {
-            errorString = error.message;
+            errorString = error.message.ToString();
         }
         if (StarDialogManager.Instance != null)
         {
@@ -218,7 +219,7 @@ public class StarAlbumFeed : MonoBehaviour
 
         if (queuedAlbumInfo.deliveryType == AlbumFeedMsg.DeliveryType.ServerMessage)
         {
-            StarAckProcess.AckMessage(queuedAlbumInfo.msgID, AppProtos.AckEntry.NotificationType.VIEW_ALBUM_FEED_ALBUM_VALUE);
+            StarAckProcess.AckMessage(queuedAlbumInfo.msgID, AppProtos.AckEntry.NotificationType.NotificationUserAlbumBroadcast);
         }
 
         AlbumFeedMsg badMessage = NetworkManager.Instance.userInfo.FindAlbumFeedMessage(albumToRemove);
@@ -356,7 +357,7 @@ public class StarAlbumFeed : MonoBehaviour
                 string errorString = string.Empty;
                 if (error != null)
                 {
-                    errorString = error.message;
+                    errorString = error.message.ToString();
                 }
                 if (StarDialogManager.Instance != null)
                 {

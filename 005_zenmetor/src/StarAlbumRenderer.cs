@@ -210,7 +210,7 @@ public class StarAlbumRenderer : MonoBehaviour
         editor.LoadAlbum( currentRender.albumSaveData, postProcessingCallback );
     }
 
-    public void RenderAlbumToMain( PlayerSave.AlbumSave albumSaveData, bool shouldStream, Action callback = null )
+    public void RenderAlbumToMain( PlayerSave.AlbumSave albumSaveData, bool shouldStream = false, Action callback = null )
     {
         if( mainDisplayImage == null )
         {

@@ -232,7 +232,7 @@ public class StarAnalyticsEvents
     }
 
     // Eco Events
-    public static void SinkEvent(string cur, string sinkGrandCategory, string sinkCategory, string sinkName, int amount, string destination)
+    public static void SinkEvent(string cur, string sinkGrandCategory, string sinkCategory, string sinkName, int amount, string destination = "self")
     {
 		if (amount == 0)
 		{

@@ -1,7 +1,7 @@
 /*
  * One answer button of a chat window. Init starts its parts and makes the Button's click raise a
  * Click event, which reaches the callbacks added with AddCallback. SetOptionText sets its label
- * and StyleOption shows what choosing the option costs.
+ * and StyleOption shows what choosing the option costs; ClearStyle shows no cost.
  */
 using UnityEngine.UI;
 using pellaNo;
@@ -43,20 +43,32 @@ public class StarChatOptionUIObject : gtUIObject
         optionText.SetText(text);
     }
 
+    // Shows what choosing the option costs.
     public void StyleOption(ChatOptionData optionData)
     {
-        if (iconContainer == null)
-        {
-            return;
-        }
-
-        iconContainer.ClearCost();
+        ClearStyle();
         if (optionData != null)
         {
             foreach (ChatCostItem cost in optionData.costs)
             {
-                iconContainer.SetCost(cost.costName, cost.costValue);
+                StyleOption(cost);
             }
+        }
+    }
+
+    public void StyleOption(ChatCostItem cost)
+    {
+        if (iconContainer != null)
+        {
+            iconContainer.SetCost(cost.costName, cost.costValue);
+        }
+    }
+
+    public void ClearStyle()
+    {
+        if (iconContainer != null)
+        {
+            iconContainer.ClearCost();
         }
     }
 

@@ -4,6 +4,7 @@ using System.IO;
 using pellaNo;
 
 using PlayerSave;
+using Vector2 = UnityEngine.Vector2;
 
 #if UNITY_EDITOR
 using UnityEditor;

@@ -885,7 +885,7 @@ public class StarDebugCommandManager
 	private string GiveServerNotification(int commandName, string[] args)
 	{
 		string rand = UnityEngine.Random.Range(0, 99999999).ToString();
-		WebInboxMessage msg = new WebInboxMessage(AppProtos.AckEntry.NotificationType.INBOX_MSG, rand, args[0], null,
+		WebInboxMessage msg = new WebInboxMessage(AppProtos.AckEntry.NotificationType.NotificationServerGeneral, rand, args[0], null,
 			"DebugCommand GiveServerNotification", (long)1000 * gtHelpers.GetCurrentTimeSeconds());
 
 		NetworkManager.Instance.userInfo.userInbox.Add(msg);

@@ -276,8 +276,8 @@ public class StarDialogManager : gtStaticComponent<StarDialogManager>
 		string title,
 		string main,
 		string btnText,
-		ButtonClicked btnCallback,
-		object btnCallbackData, 
+		ButtonClicked btnCallback = null,
+		object btnCallbackData = null, 
 		string sfxKey = null,
 		int fontSizeOverride = -1,
 		float lineSpacingOverride = -1)
@@ -301,7 +301,7 @@ public class StarDialogManager : gtStaticComponent<StarDialogManager>
 		string btnTextRight,
 		ButtonClicked btnCallbackLeft,
 		ButtonClicked btnCallbackRight,
-		object btnCallbackData, 
+		object btnCallbackData = null, 
 		string sfxKey = null,
 		int fontSizeOverride = -1,
 		float lineSpacingOverride = -1)
@@ -325,7 +325,7 @@ public class StarDialogManager : gtStaticComponent<StarDialogManager>
 		ButtonClicked leftBtnCb,
 		ButtonClicked midBtnCb,
 		ButtonClicked rightBtnCb,
-		object btnCallbackData, 
+		object btnCallbackData = null, 
 		string sfxKey = null,
 		int fontSizeOverride = -1,
 		float lineSpacingOverride = -1)

@@ -120,7 +120,7 @@ public class StarEventManager : MonoBehaviour
 	public void HandleServerMessage(NotificationServerEvent serverEventMessage)
 	{ 
 		// ack
-		StarAckProcess.AckMessage( serverEventMessage.id.ToString(), AckEntry.NotificationType.NOTIFICATIONTYPE_GENERICEVENT );
+		StarAckProcess.AckMessage( serverEventMessage.id.ToString(), AckEntry.NotificationType.NotificationServerEvent );
 
 		// now process
 		System.DateTime currentDateTime = gtHelpers.GetCurrentTimeDateTime();

@@ -449,8 +449,8 @@ public class StarEvergreenManager : MonoBehaviour
 		  	StarContactManager npcManager = StarGameManager.Instance.GetComponent<StarContactManager>();
 			List<StarContactManager.ContactDefinition> validNPCs =
                 npcManager.GetContactsOfType((generateDate)?
-                    StarContactManager.ContactDefinition.ContactType.date:
-                    StarContactManager.ContactDefinition.ContactType.hangout);
+                    StarContactManager.ContactDefinition.ContactType.Romantic:
+                    StarContactManager.ContactDefinition.ContactType.Professional);
 		  	if( validNPCs == null || validNPCs.Count == 0 )
 		  	{
 			  	toggleCallType();

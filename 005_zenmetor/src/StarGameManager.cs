@@ -109,6 +109,9 @@ public class StarGameManager : gtGameManager
         Friend,
         CharacterCustomization,
         CharacterEditor,
+        // The names the shop window and the HUD tabs use for the player's own store.
+        Self = Player,
+        Default = Player,
     }
 
     public static StarGameManager Instance
@@ -742,7 +745,7 @@ public class StarGameManager : gtGameManager
     private int loadingObjects = 0;
     private bool LocationLoaded = false;
 
-    public void SetupDialogError(string title, string main, string btnText, StarDialogManager.ButtonClicked btnCallback, object btnCallbackData, string sfxKey = null)
+    public void SetupDialogError(string title, string main, string btnText, StarDialogManager.ButtonClicked btnCallback, object btnCallbackData = null, string sfxKey = null)
     {
         if (IsTransitionActive() && !transitionObject.IsErrorDialogUp())
             transitionObject.ShowErrorDialog(title, main, btnText, btnCallback, btnCallbackData);
@@ -754,7 +757,7 @@ public class StarGameManager : gtGameManager
         }
     }
 
-    public void SetupDialogError(string title, string main, string btnText1, string btnText2, StarDialogManager.ButtonClicked btnCallback1, StarDialogManager.ButtonClicked btnCallback2, object btnCallbackData, string sfxKey = null)
+    public void SetupDialogError(string title, string main, string btnText1, string btnText2, StarDialogManager.ButtonClicked btnCallback1, StarDialogManager.ButtonClicked btnCallback2, object btnCallbackData = null, string sfxKey = null)
     {
         if (gtStaticComponent<StarDialogManager>.Instance != null && !gtStaticComponent<StarDialogManager>.Instance.isOpened)
         {

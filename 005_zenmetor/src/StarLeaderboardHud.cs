@@ -174,7 +174,7 @@ public class StarLeaderboardHud : SingletonMonoBehaviour<StarLeaderboardHud>
                 var album = topAlbums[i];
                 var entry = response.leaderboardEntries.Find(x => x.albumId == album.id);
                 int rank = entry.rank;
-                long score = entry.score;
+                long score = (long)entry.score;
 
                 if ( rank < 0 )
                 {
@@ -350,7 +350,7 @@ public class StarLeaderboardHud : SingletonMonoBehaviour<StarLeaderboardHud>
                 var entry = response.leaderboardEntries.Find(x => x.albumId == album.id);
 
                 int rank = entry.rank;
-                long score = entry.score;
+                long score = (long)entry.score;
 
                 if (rank < 0 )
                 {
@@ -437,7 +437,7 @@ public class StarLeaderboardHud : SingletonMonoBehaviour<StarLeaderboardHud>
             }
             else
             {
-                long score = album.finalScore + album.projectSales;
+                long score = (long)album.finalScore + album.projectSales;
                 int rank = album.finalBracketRank;
 
                 if (rank < 0)
@@ -469,7 +469,7 @@ public class StarLeaderboardHud : SingletonMonoBehaviour<StarLeaderboardHud>
                             AppProtos.LeaderboardEntry entry = success.PayloadReply.rankLeaderboardList[0].leaderboardEntries[0];
                             AppProtos.Album tempAlbum = activeAlbums.Find(x => x.id == entry.albumId);
                             int rank = entry.rank;
-                            long score = entry.score;
+                            long score = (long)entry.score;
 
                             if (rank >= 0 && score >= 0)
                             {

@@ -50,7 +50,7 @@ public class StarLoginProcess
         NetworkManager.Instance.userInfo.ClearInbox();
 
         if (restLogin.PayloadReply.error != null &&
-            restLogin.PayloadReply.error.message == AppProtos.Error.ErrorMessage.ZenmetorAccountAlreadyMerged )
+            restLogin.PayloadReply.error.message == AppProtos.Error.ErrorMessage.MultipleAccountsToMerge )
         {
             if (!(UnityEngine.Application.loadedLevelName == "loadscene" && NetworkUserProxy.Instance.ZenmetorId != ""))
             {

@@ -476,6 +476,17 @@ public class StarMPChatWindow : MonoBehaviour
 				{
 				}
 
+	    // Debug console "spamchat": sends 57 messages to the open chat room.
+	    public static string SpamChat()
+	    {
+	        StarMPChatWindow window = FindObjectOfType<StarMPChatWindow>();
+	        if (window == null)
+	            return "No chat window";
+	        for (int i = 0; i < 57; i++)
+	            window.SendChatMessage("spam " + i);
+	        return "Sent 57 messages";
+	    }
+
 	    public void SendChatMessage(string message)
 	    {
 			if (StarServerEndpoint.GetServerConfigValue("DISABLE_CHAT") == "TRUE" || StarGameManager.Instance.ipType == gtHelpers.IpVersion.IPv6) {

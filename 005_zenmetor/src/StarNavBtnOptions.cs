@@ -252,7 +252,7 @@ public class StarNavBtnOptions : pellaNo.GameSystems.NavButtonOptions {
 		// Scene scrolling and buttons stay off until CloseLocationChoices turns them back on.
 		StarGameManager.Instance.GetComponent<StarInputHandler>().DisableScrolling();
 		StarGameManager.Instance.GetComponent<StarInputHandler>().DisableButtons();
-		GameObject.Find("SceneHudCanvas").GetComponent<StarChatCamera>().PanCameraToParallaxObj(gameObject);
+		GameObject.Find("SceneHudCanvas").GetComponent<StarChatCamera>().PanCameraToParallaxObj(gameObject, 1);
 
 		int index = 0;
 		

@@ -38,13 +38,13 @@ public class StarNeedCurrencyPopup : MonoBehaviour
 		switch (currSpendAttempt.costName)
 		{
 		case("prem"):
-			StarGameManager.Instance.iapStoreContext = StarGameManager.IapStoreContext.PREMIUM;
+			StarGameManager.Instance.iapStoreContext = (int)StarUtilities.StoreType.GEMS;
             break;
 		case("cash"):
-			StarGameManager.Instance.iapStoreContext = StarGameManager.IapStoreContext.CASH;
+			StarGameManager.Instance.iapStoreContext = (int)StarUtilities.StoreType.CASH;
             break;
 		case("energy"):
-			StarGameManager.Instance.iapStoreContext = StarGameManager.IapStoreContext.ENERGY;
+			StarGameManager.Instance.iapStoreContext = (int)StarUtilities.StoreType.ENERGY;
             break;
 		}
 		gtGameManager.StartSceneTransition("iap_store");

@@ -198,7 +198,7 @@ public class StarOneTimeSaleMenu : MonoBehaviour
             Safe.SetActive(IconPremCurrency, currentEvent.CurrencyType == StarOneTimeSaleManager.Event.ECurrencyType.Prem);
             Safe.SetActive(IconUnobCurrency, currentEvent.CurrencyType == StarOneTimeSaleManager.Event.ECurrencyType.Unobtanium);
 
-            if (currentEvent.CurrencyType != StarOneTimeSaleManager.Event.ECurrencyType.iap)
+            if (currentEvent.CurrencyType != StarOneTimeSaleManager.Event.ECurrencyType.IAP)
             {
                 PercentOffDeal_CurrentPriceText.text = currentEvent.analytics_price;
             }
@@ -272,7 +272,7 @@ public class StarOneTimeSaleMenu : MonoBehaviour
             hideSlots = currentEvent.hideSlots.Split(',');
         }
 
-        string videoModelName = isSpecialSale ? DesignVariables.GetValue<string>("OneTimeSaleVideoJalvizoPrefabId") : null;
+        string videoModelName = isSpecialSale ? DesignVariables.GetValue<string>("OneTimeSaleVideoJalvizoPrefabId", null) : null;
         StarOneTimeSaleMenu.CreateNPC(AvatarMarker, gameObject, equipItems, hideSlots, videoModelName);
 
         UpdateDynamicItems();
@@ -609,7 +609,7 @@ public class StarOneTimeSaleMenu : MonoBehaviour
 
                 gtGameManager.StartSceneTransition("watch_video");
             }
-            else if(currentEvent.CurrencyType != StarOneTimeSaleManager.Event.ECurrencyType.iap)
+            else if(currentEvent.CurrencyType != StarOneTimeSaleManager.Event.ECurrencyType.IAP)
             {
                 bool success = StarOneTimeSaleManager.Instance.AttemptNonIapPurchase(currentEvent);
                 OnPackPurchaseComplete(success);

@@ -66,7 +66,7 @@ public class StarParallaxHelper : MonoBehaviour
 			m_PlaceCamPlayer = false;
 			if (p_SCam.is_panning)
 				return;
-			SceneCamera.Alignments myAlign = (gameObject.name == "player_marker_default" && gtVariableTable.GetValue("is_outside") == 1) ? SceneCamera.Alignments.Top : SceneCamera.Alignments.Default;
+			SceneCamera.Alignments myAlign = (gameObject.name == "player_marker_default" && gtVariableTable.GetValue("is_outside") == 1) ? SceneCamera.Alignments.UPPER_CENTER : SceneCamera.Alignments.PLAYER;
 			SceneCamera.Instance.SetAlignment(myAlign);
 		}
 	}

@@ -2412,7 +2412,7 @@ public class StarPlayerInfo : MonoBehaviour
 							AppProtos.Album fetchedAlbum = success.PayloadReply.albums[0];
 							if(fetchedAlbum.finalVoteCounter > -1)
 							{
-								ServerSideVoterSales = fetchedAlbum.finalScore;
+								ServerSideVoterSales = (long)fetchedAlbum.finalScore;
 							}
 						}
 					}

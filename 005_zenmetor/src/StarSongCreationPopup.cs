@@ -164,7 +164,7 @@ public class StarSongCreationPopup : MonoBehaviour {
                 StarAlbumRenderer.deleteOnSceneChange = true;
             }
             
-            TextureRenderer.RenderQuality rQua = gtHelpers.GetIs2xDevice() ? TextureRenderer.RenderQuality.High : TextureRenderer.RenderQuality.Normal;
+            TextureRenderer.RenderQuality rQua = gtHelpers.GetIs2xDevice() ? TextureRenderer.RenderQuality.HIGH_RES : TextureRenderer.RenderQuality.MED_RES;
             albumRenderer.RenderAlbum( albumSave, m_AlbumImage, rQua, false, StarAlbumRenderer.PrepCameraForActiveCoverSave, LogPostCallback );
             
             //Don't let the Album sit here and respond to button clicks

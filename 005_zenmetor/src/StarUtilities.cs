@@ -9,6 +9,9 @@ using pellaNo.Manager;
 
 public class StarUtilities
 {
+    // The IAP store tab StarGameManager.iapStoreContext opens, by its index among the store's tabs.
+    public enum StoreType { GEMS, CASH, ENERGY }
+
     public static List<float> FameRanksValues = new List<float>();
     public static List<string> FameRanksName = new List<string>();
     public static List<int> FameRanksFanValues = new List<int>();

@@ -33,7 +33,7 @@ public class StarWatchVideo : MonoBehaviour  {
 		{
 			tryAgain = false;
 
-			yield return StarVideoTools.PlayVideo(VideoFilename, preferDownloaded:true, remoteUrl: VideoUrl );
+			yield return StarVideoTools.PlayVideo(VideoFilename, true, VideoUrl);
 
 			if (!StarVideoTools.lastPlaySuccess)
 			{

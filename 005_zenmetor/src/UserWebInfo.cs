@@ -819,8 +819,8 @@ public class UserWebInfo
                             SongVoteReceivedMessageSaveData latestVoteMessage = StarPlayerInfo.Instance.LatestVoteReceivedMessage(foundAlbumID);
                             if (latestVoteMessage == null || latestVoteMessage.CurrentVotes < foundAlbum.finalVoteCounter || !latestVoteMessage.SongExpired)
                             {
-                                StarAnalyticsEvents.AlbumEndedEvent(foundAlbum.finalScore);
-                                StarPlayerInfo.Instance.CreateVoteReceivedMessage(foundAlbumID, foundAlbum.finalVoteCounter, foundAlbum.finalScore, true);
+                                StarAnalyticsEvents.AlbumEndedEvent((long)foundAlbum.finalScore);
+                                StarPlayerInfo.Instance.CreateVoteReceivedMessage(foundAlbumID, foundAlbum.finalVoteCounter, (long)foundAlbum.finalScore, true);
                             }
                         }
                         else
@@ -871,10 +871,10 @@ public class UserWebInfo
                                     // For a local song, the reported value is the score minus
                                     // ClientSideProjectSales, e.g. 500 - 350 = 150. Without a
                                     // local song, the raw score is used.
-                                    long valueSinceLastSentMessage = leaderboardEntry.score;
+                                    long valueSinceLastSentMessage = (long)leaderboardEntry.score;
                                     StarPlayerInfo.SongInfo foundLocalSong = StarGameManager.Instance.m_Player.FindSongByAlbumID(associatedAlbumID);
                                     if (foundLocalSong != null)  // Local song
-                                        valueSinceLastSentMessage = leaderboardEntry.score - foundLocalSong.ClientSideProjectSales;
+                                        valueSinceLastSentMessage = (long)leaderboardEntry.score - foundLocalSong.ClientSideProjectSales;
                                     StarPlayerInfo.Instance.CreateVoteReceivedMessage(associatedAlbumID, votes, valueSinceLastSentMessage, false);
                                 }
                             }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class WebMsgFriendInvite : WebInboxMessage
 {
-	public WebMsgFriendInvite( AppProtos.SourceType sourceType, string messageID, string friendZenmetorID, string friendUserName, long dateCreated) : base ( AppProtos.AckEntry.NotificationType.FRIEND, messageID, "inbox_body_user_friend_invite_" + sourceType.ToString(), null, "inbox_title_user_friend_invite_" + sourceType.ToString(), dateCreated )
+	public WebMsgFriendInvite( AppProtos.SourceType sourceType, string messageID, string friendZenmetorID, string friendUserName, long dateCreated) : base ( AppProtos.AckEntry.NotificationType.NotificationUserFriendInvite, messageID, "inbox_body_user_friend_invite_" + sourceType.ToString(), null, "inbox_title_user_friend_invite_" + sourceType.ToString(), dateCreated )
 	{
 		SourceType = sourceType;
 		FriendZenmetorID = friendZenmetorID;

@@ -7,4 +7,9 @@ public static class fdebug
 	public static bool inbox;
 	public static bool save;
 	public static bool network;
+
+	public static void log(string format, params object[] args)
+	{
+		gtLogger.Log("fdebug", format, args);
+	}
 }

@@ -43,6 +43,7 @@ namespace Spine
 	public class Slot
 	{
 		public SlotData Data { get; set; }
+		public Attachment Attachment { get; set; }
 		public float R = 1, G = 1, B = 1, A = 1;
 	}
 

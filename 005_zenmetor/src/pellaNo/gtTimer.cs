@@ -52,7 +52,7 @@ namespace pellaNo
 		*  overrideMS: DEPRECATED - don't use this
 		*  useFixedUpdate: should use fixed tween time or game time
 		*/
-		public static void 	AddDelay(double delayMS, int persistentID, object refObj, gtEventHandler.CallbackFunction timedCallback, System.Object userData, double overrideDelayMS, bool useFixedUpdate)
+		public static void 	AddDelay(double delayMS, int persistentID, object refObj, gtEventHandler.CallbackFunction timedCallback, System.Object userData, double overrideDelayMS, bool useFixedUpdate = false)
 		{
 			//Create struct / class to hold data.
 			STimedObject timeData	= new STimedObject();

@@ -101,7 +101,7 @@ namespace pellaNo
 				info.jsonFolder, 
 				info.jsonFile, 
 				info.maxListCategories) 
-				!= ListLoadResult.Success)
+				!= BlErrorCode.kSuccess)
 			{
 				gtLogger.LogError("Failed load list manager with json file at '" + info.jsonFile + "'.");
 			}

@@ -15,7 +15,6 @@ namespace UnityEngine
 
         internal static bool s_QuitRequested;
         static LogCallback s_RegisteredCallback;
-        public static event LogCallback logMessageReceived;
         public static readonly List<string> openedURLs = new List<string>();
 
         static string Folder(string env, string fallback, params string[] parts)
@@ -45,12 +44,7 @@ namespace UnityEngine
         }
         public static bool isPlaying { get { return true; } }
         public static bool isEditor { get { return false; } }
-        public static bool isMobilePlatform { get { return false; } }
         public static string version { get; set; } = "1.0";
-        public static string unityVersion { get { return "5.4.0f3"; } }
-        public static string productName { get; set; } = "";
-        public static string companyName { get; set; } = "";
-        public static string identifier { get; set; } = "";
         public static bool runInBackground { get; set; }
         public static int targetFrameRate { get; set; } = -1;
         public static SystemLanguage systemLanguage { get { return SystemLanguage.English; } }
@@ -59,27 +53,18 @@ namespace UnityEngine
         // ---- levels (the old API) ----
         public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
         public static int loadedLevel { get { return SceneManager.GetActiveScene().buildIndex; } }
-        public static int levelCount { get { return SceneManager.sceneCountInBuildSettings; } }
-        public static bool isLoadingLevel { get { return false; } }
         public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
-        public static void LoadLevel(int index) { SceneManager.LoadScene(index); }
-        public static void LoadLevelAdditive(string name) { SceneManager.LoadScene(name, LoadSceneMode.Additive); }
-        public static AsyncOperation LoadLevelAsync(string name) { return SceneManager.LoadSceneAsync(name); }
         public static bool CanStreamedLevelBeLoaded(string levelName) { return SceneManager.CanLoad(levelName); }
-        public static bool CanStreamedLevelBeLoaded(int levelIndex) { return levelIndex >= 0 && levelIndex < SceneManager.sceneCountInBuildSettings; }
 
         public static void OpenURL(string url) { openedURLs.Add(url); Debug.Log("OpenURL: " + url); }
         public static void ExternalCall(string functionName, params object[] args) { }
         public static void Quit() { s_QuitRequested = true; }
 
         public static void RegisterLogCallback(LogCallback handler) { s_RegisteredCallback = handler; }
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { s_RegisteredCallback = handler; }
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
             var r = s_RegisteredCallback;
             if (r != null) r(condition, stackTrace, type);
-            var e = logMessageReceived;
-            if (e != null) e(condition, stackTrace, type);
         }
     }
 }

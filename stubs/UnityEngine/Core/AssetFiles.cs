@@ -44,6 +44,18 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        // A file gives one object a kind: a second load of it returns the first, as long as that one is alive.
+        internal static Object Cached(Dictionary<string, List<Object>> cache, string key, Type type, Func<Object> make)
+        {
+            List<Object> loaded;
+            if (!cache.TryGetValue(key, out loaded)) cache[key] = loaded = new List<Object>();
+            loaded.RemoveAll(o => !o);
+            foreach (var o in loaded) if (type.IsInstanceOfType(o)) return o;
+            var a = make();
+            if (a != null) loaded.Add(a);
+            return a;
+        }
+
         internal static Object Make(string name, string ext, Func<byte[]> bytes, Type type)
         {
             ext = (ext ?? "").ToLowerInvariant();

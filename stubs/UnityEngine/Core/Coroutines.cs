@@ -12,7 +12,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
-        internal string m_MethodName;
         internal bool m_Done;
         internal object m_Wait;          // what the routine yielded last
         internal float m_WakeTime;       // for WaitForSeconds
@@ -27,15 +26,7 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        readonly float m_End;
-        public WaitForSecondsRealtime(float time) { m_End = Time.realtimeSinceStartup + time; }
-        public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_End; } }
-    }
-
     public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public abstract class CustomYieldInstruction : IEnumerator
     {
@@ -45,46 +36,19 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_IsDone;
-        internal Action<AsyncOperation> m_Completed;
         public bool isDone { get { return m_IsDone; } }
         public float progress { get { return m_IsDone ? 1f : 0f; } }
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; }
-        public event Action<AsyncOperation> completed
-        {
-            add { if (m_IsDone) value(this); else m_Completed += value; }
-            remove { m_Completed -= value; }
-        }
-        internal void Complete()
-        {
-            m_IsDone = true;
-            var c = m_Completed; m_Completed = null;
-            if (c != null) c(this);
-        }
+        internal void Complete() { m_IsDone = true; }
     }
 
     internal static class Coroutines
     {
         static readonly List<Coroutine> s_Running = new List<Coroutine>();
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) return null;
             if (owner.m_GameObject == null || !owner.m_GameObject.activeInHierarchy || owner.m_Destroyed)
@@ -92,7 +56,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            var c = new Coroutine { m_Owner = owner, m_Routine = routine, m_MethodName = methodName };
+            var c = new Coroutine { m_Owner = owner, m_Routine = routine };
             owner.m_Coroutines.Add(c);
             s_Running.Add(c);
             Step(c);
@@ -124,7 +88,7 @@ namespace UnityEngine
                 if (!more) { Finish(c); return; }
                 object y = c.m_Routine.Current;
                 var nested = y as IEnumerator;
-                if (nested != null && !(y is CustomYieldInstruction)) y = Start(c.m_Owner, nested, null);
+                if (nested != null && !(y is CustomYieldInstruction)) y = Start(c.m_Owner, nested);
                 c.m_Wait = y;
                 c.m_YieldFrame = Time.frameCount;
                 var inner = y as Coroutine;

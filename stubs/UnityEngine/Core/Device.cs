@@ -8,10 +8,7 @@ namespace UnityEngine
     {
         public static int width { get; set; } = 1024;
         public static int height { get; set; } = 768;
-        public static float dpi { get { return 96f; } }
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-        public static bool fullScreen { get; set; }
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public static class SystemInfo
@@ -25,20 +22,14 @@ namespace UnityEngine
                 return id;
             }
         }
-        public static string deviceModel { get { return "StandIn"; } }
-        public static string deviceName { get { return Environment.MachineName; } }
-        public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
-        public static int processorCount { get { return Environment.ProcessorCount; } }
     }
 
     public class TouchScreenKeyboard
     {
         public static bool visible { get { return false; } }
-        public static bool isSupported { get { return false; } }
         public string text { get; set; }
         public bool done { get { return true; } }
-        public bool active { get; set; }
         public static TouchScreenKeyboard Open(string text) { return new TouchScreenKeyboard { text = text }; }
     }
 }

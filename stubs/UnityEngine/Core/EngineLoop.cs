@@ -1,5 +1,5 @@
 // Stand-in for Unity's engine: the player loop. Unity itself runs the frames; here the host program (start/) calls
-// EngineLoop.Frame() in a loop. One frame: Time advances, Start for new scripts, FixedUpdate, Update, Invoke,
+// EngineLoop.Frame() in a loop. One frame: Time advances, Start for new scripts, FixedUpdate, Update,
 // coroutines, LateUpdate, end-of-frame coroutines, delayed Destroy, then a requested scene load.
 using System;
 using System.Diagnostics;
@@ -42,9 +42,7 @@ namespace UnityEngine
         {
             Time.frameCount++;
             float dt = Mathf.Min(Mathf.Max(deltaTime, 0f), Time.maximumDeltaTime);
-            Time.unscaledDeltaTime = dt;
-            Time.unscaledTime += dt;
-            Time.deltaTime = dt * Time.timeScale;
+            Time.deltaTime = dt;
             Time.time += Time.deltaTime;
 
             foreach (var mb in Lifecycle.s_Behaviours.ToArray())
@@ -57,7 +55,6 @@ namespace UnityEngine
                 Send("FixedUpdate");
             }
             Send("Update");
-            RunInvokes();
             Coroutines.Tick(false);
             Send("LateUpdate");
             Coroutines.Tick(true);
@@ -72,19 +69,6 @@ namespace UnityEngine
                 if (mb.m_Running && mb.m_Started && !mb.m_Destroyed) Messages.Call(mb, message);
         }
 
-        static void RunInvokes()
-        {
-            foreach (var mb in Lifecycle.s_Behaviours.ToArray())
-            {
-                if (mb.m_Invokes.Count == 0 || !mb.m_Running) continue;
-                foreach (var inv in mb.m_Invokes.ToArray())
-                {
-                    if (inv.due > Time.time) continue;
-                    if (inv.repeat > 0f) inv.due += inv.repeat; else mb.m_Invokes.Remove(inv);
-                    if (!Messages.Call(mb, inv.method)) Debug.LogError("Trying to Invoke method: " + mb.GetType().Name + "." + inv.method + " couldn't be called.");
-                }
-            }
-        }
 
         // Input for the next frame: touches, the mouse (button 0), a key released.
         public static void SetTouches(params Touch[] touches) { Input.SetTouches(touches); }

@@ -2,7 +2,6 @@
 // hierarchy, with active state, tags, component look-up, Find and string messages.
 using System;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -12,7 +11,6 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroy;
         internal bool m_IsAsset;          // a prefab the host registered: no messages, not found in the scene
-        internal int m_SceneHandle;
         Transform m_Transform;
         string m_Tag = "Untagged";
 
@@ -21,7 +19,6 @@ namespace UnityEngine
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            m_SceneHandle = SceneManager.ActiveHandle;
             m_Transform = new RectTransform();
             m_Transform.m_GameObject = this;
             m_Components.Add(m_Transform);
@@ -32,10 +29,8 @@ namespace UnityEngine
         public Transform transform { get { return m_Transform; } }
         public GameObject gameObject { get { return this; } }
         public int layer { get; set; }
-        public bool isStatic { get; set; }
         public string tag { get { return m_Tag; } set { m_Tag = value ?? "Untagged"; } }
         public bool CompareTag(string t) { return m_Tag == t; }
-        public Scene scene { get { return new Scene(m_DontDestroy ? SceneManager.DontDestroyHandle : m_SceneHandle); } }
 
         public bool activeSelf { get { return m_ActiveSelf; } }
         public bool activeInHierarchy
@@ -47,17 +42,11 @@ namespace UnityEngine
                 return true;
             }
         }
-        [Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value || m_Destroyed) return;
             m_ActiveSelf = value;
             Lifecycle.RefreshTree(this);
-        }
-        [Obsolete] public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform c in m_Transform) c.gameObject.SetActiveRecursively(state);
-            SetActive(state);
         }
 
         // ---- components ----
@@ -76,8 +65,6 @@ namespace UnityEngine
             return null;
         }
         public T[] GetComponents<T>() { return Collect<T>(this, false, false, true); }
-        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
-        public Component[] GetComponents(Type type) { return Array.ConvertAll(Collect<object>(this, false, false, true, type), o => (Component)o); }
 
         public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive)
@@ -85,16 +72,8 @@ namespace UnityEngine
             var all = Collect<T>(this, true, includeInactive, false);
             return all.Length > 0 ? all[0] : default(T);
         }
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            var all = Collect<object>(this, true, includeInactive, false, type);
-            return all.Length > 0 ? (Component)all[0] : null;
-        }
         public T[] GetComponentsInChildren<T>() { return Collect<T>(this, true, false, true); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Collect<T>(this, true, includeInactive, true); }
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(Collect<T>(this, true, includeInactive, true)); }
         public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
         public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return Array.ConvertAll(Collect<object>(this, true, includeInactive, true, type), o => (Component)o); }
 
@@ -107,14 +86,6 @@ namespace UnityEngine
                 if (c != null) return c;
             }
             return null;
-        }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive)
-        {
-            var list = new List<T>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-                if (includeInactive || t.m_GameObject.activeInHierarchy) list.AddRange(t.m_GameObject.GetComponents<T>());
-            return list.ToArray();
         }
 
         static T[] Collect<T>(GameObject root, bool children, bool includeInactive, bool all, Type type = null)
@@ -144,8 +115,6 @@ namespace UnityEngine
             if (!Messages.SendToObject(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
         public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
         {
@@ -153,7 +122,6 @@ namespace UnityEngine
             for (Transform t = m_Transform; t != null; t = t.m_Parent) any |= Messages.SendToObject(t.m_GameObject, methodName, value);
             if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
         public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
@@ -183,12 +151,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            var all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             var list = new List<GameObject>();
@@ -196,8 +158,6 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString()); }
     }
 
-    public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 }

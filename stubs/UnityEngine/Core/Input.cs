@@ -8,11 +8,7 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -34,13 +30,10 @@ namespace UnityEngine
         public static bool multiTouchEnabled { get; set; } = true;
         public static Vector3 mousePosition { get; internal set; }
         public static int touchCount { get { return s_Touches.Length; } }
-        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
         public static Touch GetTouch(int index) { return s_Touches[index]; }
         public static bool GetMouseButton(int button) { return s_Mouse[button]; }
         public static bool GetMouseButtonDown(int button) { return s_MouseDown[button]; }
         public static bool GetMouseButtonUp(int button) { return s_MouseUp[button]; }
-        public static bool GetKey(KeyCode key) { return false; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
         public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
 
         internal static void SetTouches(Touch[] touches) { s_Touches = touches ?? new Touch[0]; }

@@ -144,7 +144,6 @@ namespace UnityEngine
             if (mb != null)
             {
                 mb.StopAllCoroutines();
-                mb.CancelInvoke();
                 if (mb.m_Running) { mb.m_Running = false; Messages.Call(mb, "OnDisable"); }
                 if (mb.m_Awoken) Messages.Call(mb, "OnDestroy");
                 s_Behaviours.Remove(mb);

@@ -12,7 +12,6 @@ namespace UnityEngine
         string m_Name = "";
         internal bool m_Destroyed;
 
-        public HideFlags hideFlags { get; set; }
 
         public string name { get { return GetName(); } set { SetName(value); } }
         internal virtual string GetName() { return m_Name; }
@@ -22,9 +21,8 @@ namespace UnityEngine
         public override int GetHashCode() { return m_InstanceID; }
         public override bool Equals(object other)
         {
-            var o = other as Object;
-            if (other != null && o == null) return false;
-            return this == o;
+            if (other == null) return !IsAlive(this);
+            return ReferenceEquals(this, other);
         }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -59,8 +57,6 @@ namespace UnityEngine
             if (!IsAlive(obj)) return;
             Lifecycle.ScheduleDestroy(obj, Time.time + Mathf.Max(0f, t));
         }
-        public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { Lifecycle.DestroyNow(obj); }
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { Lifecycle.DestroyNow(obj); }
         internal virtual void OnDestroyNow() { m_Destroyed = true; }

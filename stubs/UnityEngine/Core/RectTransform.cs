@@ -7,7 +7,6 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         public enum Axis { Horizontal, Vertical }
-        public enum Edge { Left, Right, Top, Bottom }
 
         Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_Pivot = new Vector2(0.5f, 0.5f);
         Vector2 m_SizeDelta = new Vector2(100f, 100f), m_AnchoredPosition;
@@ -21,11 +20,6 @@ namespace UnityEngine
         {
             get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_LocalPosition.z); }
             set { m_AnchoredPosition = value; m_LocalPosition.z = value.z; }
-        }
-        public Vector2 offsetMin
-        {
-            get { return m_AnchoredPosition - Vector2.Scale(m_SizeDelta, m_Pivot); }
-            set { Vector2 d = value - offsetMin; m_SizeDelta -= d; m_AnchoredPosition += Vector2.Scale(d, Vector2.one - m_Pivot); }
         }
         public Vector2 offsetMax
         {
@@ -72,16 +66,6 @@ namespace UnityEngine
             Vector2 sd = m_SizeDelta;
             sd[i] = size - ParentRect().size[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
             m_SizeDelta = sd;
-        }
-        public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-        {
-            int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-            bool far = edge == Edge.Top || edge == Edge.Right;
-            Vector2 amin = m_AnchorMin, amax = m_AnchorMax, sd = m_SizeDelta, ap = m_AnchoredPosition;
-            amin[i] = amax[i] = far ? 1f : 0f;
-            sd[i] = size;
-            ap[i] = far ? -inset - size * (1f - m_Pivot[i]) : inset + size * m_Pivot[i];
-            m_AnchorMin = amin; m_AnchorMax = amax; m_SizeDelta = sd; m_AnchoredPosition = ap;
         }
 
         public void GetLocalCorners(Vector3[] corners)

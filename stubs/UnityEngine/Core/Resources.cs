@@ -39,7 +39,7 @@ namespace UnityEngine
 
     public static class Resources
     {
-        static readonly Dictionary<string, Object> s_Cache = new Dictionary<string, Object>();
+        static readonly Dictionary<string, List<Object>> s_Cache = new Dictionary<string, List<Object>>();
         internal static readonly Dictionary<string, Object> s_HostAssets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
         static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
@@ -96,8 +96,7 @@ namespace UnityEngine
 
         public static void UnloadAsset(Object assetToUnload)
         {
-            foreach (var p in new List<KeyValuePair<string, Object>>(s_Cache))
-                if (ReferenceEquals(p.Value, assetToUnload)) s_Cache.Remove(p.Key);
+            foreach (var l in s_Cache.Values) l.RemoveAll(o => ReferenceEquals(o, assetToUnload));
         }
         // Assets still referenced stay loaded in Unity; here every load is kept until UnloadAsset.
         public static AsyncOperation UnloadUnusedAssets()
@@ -109,22 +108,16 @@ namespace UnityEngine
 
         static Object Cached(string file, Type type)
         {
-            string key = file + "|" + type.FullName;
-            Object a;
-            if (s_Cache.TryGetValue(key, out a) && a) return a;
-            a = AssetFiles.Make(Path.GetFileNameWithoutExtension(file), Path.GetExtension(file), () => File.ReadAllBytes(file), type);
-            if (a != null) s_Cache[key] = a;
-            return a;
+            return AssetFiles.Cached(s_Cache, file, type, () => AssetFiles.Make(Path.GetFileNameWithoutExtension(file), Path.GetExtension(file), () => File.ReadAllBytes(file), type));
         }
     }
 
     public class AssetBundle : Object
     {
         readonly Dictionary<string, byte[]> m_Entries = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
-        readonly Dictionary<string, Object> m_Loaded = new Dictionary<string, Object>();
+        readonly Dictionary<string, List<Object>> m_Loaded = new Dictionary<string, List<Object>>();
 
-        public static AssetBundle LoadFromMemory(byte[] binary) { return LoadFromMemory(binary, 0); }
-        public static AssetBundle LoadFromMemory(byte[] binary, uint crc)
+        public static AssetBundle LoadFromMemory(byte[] binary)
         {
             if (binary == null) return null;
             try
@@ -146,12 +139,8 @@ namespace UnityEngine
                 return null;
             }
         }
-        [Obsolete] public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
-        public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? LoadFromMemory(File.ReadAllBytes(path)) : null; }
 
-        public bool isStreamedSceneAssetBundle { get { return false; } }
         public string[] GetAllAssetNames() { return new List<string>(m_Entries.Keys).ToArray(); }
-        public bool Contains(string name) { return EntryNames(name).Count > 0; }
 
         // An asset is named by its path in the archive, its file name, or either without the extension.
         List<string> EntryNames(string name)
@@ -171,13 +160,8 @@ namespace UnityEngine
 
         Object Make(string key, Type type)
         {
-            string cacheKey = key + "|" + type.FullName;
-            Object a;
-            if (m_Loaded.TryGetValue(cacheKey, out a) && a) return a;
             string file = key.Substring(key.LastIndexOf('/') + 1);
-            a = AssetFiles.Make(Path.GetFileNameWithoutExtension(file), Path.GetExtension(file), () => m_Entries[key], type);
-            if (a != null) m_Loaded[cacheKey] = a;
-            return a;
+            return AssetFiles.Cached(m_Loaded, key, type, () => AssetFiles.Make(Path.GetFileNameWithoutExtension(file), Path.GetExtension(file), () => m_Entries[key], type));
         }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
@@ -206,7 +190,7 @@ namespace UnityEngine
 
         public void Unload(bool unloadAllLoadedObjects)
         {
-            if (unloadAllLoadedObjects) foreach (var a in m_Loaded.Values) Object.DestroyImmediate(a);
+            if (unloadAllLoadedObjects) foreach (var l in m_Loaded.Values) foreach (var a in l) Object.DestroyImmediate(a);
             m_Loaded.Clear();
             m_Entries.Clear();
             m_Destroyed = true;

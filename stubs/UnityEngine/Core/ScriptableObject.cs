@@ -15,13 +15,6 @@ namespace UnityEngine
             OnCreated(so);
             return so;
         }
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-                foreach (var t in asm.GetTypes())
-                    if (t.Name == className && typeof(ScriptableObject).IsAssignableFrom(t)) return CreateInstance(t);
-            return null;
-        }
         public static T CreateInstance<T>() where T : ScriptableObject { return (T)CreateInstance(typeof(T)); }
 
         internal static void OnCreated(ScriptableObject so)
@@ -31,6 +24,5 @@ namespace UnityEngine
             Messages.Call(so, "OnEnable");
         }
 
-        public void SetDirty() { }
     }
 }

@@ -35,10 +35,6 @@ namespace UnityEngine
 
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash) { return new WWW(url); }
-        public static WWW LoadFromCacheOrDownload(string url, Hash128 hash, uint crc) { return new WWW(url); }
-        public static string EscapeURL(string s) { return Uri.EscapeDataString(s); }
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s); }
 
         async Task Fetch(byte[] postData, Dictionary<string, string> headers)
         {
@@ -87,8 +83,6 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !m_Done; } }
         public bool isDone { get { return m_Done; } }
         public float progress { get { return m_Done ? 1f : 0f; } }
-        public float uploadProgress { get { return m_Done ? 1f : 0f; } }
-        public int bytesDownloaded { get { return m_Done ? m_Bytes.Length : 0; } }
         public string url { get { return m_Url; } }
         public string error { get { Wait(); return m_Error; } }
         public byte[] bytes { get { Wait(); return m_Bytes; } }
@@ -103,10 +97,6 @@ namespace UnityEngine
                 return m_Bundle;
             }
         }
-        public Texture2D texture
-        {
-            get { Wait(); var t = new Texture2D(2, 2); t.LoadImage(m_Bytes); return t; }
-        }
 
         public void Dispose() { if (!m_Done) m_Cancel.Cancel(); }
     }
@@ -116,7 +106,6 @@ namespace UnityEngine
     {
         readonly ulong m_Hi, m_Lo;
         public Hash128(ulong hi, ulong lo) { m_Hi = hi; m_Lo = lo; }
-        public bool isValid { get { return m_Hi != 0 || m_Lo != 0; } }
         public static Hash128 Parse(string hashString)
         {
             string s = (hashString ?? "").PadRight(32, '0');
@@ -132,7 +121,5 @@ namespace UnityEngine
     {
         public static long maximumAvailableDiskSpace { get; set; } = long.MaxValue;
         public static bool compressionEnabled { get; set; } = true;
-        public static bool ready { get { return true; } }
-        public static bool CleanCache() { return true; }
     }
 }

@@ -26,7 +26,6 @@ namespace UnityEngine
         public float orthographicSize { get; set; } = 5f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
-        public float depth { get; set; }
         public int cullingMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderTexture targetTexture { get; set; }
@@ -37,11 +36,17 @@ namespace UnityEngine
         {
             get
             {
-                float w = targetTexture != null ? targetTexture.width : Screen.width;
-                float h = targetTexture != null ? targetTexture.height : Screen.height;
+                float w = TargetWidth, h = TargetHeight;
                 return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
             }
+            set
+            {
+                float w = TargetWidth, h = TargetHeight;
+                if (w > 0f && h > 0f) rect = new Rect(value.x / w, value.y / h, value.width / w, value.height / h);
+            }
         }
+        float TargetWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
+        float TargetHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
 
         // The pixel rect's width over its height unless the code set one.
         public float aspect

@@ -48,6 +48,7 @@ namespace UnityEngine
     public static class Gizmos
     {
         public static Color color { get; set; } = Color.white;
+        public static void DrawLine(Vector3 from, Vector3 to) { }
     }
 
     public static class Handheld

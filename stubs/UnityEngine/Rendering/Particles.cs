@@ -65,5 +65,6 @@ namespace UnityEngine
         public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
         public void Clear() { }
+        public void Clear(bool withChildren) { }
     }
 }

@@ -145,8 +145,14 @@ namespace UnityEngine
         public bool SetPass(int pass) { return true; }
     }
 
+    public struct CharacterInfo
+    {
+        public int index;
+    }
+
     public class Font : Object
     {
-        public Material material { get; set; }
+        // The glyphs' data, cached by the font.
+        public CharacterInfo[] characterInfo { get; set; }
     }
 }

@@ -7,74 +7,40 @@ using System.Collections.Generic;
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
     public struct Scene
     {
-        readonly int m_Handle;
-        internal Scene(int handle) { m_Handle = handle; }
+        readonly string m_Name;
+        internal Scene(string name) { m_Name = name; }
 
-        public int handle { get { return m_Handle; } }
-        public bool IsValid() { return SceneManager.s_Loaded.ContainsKey(m_Handle) || m_Handle == SceneManager.DontDestroyHandle; }
-        public bool isLoaded { get { return IsValid(); } }
-        public string name { get { return m_Handle == SceneManager.DontDestroyHandle ? "DontDestroyOnLoad" : (IsValid() ? SceneManager.s_Loaded[m_Handle] : null); } }
-        public string path { get { return IsValid() ? "Assets/" + name + ".unity" : ""; } }
-        public int buildIndex { get { return IsValid() ? SceneManager.s_BuildScenes.IndexOf(name) : -1; } }
-        public int rootCount { get { return GetRootGameObjects().Length; } }
-        public GameObject[] GetRootGameObjects()
-        {
-            var list = new List<GameObject>();
-            foreach (var go in Lifecycle.AllGameObjects())
-                if (go.transform.parent == null && go.scene.m_Handle == m_Handle) list.Add(go);
-            return list.ToArray();
-        }
+        public string name { get { return m_Name; } }
+        public bool IsValid() { return m_Name != null; }
+        public int buildIndex { get { return SceneManager.s_BuildScenes.IndexOf(m_Name); } }
 
-        public static bool operator ==(Scene a, Scene b) { return a.m_Handle == b.m_Handle; }
-        public static bool operator !=(Scene a, Scene b) { return a.m_Handle != b.m_Handle; }
-        public override bool Equals(object o) { return o is Scene && ((Scene)o).m_Handle == m_Handle; }
-        public override int GetHashCode() { return m_Handle; }
+        public static bool operator ==(Scene a, Scene b) { return a.m_Name == b.m_Name; }
+        public static bool operator !=(Scene a, Scene b) { return a.m_Name != b.m_Name; }
+        public override bool Equals(object o) { return o is Scene && ((Scene)o).m_Name == m_Name; }
+        public override int GetHashCode() { return m_Name != null ? m_Name.GetHashCode() : 0; }
     }
 
     public static class SceneManager
     {
-        internal const int DontDestroyHandle = -1;
         internal static readonly List<string> s_BuildScenes = new List<string>();
-        internal static readonly Dictionary<int, string> s_Loaded = new Dictionary<int, string> { { 1, "" } };
-        internal static int ActiveHandle = 1;
-        static int s_NextHandle = 2;
-        static readonly List<KeyValuePair<string, LoadSceneMode>> s_Pending = new List<KeyValuePair<string, LoadSceneMode>>();
-        static readonly List<AsyncOperation> s_PendingOps = new List<AsyncOperation>();
+        static string s_Active = "";
+        static readonly Queue<string> s_Pending = new Queue<string>();
 
-        public static int sceneCount { get { return s_Loaded.Count; } }
         public static int sceneCountInBuildSettings { get { return s_BuildScenes.Count; } }
-        public static Scene GetActiveScene() { return new Scene(ActiveHandle); }
-        public static bool SetActiveScene(Scene scene) { if (!scene.IsValid()) return false; ActiveHandle = scene.handle; return true; }
-        public static Scene GetSceneAt(int index) { return new Scene(new List<int>(s_Loaded.Keys)[index]); }
-        public static Scene GetSceneByName(string name)
-        {
-            foreach (var p in s_Loaded) if (p.Value == name) return new Scene(p.Key);
-            return new Scene(0);
-        }
-        public static Scene GetSceneByBuildIndex(int index)
-        {
-            return index >= 0 && index < s_BuildScenes.Count ? GetSceneByName(s_BuildScenes[index]) : new Scene(0);
-        }
+        public static Scene GetActiveScene() { return new Scene(s_Active); }
+        public static Scene GetSceneByName(string name) { return name == s_Active ? new Scene(name) : default(Scene); }
 
-        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { Request(NameOf(sceneBuildIndex), mode); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { Request(sceneName, mode); }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        public static void LoadScene(string sceneName)
         {
-            if (!Request(sceneName, mode)) return null;
-            var op = new AsyncOperation();
-            s_PendingOps.Add(op);
-            return op;
+            if (!CanLoad(sceneName))
+            {
+                Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings.");
+                return;
+            }
+            s_Pending.Enqueue(sceneName);
         }
-
-        static string NameOf(int index) { return index >= 0 && index < s_BuildScenes.Count ? s_BuildScenes[index] : null; }
 
         // A scene can be loaded when it is in the host's build list (any name while the host has given no list).
         internal static bool CanLoad(string name)
@@ -82,22 +48,11 @@ namespace UnityEngine.SceneManagement
             return !string.IsNullOrEmpty(name) && (s_BuildScenes.Count == 0 || s_BuildScenes.Contains(name));
         }
 
-        static bool Request(string name, LoadSceneMode mode)
-        {
-            if (!CanLoad(name))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
-                return false;
-            }
-            s_Pending.Add(new KeyValuePair<string, LoadSceneMode>(name, mode));
-            return true;
-        }
-
         internal static void SetBuildScenes(string[] names)
         {
             s_BuildScenes.Clear();
             s_BuildScenes.AddRange(names);
-            if (names.Length > 0) s_Loaded[ActiveHandle] = names[0];
+            if (names.Length > 0) s_Active = names[0];
         }
 
         // Called by the frame loop at the end of a frame.
@@ -105,31 +60,19 @@ namespace UnityEngine.SceneManagement
         {
             while (s_Pending.Count > 0)
             {
-                var req = s_Pending[0];
-                s_Pending.RemoveAt(0);
-                if (req.Value == LoadSceneMode.Single)
-                {
-                    foreach (var go in Lifecycle.AllGameObjects())
-                        if (go.transform.parent == null && !go.m_DontDestroy) Object.DestroyImmediate(go);
-                    s_Loaded.Clear();
-                }
-                int handle = s_NextHandle++;
-                s_Loaded[handle] = req.Key;
-                if (req.Value == LoadSceneMode.Single) ActiveHandle = handle;
-                Time.s_LevelLoadTime = Time.time;
-                int prev = ActiveHandle;
-                ActiveHandle = handle;
+                string name = s_Pending.Dequeue();
+                foreach (var go in Lifecycle.AllGameObjects())
+                    if (go.transform.parent == null && !go.m_DontDestroy) Object.DestroyImmediate(go);
+                s_Active = name;
                 var build = EngineLoop.SceneLoading;
                 if (build != null)
                 {
-                    try { build(req.Key); } catch (Exception e) { Debug.LogException(e); }
+                    try { build(name); } catch (Exception e) { Debug.LogException(e); }
                 }
-                ActiveHandle = req.Value == LoadSceneMode.Single ? handle : prev;
-                int index = s_BuildScenes.IndexOf(req.Key);
+                int index = s_BuildScenes.IndexOf(name);
                 foreach (var mb in Lifecycle.s_Behaviours.ToArray())
                     if (mb.m_Running) Messages.Call(mb, "OnLevelWasLoaded", index, true);
             }
-            foreach (var op in s_PendingOps.ToArray()) { s_PendingOps.Remove(op); op.Complete(); }
         }
     }
 }

@@ -25,13 +25,12 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         Color m_Color = Color.white;
-        Material m_Material;
         UnityAction m_OnDirtyLayoutCallback;
         readonly List<UIVertex> m_Vbo = new List<UIVertex>();
 
         public virtual Color color { get { return m_Color; } set { if (m_Color == value) return; m_Color = value; SetVerticesDirty(); } }
-        public virtual Material material { get { return m_Material; } set { m_Material = value; } }
-        public virtual Texture mainTexture { get { return m_Material != null ? m_Material.mainTexture : null; } }
+        // No default white texture: a graphic with nothing to show has none.
+        public virtual Texture mainTexture { get { return null; } }
         public RectTransform rectTransform { get { return transform as RectTransform; } }
         public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
 
@@ -78,8 +77,6 @@ namespace UnityEngine.UI
         public TextAnchor alignment { get { return m_Alignment; } set { if (m_Alignment == value) return; m_Alignment = value; SetAllDirty(); } }
         public float lineSpacing { get { return m_LineSpacing; } set { if (m_LineSpacing == value) return; m_LineSpacing = value; SetAllDirty(); } }
         public int resizeTextMaxSize { get { return m_MaxSize; } set { m_MaxSize = value; SetAllDirty(); } }
-
-        public override Texture mainTexture { get { return m_Font != null ? m_Font.material != null ? m_Font.material.mainTexture : null : base.mainTexture; } }
 
         // No glyphs are laid out: a character is taken as half the font size wide, a line as the font size times
         // the spacing high, and lines wrap at the rect's width.

@@ -9,10 +9,8 @@ namespace UnityEngine.UI
 {
     public class Selectable : UIBehaviour, ISelectHandler, IDeselectHandler
     {
-        bool m_Interactable = true;
-
-        public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
-        public virtual bool IsInteractable() { return m_Interactable; }
+        public bool interactable { get; set; } = true;
+        public virtual bool IsInteractable() { return interactable; }
 
         // Selection goes through the scene's EventSystem, as in Unity; without one nothing is selected.
         public virtual void Select()
@@ -30,13 +28,12 @@ namespace UnityEngine.UI
     {
         [Serializable] public class ButtonClickedEvent : UnityEvent { }
 
-        ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
+        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
 
         void Press()
         {
             if (!IsActive() || !IsInteractable()) return;
-            m_OnClick.Invoke();
+            onClick.Invoke();
         }
 
         public virtual void OnPointerClick(PointerEventData eventData) { Press(); }
@@ -45,8 +42,7 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler, ISubmitHandler
     {
-        bool m_IsOn;
-        public bool isOn { get { return m_IsOn; } set { m_IsOn = value; } }
+        public bool isOn { get; set; }
 
         void InternalToggle()
         {
@@ -64,9 +60,6 @@ namespace UnityEngine.UI
         [Serializable] public class OnChangeEvent : UnityEvent<string> { }
 
         string m_Text = string.Empty;
-        Text m_TextComponent;
-        SubmitEvent m_OnEndEdit = new SubmitEvent();
-        OnChangeEvent m_OnValueChanged = new OnChangeEvent();
         bool m_HasFocus;
         int m_AnchorPos, m_FocusPos;
 
@@ -80,13 +73,13 @@ namespace UnityEngine.UI
                 m_Text = value;
                 m_AnchorPos = Math.Min(m_AnchorPos, m_Text.Length);
                 m_FocusPos = Math.Min(m_FocusPos, m_Text.Length);
-                if (m_TextComponent != null) m_TextComponent.text = m_Text;
-                m_OnValueChanged.Invoke(m_Text);
+                if (textComponent != null) textComponent.text = m_Text;
+                onValueChanged.Invoke(m_Text);
             }
         }
-        public Text textComponent { get { return m_TextComponent; } set { m_TextComponent = value; } }
-        public SubmitEvent onEndEdit { get { return m_OnEndEdit; } set { m_OnEndEdit = value; } }
-        public OnChangeEvent onValueChanged { get { return m_OnValueChanged; } set { m_OnValueChanged = value; } }
+        public Text textComponent { get; set; }
+        public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
+        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
         // The pre-5.3 name of onValueChanged.
         public OnChangeEvent onValueChange { get { return onValueChanged; } set { onValueChanged = value; } }
         public bool isFocused { get { return m_HasFocus; } }
@@ -104,7 +97,7 @@ namespace UnityEngine.UI
         {
             if (!m_HasFocus) return;
             m_HasFocus = false;
-            m_OnEndEdit.Invoke(m_Text);
+            onEndEdit.Invoke(m_Text);
         }
 
         public override void OnSelect(BaseEventData eventData)

@@ -10,8 +10,8 @@ namespace pellaNo.Manager
         //--------------------------------------------------
         //--------------------------------------------------
         public const int kBlFileHeaderFlags_Compressed = (1 << 0);
-        public static readonly string kBlFileHeaderTag = "BLFF";
-        public static readonly string kBlUnityFileHeaderTag = "BLUF";
+        public const string kBlFileHeaderTag = "BLFF";
+        public const string kBlUnityFileHeaderTag = "BLUF";
 
         //--------------------------------------------------
         // load

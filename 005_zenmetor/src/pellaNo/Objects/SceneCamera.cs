@@ -176,9 +176,16 @@ namespace pellaNo.Objects
 			isZooming = true;
 		}
 
-		public void SetZoomType(int type)
+		/// <summary>DEFAULT eases toward the goal zoom; USER moves from the starting zoom along the eased curve.</summary>
+		public enum EZOOM_TYPE
 		{
-			this.zoomType = type;
+			DEFAULT,
+			USER
+		}
+
+		public void SetZoomType(EZOOM_TYPE type)
+		{
+			this.zoomType = (int)type;
 		}
 
 		public void SetZoom(float zoom)

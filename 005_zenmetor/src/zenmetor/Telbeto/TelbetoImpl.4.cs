@@ -415,7 +415,7 @@ namespace zenmetor.Telbeto
         /// </summary>
         private void OnConnectedForUpdateEmailPassword(bool success)
         {
-            TelbetoClient.Instance.OnConnectedForGetCurrentUTCTime = null;
+            TelbetoClient.Instance.OnConnectedForUpdateEmailPassword = null;
 
             if (success)
             {
