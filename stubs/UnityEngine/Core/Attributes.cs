@@ -22,5 +22,4 @@ namespace UnityEngine
     public class PropertyAttribute : Attribute { }
 
     public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-
 }

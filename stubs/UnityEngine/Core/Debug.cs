@@ -1,5 +1,5 @@
-// Stand-in for Unity's engine: UnityEngine.Debug - logging to the console (and to the log callbacks that
-// Application.RegisterLogCallback / logMessageReceived register).
+// Stand-in for Unity's engine: UnityEngine.Debug - logging to the console (and to the log callback that
+// Application.RegisterLogCallback registers).
 using System;
 
 namespace UnityEngine
@@ -9,20 +9,17 @@ namespace UnityEngine
         public static bool isDebugBuild { get { return true; } }
 
         public static void Log(object message) { Write(LogType.Log, message, null); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message, null); }
         public static void LogWarning(object message) { Write(LogType.Warning, message, null); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message, null); }
         public static void LogError(object message) { Write(LogType.Error, message, null); }
-        public static void LogError(object message, Object context) { Write(LogType.Error, message, null); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace); }
 
-        static bool s_InCallback;
+        [ThreadStatic] static bool s_InCallback;
 
         static void Write(LogType type, object message, string stackTrace)
         {
             string text = message == null ? "Null" : message.ToString();
             var w = type == LogType.Log ? Console.Out : Console.Error;
-            w.WriteLine(type == LogType.Log ? text : type + ": " + text);
+            w.WriteLine(type == LogType.Log || type == LogType.Exception ? text : type + ": " + text);
             if (stackTrace != null && type == LogType.Exception) w.WriteLine(stackTrace);
             if (s_InCallback) return;
             s_InCallback = true;

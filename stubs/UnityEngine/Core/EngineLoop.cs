@@ -69,7 +69,6 @@ namespace UnityEngine
                 if (mb.m_Running && mb.m_Started && !mb.m_Destroyed) Messages.Call(mb, message);
         }
 
-
         // Input for the next frame: touches, the mouse (button 0), a key released.
         public static void SetTouches(params Touch[] touches) { Input.SetTouches(touches); }
         public static void SetMouse(Vector3 position, bool buttonDown) { Input.SetMouse(position, buttonDown); }

@@ -157,7 +157,5 @@ namespace UnityEngine
             foreach (var go in Lifecycle.AllGameObjects()) if (go.activeInHierarchy && go.m_Tag == tag) list.Add(go);
             return list.ToArray();
         }
-
     }
-
 }

@@ -12,14 +12,7 @@ namespace UnityEngine
         public TouchPhase phase { get; set; }
     }
 
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow, Menu = 319,
-        Mouse0 = 323, Mouse1, Mouse2
-    }
+    public enum KeyCode { None = 0, Escape = 27, R = 114 }
 
     public static class Input
     {

@@ -31,7 +31,7 @@ namespace UnityEngine
                 if (!includeInactive && !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) list.Add(go);
                 foreach (var c in go.m_Components)
-                    if (!c.m_Destroyed && type.IsInstanceOfType(c) && (includeInactive || !(c is Behaviour) || ((Behaviour)c).enabled)) list.Add(c);
+                    if (!c.m_Destroyed && type.IsInstanceOfType(c)) list.Add(c);
             }
             if (typeof(ScriptableObject).IsAssignableFrom(type) || type == typeof(Object))
                 foreach (var so in ScriptableObject.s_Live) if (!so.m_Destroyed && type.IsInstanceOfType(so)) list.Add(so);
@@ -42,9 +42,10 @@ namespace UnityEngine
         {
             if (go.m_Destroyed) return null;
             if (typeof(Transform).IsAssignableFrom(type)) return go.transform;
-            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (t != null && go.GetComponent(t) == null) AddComponent(go, t, messages);
+            if (messages)   // a clone gets its components from the original, required ones among them
+                foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                    foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                        if (t != null && go.GetComponent(t) == null) AddComponent(go, t, messages);
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = go;
             go.m_Components.Add(c);

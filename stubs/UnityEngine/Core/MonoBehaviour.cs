@@ -18,7 +18,7 @@ namespace UnityEngine
         {
             var m = Messages.Find(GetType(), methodName, value != null ? 1 : 0);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            var routine = m.Invoke(this, value != null ? new[] { value } : null) as IEnumerator;
+            var routine = m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null) as IEnumerator;
             return routine == null ? null : Coroutines.Start(this, routine);
         }
 
@@ -27,7 +27,5 @@ namespace UnityEngine
             foreach (var c in m_Coroutines.ToArray()) if (c.m_Routine == routine) Coroutines.Stop(c);
         }
         public void StopAllCoroutines() { foreach (var c in m_Coroutines.ToArray()) Coroutines.Stop(c); }
-
     }
-
 }

@@ -12,7 +12,6 @@ namespace UnityEngine
         string m_Name = "";
         internal bool m_Destroyed;
 
-
         public string name { get { return GetName(); } set { SetName(value); } }
         internal virtual string GetName() { return m_Name; }
         internal virtual void SetName(string value) { m_Name = value ?? ""; }

@@ -23,6 +23,5 @@ namespace UnityEngine
             Messages.Call(so, "Awake");
             Messages.Call(so, "OnEnable");
         }
-
     }
 }
