@@ -3,13 +3,15 @@
 // components and serialized references, StarProjectLoadScene, a Location, the debug console), then runs frames
 // with the Unity stand-in. When the game loads a scene, it creates what that scene needs for the code to go on:
 // in loadlevel the StarLoadLevelTransition, elsewhere a Location. Each line typed on standard input goes to the
-// game's debug console, as its input field hands it on, and the answer is printed. The game logs to the console.
+// game's debug console, as its input field hands it on, and the answer is printed. Debug.Log goes to the console;
+// the game's own logger keeps its lines in the debug console (its dumplog command shows them), as on the device.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -34,17 +36,7 @@ public static class Program
     {
         int port;
         if (!int.TryParse(Environment.GetEnvironmentVariable("REST_SERVER_PORT"), out port)) port = RestServer.Program.DefaultPort;
-        new RestServer.Server(24 * 60).Start(port);
-        // Every other address the code names (config, CDN, geo, receipts) goes to this machine, not outside.
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port, true);
-
-        var scenes = new List<string>(Scenes);
-        using (var lists = JsonDocument.Parse(File.ReadAllBytes(Path.Combine(Application.dataPath, "Resources/GameContent/Lists/lists.json"))))
-            foreach (var s in lists.RootElement.GetProperty("location_info").GetProperty("scene").EnumerateArray()) scenes.Add(s.GetString());
-        EngineLoop.SetBuildScenes(scenes.ToArray());
-        EngineLoop.SceneLoading = CreateScene;
-        CreateScene("loadscene");
-        NetworkManager.Instance.Hostname = "http://127.0.0.1:" + port;
+        Boot(port);
 
         var input = new ConcurrentQueue<string>();
         var reader = new Thread(() => { string line; while ((line = Console.ReadLine()) != null) input.Enqueue(line); });
@@ -56,7 +48,8 @@ public static class Program
         while (!stop && !EngineLoop.QuitRequested)
         {
             string line;
-            while (input.TryDequeue(out line)) Console.WriteLine("> " + Submit(line));
+            // The console takes input once the game shows a location, as a player types when it shows.
+            while (Application.loadedLevelName != "loadscene" && !gtGameManager.instance.inTransition() && input.TryDequeue(out line)) Console.WriteLine("> " + Submit(line));
             EngineLoop.Frame();
             Thread.Sleep(15);
         }
@@ -64,72 +57,118 @@ public static class Program
         return 0;
     }
 
+    // The stand-in servers started and the game pointed at them; the first scene's objects created.
+    public static void Boot(int port)
+    {
+        new RestServer.Server(24 * 60).Start(port);
+        // Every other address the code names (config, CDN, geo, receipts) goes to this machine, not outside.
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port, true);
+
+        var scenes = new List<string>(Scenes);
+        using (var lists = JsonDocument.Parse(File.ReadAllBytes(Path.Combine(Application.dataPath, "Resources/GameContent/Lists/lists.json"))))
+            foreach (var s in lists.RootElement.GetProperty("location_info").GetProperty("scene").EnumerateArray()) scenes.Add(s.GetString());
+        EngineLoop.SetBuildScenes(scenes.ToArray());
+        EngineLoop.SceneLoading = CreateScene;
+        CreateScene("loadscene");
+        NetworkManager.Instance.Hostname = "http://127.0.0.1:" + port;
+    }
+
     // What a scene holds, as far as the code needs it.
     static void CreateScene(string scene)
     {
+        Console.WriteLine("[start] scene " + scene);
         if (scene == "loadlevel")
         {
-            new GameObject("LoadLevel").AddComponent<StarLoadLevelTransition>();
+            Make("LoadLevel", typeof(StarLoadLevelTransition)).SetActive(true);
             return;
         }
         if (scene != "loadscene")
         {
-            new GameObject("Location").AddComponent<Location>();
+            Make("Location", typeof(Location)).SetActive(true);
             return;
         }
-        new GameObject("Main Camera", typeof(Camera)).tag = "MainCamera";
+        var camera = Make("Main Camera", typeof(Camera));
+        camera.tag = "MainCamera";
+        camera.SetActive(true);
 
-        var manager = new GameObject("StarGameManager");
-        manager.SetActive(false);
-        var game = manager.AddComponent<StarGameManager>();
-        foreach (var t in new[] { typeof(StarPlayerInfo), typeof(StarNPCManager), typeof(StarContactManager), typeof(StarNPCPrefabManager),
-            typeof(StarInputHandler), typeof(StarMusicManager), typeof(StarSFXManager), typeof(StarEvergreenManager),
+        var manager = Make("StarGameManager", typeof(StarGameManager), typeof(StarPlayerInfo), typeof(StarNPCManager), typeof(StarContactManager),
+            typeof(StarNPCPrefabManager), typeof(StarInputHandler), typeof(StarMusicManager), typeof(StarSFXManager), typeof(StarEvergreenManager),
             typeof(StarNotificationManager), typeof(StarIAPValidator), typeof(StarFTUEGuide), typeof(StarFacebookManager),
             typeof(StarNoticeProcess), typeof(HelpShiftHandler), typeof(StarVideoAds), typeof(StarInterstitialAds),
-            typeof(StarObjectPool), typeof(StarSharedAssetLoader) })
-            manager.AddComponent(t);
+            typeof(StarObjectPool), typeof(StarSharedAssetLoader));
+        var game = manager.GetComponent<StarGameManager>();
         game.m_Player = manager.GetComponent<StarPlayerInfo>();
-        game.primaryLoadBuffer = new BufferInfo();
-        game.secondaryLoadBuffer = new BufferInfo();
-        game.serializationBuffer = new BufferInfo();
-        game.transitionInfo = new gtGameManager.STransitionInfo { transitionObject = TransitionPrefab() };
-        game.questImporter = Prefab<QuestImporter>();
-        game.taskManager = Prefab<gtTaskManager>();
-        game.projectManager = Prefab<ProjectManager>();
-        game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(), Prefab<gtRewardManager>(),
-            Prefab<StarDialogManager>(), Prefab<StarConsumableManager>(), Prefab<StarMasteryManager>() };
+        game.currencyTypes = new[] { "cash", "prem" };
+        game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" } };
+        game.transitionInfo.transitionObject = TransitionPrefab();
+        game.questImporter = Prefab<QuestImporter>(null);
+        game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
+        game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
+        game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
+            Prefab<gtRewardManager>(r => r.rewardObjectPrefabs = new[] { Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)),
+                Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)) }),
+            Prefab<StarDialogManager>(null), Prefab<StarConsumableManager>(null), Prefab<StarMasteryManager>(null) };
         manager.SetActive(true);
 
-        var load = new GameObject("LoadScene");
-        load.SetActive(false);
-        var loadScene = load.AddComponent<StarProjectLoadScene>();
+        var load = Make("LoadScene", typeof(StarProjectLoadScene));
+        var loadScene = load.GetComponent<StarProjectLoadScene>();
         loadScene.FirstScene = FirstScene;
         loadScene.loadingText = Child<Text>(load, "LoadingText");
         loadScene.tipText = Child<Text>(load, "TipText");
         load.SetActive(true);
+        Make("Location", typeof(Location)).SetActive(true);
 
-        new GameObject("Location").AddComponent<Location>();
-
-        if (s_Console == null)
+        // The debug console sits under the game manager, where the manager puts its debug hud.
+        if (!s_Console)
         {
-            var console = new GameObject("DebugConsole");
-            console.SetActive(false);
-            s_Console = console.AddComponent<DebugHud>();
-            s_Console.keepOnSceneChange = true;
+            var console = Make("DebugConsole", typeof(RectTransform), typeof(Canvas), typeof(gtCanvas), typeof(DebugHud));
+            console.transform.SetParent(manager.transform);
+            s_Console = console.GetComponent<DebugHud>();
             s_Console.inputField = Child<InputField>(console, "Input");
-            var output = gtUIText.CreateUIText("Output");
-            output.transform.SetParent(console.transform);
-            s_Console.outputText = output;
+            s_Console.outputText = gtUIText.CreateUIText("Output");
+            s_Console.outputText.transform.SetParent(console.transform);
             console.SetActive(true);
             s_Console.SetActive();
         }
     }
 
+    // An object of the scene, inactive until the caller has set its references: its scripts' serialized fields
+    // are as Unity's serializer leaves them.
+    static GameObject Make(string name, params Type[] scripts)
+    {
+        var go = new GameObject(name);
+        go.SetActive(false);
+        foreach (var t in scripts)
+        {
+            var c = go.AddComponent(t);
+            if (t.Assembly != typeof(GameObject).Assembly) Serialized(c, 0);
+        }
+        return go;
+    }
+
+    // No serialized string, array, list or [Serializable] class field is null.
+    static void Serialized(object o, int depth)
+    {
+        foreach (var f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            var t = f.FieldType;
+            if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(o) != null) continue;
+            object v = null;
+            if (t == typeof(string)) v = string.Empty;
+            else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
+            else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
+            else if (t.IsClass && t.IsSerializable && !t.IsAbstract && depth < 7 && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t))
+                Serialized(v = Activator.CreateInstance(t), depth + 1);
+            if (v != null) f.SetValue(o, v);
+        }
+    }
+
     // A line typed on the console's input field, submitted; the answer is what the console shows for it.
-    static string Submit(string line)
+    public static string Submit(string line)
     {
         s_Console.inputField.text = line;
-        s_Console.OnSubmit_Click();
+        try { s_Console.OnSubmit_Click(); }
+        catch (Exception e) { Debug.LogException(e); }
         string shown = s_Console.outputText.text.text;
         int end = shown.IndexOf("\n<b><<</b> " + line, StringComparison.Ordinal);
         return Regex.Replace(end < 0 ? shown : shown.Substring(0, end), "<[^>]*>", string.Empty);
@@ -143,14 +182,30 @@ public static class Program
     }
 
     // A prefab holding one component, as the manager's inspector references hold them.
-    static T Prefab<T>() where T : Component
+    static T Prefab<T>(Action<T> serialized, params Type[] with) where T : Component
     {
-        var go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
+        var go = Make(typeof(T).Name, with);
         var c = go.AddComponent<T>();
+        Serialized(c, 0);
+        if (serialized != null) serialized(c);
+        Blank(c);
         EngineLoop.AddAsset("Prefabs/" + typeof(T).Name, go);
         go.SetActive(true);
         return c;
+    }
+
+    // The prefab's references to engine objects (texts, images, buttons, child objects) point at blank children.
+    static void Blank(Component c)
+    {
+        foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+        {
+            var t = f.FieldType;
+            if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.GetValue(c) != null || t.IsAbstract
+                || t.Assembly != typeof(GameObject).Assembly || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
+            var go = new GameObject(f.Name, typeof(RectTransform));
+            go.transform.SetParent(c.transform);
+            f.SetValue(c, t == typeof(GameObject) ? (object)go : (go.GetComponent(t) ?? go.AddComponent(t)));
+        }
     }
 
     // The fade: a canvas with a full-screen image and a loading marker.
