@@ -470,10 +470,13 @@ public class StarProtoBufSerialization : MonoBehaviour
         {
             using (CryptoStream decrypt = new CryptoStream(encryptedStream, StarGameManager.Instance.tdes.CreateDecryptor(), CryptoStreamMode.Read))
             {
-                decrypt.Read(compressedData, 0, compressedData.Length);
+                // A read may return part of the data: read until the stream ends, and keep only the decrypted bytes.
+                int read = 0, count;
+                while ((count = decrypt.Read(compressedData, read, compressedData.Length - read)) > 0)
+                    read += count;
+                encryptedData = new byte[read];
+                Array.Copy(compressedData, encryptedData, read);
             }
-
-            encryptedData = encryptedStream.ToArray();
         }
 
         // decompress
