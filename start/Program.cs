@@ -84,6 +84,21 @@ public static class Program
         }
         if (scene != "loadscene")
         {
+            // A location: its camera, its HUD canvas with the windows the game reaches there, and the Location.
+            var sceneCamera = Make("Main Camera", typeof(Camera), typeof(SceneCamera));
+            sceneCamera.tag = "MainCamera";
+            sceneCamera.SetActive(true);
+            var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera));
+            foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete) })
+            {
+                var go = Make(window.Name, typeof(RectTransform), typeof(Animator));
+                var component = go.AddComponent(window);
+                Serialized(component, 0);
+                Blank(component, 0);
+                go.transform.SetParent(hud.transform);
+                go.SetActive(true);
+            }
+            hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
         }
@@ -105,9 +120,9 @@ public static class Program
         game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
-            Prefab<gtRewardManager>(r => r.rewardObjectPrefabs = new[] { Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)),
+            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)),
                 Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)) }),
-            Prefab<StarDialogManager>(null), Prefab<StarConsumableManager>(null), Prefab<StarMasteryManager>(null) };
+            Prefab<StarDialogManager>(null, typeof(StarInputBlocker), typeof(Animator)), Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
         manager.SetActive(true);
 
         var load = Make("LoadScene", typeof(StarProjectLoadScene));
@@ -157,7 +172,7 @@ public static class Program
             if (t == typeof(string)) v = string.Empty;
             else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
             else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-            else if (t.IsClass && t.IsSerializable && !t.IsAbstract && depth < 7 && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t))
+            else if (t.IsClass && t.IsSerializable && !t.IsAbstract && !typeof(Component).IsAssignableFrom(t) && depth < 7 && t.GetConstructor(Type.EmptyTypes) != null && !typeof(Delegate).IsAssignableFrom(t))
                 Serialized(v = Activator.CreateInstance(t), depth + 1);
             if (v != null) f.SetValue(o, v);
         }
@@ -194,17 +209,29 @@ public static class Program
         return c;
     }
 
-    // The prefab's references to engine objects (texts, images, buttons, child objects) point at blank children.
-    static void Blank(Component c)
+    // The prefab's references to engine objects (texts, images, buttons, child objects) point at blank children; a
+    // window's (depth 0 and on) also its widgets, the game's own components, two levels down.
+    static void Blank(Component c, int depth = -1)
     {
         foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {
             var t = f.FieldType;
+            bool widget = depth >= 0 && depth < 2 && t.Assembly == typeof(StarGameManager).Assembly;
             if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.GetValue(c) != null || t.IsAbstract
-                || t.Assembly != typeof(GameObject).Assembly || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
+                || (t.Assembly != typeof(GameObject).Assembly && !widget) || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
             var go = new GameObject(f.Name, typeof(RectTransform));
             go.transform.SetParent(c.transform);
-            f.SetValue(c, t == typeof(GameObject) ? (object)go : (go.GetComponent(t) ?? go.AddComponent(t)));
+            // The framework's wrappers sit beside the engine widget they wrap.
+            if (typeof(gtUIText).IsAssignableFrom(t)) go.AddComponent<Text>();
+            else if (typeof(gtImage).IsAssignableFrom(t)) go.AddComponent<Image>();
+            else if (typeof(gtButton).IsAssignableFrom(t)) go.AddComponent<Button>();
+            var value = t == typeof(GameObject) ? (object)go : (go.GetComponent(t) ?? go.AddComponent(t));
+            if (widget)
+            {
+                Serialized(value, 0);
+                Blank((Component)value, depth + 1);
+            }
+            f.SetValue(c, value);
         }
     }
 

@@ -517,6 +517,9 @@ foreach(var item in parameters)
 				case global::AppProtos.SourceType.FOLLOWUP:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
+				case global::AppProtos.SourceType.DEFAULT:
+					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+					break;
 				default:
 					global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, source);
 					break;
@@ -610,6 +613,9 @@ foreach(var item in parameters)
 							break;
 						case 2:
 							source = global::AppProtos.SourceType.FOLLOWUP;
+							break;
+						case 3:
+							source = global::AppProtos.SourceType.DEFAULT;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);

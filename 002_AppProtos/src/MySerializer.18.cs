@@ -69,6 +69,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             {
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             }
+            else if(System.Enum.IsDefined(typeof(AppProtos.SourceType), sourceValue))
+            {
+                ProtoBuf.ProtoWriter.WriteInt32((int)sourceValue, writer);
+            }
             else
             {
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)sourceValue);
@@ -249,6 +253,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 else if(number == 2)
                 {
                     source = AppProtos.SourceType.FOLLOWUP;
+                }
+                else if(System.Enum.IsDefined(typeof(AppProtos.SourceType), number))
+                {
+                    source = (AppProtos.SourceType)number;
                 }
                 else
                 {
@@ -448,6 +456,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
             {
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             }
+            else if(System.Enum.IsDefined(typeof(AppProtos.SourceType), sourceValue))
+            {
+                ProtoBuf.ProtoWriter.WriteInt32((int)sourceValue, writer);
+            }
             else
             {
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)sourceValue);
@@ -632,6 +644,10 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 else if(number == 2)
                 {
                     source = AppProtos.SourceType.FOLLOWUP;
+                }
+                else if(System.Enum.IsDefined(typeof(AppProtos.SourceType), number))
+                {
+                    source = (AppProtos.SourceType)number;
                 }
                 else
                 {

@@ -77,6 +77,8 @@ public class AAdsManager
         VideoAds.Init();
         VideoAds.RewardsReceived += Instance.OnVideoAdsReward;
         VideoAds.PlacementStatusChanged += Instance.OnVideoAdStatusChanged;
+        // The rewarded video module the offers window asks; this build holds no video ad provider for it.
+        Zenmetor.VideoAds.VideoAds.Init(new Zenmetor.VideoAds.IProvider[0]);
 
         MoPub.Init();
     }

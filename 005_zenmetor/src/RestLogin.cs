@@ -116,7 +116,8 @@ public class RestLogin : NetworkRestCall
             NetworkManager.Instance.ValidatePayloadSecurity(PayloadReply.payloadSecurity);
 
             if (_failure != null && _payloadReply.error != null && _payloadReply.error.message != Error.ErrorMessage.UPGRADE_AVAILABLE_EXCEPTION
-                                    && _payloadReply.error.message != Error.ErrorMessage.OPERATION_IN_PROGRESS_EXCEPTION)
+                                    && _payloadReply.error.message != Error.ErrorMessage.OPERATION_IN_PROGRESS_EXCEPTION
+                                    && _payloadReply.error.message != Error.ErrorMessage.MultipleAccountsToMerge)
             {
                 _failure(_payloadReply.error, _wwwRequest.error);
             }

@@ -159,9 +159,9 @@ public class StarHudInboxMessageListEntry : gtUIObject
 					invite.AckMessage( AppProtos.AckEntry.AckType.ACCEPTED, RemoveEntryFromScrollList);
 				}
 			}
-			else if (invite.SourceType == AppProtos.SourceType.kNpc)
+			else
 			{
-				// npcs only have one button and is always an accept
+				// npcs, friend codes and the other invites only have one button and is always an accept
 				invite.AckMessage(AppProtos.AckEntry.AckType.ACCEPTED, RemoveEntryFromScrollList);
 			}
 		}

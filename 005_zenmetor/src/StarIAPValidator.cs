@@ -656,7 +656,7 @@ public class StarIAPValidator : MonoBehaviour
 		{
 			InitIAP();
 		}
-		AIAPManager.Instance.RequestPurchase(productID, ItemType.SUBS, null);
+		AIAPManager.Instance.RequestPurchase(productID, ItemType.InApp, null);
 		IAPTransactionProcessing = true;
 		onIAPProcessed = onComplete;
         gtStaticComponent<StarDialogManager>.Instance.SetupOkayDialog(gtVariableTable.GetString(LocKeys.IAPProcessingHeader), gtVariableTable.GetString(LocKeys.IAPProcessingBody), -1, -1.0f, "generic");

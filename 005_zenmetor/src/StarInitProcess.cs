@@ -24,7 +24,8 @@ public class StarInitProcess
     private static void SuccessInit( RestInit restInit )
     {
         NetworkManager.Instance.gameDataUrl = restInit.PayloadReply.gamedataURL;
-        NetworkManager.Instance.gameDataUrl = "https://cdn.gamedata.example";
+        if (string.IsNullOrEmpty(NetworkManager.Instance.gameDataUrl))
+            NetworkManager.Instance.gameDataUrl = "https://cdn.gamedata.example";
         StarGameManager.Instance.appUrl = restInit.PayloadReply.appURL;
         gtHelpers.SetServerTime(restInit.PayloadReply.serverTime);
 

@@ -9,6 +9,8 @@
  * Start: `dotnet run --project stubs/RestServer [-- --port N]`, or the REST_SERVER_PORT variable
  * (default 8085); the game's host is then http://127.0.0.1:<port>. REST_SERVER_BRACKET_MINUTES sets
  * how long a leaderboard bracket runs (default a day). In-process: new Server(minutes).Start(port).
+ * It also serves the game's data files (manifests and bundles) as its CDN: GET /files/<path> from the
+ * folder that REST_SERVER_FILES names, the address init gives as gamedataURL.
  */
 using System;
 using System.Collections;
@@ -88,6 +90,7 @@ namespace RestServer
 		readonly Dictionary<string, Func<byte[], object>> routes = new Dictionary<string, Func<byte[], object>>();
 		readonly List<Account> accounts = new List<Account>();
 		HttpListener listener;
+		string filesUrl;
 		int lastId;
 
 		static long Now
@@ -99,7 +102,7 @@ namespace RestServer
 		{
 			bracketMs = bracketMinutes * 60000L;
 			// The APK checksum in the request is not judged: the stand-in holds no list of genuine builds.
-			On<InitRequest>("init", q => new InitResponse { serverTime = Now });
+			On<InitRequest>("init", q => new InitResponse { serverTime = Now, gamedataURL = filesUrl });
 			On<LoginRequest>("login", Login);
 			On<MergeRequest>("merge", Merge);
 			On<SyncRequest>("sync", Sync);
@@ -136,6 +139,7 @@ namespace RestServer
 		{
 			listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			filesUrl = "http://127.0.0.1:" + port + "/files";
 			listener.Start();
 			Thread thread = new Thread(() =>
 			{
@@ -162,6 +166,18 @@ namespace RestServer
 			MemoryStream body = new MemoryStream();
 			context.Request.InputStream.CopyTo(body);
 			string path = context.Request.Url.AbsolutePath;
+			// The game's data server (CDN): GET /files/<path> answers with the file at <path> in the folder that
+			// REST_SERVER_FILES names; init hands the game this address as its gamedataURL.
+			string files = System.Environment.GetEnvironmentVariable("REST_SERVER_FILES");
+			if (context.Request.HttpMethod == "GET" && path.StartsWith("/files/", StringComparison.Ordinal))
+			{
+				string file = string.IsNullOrEmpty(files) ? null : Path.Combine(files, Uri.UnescapeDataString(path.Substring(7)));
+				byte[] data = file != null && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
+				context.Response.StatusCode = file != null && File.Exists(file) ? 200 : 404;
+				context.Response.OutputStream.Write(data, 0, data.Length);
+				context.Response.Close();
+				return;
+			}
 			int at = path.LastIndexOf("/api/", StringComparison.Ordinal);
 			string cmd = at < 0 ? string.Empty : path.Substring(at + 5);
 			Func<byte[], object> route;
@@ -275,8 +291,12 @@ namespace RestServer
 
 		LoginResponse Login(LoginRequest q)
 		{
-			Account account = string.IsNullOrEmpty(q.id) ? Find(a => !string.IsNullOrEmpty(q.unityId) && a.UnityId == q.unityId) : Find(a => a.LoginId == q.id);
+			Account device = string.IsNullOrEmpty(q.id) && !string.IsNullOrEmpty(q.unityId) ? Find(a => a.UnityId == q.unityId) : null;
+			Account account = string.IsNullOrEmpty(q.id) ? (q.mergeDeviceAccount ? device : null) : Find(a => a.LoginId == q.id);
 			Account social = string.IsNullOrEmpty(q.facebookId) ? null : Find(a => a.FacebookId == q.facebookId);
+			// The account to offer for a merge: the one the social id belongs to, or else, for a login with no id
+			// that does not take over the device's account, that account.
+			Account other = social ?? (string.IsNullOrEmpty(q.id) ? device : null);
 			account = account ?? social;
 			bool created = account == null;
 			if (created)
@@ -292,10 +312,10 @@ namespace RestServer
 			account.SessionKey = Guid.NewGuid().ToString("N");
 			LoginResponse reply = new LoginResponse { payloadSecurity = Security(account), status = created ? LoginResponse.Status.NewUserCreated : LoginResponse.Status.ExistingUserFound };
 			reply.users.Add(account.User);
-			if (social != null && social != account)
+			if (other != null && other != account)
 			{
-				// The social id belongs to another account: the game asks which one to keep (merge).
-				reply.users.Add(social.User);
+				// The social id or the device belongs to another account: the game asks which one to keep (merge).
+				reply.users.Add(other.User);
 				reply.error = new Error { message = Error.ErrorMessage.MultipleAccountsToMerge };
 			}
 			return reply;

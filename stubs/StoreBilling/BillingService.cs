@@ -1,7 +1,8 @@
 // Stand-in for the app store's billing service (Google Play billing) under the game's AInAppPurchase
 // facade. It answers unpaid: no item is on sale, a purchase is not granted and nothing is owned,
 // and there is no store app to rate the game in. Only code among the tests may set it to paid
-// (SetPaidForTests); then a purchase is granted and owned until it is consumed.
+// (SetPaidForTests); then the items asked about are on sale, and a purchase is granted and owned
+// until it is consumed.
 using System.Collections.Generic;
 
 namespace StoreBilling
@@ -36,9 +37,14 @@ namespace StoreBilling
             paid = value;
         }
 
+        // Unpaid, nothing is on sale; paid (tests), each asked item is, at no stated price.
         public static IList<StoreItem> GetItems(IList<string> skus)
         {
-            return new List<StoreItem>();
+            var items = new List<StoreItem>();
+            if (paid)
+                foreach (string sku in skus)
+                    items.Add(new StoreItem { Sku = sku, Title = sku, Description = string.Empty, Price = string.Empty, CurrencyCode = string.Empty });
+            return items;
         }
 
         public static Purchase Buy(string sku, string type, string developerPayload)

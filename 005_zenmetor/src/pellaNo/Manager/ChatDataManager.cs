@@ -451,7 +451,9 @@ namespace pellaNo.Manager
 		protected override void Cleanup()
 		{
 			this.m_chatTrees.Clear();
-			this.m_saveData.m_activeChatTrees.Clear();
+			// Init leaves m_saveData unset when no trees were registered.
+			if (this.m_saveData != null)
+				this.m_saveData.m_activeChatTrees.Clear();
 			base.Cleanup();
 		}
 

@@ -133,8 +133,9 @@ namespace Zenmetor.Plugins.AInAppPurchase
 			}
 			else
 			{
+				// Not paid: the buyer left the store's payment without paying.
 				var args = new ReceiptReceivedEventArgs { Sku = sku, ResponseOrigin = ResponseOrigin.Purchased, Status = ResponseStatus.Error };
-				PluginCallbacks.Post(() => Raise(PurchaseFailed, args));
+				PluginCallbacks.Post(() => Raise(PurchaseCancelled, args));
 			}
 		}
 

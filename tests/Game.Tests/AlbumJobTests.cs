@@ -1,0 +1,390 @@
+// The album jobs, each through the game's own classes on the booted game and the REST stand-in: publishing a song
+// album, the cover editor, song sales, the album feed and its votes, the leaderboards with their reward tiers, and
+// the vote messages a sync brings. The scenes' screens and the album prefabs, which the stand-in has no scene files
+// for, are built here as blank objects.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
+using AppProtos;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("game")]
+    public class AlbumJobTests
+    {
+        readonly GameFixture game;
+
+        public AlbumJobTests(GameFixture fixture)
+        {
+            game = fixture;
+        }
+
+        // Another player on the same server, as the game on another device speaks to it.
+        class OtherPlayer
+        {
+            static readonly HttpClient http = new HttpClient();
+            readonly MySerializer serializer = new MySerializer();
+            public PayloadSecurity Security;
+
+            public OtherPlayer(string device)
+            {
+                Call<LoginResponse>("login", new LoginRequest { unityId = device }, true);
+            }
+
+            public T Call<T>(string cmd, object request, bool hashed = false)
+            {
+                var body = new MemoryStream();
+                var security = request.GetType().GetProperty("payloadSecurity");
+                if (Security != null && security != null) security.SetValue(request, Security);
+                serializer.Serialize(body, request);
+                var message = new HttpRequestMessage(HttpMethod.Post, NetworkManager.Instance.Hostname + "/api/" + cmd) { Content = new ByteArrayContent(body.ToArray()) };
+                string key = (Security == null ? string.Empty : Security.sessionKey) + "YOUR_PAYLOAD_KEY";
+                if (hashed) message.Headers.Add("hash", Convert.ToHexString(MD5.HashData(body.ToArray().Concat(Encoding.UTF8.GetBytes(key)).ToArray())));
+                var reply = http.Send(message);
+                Assert.True(reply.IsSuccessStatusCode, cmd + " refused");
+                var answer = (T)serializer.Deserialize(reply.Content.ReadAsStream(), null, typeof(T));
+                Security = (PayloadSecurity)typeof(T).GetProperty("payloadSecurity").GetValue(answer);
+                return answer;
+            }
+
+            // A published album with the default cover, broadcast to the other players.
+            public Album Publish(string songName, int bracketWeight = 0)
+            {
+                var album = new Album { songName = songName, genre = "pop", baseSales = 40, bracketWeight = bracketWeight };
+                album.content.Add(StarAlbumEditor.ConvertAlbumCoverToByteArray(StarAlbumEditor.GenerateDefaultAlbum()));
+                var upsert = new UpsertAlbumsRequest();
+                upsert.albums.Add(album);
+                album = Call<UpsertAlbumsResponse>("upsertalbums", upsert).albums[0];
+                var publish = new PublishAlbumsRequest();
+                publish.albums.Add(album);
+                album = Call<PublishAlbumsResponse>("publishalbums", publish).albums[0];
+                var notice = new NotificationRequest();
+                var broadcast = new NotificationUserAlbumBroadcast { title = songName };
+                broadcast.albumIds.Add(album.id);
+                notice.notificationUserAlbumBroadcasts.Add(broadcast);
+                Call<NotificationResponse>("notice", notice);
+                return album;
+            }
+
+            public LeaderboardEntry Rank(Album album)
+            {
+                var request = new RankLeaderboardRequest();
+                var rank = new RankLeaderboard { key = album.bracketKey };
+                rank.albumIds.Add(album.id);
+                request.rankLeaderboard.Add(rank);
+                return Call<RankLeaderboardResponse>("albumrank", request).rankLeaderboardList[0].leaderboardEntries[0];
+            }
+        }
+
+        // The game goes to a scene; the scene, as the stand-in creates it, also holds what build makes.
+        void OpenScene(string scene, Action build, Action open = null)
+        {
+            var creates = EngineLoop.SceneLoading;
+            EngineLoop.SceneLoading = name => { creates(name); if (name == scene) build(); };
+            try
+            {
+                if (open != null) open();
+                else pellaNo.Manager.gtGameManager.StartSceneTransition(scene);
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == scene && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20), "no " + scene);
+            }
+            finally
+            {
+                EngineLoop.SceneLoading = creates;
+            }
+        }
+
+        // A screen of a scene: its texts, buttons, images, panels and the game's widgets are blank objects under it.
+        static T Screen<T>(string name) where T : Component
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.SetActive(false);
+            var screen = go.AddComponent<T>();
+            Fill(screen, 0);
+            go.SetActive(true);
+            return screen;
+        }
+
+        static void Fill(Component screen, int depth)
+        {
+            var go = screen.gameObject;
+            foreach (var f in screen.GetType().GetFields().Where(f => f.GetValue(screen) == null))
+            {
+                var t = f.FieldType;
+                if (t == typeof(GameObject)) f.SetValue(screen, Child(go, f.Name, typeof(Image), typeof(pellaNo.UI.gtImage)));
+                else if (t == typeof(RawImage)) f.SetValue(screen, Child(go, f.Name, typeof(RawImage), typeof(pellaNo.UI.gtImage)).GetComponent<RawImage>());
+                else if (t == typeof(Text) || t == typeof(Button) || t == typeof(Image)) f.SetValue(screen, Child(go, f.Name, t).GetComponent(t));
+                else if (t == typeof(Transform) || t == typeof(RectTransform)) f.SetValue(screen, Child(go, f.Name).transform);
+                else if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly == typeof(StarAlbumFeed).Assembly && depth < 2)
+                {
+                    var child = Child(go, f.Name, t).GetComponent(t);
+                    Fill(child, depth + 1);
+                    f.SetValue(screen, child);
+                }
+            }
+        }
+
+        // The scene objects the album screens hold: the album renderer prefab (renderer, editor, spine renderer)
+        // and the layer prefabs the editor instantiates.
+        static void AlbumPrefabs()
+        {
+            if (Resources.Load<GameObject>("RenderTextures/AlbumRenderer") != null) return;
+            Prefab("Prefabs/Albums/AlbumBackground", typeof(Image), typeof(StarAlbumBackground));
+            Prefab("Prefabs/Albums/AlbumCharacter", typeof(RawImage), typeof(StarAlbumCharacter));
+            Prefab("Prefabs/Albums/AlbumSticker", typeof(Image), typeof(StarAlbumSticker));
+            new GameObject("Text", typeof(RectTransform), typeof(Text)).transform.SetParent(Prefab("Prefabs/Albums/AlbumText", typeof(StarAlbumText)).transform);
+            var go = new GameObject("AlbumRenderer", typeof(RectTransform));
+            go.SetActive(false);
+            var texture = go.AddComponent<TextureRenderer>();
+            texture.resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture() } }).ToArray();
+            var editor = go.AddComponent<StarAlbumEditor>();
+            var spine = new GameObject("Spine", typeof(Camera), typeof(StarSpineRenderer));
+            spine.transform.SetParent(go.transform);
+            spine.GetComponent<StarSpineRenderer>().spineCamera = spine.GetComponent<Camera>();
+            spine.GetComponent<StarSpineRenderer>().spineAnchor = spine.GetComponent<StarSpineRenderer>().offscreenAnchor = spine.transform;
+            var canvas = new GameObject("AlbumCanvas", typeof(RectTransform), typeof(Canvas), typeof(Camera));
+            canvas.transform.SetParent(go.transform);
+            editor.albumTfm = canvas.transform;
+            var renderer = go.AddComponent<StarAlbumRenderer>();
+            renderer.albumCanvas = canvas.GetComponent<Canvas>();
+            renderer.albumCamera = canvas.GetComponent<Camera>();
+            renderer.spineRenderer = spine.GetComponent<StarSpineRenderer>();
+            renderer.mainDisplayImage = Child(go, "MainDisplay", typeof(RawImage)).GetComponent<RawImage>();
+            EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
+            go.SetActive(true);
+        }
+
+        static GameObject Prefab(string path, params Type[] components)
+        {
+            var go = new GameObject(path.Substring(path.LastIndexOf('/') + 1), typeof(RectTransform));
+            go.SetActive(false);
+            foreach (var t in components) go.AddComponent(t);
+            EngineLoop.AddAsset(path, go);
+            go.SetActive(true);
+            return go;
+        }
+
+        static GameObject Child(GameObject parent, string name, params Type[] components)
+        {
+            var go = new GameObject(name, new[] { typeof(RectTransform) }.Concat(components).ToArray());
+            go.transform.SetParent(parent.transform);
+            return go;
+        }
+
+        // The song creation window of a recording location's hud.
+        static StarSongCreationPopup SongPopup()
+        {
+            var hud = new GameObject("SongCreateHudObject", typeof(RectTransform));
+            hud.SetActive(false);
+            var popup = hud.AddComponent<StarSongCreationPopup>();
+            popup.m_Window = Child(hud, "Window");
+            popup.m_CoverSelectionWindow = Child(hud, "CoverSelection");
+            popup.m_SongNameField = Child(hud, "SongName", typeof(Text), typeof(InputField), typeof(StarStringManagerText));
+            popup.m_DescriptorList1 = Child(hud, "Descriptors1", typeof(StarSongDescriptorList)).GetComponent<StarSongDescriptorList>();
+            popup.m_DescriptorList2 = Child(hud, "Descriptors2", typeof(StarSongDescriptorList)).GetComponent<StarSongDescriptorList>();
+            // The genre wheels are left still: the song keeps the genres they show.
+            popup.m_DescriptorList1.gameObject.SetActive(false);
+            popup.m_DescriptorList2.gameObject.SetActive(false);
+            popup.m_AlbumImage = Child(hud, "Cover", typeof(RawImage)).GetComponent<RawImage>();
+            popup.m_SongNamePreview = Child(hud, "NamePreview", typeof(Text)).GetComponent<Text>();
+            popup.m_SongGenrePreview = Child(hud, "GenrePreview", typeof(Text)).GetComponent<Text>();
+            hud.SetActive(true);
+            return popup;
+        }
+
+        // A new song named, given a cover and published, as the recording job's song window does it.
+        StarPlayerInfo.SongInfo PublishSong(string name)
+        {
+            AlbumPrefabs();
+            StarPlayerInfo.Instance.AddNewSong();
+            var popup = SongPopup();
+            popup.m_SongNameField.GetComponent<Text>().text = name;
+            popup.NextButton();
+            popup.DoneButton();
+            var song = StarPlayerInfo.Instance.GetCurrentSong();
+            Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
+            UnityEngine.Object.Destroy(popup.gameObject);
+            return song;
+        }
+
+        // The server's copy of an album, through the game's own request.
+        Album FindAlbum(string albumId)
+        {
+            RestFindAlbums found = null;
+            StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(new RestFindAlbums(new List<string> { albumId }, r => found = r, e => { })));
+            Assert.True(game.RunUntil(() => found != null, 10), "findalbums failed");
+            return found.PayloadReply.albums.Single();
+        }
+
+        [Fact]
+        public void PublishSongAlbum()
+        {
+            var song = PublishSong("Night Drive");
+            var album = FindAlbum(song.m_AlbumID);
+            Assert.Equal("Night Drive", album.songName);
+            Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
+            Assert.Equal(song.m_BracketKey, album.bracketKey);
+            Assert.NotEqual(0, album.datePublished);
+            Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
+        }
+    
+        // The album feed scene: the feed screen and its album renderer.
+        static StarAlbumFeed FeedScreen()
+        {
+            AlbumPrefabs();
+            StarAlbumRenderer.CreateAsChildOfGameManager();
+            return Screen<StarAlbumFeed>("AlbumFeed");
+        }
+
+        // Waits for the feed to show the named song, skipping the albums queued before it.
+        void ShowSong(StarAlbumFeed feed, string name)
+        {
+            Assert.True(game.RunUntil(() =>
+            {
+                if (!feed.likeButton.interactable) return false;
+                if (feed.songName.text == name) return true;
+                feed.OnSkipButtonClicked();
+                return false;
+            }, 30), name + " not shown");
+        }
+
+        [Fact]
+        public void AlbumFeedVotes()
+        {
+            var friend = new OtherPlayer("feed-friend");
+            var album = friend.Publish("Feed Song");
+            var userInfo = NetworkManager.Instance.userInfo;
+            StarGameManager.Instance.DemandSave(true);
+            Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(album.id) != null, 20), "broadcast not received");
+            StarAlbumFeed feed = null;
+            OpenScene("album_feed", () => feed = FeedScreen());
+            ShowSong(feed, "Feed Song");
+            feed.OnLikeButtonClicked();
+            Assert.True(game.RunUntil(() => friend.Rank(album).voteCounter == 1 && userInfo.FindAlbumFeedMessage(album.id) == null, 20), "vote not counted");
+
+            // The acknowledged broadcast does not come back; a second vote, on the album shared again, counts once.
+            StarGameManager.Instance.DemandSave(true);
+            Assert.False(game.RunUntil(() => userInfo.FindAlbumFeedMessage(album.id) != null, 2));
+            OpenScene("album_feed", () => feed = FeedScreen(), () => StarDeepLinkController.HandleCoverFeedDeepLink(album.id));
+            ShowSong(feed, "Feed Song");
+            feed.OnPromoteButtonClicked();
+            Assert.True(game.RunUntil(() => !feed.likeButton.interactable && !StarNoticeProcess.InProgress, 20));
+            var sync = friend.Call<SyncResponse>("sync", new SyncRequest(), true);
+            Assert.Contains(sync.notificationUserAlbumBroadcasts, b => b.albumIds.Contains(album.id) && b.senderId == NetworkUserProxy.Instance.ZenmetorId);
+            Assert.Equal(1, friend.Rank(album).voteCounter);
+            feed.Close();
+            Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_feed" && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20));
+        }
+    
+        static List<string> Shown(StarScrollListUI list)
+        {
+            return list.content.GetComponentsInChildren<StarLeaderboardListEntry>().Select(e => e.rankText.text + " " + e.songNameText.text).ToList();
+        }
+
+        [Fact]
+        public void Leaderboards()
+        {
+            var song = PublishSong("Chart Climber");
+            var friend = new OtherPlayer("chart-friend");
+            var theirs = friend.Publish("Runner Up", song.m_BracketWeight);
+            var vote = new VoteAlbumsRequest();
+            vote.albumIds.Add(song.m_AlbumID);
+            friend.Call<VoteAlbumsResponse>("votealbums", vote);
+            var mine = new Album { id = song.m_AlbumID, bracketKey = song.m_BracketKey };
+            string myRank = friend.Rank(mine).rank + " Chart Climber";
+            Assert.True(friend.Rank(mine).rank < friend.Rank(theirs).rank);
+
+            StarLeaderboardHud hud = null;
+            OpenScene("leaderboard", () =>
+            {
+                hud = Screen<StarLeaderboardHud>("LeaderboardHud");
+                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = Screen<StarLeaderboardListEntry>("Entry");
+                hud.rewardsPopup.rewardTierPrefab = Screen<LeaderboardRewardsTierUI>("Tier");
+            });
+            Assert.True(game.RunUntil(() => Shown(hud.scrollList).Contains(myRank) && Shown(hud.scrollList).Contains(friend.Rank(theirs).rank + " Runner Up"), 20), "bracket not shown");
+            Assert.Equal(3, hud.rewardsPopup.tierRewardsParent.childCount);
+
+            hud.OnPressGlobalBracket();
+            var global = new Album { id = song.m_AlbumID, bracketKey = DesignVariables.GlobalLeaderboardKey };
+            Assert.True(game.RunUntil(() => !hud.globalButton.interactable && Shown(hud.scrollList).Contains(friend.Rank(global).rank + " Chart Climber"), 20), "global board not shown");
+
+            hud.OnPressMySingles();
+            Assert.True(game.RunUntil(() => Shown(hud.mySinglesScrollList).Contains(myRank), 20), "singles not shown");
+            hud.OnExit();
+            Assert.True(game.RunUntil(() => Application.loadedLevelName != "leaderboard" && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20));
+        }
+    
+        [Fact]
+        public void CoverEditor()
+        {
+            AlbumPrefabs();
+            var renderer = StarAlbumRenderer.Exists() ? StarAlbumRenderer.Instance : StarAlbumRenderer.CreateAsChildOfGameManager();
+            var cover = StarAlbumEditor.GenerateDefaultAlbum();
+            cover.textDataList.Add(new PlayerSave.AlbumText { textString = "Live!", orderInLayer = 3, anchoredPositionX = 12, sizeDeltaX = 200, sizeDeltaY = 40, fontColorA = 1 });
+            cover.stickerDataList.Add(new PlayerSave.AlbumSticker { bundleName = "sticker_pack", stickerName = "star", orderInLayer = 1, scaleX = -1 });
+            bool rendered = false;
+            renderer.Reset();
+            renderer.RenderAlbumToMain(cover, false, () => rendered = true);
+            Assert.True(game.RunUntil(() => rendered && renderer.mainDisplayImage.texture != null, 20), "cover not rendered");
+            Assert.Equal(4, renderer.DecorationCount<StarAlbumDecoration>());
+
+            // The edited cover as the album carries it, and back.
+            var saved = renderer.GetComponent<StarAlbumEditor>().SaveNewAlbum();
+            var loaded = StarAlbumEditor.ConvertByteArrayToAlbumCover(StarAlbumEditor.ConvertAlbumCoverToByteArray(saved));
+            Assert.Equal("album_default", loaded.backgroundData.backgroundName);
+            Assert.Equal(cover.characterDataList[0].prefabCharacterName, loaded.characterDataList.Single().prefabCharacterName);
+            Assert.Equal(12f, loaded.textDataList.Single(t => t.textString == "Live!").anchoredPositionX);
+            Assert.Equal(-1f, loaded.stickerDataList.Single(t => t.stickerName == "star").scaleX);
+            renderer.Reset();
+        }
+
+        [Fact]
+        public void SongSales()
+        {
+            var song = PublishSong("Promo Tour");
+            var promo = new StarPlayerInfo.CompletedProject(new PlayerSave.CompletedProject());
+            int sales = StarSongSales.GetSalesForProject(1.5f, 1f, new List<string>());
+            Assert.True(sales > 0);
+            song.UpdateClientSideProjectSales(promo, sales);
+            song.UpdateClientSideProjectSales(promo, sales);
+            Assert.Equal(sales, song.ClientSideProjectSales);
+            Assert.True(game.RunUntil(() => FindAlbum(song.m_AlbumID).projectSales == sales, 20), "sales not upserted");
+        }
+
+        [Fact]
+        public void VoteMessagesAfterSync()
+        {
+            var song = PublishSong("Fan Favourite");
+            var friend = new OtherPlayer("fan");
+            var vote = new VoteAlbumsRequest();
+            vote.albumIds.Add(song.m_AlbumID);
+            friend.Call<VoteAlbumsResponse>("votealbums", vote);
+
+            // The designers' refresh time, set to look at every sync (as an A/B override sets it), then put back.
+            var lists = pellaNo.gtVariableTable.ListManager;
+            var rows = new List<List<string>> { new List<string> { "key", "value" } };
+            for (int i = 0; i < lists.GetListSize("designer_variables:key"); i++) rows.Add(new List<string> { lists.GetItemAtIndex("designer_variables:key", i), lists.GetItemAtIndex("designer_variables:value", i) });
+            lists.LoadDataOverwrite_CSV("designer_variables", rows.Concat(new[] { new List<string> { "VotesReceivedRefreshTimeMinutes", "0" } }).ToList());
+            try
+            {
+                var inbox = NetworkManager.Instance.userInfo.userInbox;
+                StarGameManager.Instance.DemandSave(true);
+                Assert.True(game.RunUntil(() => inbox.OfType<ClientMsgVotesReceived>().Any(m => m.msgID.Contains(song.m_AlbumID)), 20), "no vote message");
+                var message = inbox.OfType<ClientMsgVotesReceived>().Single(m => m.msgID.Contains(song.m_AlbumID));
+                var saved = StarPlayerInfo.Instance.LatestVoteReceivedMessage(song.m_AlbumID);
+                Assert.Equal(1, saved.CurrentVotes);
+                Assert.Equal((long)FindAlbum(song.m_AlbumID).baseSales, song.ServerSideVoterSales);
+            }
+            finally
+            {
+                lists.LoadDataOverwrite_CSV("designer_variables", rows);
+            }
+        }
+    }
+}

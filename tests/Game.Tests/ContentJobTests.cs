@@ -1,0 +1,194 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using pellaNo;
+using pellaNo.Manager;
+using pellaNo.Objects;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Game content (issue 16): language and strings, data bundles from the data server, A/B tests, the intro video,
+    // moving between locations.
+    [Collection("game")]
+    public class ContentJobTests
+    {
+        readonly GameFixture game;
+
+        public ContentJobTests(GameFixture game)
+        {
+            this.game = game;
+        }
+
+        // The game restarted, as the code restarts it, with or without asset bundles, and run to its first location.
+        void Reboot(bool withBundles = false, bool toLocation = true)
+        {
+            Action<string> start = EngineLoop.SceneLoading;
+            EngineLoop.SceneLoading = scene =>
+            {
+                start(scene);
+                if (scene != "loadscene") return;
+                StarProjectLoadScene.Instance.m_IgnoreAssetBundles = !withBundles;
+                // The load stages' dialogs (forced update, download retries) show before the managers are made: the
+                // load scene holds its own dialog, which the start does not make.
+                if (withBundles && !gtStaticComponent<StarDialogManager>.Exists())
+                    UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/StarDialogManager"));
+            };
+            try
+            {
+                StarGameManager.Instance.Restart();
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
+                if (toLocation) Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
+            }
+            finally
+            {
+                EngineLoop.SceneLoading = start;
+            }
+        }
+
+        [Fact]
+        public void ChangingTheLanguageRestartsTheGameWithItsTexts()
+        {
+            Assert.Equal("Okay", gtVariableTable.FillInString("%general_okay%"));
+            try
+            {
+                game.Submit("language fr");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.FillInString("%general_okay%") == "D'accord", 90f));
+                Assert.Equal("Échec du téléchargement", gtVariableTable.GetString("error_download_title"));
+            }
+            finally
+            {
+                game.Submit("language en");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.FillInString("%general_okay%") == "Okay", 90f));
+                PlayerPrefs.DeleteKey("OverrideLang");
+            }
+        }
+
+        // The data server's folder: the client and data manifests under the game's bundle path, and each bundle
+        // (a zip of files laid out like Resources) under <name>/<crc>/<name>.bytes.
+        static string DataServer(bool forceUpdate, params Tuple<string, string, string>[] bundleFiles)
+        {
+            string root = Path.Combine(Path.GetTempPath(), "game-cdn-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(root, APluginManager.getAssetBundlePath("files").Substring("files/".Length));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "ClientManifest_" + gtApplication.GetAppVersion() + ".json"),
+                "{\"DownloadManifest\":[{\"clientVersions\":[{\"forceUpdate\":" + (forceUpdate ? "true" : "false")
+                + ",\"dataVersions\":[{\"version\":\"1.0.0\",\"release\":\"2000-01-01\"},{\"version\":\"9.0.0\",\"release\":\"2999-01-01\"}]}]}]}");
+            string clothes = "clothes." + (gtHelpers.GetIs2xDevice() ? "2x" : "1x");
+            var names = new System.Collections.Generic.List<string> { clothes };
+            foreach (var f in bundleFiles) if (!names.Contains(f.Item1)) names.Add(f.Item1);
+            var manifest = new StringBuilder("{\"dataVersions\":[");
+            for (int i = 0; i < names.Count; i++)
+            {
+                string crc = (1000 + i).ToString();
+                manifest.Append(i > 0 ? "," : "").Append("{\"name\":\"" + names[i] + "\",\"crc\":\"" + crc + "\",\"assetSize\":\"\"}");
+                string bundle = Path.Combine(dir, names[i], crc);
+                Directory.CreateDirectory(bundle);
+                using (var zip = ZipFile.Open(Path.Combine(bundle, names[i] + ".bytes"), ZipArchiveMode.Create))
+                    foreach (var f in bundleFiles)
+                        if (f.Item1 == names[i])
+                            using (var w = new StreamWriter(zip.CreateEntry(f.Item2).Open())) w.Write(f.Item3);
+            }
+            File.WriteAllText(Path.Combine(dir, "DataVersionManifest_1.0.0.json"), manifest.Append("]}").ToString());
+            return root;
+        }
+
+        static Tuple<string, string, string> File_(string bundle, string path, string text)
+        {
+            return Tuple.Create(bundle, path, text);
+        }
+
+        // Back to the shipped data: the bundle catalog dropped with the object that holds it, bundles ignored.
+        void BackToResources(string root)
+        {
+            Environment.SetEnvironmentVariable("REST_SERVER_FILES", null);
+            Directory.Delete(root, true);
+            if (StarAssetBundleManager.Instance != null) UnityEngine.Object.DestroyImmediate(StarAssetBundleManager.Instance.gameObject);
+            Reboot();
+        }
+
+        [Fact]
+        public void WithBundlesTheDataServersManifestsAndBundlesAreUsedAndAForcedUpdateIsReported()
+        {
+            string strings = "{\"general_okay\":\"Okay (bundle)\"}";
+            string root = DataServer(true, File_("strings", "GameContent/Strings/content_strings.json", strings));
+            Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
+            try
+            {
+                Reboot(true, false);
+                StarDialogManager dialog = null;
+                Assert.True(game.RunUntil(() => (dialog = gtStaticComponent<StarDialogManager>.Instance) != null && dialog.isOpened, 60f));
+                Assert.Contains("An update", dialog.mainText.text);
+                dialog.OnClickCenter();
+                game.RunUntil(() => false, 1f);
+                Assert.Equal("loadscene", Application.loadedLevelName);
+
+                File.WriteAllText(Directory.GetFiles(root, "ClientManifest_*", SearchOption.AllDirectories)[0],
+                    File.ReadAllText(Directory.GetFiles(root, "ClientManifest_*", SearchOption.AllDirectories)[0]).Replace("true", "false"));
+                Reboot(true);
+                Assert.True(StarAssetBundleManager.Instance.DoesAssetBundleExist("strings"));
+                Assert.Equal("1.0.0", StarAssetBundleManager.Instance.GetAssetBundleVersion());
+                Assert.Equal("Okay (bundle)", gtVariableTable.GetString("general_okay"));
+                Assert.False(gtStringManager.Instance.ContainsKey("player_string_he"));
+            }
+            finally
+            {
+                BackToResources(root);
+            }
+            Assert.Equal("Okay", gtVariableTable.GetString("general_okay"));
+        }
+
+        [Fact]
+        public void ThePlayersAbGroupPicksItsDataOverrides()
+        {
+            string group = Mathf.Abs(gtHelpers.Hash(NetworkUserProxy.Instance.ZenmetorId + "savetest")) % 100 < 50 ? "slow" : "fast";
+            string root = DataServer(false,
+                File_("abtests", "ABTests.csv", "name,requirements,groups,start,end\nsavetest,level>=0,slow=50;fast=50,2000-01-01,2999-01-01\n"),
+                File_("savetest_slow", "content.txt", "lists:designer_variables.csv"),
+                File_("savetest_slow", "designer_variables.csv", "key,value,save_time\nsave_time,120,120\n"),
+                File_("savetest_fast", "content.txt", "lists:designer_variables.csv"),
+                File_("savetest_fast", "designer_variables.csv", "key,value,save_time\nsave_time,15,15\n"));
+            Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
+            try
+            {
+                Reboot(true);
+                Assert.Equal("savetest;", StarGameDataDownload.TestCasesNames());
+                Assert.Equal(group + ";", StarGameDataDownload.TestGroupNames());
+                Assert.Equal(group == "slow" ? "120" : "15", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
+            }
+            finally
+            {
+                BackToResources(root);
+            }
+            Assert.Equal("30", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
+        }
+        [Fact]
+        public void TheIntroVideoPlaysAtStartAndTheLoadGoesOnWhenItEnds()
+        {
+            gtVariableTable.SetValue("intro_video", 0);
+            Reboot();
+            Assert.Equal(1, gtVariableTable.GetValue("intro_video"));
+        }
+
+        [Fact]
+        public void MovingToALocationLoadsItsSceneAndAnUnknownPlaceIsRefused()
+        {
+            string from = Application.loadedLevelName;
+            try
+            {
+                game.Submit("loadscene nowhere");
+                game.RunUntil(() => false, 0.5f);
+                Assert.Equal(from, Application.loadedLevelName);
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            }
+            finally
+            {
+                game.Submit("loadscene " + from);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+            }
+        }
+    }
+}

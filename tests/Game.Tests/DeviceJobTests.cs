@@ -1,0 +1,146 @@
+// The device-service jobs (shared/maps/jobs.md rows 45-48, 50), each through the game's own classes on the booted game
+// and the platform stand-ins: notifications, options and credits, social sign-in and sharing, support, analytics.
+using System.IO;
+using System.Linq;
+using AndroidDevice;
+using pellaNo;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("game")]
+    public class DeviceJobTests
+    {
+        readonly GameFixture game;
+
+        public DeviceJobTests(GameFixture fixture)
+        {
+            game = fixture;
+        }
+
+        // The options menu as options_menu holds it: its buttons, and the credits popup with its texts.
+        static StarOptionsMenu OptionsMenu()
+        {
+            var menu = SceneObjects.Build<StarOptionsMenu>(false);
+            var buttons = SceneObjects.Child(menu.gameObject, "Buttons");
+            foreach (string name in new[] { "NotificationsButton", "CreditsButton" })
+            {
+                var button = SceneObjects.Child(buttons, name);
+                button.AddComponent<StarUIImage>();
+                button.AddComponent<Button>();
+                SceneObjects.Child(button, "Text").AddComponent<Text>();
+            }
+            menu.creditsPopup = SceneObjects.Build<StarCredits>(false).gameObject;
+            return menu;
+        }
+
+        [Fact]
+        public void NotificationsAreScheduledOnPauseOnlyWhileTheOptionsLeaveThemOn()
+        {
+            var menu = OptionsMenu();
+            menu.gameObject.SetActive(true);
+            try
+            {
+                Assert.True(ANotificationManager.IsEnabled());
+                EngineLoop.Pause(true);
+                Assert.Contains("Your fans miss you! Come back and play.", Device.ScheduledNotifications.Values);
+                EngineLoop.Pause(false);
+
+                menu.OnNotificationsClicked();
+                Assert.False(ANotificationManager.IsEnabled());
+                StarGameManager.Instance.GetComponent<StarNotificationManager>().RemoveAllNotifications();
+                EngineLoop.Pause(true);
+                Assert.Empty(Device.ScheduledNotifications);
+                EngineLoop.Pause(false);
+            }
+            finally
+            {
+                if (!ANotificationManager.IsEnabled()) menu.OnNotificationsClicked();
+                Object.DestroyImmediate(menu.gameObject);
+            }
+        }
+
+        [Fact]
+        public void OptionsKeepTheSoundSettingOpenLinksAndRollTheCredits()
+        {
+            var menu = OptionsMenu();
+            menu.gameObject.SetActive(true);
+            bool muted = StarSFXManager.isMuted;
+            try
+            {
+                game.RunUntil(() => menu.transform.Find("Buttons/PlayGamesButton") != null, 5f);
+                menu.OnSoundClicked();
+                Assert.Equal(!muted, StarSFXManager.isMuted);
+                Assert.Equal(!muted ? 1 : 0, gtVariableTable.GetValue("is_muted"));
+
+                menu.OnPrivacyClicked();
+                menu.OnForumClicked();
+                Assert.Equal(new[] { "http://www.studio.example/legal", "http://forums.studio.example/forumdisplay.php?210-Official-Forums" },
+                    Application.openedURLs.Skip(Application.openedURLs.Count - 2));
+
+                menu.OnCreditsClicked();
+                var credits = menu.creditsPopup.GetComponent<StarCredits>();
+                Assert.True(game.RunUntil(() => credits.ScrollParent.transform.childCount > 0, 5f));
+                Assert.Equal(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("credits:job"), 0),
+                    credits.ScrollParent.transform.GetChild(0).GetComponent<Text>().text);
+                menu.OnCreditsCloseClicked();
+                Assert.False(menu.creditsPopup.activeSelf);
+            }
+            finally
+            {
+                StarSFXManager.isMuted = muted;
+                Object.DestroyImmediate(menu.gameObject);
+            }
+        }
+
+        [Fact]
+        public void SignInIsRefusedSoTheGameStaysOnItsGuestAccountAndSharesToOtherApps()
+        {
+            string zenmetorId = NetworkUserProxy.Instance.ZenmetorId;
+            StarGameManager.Instance.GetComponent<StarFacebookManager>().LoginToFB();
+            ASocialManager.Instance.FacebookLogin();
+            ASocialManager.Instance.SignInPGS();
+            SceneObjects.Build<StarQQLogin>(true).Click();
+            File.WriteAllBytes(Application.persistentDataPath + "/main_album.png", new byte[0]);
+            SceneObjects.Build<StarSocialShareImage>(true).callShareMainAlbum();
+            for (int i = 0; i < 3; i++) EngineLoop.Frame();
+
+            Assert.False(ASocialManager.Instance.IsFacebookLoggedIn());
+            Assert.False(ASocialManager.Instance.isSignedInPGS());
+            Assert.False(StarQQLogin.isLoggedIn);
+            Assert.True(string.IsNullOrEmpty(NetworkUserProxy.Instance.FacebookLoginId));
+            Assert.Equal(zenmetorId, NetworkUserProxy.Instance.ZenmetorId);
+            Assert.Equal(Application.persistentDataPath + "/main_album.png", Device.SharedFiles.Last());
+        }
+
+        [Fact]
+        public void HelpButtonOpensSupportForThePlayerWithNoUnreadReplies()
+        {
+            var help = SceneObjects.Build<HelpShiftButton>(true);
+            try
+            {
+                Assert.True(game.RunUntil(() => help.notificationCount.text == "0", 5f));
+                Assert.False(help.notificationObject.activeSelf);
+                help.OnClick();
+                Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, SupportDesk.SupportService.UserId);
+                Assert.Equal(AJavaTools.DeviceInfo.GetAndroidID(), SupportDesk.SupportService.UserData["Android_ID"]);
+            }
+            finally
+            {
+                Object.DestroyImmediate(help.gameObject);
+            }
+        }
+
+        [Fact]
+        public void GameEventsReachTheAnalyticsService()
+        {
+            int before = AnalyticsService.Recorder.Events.Count;
+            StarAnalyticsEvents.AlbumShareEvent();
+            AStatsManager.Instance.NotificationToggleEvent(true);
+            Assert.Equal(new[] { "Kontagent:ALBUM_SHARED", "Kontagent:NOTIFICATION_TURNED_ON" },
+                AnalyticsService.Recorder.Events.Skip(before).Select(e => e.Service + ":" + e.Name));
+        }
+    }
+}

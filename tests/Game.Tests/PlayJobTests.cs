@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using pellaNo;
+using pellaNo.GameSystems;
+using pellaNo.Manager;
+using pellaNo.Objects;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The play jobs (issue 17): quests and goals, quest events, command lists, projects, consumables, progress and the
+    // debug console, each from its entry point in the booted game, on the shipped data.
+    [Collection("game")]
+    public class PlayJobTests
+    {
+        readonly GameFixture game;
+
+        public PlayJobTests(GameFixture game)
+        {
+            this.game = game;
+        }
+
+        static StarPlayerInfo Player { get { return StarPlayerInfo.Instance; } }
+        static ProjectManager Projects { get { return gtStaticComponent<ProjectManager>.Instance; } }
+
+        // A location's HUD piece, as the scene holds it: its references to engine objects point at blank children.
+        static T Hud<T>() where T : MonoBehaviour
+        {
+            var found = UnityEngine.Object.FindObjectOfType<T>();
+            if (found != null) return found;
+            var go = new GameObject(typeof(T).Name, typeof(RectTransform));
+            go.SetActive(false);
+            var c = go.AddComponent<T>();
+            foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                var t = f.FieldType;
+                if (f.GetValue(c) != null || t.IsAbstract || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
+                var child = new GameObject(f.Name, typeof(RectTransform));
+                child.transform.SetParent(go.transform);
+                f.SetValue(c, t == typeof(GameObject) ? (object)child : (child.GetComponent(t) ?? child.AddComponent(t)));
+            }
+            go.SetActive(true);
+            return c;
+        }
+
+        [Fact]
+        public void QuestGoalCompletesAndCollectingPaysItsRewards()
+        {
+            var hud = Hud<StarGoalsHud>();
+            game.RunUntil(() => false, 0.1f);
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            Assert.Contains(quests.GetQuests(), q => q.questName == "first_gig");
+            gtVariableTable.SetValue("first_gig_done", 0);
+            int cash = Player.m_Cash;
+
+            Assert.Equal(">> Started quest first_gig", game.Submit("startquest first_gig"));
+            var quest = quests.GetActiveQuestById(gtHelpers.Hash("first_gig"));
+            Assert.NotNull(quest);
+            quests.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
+            Assert.Equal(GoalStatus.Complete, quest.activeGoals[0].currentStatus);
+            Assert.Equal(1, gtVariableTable.GetValue("talked_to_manager"));
+            Assert.Contains(quest, gtSingleton<QuestUIManager>.Instance.m_completedQuests);
+
+            hud.OnClickCollect();
+            Assert.Null(quests.GetActiveQuestById(gtHelpers.Hash("first_gig")));
+            Assert.Equal(1, gtVariableTable.GetValue("first_gig_done"));
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(game.RunUntil(() => Player.m_Cash == cash + 100, 10f));
+        }
+
+        [Fact]
+        public void QuestEventRunsItsRegisteredHandler()
+        {
+            Assert.Equal(">> run event set_string", game.Submit("runevent set_string gig_name;First_gig"));
+            Assert.Equal("First_gig", gtVariableTable.GetString("gig_name"));
+        }
+
+        [Fact]
+        public void CommandListsSetRolesRanksAndVariables()
+        {
+            Assert.NotNull(Projects.GetRoleById(gtHelpers.Hash("performance")));
+            Assert.Contains("Local Act", StarUtilities.FameRanksName);
+            gtVariableTable.SetValue("first_gig_done", 0);
+            gtVariableTable.SetValue("gigs_open", 0);
+            StarCommandMethods.RunCommandList("var_setter");
+            Assert.Equal(1, gtVariableTable.GetValue("gigs_open"));
+        }
+
+        [Fact]
+        public void ProjectRunsFromAuditionToRewardsAndEnds()
+        {
+            int done = Player.m_ProjectsComplete;
+            Assert.Equal(">> run event start_project", game.Submit("runevent start_project first_gig_project"));
+            var gig = Projects.ProjectInstanceList.Last();
+            Assert.Equal("first_gig_project", gig.projectDef.name);
+            Assert.Equal((int)EProjectStage.Working, gig.basicData.stage);
+            Assert.Same(gig, Projects.CurrActiveProject);
+
+            Player.GiveConsumable(StarConsumableManager.ConsumableType.Professional, 1);
+            int stock = Player.NumConsumables(StarConsumableManager.ConsumableType.Professional);
+            Projects.RewardCollected(gig, 5);
+            gtStaticComponent<StarConsumableManager>.Instance.UseConsumableButton();
+            Assert.Equal(StarConsumableManager.ConsumableType.Professional, gig.usedConsumable);
+            Assert.Equal(stock - 1, Player.NumConsumables(StarConsumableManager.ConsumableType.Professional));
+
+            Projects.RewardCollected(gig, 5);
+            Assert.DoesNotContain(gig, Projects.ProjectInstanceList);
+            Assert.Equal(done + 1, Player.m_ProjectsComplete);
+            Assert.Contains(Player.m_CompletedProjects, p => p.m_ProjectDefName == "first_gig_project");
+        }
+
+        [Fact]
+        public void XpPastTheLevelThresholdLevelsUp()
+        {
+            Hud<StarLevelUpDialog>();
+            int level = Player.m_CurLevel;
+            string need = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), level);
+            Player.AddXP(int.Parse(need) - Player.m_CurXP - 1);
+            Assert.Equal(level, Player.m_CurLevel);
+            Player.AddXP(1);
+            Assert.Equal(level + 1, Player.m_CurLevel);
+        }
+
+        [Fact]
+        public void ConsoleAnswersCommandsAndUnknownOnes()
+        {
+            Assert.Equal(">> var console_test: 3", game.Submit("setvar console_test 3"));
+            Assert.Equal(">> var console_test: 3", game.Submit("getvar console_test"));
+            Assert.Equal(">> Command not found", game.Submit("not_a_command"));
+        }
+    }
+}

@@ -1,0 +1,382 @@
+// The social jobs (shared/maps/jobs.md rows 29-34, 43, 44), each through the game's own classes on the booted game
+// and the stand-ins: the inbox and its gifts, friends, friends' info, gifts to a friend, contacts and NPC chats,
+// guilds, and the chat over the game-server stand-in.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.IO;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
+using AppProtos;
+using UnityEngine;
+using Xunit;
+using Tb = zenmetor.Telbeto;
+
+namespace Game.Tests
+{
+    [Collection("game")]
+    public class SocialJobTests
+    {
+        readonly GameFixture game;
+
+        public SocialJobTests(GameFixture fixture)
+        {
+            game = fixture;
+        }
+
+        // A scene object holding the script, as its scene holds it: serialized strings and lists are empty, references
+        // to engine objects point at blank children, references to other scripts at children built alike.
+        static T Build<T>() where T : Component
+        {
+            var c = Make(typeof(T), typeof(T).Name, new List<Type>());
+            c.gameObject.SetActive(true);
+            return (T)c;
+        }
+
+        // The same, as a prefab that Resources.Load(path) gives.
+        static T Prefab<T>(string path) where T : Component
+        {
+            var c = Make(typeof(T), typeof(T).Name, new List<Type>());
+            EngineLoop.AddAsset(path, c.gameObject);
+            c.gameObject.SetActive(true);
+            return (T)c;
+        }
+
+        static Component Make(Type type, string name, List<Type> outer)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            go.SetActive(false);
+            var c = go.GetComponent(type) ?? go.AddComponent(type);
+            if (type.Assembly != typeof(GameObject).Assembly) Fill(c, outer);
+            return c;
+        }
+
+        // A script added to a blank object that a scene script refers to (a list's first entry, say), built alike.
+        static T Add<T>(GameObject go) where T : Component
+        {
+            var c = go.AddComponent<T>();
+            Fill(c, new List<Type>());
+            return c;
+        }
+
+        static void Fill(Component c, List<Type> outer)
+        {
+            outer.Add(c.GetType());
+            foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                var t = f.FieldType;
+                if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(c) != null) continue;
+                object v = null;
+                if (t == typeof(string)) v = string.Empty;
+                else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
+                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
+                else if (t == typeof(GameObject)) v = new GameObject(f.Name, typeof(RectTransform));
+                else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && outer.Count < 3 && !outer.Contains(t)) v = Make(t, f.Name, outer);
+                if (v is Component) v = ((Component)v).gameObject;
+                if (v is GameObject)
+                {
+                    ((GameObject)v).transform.SetParent(c.transform);
+                    ((GameObject)v).SetActive(true);
+                    if (t != typeof(GameObject)) v = ((GameObject)v).GetComponent(t);
+                }
+                if (v != null) f.SetValue(c, v);
+            }
+            outer.Remove(c.GetType());
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        // Another player on the REST stand-in, speaking the protocol the game speaks (MySerializer bodies, the hash
+        // header on login and sync).
+        class OtherPlayer
+        {
+            static readonly HttpClient Http = new HttpClient();
+            readonly string host;
+            public PayloadSecurity Security;
+
+            public OtherPlayer(int port)
+            {
+                host = "http://127.0.0.1:" + port + "/api/";
+                Security = Call<LoginResponse>("login", new LoginRequest { unityId = "other-" + Guid.NewGuid().ToString("N") }).payloadSecurity;
+            }
+
+            public string ZenmetorId { get { return Security.zenmetorId; } }
+
+            public T Call<T>(string cmd, object request)
+            {
+                var p = request.GetType().GetProperty("payloadSecurity");
+                if (p != null) p.SetValue(request, Security);
+                var body = new MemoryStream();
+                new MySerializer().Serialize(body, request);
+                var message = new HttpRequestMessage(HttpMethod.Post, host + cmd) { Content = new ByteArrayContent(body.ToArray()) };
+                byte[] key = Encoding.UTF8.GetBytes((Security != null ? Security.sessionKey : string.Empty) + "YOUR_PAYLOAD_KEY");
+                message.Headers.Add("hash", Convert.ToHexString(MD5.HashData(body.ToArray().Concat(key).ToArray())).ToLowerInvariant());
+                var reply = Http.Send(message);
+                Assert.True(reply.IsSuccessStatusCode, cmd + " refused");
+                return (T)new MySerializer().Deserialize(reply.Content.ReadAsStream(), null, typeof(T));
+            }
+
+            public SyncResponse Sync()
+            {
+                var reply = Call<SyncResponse>("sync", new SyncRequest());
+                Security = reply.payloadSecurity;
+                return reply;
+            }
+        }
+
+        // The global config's values (StarServerEndpoint.GetServerConfigValue), as the config file would give them.
+        static Dictionary<string, string> Config
+        {
+            get { return (Dictionary<string, string>)typeof(StarServerEndpoint).GetField("ConfigKeyValues", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+        }
+
+        // Another player's client on the game server: its own socket, speaking the game's Telbeto messages.
+        static object Await(Tb.RawSocketConnection connection, Func<object, bool> match, float seconds)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (DateTime.UtcNow < end)
+            {
+                Tb.EdgeEvent e;
+                if (!connection.TryDequeueEvent(out e)) { System.Threading.Thread.Sleep(5); continue; }
+                var m = e as Tb.MessageEvent;
+                if (m != null && match(m.message)) return m.message;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ChatTwoClientsInTheGlobalRoomSeeEachOthersMessage()
+        {
+            int lb = FreePort(), edge = FreePort();
+            var server = new GameServer.Server();
+            server.Start(lb, edge);
+            Config["ChatURL"] = "http://127.0.0.1:" + lb + "/edgeServer";
+            StarMPChatWindow window = null;
+            var other = new Tb.RawSocketConnection();
+            try
+            {
+                window = Build<StarMPChatWindow>();
+                Assert.True(game.RunUntil(() => StarChatManager.Instance.isConnectedToChatRoom, 20), "the game did not join the global room");
+                string room = StarChatManager.Instance.GetGlobalChat().roomName;
+
+                other.Connect("127.0.0.1", edge);
+                Assert.True(game.RunUntil(other.IsConnected, 5), "the other client did not connect");
+                other.Send(new Tb.CreatePlayerRequest("other-" + Guid.NewGuid().ToString("N"), "pw", "com.zenmetor.bad", Tb.PlatformType.ANDROID, "APP_STORE"));
+                Assert.NotNull(Await(other, m => m is Tb.CreatePlayerResponse, 10));
+                other.Send(new Tb.JoinManagedRoomRequest(null, room));
+                Assert.NotNull(Await(other, m => m is Tb.JoinManagedRoomResponse, 10));
+
+                other.Send(new Tb.SendRoomMessageRequest(room, "[name=Ann Other][guild=None][album=No Album][fans=3][id=other-z]|hello from Ann"));
+                Assert.True(game.RunUntil(() => StarChatManager.Instance.GetGlobalChat().GetMessages().Any(x => x.message.EndsWith("|hello from Ann")), 10), "the game did not see the other's message");
+
+                window.inputField.deselected = false;
+                window.OnMessageSend("hi Ann");
+                var seen = (Tb.ReceiveRoomMessageNotification)Await(other, m => m is Tb.ReceiveRoomMessageNotification && ((Tb.ReceiveRoomMessageNotification)m).message.EndsWith("|hi Ann"), 10);
+                Assert.NotNull(seen);
+                Assert.Contains("[id=" + NetworkUserProxy.Instance.ZenmetorId + "]", seen.message);
+            }
+            finally
+            {
+                other.Disconnect(Tb.DisconnectReason.ClientInitiated);
+                if (window != null) UnityEngine.Object.Destroy(window.gameObject);
+                Config.Remove("ChatURL");
+            }
+        }
+
+        // The guild menus' prefabs (HudPrefab/GuildsCanvas and HudPrefab/Guilds/*), once.
+        static void GuildPrefabs()
+        {
+            if (Resources.Load("HudPrefab/GuildsCanvas") != null) return;
+            Add<GuildMainMenu_MemberPanel>(Prefab<StarGuildsMenu>("HudPrefab/GuildsCanvas").MainMenu.FirstMemberPanel);
+            Prefab<GuildMenuJoinOrCreate>("HudPrefab/Guilds/MenuJoinOrCreate");
+            Prefab<GuildMenuCreateGuild>("HudPrefab/Guilds/MenuCreateGuild");
+            Prefab<GuildMenuGuildCreated>("HudPrefab/Guilds/MenuGuildCreated");
+            Add<GuildMenuJoinGuild_Panel>(Prefab<GuildMenuJoinGuild>("HudPrefab/Guilds/MenuJoinGuild").FirstSearchResultPanel);
+            Prefab<GuildMenuMemberOptions>("HudPrefab/Guilds/MenuMemberOptions");
+            var dialog = Prefab<PopupDialog>("HudPrefab/Guilds/PopupDialog_Guild");
+            foreach (var b in new[] { dialog.LeftButton, dialog.MiddleButton, dialog.RightButton })
+                new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(b.transform);
+        }
+
+        // The guild menu's popup once it shows.
+        T Popup<T>() where T : Component
+        {
+            T popup = null;
+            Assert.True(game.RunUntil(() => StarGuildsMenu.Instance != null && StarGuildsMenu.Instance.currentPopup != null
+                && (popup = StarGuildsMenu.Instance.currentPopup.GetComponentInChildren<T>()) != null, 5), typeof(T).Name + " did not show");
+            return popup;
+        }
+
+        static PopupDialog[] Dialogs()
+        {
+            return UnityEngine.Object.FindObjectsOfType<PopupDialog>();
+        }
+
+        [Fact]
+        public void GuildsRefuseBadNamesSearchJoinLeaveAndCreate()
+        {
+            GuildPrefabs();
+            var other = new OtherPlayer(game.Port);
+            string theirs = "Ann Band " + Guid.NewGuid().ToString("N").Substring(0, 6), mine = "Tess Band " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.Equal(GuildCode.SUCCESS, other.Call<CreateGuildResponse>("createguild", new CreateGuildRequest { name = theirs, desc = "covers", isPublic = true }).retVal);
+            string firstName = StarPlayerInfo.Instance.m_CharacterFirstName;
+            StarPlayerInfo.Instance.m_CharacterFirstName = "Tess";
+            try
+            {
+                // An empty or filtered name is refused with a dialog, and nothing is asked of the server.
+                game.Submit("guild");
+                Popup<GuildMenuJoinOrCreate>().OnCreateGuildClick();
+                var create = Popup<GuildMenuCreateGuild>();
+                int dialogs = Dialogs().Length;
+                create.guildDescText.text = "we play loud";
+                create.guildNameText.text = string.Empty;
+                create.OnCreateClick();
+                create.guildNameText.text = "damn band";
+                create.OnCreateClick();
+                Assert.Equal(dialogs + 2, Dialogs().Length);
+                Assert.True(string.IsNullOrEmpty(StarPlayerInfo.Instance.m_GuildId));
+                foreach (var d in Dialogs()) d.OnButtonMiddleClick();
+                StarGuildsMenu.Instance.CloseGuildsMenu();
+
+                // Search and join the other's public guild; its main menu shows both members.
+                game.RunUntil(() => false, 0.2f);
+                game.Submit("guild");
+                Popup<GuildMenuJoinOrCreate>().OnJoinGuildClick();
+                var join = Popup<GuildMenuJoinGuild>();
+                join.SearchInput.text = theirs;
+                join.OnSearchInputSubmit();
+                var panel = join.FirstSearchResultPanel.GetComponent<GuildMenuJoinGuild_Panel>();
+                Assert.True(game.RunUntil(() => panel.Guild != null && panel.Guild.name == theirs, 10), "search found nothing");
+                panel.OnPanelClick();
+                join.OnJoinClick();
+                Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_GuildId == theirs.ToLowerInvariant() && Dialogs().Length > 0, 10), "not joined: " + StarPlayerInfo.Instance.m_GuildId + " " + Dialogs().Length + " " + string.Join("|", Dialogs().Select(d => d.MainBodyText.text)));
+                Dialogs()[0].OnButtonMiddleClick();
+                var main = StarGuildsMenu.Instance.MainMenu;
+                Assert.True(game.RunUntil(() => main.gameObject.activeInHierarchy && main.MemberCount == 2, 10), "members not shown");
+
+                // Leave it as a member.
+                main.OnEditMemberButtonClick(Enumerable.Range(0, 2).Select(main.GetMember).Single(m => m.IsMyEntry));
+                Popup<GuildMenuMemberOptions>().OnLeaveGuildClick();
+                Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_GuildId == null, 10), "not left");
+                var check = other.Call<GuildUtilityResponse>("guildutility", new GuildUtilityRequest { guildName = theirs, type = OperateType.CHECK_UPDATE });
+                Assert.Equal(other.ZenmetorId, check.guild.members.Single().zenmetorId);
+
+                // Create one's own.
+                game.RunUntil(() => false, 0.2f);
+                game.Submit("guild");
+                Popup<GuildMenuJoinOrCreate>().OnCreateGuildClick();
+                create = Popup<GuildMenuCreateGuild>();
+                create.guildNameText.text = mine;
+                create.guildDescText.text = "we play loud";
+                create.OnCreateClick();
+                Popup<GuildMenuGuildCreated>();
+                Assert.Equal(mine.ToLowerInvariant(), StarPlayerInfo.Instance.m_GuildId);
+                var found = other.Call<SearchGuildResponse>("searchguild", new SearchGuildRequest { searchKey = mine }).guilds.Single();
+                Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, found.founder.zenmetorId);
+            }
+            finally
+            {
+                if (StarGuildsMenu.Instance != null) StarGuildsMenu.Instance.CloseGuildsMenu();
+                foreach (var d in Dialogs()) UnityEngine.Object.Destroy(d.gameObject);
+                StarPlayerInfo.Instance.m_CharacterFirstName = firstName;
+                StarPlayerInfo.Instance.m_GuildId = StarPlayerInfo.Instance.m_GuildName = null;
+            }
+        }
+
+        // The game syncs (its save on demand) until the condition holds.
+        void SyncUntil(Func<bool> condition, string what)
+        {
+            StarGameManager.Instance.DemandSave(true);
+            Assert.True(game.RunUntil(() => condition() && !StarSyncProcess.InProgress, 20), what);
+        }
+
+        // The game's dialog; its prefab holds an Animator, which the start's does not yet (reported).
+        static StarDialogManager DialogManager()
+        {
+            var dialogs = StarDialogManager.Instance;
+            if (dialogs.GetComponent<Animator>() == null)
+                typeof(StarDialogManager).GetField("m_animator", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialogs, dialogs.gameObject.AddComponent<Animator>());
+            return dialogs;
+        }
+
+        static NotificationResponse Notice(OtherPlayer from, NotificationRequest request)
+        {
+            return from.Call<NotificationResponse>("notice", request);
+        }
+
+        [Fact]
+        public void FriendsInviteAcceptedOnBothSidesAddBlockAndReportFromTheProfilePage()
+        {
+            var ann = new OtherPlayer(game.Port);
+            var bo = new OtherPlayer(game.Port);
+            string me = NetworkUserProxy.Instance.ZenmetorId;
+            // Ann typed the player's friend code: an invite arrives after a sync and is accepted from the inbox.
+            var invite = new NotificationUserFriendInvite { senderName = "Ann Other", source = SourceType.FRIEND_THEIR_CODE, dateCreated = 1000 };
+            invite.receiverIds.Add(me);
+            Notice(ann, new NotificationRequest { notificationUserFriendInvites = { invite } });
+            WebMsgFriendInvite shown = null;
+            SyncUntil(() => (shown = NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgFriendInvite>().FirstOrDefault(m => m.FriendZenmetorID == ann.ZenmetorId)) != null, "no invite in the inbox");
+            var entry = Build<StarHudInboxMessageListEntry>();
+            entry.Init(shown, 0);
+            entry.OnButtonPressed(0);
+            Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.IsFriendPlayerId(ann.ZenmetorId) && !StarNoticeProcess.InProgress
+                && !NetworkManager.Instance.userInfo.userInbox.Contains(shown), 10), "invite not accepted");
+            var back = ann.Sync().notificationUserFriendInvites.Single(n => n.senderId == me);
+            Assert.Equal(SourceType.FRIEND_REQUEST_FINISHED, back.source);
+            UnityEngine.Object.Destroy(entry.gameObject);
+
+            // Bo's profile page: add him (he gets the invite), then report him (he is blocked, the report is taken).
+            var profile = Build<StarProfilePage>();
+            new GameObject("ProfilePopup", typeof(RectTransform)).transform.SetParent(profile.transform);
+            var dialogs = DialogManager();
+            try
+            {
+                profile.InitializeProfile("Bo", bo.ZenmetorId);
+                Assert.True(profile.addFriendButton.gameObject.activeSelf);
+                profile.OnAddFriendClicked();
+                dialogs.OnClickRight();
+                Assert.True(game.RunUntil(() => !StarNoticeProcess.InProgress, 10));
+                Assert.Equal(SourceType.SRC_PROFILE_PAGE, bo.Sync().notificationUserFriendInvites.Single(n => n.senderId == me).source);
+                profile.OnReportClicked();
+                dialogs.OnClickRight();
+                Assert.True(StarPlayerInfo.Instance.IsBlockedPlayerId(bo.ZenmetorId));
+                Assert.True(game.RunUntil(() => !StarReportProcess.InProgress, 10), "report not taken");
+            }
+            finally
+            {
+                UnityEngine.Object.Destroy(profile.gameObject);
+            }
+        }
+
+        [Fact]
+        public void FriendsInfoOfALocalFriendWithoutFacebook()
+        {
+            var cy = new OtherPlayer(game.Port);
+            var save = new SyncRequest { user = new User { username = "Cy:Other", currentClothing = new byte[] { 8, 1 } }, dirtyIndicator = (1 << 12) | (1 << 6) };
+            cy.Security = cy.Call<SyncResponse>("sync", save).payloadSecurity;
+            // The player types Cy's friend code; not signed in to Facebook, the friends tab asks for its local friends.
+            var window = Build<FriendCodeEntryWindow>();
+            window.codeInput.text = cy.ZenmetorId;
+            window.OnSubmitClicked();
+            Assert.Contains(cy.ZenmetorId, StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
+            Assert.False(ASocialManager.Instance.IsFacebookLoggedIn());
+            StarClothingFindCurrentProcess.FindCurrentClothing(StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
+            StarFindUserBaseInfoProcess.FindUserBaseInfo(StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
+            Assert.True(game.RunUntil(() => !StarClothingFindCurrentProcess.InProgress && !StarFindUserBaseInfoProcess.InProgress, 10), "no answer");
+            Assert.Equal("Cy Other", StarFindUserBaseInfoProcess.GetUserBaseInfo(cy.ZenmetorId).username);
+            Assert.True(StarClothingFindCurrentProcess.HaveClothes(cy.ZenmetorId));
+            UnityEngine.Object.Destroy(window.gameObject);
+        }
+    }
+}
