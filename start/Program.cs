@@ -84,12 +84,17 @@ public static class Program
         }
         if (scene != "loadscene")
         {
-            // A location: its camera, its HUD canvas with the windows the game reaches there, and the Location.
+            // A location: its background (the bounds the camera and the rewards keep to), its camera, its HUD canvas
+            // with the windows the game reaches there, and the Location.
+            var background = Make("UnityScene", typeof(RectTransform), typeof(StarUnityScene));
+            Blank(background.GetComponent<StarUnityScene>());
+            background.SetActive(true);
             var sceneCamera = Make("Main Camera", typeof(Camera), typeof(SceneCamera));
             sceneCamera.tag = "MainCamera";
             sceneCamera.SetActive(true);
             var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera));
-            foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete) })
+            foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete),
+                typeof(StarPhoneChatWindow), typeof(StarHudTweeter) })
             {
                 var go = Make(window.Name, typeof(RectTransform), typeof(Animator));
                 var component = go.AddComponent(window);
@@ -98,6 +103,8 @@ public static class Program
                 go.transform.SetParent(hud.transform);
                 go.SetActive(true);
             }
+            // The box a chat window's text moves into when it opens.
+            new GameObject("ChatBox", typeof(RectTransform)).transform.SetParent(hud.transform);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -110,7 +117,7 @@ public static class Program
             typeof(StarNPCPrefabManager), typeof(StarInputHandler), typeof(StarMusicManager), typeof(StarSFXManager), typeof(StarEvergreenManager),
             typeof(StarNotificationManager), typeof(StarIAPValidator), typeof(StarFTUEGuide), typeof(StarFacebookManager),
             typeof(StarNoticeProcess), typeof(HelpShiftHandler), typeof(StarVideoAds), typeof(StarInterstitialAds),
-            typeof(StarObjectPool), typeof(StarSharedAssetLoader));
+            typeof(StarObjectPool), typeof(StarSharedAssetLoader), typeof(StarOneTimeSaleManager), typeof(StarEventManager));
         var game = manager.GetComponent<StarGameManager>();
         game.m_Player = manager.GetComponent<StarPlayerInfo>();
         game.currencyTypes = new[] { "cash", "prem" };
@@ -120,8 +127,7 @@ public static class Program
         game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
-            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)),
-                Prefab<StarRewardObject>(null, typeof(GraphicRaycaster), typeof(Animator)) }),
+            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab() }),
             Prefab<StarDialogManager>(null, typeof(StarInputBlocker), typeof(Animator)), Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
         manager.SetActive(true);
 
@@ -157,6 +163,7 @@ public static class Program
         {
             var c = go.AddComponent(t);
             if (t.Assembly != typeof(GameObject).Assembly) Serialized(c, 0);
+            else if (c is Animator) ((Animator)c).runtimeAnimatorController = new RuntimeAnimatorController();
         }
         return go;
     }
@@ -226,6 +233,7 @@ public static class Program
             else if (typeof(gtImage).IsAssignableFrom(t)) go.AddComponent<Image>();
             else if (typeof(gtButton).IsAssignableFrom(t)) go.AddComponent<Button>();
             var value = t == typeof(GameObject) ? (object)go : (go.GetComponent(t) ?? go.AddComponent(t));
+            if (value is Animator) ((Animator)value).runtimeAnimatorController = new RuntimeAnimatorController();
             if (widget)
             {
                 Serialized(value, 0);
@@ -233,6 +241,13 @@ public static class Program
             }
             f.SetValue(c, value);
         }
+    }
+
+    // A reward (doober): a canvas whose first child is its icon.
+    static StarRewardObject RewardPrefab()
+    {
+        return Prefab<StarRewardObject>(r => Child<Image>(r.gameObject, "Icon").gameObject.AddComponent<StarUIImage>(),
+            typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster), typeof(Animator));
     }
 
     // The fade: a canvas with a full-screen image and a loading marker.

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using pellaNo;
 using pellaNo.GameSystems;
 using pellaNo.Manager;
@@ -25,30 +24,10 @@ namespace Game.Tests
         static StarPlayerInfo Player { get { return StarPlayerInfo.Instance; } }
         static ProjectManager Projects { get { return gtStaticComponent<ProjectManager>.Instance; } }
 
-        // A location's HUD piece, as the scene holds it: its references to engine objects point at blank children.
-        static T Hud<T>() where T : MonoBehaviour
-        {
-            var found = UnityEngine.Object.FindObjectOfType<T>();
-            if (found != null) return found;
-            var go = new GameObject(typeof(T).Name, typeof(RectTransform));
-            go.SetActive(false);
-            var c = go.AddComponent<T>();
-            foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                var t = f.FieldType;
-                if (f.GetValue(c) != null || t.IsAbstract || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
-                var child = new GameObject(f.Name, typeof(RectTransform));
-                child.transform.SetParent(go.transform);
-                f.SetValue(c, t == typeof(GameObject) ? (object)child : (child.GetComponent(t) ?? child.AddComponent(t)));
-            }
-            go.SetActive(true);
-            return c;
-        }
-
         [Fact]
         public void QuestGoalCompletesAndCollectingPaysItsRewards()
         {
-            var hud = Hud<StarGoalsHud>();
+            var hud = UnityEngine.Object.FindObjectOfType<StarGoalsHud>();
             game.RunUntil(() => false, 0.1f);
             var quests = gtSingleton<QuestDataManager>.Instance;
             Assert.Contains(quests.GetQuests(), q => q.questName == "first_gig");
@@ -114,13 +93,38 @@ namespace Game.Tests
         [Fact]
         public void XpPastTheLevelThresholdLevelsUp()
         {
-            Hud<StarLevelUpDialog>();
             int level = Player.m_CurLevel;
             string need = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), level);
             Player.AddXP(int.Parse(need) - Player.m_CurXP - 1);
             Assert.Equal(level, Player.m_CurLevel);
             Player.AddXP(1);
             Assert.Equal(level + 1, Player.m_CurLevel);
+        }
+
+        [Fact]
+        public void EvergreenProCallOffersGigsAtUnlockedLocations()
+        {
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            int lockState = gtVariableTable.GetValue("navlock_restaurant_starbeans");
+            gtVariableTable.SetValue("navlock_restaurant_starbeans", 1);
+            try
+            {
+                Assert.Equal(">> run event create_evergreen_pro_project", game.Submit("runevent create_evergreen_pro_project ;"));
+                var call = chats.m_chatTrees.Last();
+                Assert.Equal("Evergreen Pro Chat", call.name);
+                Assert.Equal(StarEvergreenManager.numProOptions, call.nodes.Count);
+                var audition = call.nodes[0].options[0].onSelectOutcome.outcomeEvents.First(e => e.eventType == "start_evergreen_pro_audition");
+                Assert.Equal("restaurant_starbeans", audition.eventParams[0]);
+                Assert.Contains(audition.eventParams[1], new[] { "open_mic", "acoustic_set" });
+                Assert.Equal("performance", audition.eventParams[2]);
+                Assert.Equal(1, gtVariableTable.GetValue("evergreen_pro_call_pending"));
+                chats.m_chatTrees.Remove(call);
+            }
+            finally
+            {
+                gtVariableTable.SetValue("navlock_restaurant_starbeans", lockState);
+                gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+            }
         }
 
         [Fact]

@@ -39,18 +39,8 @@ namespace Game.Tests
             return c;
         }
 
-        // What the start does not yet give the scene (reported to the lead): the dialog prefab's Animator, and the
-        // game manager's one-time sale and weekend event managers. Remove once the start holds them.
-        public static void StartGaps()
-        {
-            var dialog = StarDialogManager.Instance;
-            if (dialog.GetComponent<Animator>() == null)
-                typeof(StarDialogManager).GetField("m_animator", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, dialog.gameObject.AddComponent<Animator>());
-            var manager = StarGameManager.Instance.gameObject;
-            if (manager.GetComponent<StarOneTimeSaleManager>() == null) manager.AddComponent<StarOneTimeSaleManager>();
-            if (manager.GetComponent<StarEventManager>() == null) manager.AddComponent<StarEventManager>();
-        }
-
+        // What the start does not yet give the scene (reported to the lead): the game manager's one-time sale and
+        // weekend event managers. Remove once the start holds them.
         public static GameObject Child(GameObject parent, string name)
         {
             var go = new GameObject(name, typeof(RectTransform));
@@ -67,7 +57,6 @@ namespace Game.Tests
         public StoreJobTests(GameFixture fixture)
         {
             game = fixture;
-            SceneObjects.StartGaps();
         }
 
         static string DialogTitle { get { return StarDialogManager.Instance.titleText.text; } }
