@@ -100,6 +100,10 @@ public static class Program
                 var component = go.AddComponent(window);
                 Serialized(component, 0);
                 Blank(component, 0);
+                // The project dialog's popup is the image it scales in and out.
+                if (component is StarProjectComplete) ((StarProjectComplete)component).projectCompletePopup.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+                // The phone's chat box is animated and holds its answer button's parts.
+                if (component is StarPhoneChatWindow) PhoneChatBox(((StarPhoneChatWindow)component).chatPrefab);
                 go.transform.SetParent(hud.transform);
                 go.SetActive(true);
             }
@@ -128,7 +132,11 @@ public static class Program
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
             Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab() }),
-            Prefab<StarDialogManager>(null, typeof(StarInputBlocker), typeof(Animator)), Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
+            Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
+        // The dialog manager sits in the first scene, under the game manager: the load stages show dialogs before the
+        // managers' prefabs are made.
+        var dialogs = UnityEngine.Object.Instantiate(Prefab<StarDialogManager>(null, typeof(StarInputBlocker), typeof(Animator)).gameObject);
+        dialogs.transform.SetParent(manager.transform);
         manager.SetActive(true);
 
         var load = Make("LoadScene", typeof(StarProjectLoadScene));
@@ -241,6 +249,12 @@ public static class Program
             }
             f.SetValue(c, value);
         }
+    }
+
+    static void PhoneChatBox(StarChatUIObject box)
+    {
+        box.gameObject.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
+        Blank(box.chatOptionBtnPrefab, 0);
     }
 
     // A reward (doober): a canvas whose first child is its icon.

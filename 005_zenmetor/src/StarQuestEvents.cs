@@ -69,5 +69,13 @@ public static class StarQuestEvents
         StarQuestEventHandler.RegisterQuestEvent("cancel_project_by_name", ProjectManager.cancelProjectByName);
         StarQuestEventHandler.RegisterQuestEvent("cancel_cur_project", ProjectManager.cancelCurProject);
         StarQuestEventHandler.RegisterQuestEvent("set_string", gtVariableTable.setString);
+        StarQuestEventHandler.RegisterQuestEvent("add_contact", StarContactManager.addContact);
+        StarQuestEventHandler.RegisterQuestEvent("add_contact_silent", StarContactManager.addContactSilent);
+        StarQuestEventHandler.RegisterQuestEvent("add_contact_forced", StarContactManager.addContactForced);
+        StarQuestEventHandler.RegisterQuestEvent("add_contact_byindex_forced", StarContactManager.addContactByIndexForced);
+        StarQuestEventHandler.RegisterQuestEvent("manage_contacts", StarContactManager.manageContacts);
+        StarQuestEventHandler.RegisterQuestEvent("breakup_relationship", StarContactManager.breakupRelationship);
+        StarQuestEventHandler.RegisterQuestEvent("restore_relationship", StarContactManager.restoreRelationship);
+        StarQuestEventHandler.RegisterQuestEvent("restore_deleted_relationship", StarContactManager.restoreDeletedRelationship);
     }
 }

@@ -89,6 +89,7 @@ namespace RestServer
 		readonly MySerializer serializer = new MySerializer();
 		readonly Dictionary<string, Func<byte[], object>> routes = new Dictionary<string, Func<byte[], object>>();
 		readonly List<Account> accounts = new List<Account>();
+		readonly List<string> sessionKeys = new List<string>();
 		HttpListener listener;
 		string filesUrl;
 		int lastId;
@@ -222,16 +223,24 @@ namespace RestServer
 			context.Response.Close();
 		}
 
-		// The game hashes with the session key it was last given, or with none before its first login.
+		// The game hashes with the session key it was last given, or with none before its first login; a later login
+		// (on another device, say) may have replaced that key since.
 		bool HashOk(byte[] body, string hash)
 		{
 			if (string.IsNullOrEmpty(hash)) return false;
-			foreach (string key in accounts.Select(a => a.SessionKey).Where(k => k != null).Concat(new[] { string.Empty }))
+			foreach (string key in sessionKeys.Concat(new[] { string.Empty }))
 			{
 				byte[] whole = body.Concat(Encoding.UTF8.GetBytes(key + PayloadKey)).ToArray();
 				if (string.Equals(Convert.ToHexString(MD5.HashData(whole)), hash, StringComparison.OrdinalIgnoreCase)) return true;
 			}
 			return false;
+		}
+
+		string NewSessionKey()
+		{
+			string key = Guid.NewGuid().ToString("N");
+			sessionKeys.Add(key);
+			return key;
 		}
 
 		string NewId()
@@ -309,7 +318,7 @@ namespace RestServer
 			{
 				account.FacebookId = q.facebookId;
 			}
-			account.SessionKey = Guid.NewGuid().ToString("N");
+			account.SessionKey = NewSessionKey();
 			LoginResponse reply = new LoginResponse { payloadSecurity = Security(account), status = created ? LoginResponse.Status.NewUserCreated : LoginResponse.Status.ExistingUserFound };
 			reply.users.Add(account.User);
 			if (other != null && other != account)
@@ -337,7 +346,7 @@ namespace RestServer
 				kept.UnityId = string.IsNullOrEmpty(kept.UnityId) ? other.UnityId : kept.UnityId;
 				other.FacebookId = other.UnityId = null;
 			}
-			kept.SessionKey = Guid.NewGuid().ToString("N");
+			kept.SessionKey = NewSessionKey();
 			return new MergeResponse { payloadSecurity = Security(kept), user = kept.User };
 		}
 

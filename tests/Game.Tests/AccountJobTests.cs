@@ -133,7 +133,7 @@ namespace Game.Tests
             gtVariableTable.SetValue("account_test_login", 2);
             SaveLocally();
             // The same account syncs later on another device, so the server's save is the newer one.
-            game.RunUntil(() => false, 1.5f);
+            game.RunUntil(() => DeviceNow > long.Parse(PlayerPrefs.GetString("lastWebSave_string", "0")), 5);
             new Device(NetworkUserProxy.Instance.ClientLoginId).Call<SyncResponse>("sync", new SyncRequest());
 
             Relaunched(() => gtGameManager.instance.Restart());

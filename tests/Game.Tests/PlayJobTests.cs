@@ -128,6 +128,36 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThem()
+        {
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            game.Submit("runevent date_string evgn_type;date");
+            Assert.Equal(">> run event create_evergreen_social_todo", game.Submit("runevent create_evergreen_social_todo 0;0;restaurant_starbeans"));
+            game.Submit("runevent TODO evergreen_social_todo");
+            var todo = quests.GetActiveQuests().Single(q => q.linkedQuest.fileName == "evergreen_social_todo");
+            uint left = quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime);
+            Assert.True(left > 0);
+
+            int gems = Player.m_Prem;
+            Player.SetCurrency(gtHelpers.Hash("prem"), 0);
+            StarTimeSkip.Instance.SetupDialog(todo.idHash, (int)left);
+            StarTimeSkip.Instance.AcceptDialog(null);
+            Assert.Equal(0, Player.m_Prem);
+            Assert.True(quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime) > 0);
+
+            Player.SetCurrency(gtHelpers.Hash("prem"), 100);
+            StarTimeSkip.Instance.SetupDialog(todo.idHash, (int)left);
+            StarTimeSkip.Instance.AcceptDialog(null);
+            Assert.True(Player.m_Prem < 100);
+            Assert.Equal(0u, quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime));
+            Assert.True(game.RunUntil(() => todo.activeGoals[0].currentStatus == GoalStatus.Complete, 5f));
+            var date = Projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == gtVariableTable.GetValue("evgn_project_id"));
+            Assert.Equal("evgn_date_restaurant_starbeans", date.projectDef.name);
+            Projects.RemoveProceduralProject(date.basicData.uniqueId);
+            Player.SetCurrency(gtHelpers.Hash("prem"), gems);
+        }
+
+        [Fact]
         public void ConsoleAnswersCommandsAndUnknownOnes()
         {
             Assert.Equal(">> var console_test: 3", game.Submit("setvar console_test 3"));

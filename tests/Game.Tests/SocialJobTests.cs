@@ -12,6 +12,8 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using AppProtos;
+using pellaNo;
+using pellaNo.Manager;
 using UnityEngine;
 using Xunit;
 using Tb = zenmetor.Telbeto;
@@ -377,6 +379,175 @@ namespace Game.Tests
             Assert.Equal("Cy Other", StarFindUserBaseInfoProcess.GetUserBaseInfo(cy.ZenmetorId).username);
             Assert.True(StarClothingFindCurrentProcess.HaveClothes(cy.ZenmetorId));
             UnityEngine.Object.Destroy(window.gameObject);
+        }
+
+        [Fact]
+        public void PhoneCallRingsAtAFadeInAndItsAnswerTakesTheChatOutcome()
+        {
+            // The manager calls once the first gig is done (the quest's outcome sets the chat's variable).
+            gtVariableTable.SetValue("manager_call", 1);
+            int cash = StarPlayerInfo.Instance.m_Cash;
+            game.Submit("reloadscene");
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && StarPhoneChatWindow.Instance != null && StarPhoneChatWindow.Instance.m_InPhoneCall, 30), "no call");
+            var phone = StarPhoneChatWindow.Instance;
+            Assert.Contains("manager", phone.phoneText.text.text);
+
+            // Answered: the ring animation ends, the call opens on its first page with its option.
+            phone.PhoneAnimationCompleteEvent();
+            Assert.True(game.RunUntil(() => phone.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Opened, 10), "call not opened");
+            Assert.Equal("Great first gig! The crowd loved you.", phone.ChatWindow.mainChatContent.text.text);
+            var option = UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>().Single(o => o.optionText.text.text == "Thanks!");
+            option.OnClick(null);
+            Assert.True(game.RunUntil(() => phone.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Closed, 10), "call not closed");
+            Assert.Equal(0, gtVariableTable.GetValue("manager_call"));
+            phone.ResetPhone();
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + 50, 10), "no reward");
+        }
+
+        [Fact]
+        public void ContactAddedByItsEventDeletedAndRestored()
+        {
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            int index = contacts.FindContactIndex(1);
+            if (index >= 0) contacts.DeleteContact(index);
+            int count = contacts.numberOfContacts;
+
+            Assert.Equal(">> Adding Contact Ann Lee", game.Submit("addcontact 1 2"));
+            var contact = contacts.FindContact(1);
+            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Romantic, contact.type);
+            Assert.Equal(1, contact.relationshipValue);
+            Assert.Equal(count + 1, contacts.numberOfContacts);
+
+            contacts.DeleteContact(contacts.FindContactIndex(1));
+            Assert.False(contacts.IsContact(1));
+            Assert.True(contacts.FindDeletedContact(1).broken);
+            Assert.Equal(count, contacts.numberOfContacts);
+
+            gtVariableTable.SetValue("contact_npc", 1);
+            Assert.Equal(">> run event restore_deleted_relationship", game.Submit("runevent restore_deleted_relationship contact_npc"));
+            Assert.False(contacts.FindContact(1).broken);
+            Assert.False(contacts.IsDeletedContact(1));
+        }
+
+        // A character as a location or the store shows it: its skeleton's clothing slots come from the lists.
+        static StarSpineComponent Character(bool isBoy)
+        {
+            var go = new GameObject("PlayerCharacter", typeof(MeshRenderer));
+            go.SetActive(false);
+            var spine = go.AddComponent<StarSpineComponent>();
+            go.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            spine.characterType = isBoy ? "boy" : "girl";
+            go.SetActive(true);
+            return spine;
+        }
+
+        [Fact]
+        public void GiftFromAFriendArrivesAfterSyncAndIsCreditedOnce()
+        {
+            var character = Character(StarPlayerInfo.Instance.m_isBoy);
+            var ann = new OtherPlayer(game.Port);
+            var gift = new NotificationUserGiftGive { senderName = "Ann Other", title = "3" };
+            gift.giftIds.Add("hairs:long");
+            gift.receiverIds.Add(NetworkUserProxy.Instance.ZenmetorId);
+            Notice(ann, new NotificationRequest { notificationUserGiftGives = { gift } });
+            WebMsgClothingGift shown = null;
+            var entry = Build<StarHudInboxMessageListEntry>();
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                SyncUntil(() => (shown = NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgClothingGift>().FirstOrDefault()) != null, "no gift in the inbox");
+                Func<int> owned = () => StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash("hairs")] == null ? 0
+                    : StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash("hairs")].Count(c => c.customizationIndex == 1);
+                Assert.Equal(0, owned());
+                entry.Init(shown, 0);
+                entry.OnButtonPressed(0);
+                Assert.True(game.RunUntil(() => owned() == 1 && !NetworkManager.Instance.userInfo.userInbox.Contains(shown), 10), "gift not accepted");
+                SyncUntil(() => true, "no sync");
+                Assert.Empty(NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgClothingGift>());
+                Assert.Equal(1, owned());
+            }
+            finally
+            {
+                UnityEngine.Object.Destroy(entry.gameObject);
+                UnityEngine.Object.Destroy(character.gameObject);
+            }
+        }
+
+        [Fact]
+        public void GiftBoughtInTheStoreForAFriendIsSentToTheFriend()
+        {
+            var bo = new OtherPlayer(game.Port);
+            StarFindUserBaseInfoProcess.FindUserBaseInfo(new List<string> { bo.ZenmetorId });
+            Assert.True(game.RunUntil(() => !StarFindUserBaseInfoProcess.InProgress && StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId) != null, 10), "no base info");
+            var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
+            StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Friend;
+            StarGameManager.Instance.m_storeFriendZenmetorId = bo.ZenmetorId;
+            var shop = Build<StarShopWindow>();
+            foreach (var cart in shop.GetComponentsInChildren<StarShoppingCart>()) cart.shop = shop;
+            var entry = Build<StarClothingListEntry>();
+            try
+            {
+                entry.slotName = "hairs";
+                entry.customizationName = "long";
+                entry.customizationIndex = 1;
+                entry.price.text = "10";
+                entry.stylePoints = 3;
+                shop.OnPurchase(new StarShopWindow.Purchase(entry));
+                Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_GiftsToSend.Count == 0 && !StarNoticeProcess.InProgress, 15), "gift not sent");
+                var gift = bo.Sync().notificationUserGiftGives.Single(n => n.senderId == NetworkUserProxy.Instance.ZenmetorId);
+                Assert.StartsWith("hairs:long", gift.giftIds.Single());
+                Assert.Equal("3", gift.title);
+            }
+            finally
+            {
+                StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Player;
+                StarGameManager.Instance.m_storeFriendZenmetorId = null;
+                UnityEngine.Object.Destroy(shop.gameObject);
+                UnityEngine.Object.Destroy(entry.gameObject);
+                UnityEngine.Object.Destroy(character.gameObject);
+            }
+        }
+
+        [Fact]
+        public void ContactSlotBoughtWithGemsFromTheContactsWindow()
+        {
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            while (!contacts.ContactListEmpty()) contacts.DeleteContact(0);
+            int size = contacts.contactsListSize, bought = contacts.GetBoughtContactSlots();
+            int gems = StarPlayerInfo.Instance.m_Prem;
+            StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 20);
+            // The window as its prefab holds it: the avatar view's cameras, the list's scroll view, the slot entry's price.
+            var window = Build<StarContactsWindow>();
+            var handler = window.gameObject.AddComponent<StarInputHandlerWindow>();
+            handler.windowName = "contacts";
+            handler.close = new UnityEngine.Events.UnityEvent();
+            var avatar = new GameObject("Avatar", typeof(RectTransform));
+            avatar.transform.SetParent(window.displayWindow.transform);
+            for (int i = 0; i < 2; i++) new GameObject("Camera" + i, typeof(RectTransform)).transform.SetParent(avatar.transform);
+            window.contactsListMask.AddComponent<UnityEngine.UI.ScrollRect>();
+            var price = window.increaseContactPrefab.transform.GetChild(5);
+            new GameObject("Icon", typeof(RectTransform)).transform.SetParent(price);
+            new GameObject("Price", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(price);
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                window.CreateContactsWindow(StarContactsWindow.Context.None);
+                var list = window.contactsList.transform;
+                Assert.True(game.RunUntil(() => list.childCount == size + 1, 5), "list not shown");
+                var increase = list.GetChild(size).GetComponent<StarHudContactsListEntry>();
+                increase.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                DialogManager().OnClickRight();
+                Assert.Equal(size + 1, contacts.contactsListSize);
+                Assert.Equal(bought + 1, contacts.GetBoughtContactSlots());
+                Assert.Equal(15, StarPlayerInfo.Instance.m_Prem);
+                Assert.Equal(size + 2, list.childCount);
+            }
+            finally
+            {
+                UnityEngine.Object.Destroy(window.gameObject);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), gems);
+            }
         }
     }
 }
