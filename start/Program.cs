@@ -100,8 +100,15 @@ public static class Program
                 var component = go.AddComponent(window);
                 Serialized(component, 0);
                 Blank(component, 0);
-                // The project dialog's popup is the image it scales in and out.
-                if (component is StarProjectComplete) ((StarProjectComplete)component).projectCompletePopup.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+                // The project dialog's popup is the image it scales in and out; its rating rows hold five stars, each an
+                // empty and a full one.
+                var complete = component as StarProjectComplete;
+                if (complete != null)
+                {
+                    complete.projectCompletePopup.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+                    foreach (var row in new[] { complete.stars, complete.hearts, complete.martinis })
+                        for (int i = 0; i < 10; i++) new GameObject("Star" + i, typeof(RectTransform)).transform.SetParent(row.transform);
+                }
                 // The phone's chat box is animated and holds its answer button's parts.
                 if (component is StarPhoneChatWindow) PhoneChatBox(((StarPhoneChatWindow)component).chatPrefab);
                 go.transform.SetParent(hud.transform);
@@ -135,7 +142,8 @@ public static class Program
             Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
         // The dialog manager sits in the first scene, under the game manager: the load stages show dialogs before the
         // managers' prefabs are made.
-        var dialogs = UnityEngine.Object.Instantiate(Prefab<StarDialogManager>(null, typeof(StarInputBlocker), typeof(Animator)).gameObject);
+        // It holds the out-of-currency popup, hidden until a purchase lacks currency.
+        var dialogs = UnityEngine.Object.Instantiate(Prefab<StarDialogManager>(d => d.m_NeedCurrencyPopup = Window<StarNeedCurrencyPopup>(d.transform), typeof(StarInputBlocker), typeof(Animator)).gameObject);
         dialogs.transform.SetParent(manager.transform);
         manager.SetActive(true);
 
@@ -221,6 +229,17 @@ public static class Program
         Blank(c);
         EngineLoop.AddAsset("Prefabs/" + typeof(T).Name, go);
         go.SetActive(true);
+        return c;
+    }
+
+    // A window under the parent, inactive, as the HUD windows are made.
+    static T Window<T>(Transform parent) where T : Component
+    {
+        var go = Make(typeof(T).Name, typeof(RectTransform));
+        var c = go.AddComponent<T>();
+        Serialized(c, 0);
+        Blank(c, 0);
+        go.transform.SetParent(parent);
         return c;
     }
 

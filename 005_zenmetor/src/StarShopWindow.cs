@@ -1707,6 +1707,7 @@ public partial class StarShopWindow : pellaNo.UI.gtUIObject
 			}
 			
 			purchases.Clear();
+			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Hide();
 			LeaveShop();
 		}
 	}

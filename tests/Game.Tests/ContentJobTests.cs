@@ -3,6 +3,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Text;
 using pellaNo;
+using pellaNo.GameSystems;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using UnityEngine;
@@ -188,6 +189,172 @@ namespace Game.Tests
             {
                 game.Submit("loadscene " + from);
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+            }
+        }
+    
+
+        // The character creation scene's name box: an empty or blocked name (blocked_names) is refused with a dialog,
+        // a good one is stored on the player; finishing the creation takes the player to the first location.
+        [Fact]
+        public void CreatingTheCharacterStoresItsNameRefusesABlockedOneAndGoesToTheFirstLocation()
+        {
+            string from = Application.loadedLevelName;
+            var player = StarPlayerInfo.Instance;
+            string first = player.m_CharacterFirstName, last = player.m_CharacterLastName;
+            var dialog = StarDialogManager.Instance;
+            var entry = SceneObjects.Build<StarNameEntry>(true);
+            entry.firstNameInput.gameObject.AddComponent<StarStringManagerText>();
+            entry.lastNameInput.gameObject.AddComponent<StarStringManagerText>();
+            try
+            {
+                foreach (var refused in new[] { new[] { "Ada", "" }, new[] { "john", "DOE" } })
+                {
+                    entry.firstNameInput.text = refused[0];
+                    entry.lastNameInput.text = refused[1];
+                    entry.OnDoneButtonClicked();
+                    Assert.True(dialog.isDialogOpened());
+                    Assert.Equal(first, player.m_CharacterFirstName);
+                    dialog.OnClickCenter();
+                    Assert.True(game.RunUntil(() => !dialog.isDialogOpened(), 5f));
+                }
+                entry.firstNameInput.text = "Ada";
+                entry.lastNameInput.text = "Stone";
+                entry.OnDoneButtonClicked();
+                Assert.False(dialog.isDialogOpened());
+                Assert.Equal("Ada Stone", player.m_CharacterFirstName + " " + player.m_CharacterLastName);
+                Assert.False(entry.holder.activeSelf);
+
+                if (from != "character_creation")
+                {
+                    game.Submit("loadscene character_creation");
+                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
+                }
+                var creation = SceneObjects.Build<StarPlayerCreation>(false);
+                creation.firstLevelName = "restaurant_starbeans";
+                creation.FinishedWithCreation();
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            }
+            finally
+            {
+                player.SetName(first, last);
+                if (entry != null) UnityEngine.Object.DestroyImmediate(entry.gameObject);
+                if (Application.loadedLevelName != from)
+                {
+                    game.Submit("loadscene " + from);
+                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+                }
+            }
+        }
+
+        // A door (a nav button with its options) to a location of location_info: its row is refused while the location's
+        // level is above the player's or its lock variable is 0; else a tap on it loads the location.
+        [Fact]
+        public void ADoorTakesThePlayerToItsLocationUnlessItsLevelOrLockVariableHoldsItShut()
+        {
+            string from = Application.loadedLevelName, here = "downtown";
+            game.Submit("loadscene " + here);
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == here, 30f));
+            var location = gtGameManager.GetLocationDataFromSceneName("restaurant_starbeans");
+            int levelReq = location.levelReq;
+            string varLock = location.varLock;
+            var door = new GameObject("door");
+            door.SetActive(false);
+            var nav = door.AddComponent<NavigationButton>();
+            nav.targetLocationNames = new[] { "restaurant_starbeans" };
+            nav.allowNonProjectEntry = new[] { false };
+            nav.normalButton = pellaNo.UI.gtButton.CreateUIButton("open");
+            nav.lockedButton = pellaNo.UI.gtButton.CreateUIButton("locked");
+            door.AddComponent<StarNavBtnOptions>();
+            // A tap on the door's row for the location (the row StarNavBtnOptions makes for it).
+            var row = new NavOptionsData { location = location, projectID = 0 };
+            Func<float, bool> tap = seconds =>
+            {
+                NavigationButton.RefreshAllNavButtons();
+                nav.OnOptionButtonClick(new gtEvent(ETouchEvent_Type.Click, row));
+                return game.RunUntil(() => !GameFixture.InLocation || Application.loadedLevelName != here, seconds);
+            };
+            try
+            {
+                door.SetActive(true);
+                location.levelReq = StarPlayerInfo.Instance.m_CurLevel + 1;
+                Assert.False(tap(0.5f));
+                location.levelReq = levelReq;
+                location.varLock = "door_test_lock";
+                gtVariableTable.SetValue("door_test_lock", 0);
+                Assert.False(tap(0.5f));
+                gtVariableTable.SetValue("door_test_lock", 1);
+                Assert.True(tap(1f));
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            }
+            finally
+            {
+                location.levelReq = levelReq;
+                location.varLock = varLock;
+                gtVariableTable.SetValue("door_test_lock", 0);
+                UnityEngine.Object.DestroyImmediate(nav.normalButton.gameObject);
+                UnityEngine.Object.DestroyImmediate(nav.lockedButton.gameObject);
+                if (door != null) UnityEngine.Object.DestroyImmediate(door);
+                if (Application.loadedLevelName != from)
+                {
+                    game.Submit("loadscene " + from);
+                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+                }
+            }
+        }
+    
+
+        // The travel screen lists travel_screen's cities and their neighbourhoods; a tap on a neighbourhood of another
+        // city pays the city's and the neighbourhood's entrance costs (location_info) in cash and goes there.
+        [Fact]
+        public void TravellingToANeighbourhoodPaysItsEntranceCostsAndGoesThere()
+        {
+            string from = Application.loadedLevelName;
+            if (from == "restaurant_starbeans")
+            {
+                game.Submit("loadscene character_creation");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
+            }
+            // The places show and open once their variables (var_visible, var_lock) are set, as the story sets them.
+            var places = new[] { gtGameManager.GetLocationDataFromSceneName("downtown"), gtGameManager.GetLocationDataFromSceneName("restaurant_starbeans") };
+            var vars = new[] { places[0].varVisible, places[0].varLock, places[1].varVisible, places[1].varLock };
+            gtVariableTable.SetValue("travel_test_open", 1);
+            foreach (var p in places) p.varVisible = p.varLock = "travel_test_open";
+            // The list entry prefab: its backgrounds, icons and texts, and last its button.
+            var prefab = SceneObjects.Build<StarTravelListEntry>(false);
+            foreach (var parts in new[] { Tuple.Create(prefab.backgrounds, 4), Tuple.Create(prefab.leftIcons, 2), Tuple.Create(prefab.rightIcons, 3), Tuple.Create(prefab.text, 4) })
+                for (int i = 0; i < parts.Item2; i++) SceneObjects.Child(parts.Item1, "part" + i).AddComponent<UnityEngine.UI.Text>();
+            SceneObjects.Child(prefab.gameObject, "button").AddComponent<UnityEngine.UI.Button>();
+            var window = SceneObjects.Build<StarTravelWindow>(true);
+            window.locationPrefab = prefab;
+            window.travelListMask.AddComponent<UnityEngine.UI.ScrollRect>();
+            StarPlayerInfo.Instance.Reward("cash", 150);
+            int cash = StarPlayerInfo.Instance.m_Cash;
+            try
+            {
+                window.CreateTravelWindow();
+                StarTravelListEntry place = null;
+                Assert.True(game.RunUntil(() => (place = System.Linq.Enumerable.FirstOrDefault(window.travelList.GetComponentsInChildren<StarTravelListEntry>(true),
+                    e => e.locationName == "restaurant_starbeans")) != null, 5f));
+                Assert.False(place.isLocked);
+                place.transform.GetChild(place.transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            }
+            finally
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    places[i].varVisible = vars[2 * i];
+                    places[i].varLock = vars[2 * i + 1];
+                }
+                gtVariableTable.SetValue("travel_test_open", 0);
+                if (window != null) UnityEngine.Object.DestroyImmediate(window.gameObject);
+                if (prefab != null) UnityEngine.Object.DestroyImmediate(prefab.gameObject);
+                if (Application.loadedLevelName != from)
+                {
+                    game.Submit("loadscene " + from);
+                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+                }
             }
         }
     }

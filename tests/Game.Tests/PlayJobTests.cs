@@ -9,8 +9,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The play jobs (issue 17): quests and goals, quest events, command lists, projects, consumables, progress and the
-    // debug console, each from its entry point in the booted game, on the shipped data.
+    // The play jobs (issue 17): quests and goals, quest events, command lists, projects, consumables, progress, evergreen
+    // calls, the rush timer and the debug console, each from its entry point in the booted game, on the shipped data.
     [Collection("game")]
     public class PlayJobTests
     {
@@ -88,6 +88,17 @@ namespace Game.Tests
             Assert.DoesNotContain(gig, Projects.ProjectInstanceList);
             Assert.Equal(done + 1, Player.m_ProjectsComplete);
             Assert.Contains(Player.m_CompletedProjects, p => p.m_ProjectDefName == "first_gig_project");
+
+            // The complete dialog shows with its rating; closing it takes the project off the list and pays its rewards.
+            var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            Assert.True(game.RunUntil(() => dialog.projectCompletePopup.activeSelf, 5f));
+            game.RunUntil(() => false, 1.5f);
+            int cash = Player.m_Cash;
+            int pending = Player.m_CompletedProjects.Count;
+            dialog.CloseDialog();
+            Assert.True(game.RunUntil(() => Player.m_CompletedProjects.Count == pending - 1, 5f));
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
         }
 
         [Fact]
@@ -99,6 +110,16 @@ namespace Game.Tests
             Assert.Equal(level, Player.m_CurLevel);
             Player.AddXP(1);
             Assert.Equal(level + 1, Player.m_CurLevel);
+
+            // The level-up dialog shows; closing it pays the new level's cash.
+            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+            Assert.True(game.RunUntil(() => dialog.levelUpPopup.activeSelf, 5f));
+            int cash = Player.m_Cash;
+            dialog.GiveLevelUpReward();
+            Assert.False(Player.m_showLevelUpDialog);
+            gtRewardManager.Instance.TriggerAllRewards();
+            int pay = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:cash_reward"), level));
+            Assert.True(game.RunUntil(() => Player.m_Cash == cash + pay, 10f));
         }
 
         [Fact]
@@ -144,6 +165,8 @@ namespace Game.Tests
             StarTimeSkip.Instance.AcceptDialog(null);
             Assert.Equal(0, Player.m_Prem);
             Assert.True(quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime) > 0);
+            Assert.True(StarDialogManager.Instance.m_NeedCurrencyPopup.gameObject.activeSelf);
+            StarDialogManager.Instance.m_NeedCurrencyPopup.HidePopup();
 
             Player.SetCurrency(gtHelpers.Hash("prem"), 100);
             StarTimeSkip.Instance.SetupDialog(todo.idHash, (int)left);

@@ -39,8 +39,6 @@ namespace Game.Tests
             return c;
         }
 
-        // What the start does not yet give the scene (reported to the lead): the game manager's one-time sale and
-        // weekend event managers. Remove once the start holds them.
         public static GameObject Child(GameObject parent, string name)
         {
             var go = new GameObject(name, typeof(RectTransform));
@@ -97,6 +95,152 @@ namespace Game.Tests
                 StarIAPValidator.Instance.PendingReceipts.Clear();
                 AIAPManager.Instance.PendingReceipts.Clear();
                 AIAPManager.Instance.ValidProducts.Clear();
+            }
+        }
+
+        // The player's own store, opened as the HUD opens it: a long hairstyle picked for gems; with too few, buying it is
+        // refused and the out-of-currency popup offers gem packs; with enough it is bought, owned and worn when the player leaves for the last location.
+        [Fact]
+        public void ClothingStoreSellsAHairstyleForGemsThatThePlayerThenWears()
+        {
+            var info = StarPlayerInfo.Instance;
+            int hairs = gtHelpers.Hash("hairs"), prem = info.m_Prem;
+            var worn = new List<StarPlayerInfo.Customization>();
+            foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
+            Func<int> owned = () => info.m_OwnedCustomizations[hairs] == null ? 0 : info.m_OwnedCustomizations[hairs].FindAll(c => c.customizationIndex == 1).Count;
+            int before = owned();
+            string from = Application.loadedLevelName;
+            StarGameManager.EStoreType type = StarGameManager.Instance.m_storeType;
+            StarGameManager.openStore(null);
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
+            // The store scene's window, the character it dresses and the bounds its style points fly from.
+            var shop = SceneObjects.Build<StarShopWindow>(false);
+            var character = new GameObject("PlayerCharacter", typeof(MeshRenderer));
+            character.SetActive(false);
+            character.AddComponent<StarSpineComponent>().characterType = info.m_isBoy ? "boy" : "girl";
+            character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+            character.SetActive(true);
+            var bounds = new GameObject("CameraBounds", typeof(RectTransform));
+            var entry = SceneObjects.Build<StarClothingListEntry>(true);
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                shop.player = character;
+                typeof(StarShopWindow).GetMethod("Setup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shop, null);
+                entry.slotName = "hairs";
+                entry.customizationName = "long";
+                entry.customizationIndex = 1;
+                entry.price.text = "10";
+                entry.currencyType = 1;
+                entry.stylePoints = 3;
+                shop.OnEntryClicked(entry, shop.GetComponent<RectTransform>(), new List<string>());
+
+                info.SetCurrency(gtHelpers.Hash("prem"), 5);
+                shop.OnDoneClicked();
+                StarDialogManager.Instance.OnClickRight();
+                Assert.Equal(5, info.m_Prem);
+                var popup = StarDialogManager.Instance.m_NeedCurrencyPopup;
+                Assert.True(popup.gameObject.activeSelf, "no popup");
+                // It offers the smallest gem pack that covers the shortfall.
+                Assert.Equal(20, ((pellaNo.Manager.ChatCostItem)typeof(StarIAPOption).GetField("reward", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup.optionA)).costValue);
+                popup.HidePopup();
+                Assert.Equal(before, owned());
+
+                info.SetCurrency(gtHelpers.Hash("prem"), 50);
+                shop.OnDoneClicked();
+                StarDialogManager.Instance.OnClickRight();
+                Assert.Equal(40, info.m_Prem);
+                Assert.Equal(before + 1, owned());
+                Assert.Equal(1, info.m_PlayerCustomizations[hairs].customizationIndex);
+                Assert.False(StarDialogManager.Instance.isOpened);
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f), "not back from the store");
+            }
+            finally
+            {
+                foreach (var o in new[] { shop.gameObject, character, bounds, entry.gameObject }) if (o != null) UnityEngine.Object.DestroyImmediate(o);
+                info.m_PlayerCustomizations.Clear();
+                foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
+                if (info.m_OwnedCustomizations[hairs] != null)
+                    while (owned() > before) info.m_OwnedCustomizations[hairs].Remove(info.m_OwnedCustomizations[hairs].FindLast(c => c.customizationIndex == 1));
+                info.SetCurrency(gtHelpers.Hash("prem"), prem);
+                StarGameManager.Instance.m_storeType = type;
+                if (Application.loadedLevelName != from) pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
+            }
+        }
+
+        // A weekend event from a server notice (no dates: the game gives it two minutes either side of now): gems spent
+        // count toward it, and the first reward, once reached, is claimed from the event menu's reward panel.
+        [Fact]
+        public void WeekendEventFromAServerNoticeCountsGemsSpentAndItsRewardIsClaimed()
+        {
+            var events = StarEventManager.Instance;
+            var saves = StarPlayerInfo.Instance.m_WeekendEvents.events;
+            var saved = new List<PlayerSave.WeekendEvent>(saves);
+            int prem = StarPlayerInfo.Instance.m_Prem, enabled = gtVariableTable.GetValue(gtHelpers.Hash("weekendevents_enabled"));
+            var reward = SceneObjects.Build<StarEventMenuReward>(false);
+            try
+            {
+                gtVariableTable.SetValue("weekendevents_enabled", 1);
+                events.HandleServerMessage(new AppProtos.NotificationServerEvent { id = 7, title = "weekend_gems" });
+                Assert.True(game.RunUntil(() => events.GetCurrentEvent() != null, 3f), "no event");
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 10);
+                StarPlayerInfo.Instance.SpendCost(gtHelpers.Hash("prem"), 6, null);
+                float points, bar;
+                Assert.Equal(1, events.GetNumUnlockedPanelsForCurrentEvent(true, out points, out bar));
+                Assert.True(events.HaveOneOrMoreUnclaimedRewardsForCurrentEvent());
+                reward.WhichReward = 0;
+                reward.OnClaimRewardClick();
+                Assert.Equal(4 + 10, StarPlayerInfo.Instance.m_Prem);
+                Assert.False(events.HaveOneOrMoreUnclaimedRewardsForCurrentEvent());
+            }
+            finally
+            {
+                UnityEngine.Object.DestroyImmediate(reward.gameObject);
+                saves.Clear();
+                saves.AddRange(saved);
+                events.ClearCachedEvent();
+                events.ResetAutoPopupTimers();
+                gtVariableTable.SetValue("weekendevents_enabled", enabled);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), prem);
+            }
+        }
+
+        // The shipped pack for game cash runs from when it is first offered for its run time: too little cash is
+        // refused with the out-of-currency popup, enough buys it once, pays its gems, and it is no longer offered.
+        [Fact]
+        public void OneTimeSalePackIsBoughtWithCashWithinItsRunTime()
+        {
+            var sales = StarOneTimeSaleManager.Instance;
+            int cash = StarPlayerInfo.Instance.m_Cash, prem = StarPlayerInfo.Instance.m_Prem;
+            var menu = SceneObjects.Build<StarOneTimeSaleMenu>(false);
+            try
+            {
+                Assert.True(game.RunUntil(() => sales.GetEvents() != null && sales.GetEvents().Exists(e => e.key == "starter_pack"), 2f), "no sale");
+                var pack = sales.GetEvents().Find(e => e.key == "starter_pack");
+                var now = gtHelpers.GetCurrentTimeDateTime();
+                Assert.True(pack.startTime <= now && now < pack.endTime && pack.endTime <= now.AddHours(72));
+                typeof(StarOneTimeSaleMenu).GetField("currentEvent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, pack);
+
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), 60);
+                menu.OnBuyButton();
+                Assert.True(menu.BuyButton.interactable);
+                Assert.True(StarDialogManager.Instance.m_NeedCurrencyPopup.gameObject.activeSelf, "no popup");
+                StarDialogManager.Instance.m_NeedCurrencyPopup.HidePopup();
+                Assert.Equal(60, StarPlayerInfo.Instance.m_Cash);
+                Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
+
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), 160);
+                menu.OnBuyButton();
+                Assert.Equal(60, StarPlayerInfo.Instance.m_Cash);
+                Assert.Equal(prem + 20, StarPlayerInfo.Instance.m_Prem);
+                Assert.True(game.RunUntil(() => !sales.GetEvents().Exists(e => e.key == "starter_pack"), 2f), "still offered");
+            }
+            finally
+            {
+                if (menu != null) UnityEngine.Object.DestroyImmediate(menu.gameObject);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), prem);
             }
         }
 
