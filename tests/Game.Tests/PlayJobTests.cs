@@ -181,6 +181,59 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TappingATaskSpendsEnergyAndPaysAndHuntAndPeckDropsADoober()
+        {
+            string from = Application.loadedLevelName;
+            game.Submit("loadscene restaurant_starbeans");
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            var taskObject = new GameObject("tip_jar");
+            var task = taskObject.AddComponent<StarTaskObject>();
+            task.TaskDefinitionId = "tip_jar";
+            var mug = new GameObject("tip_mug");
+            mug.AddComponent<SkeletonAnimation>().state = new Spine.AnimationState(new Spine.AnimationStateData(new Spine.SkeletonData()));
+            mug.AddComponent<StarHuntAndPeck>().animations = new[] { "idle", "tap" };
+            // The start's game manager lists no energy currency yet; the scene's would.
+            bool hud = SceneCamera.Instance.isHudCamera;
+            string[] currencies = StarGameManager.Instance.currencyTypes;
+            StarGameManager.Instance.currencyTypes = currencies.Concat(new[] { "energy" }).ToArray();
+            var doobers = gtRewardManager.Instance.rewardObjectPrefabs;
+            gtRewardManager.Instance.rewardObjectPrefabs = doobers.Concat(new[] { doobers[0] }).ToArray();
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                Assert.Equal(2, task.Definition.TotalClicks);
+                // The task's category starts as a quest's does; the taps come before a frame could show its marker.
+                gtTaskManager.Instance.StartCategory(TaskTypes.Quest, gtHelpers.Hash("tips"));
+                Player.SetCurrency(gtHelpers.Hash("energy"), 5);
+                int cash = Player.m_Cash;
+                for (int tap = 0; tap < 2; tap++)
+                    Assert.True(task.Progress(() => task.Progressed()));
+                Assert.Equal(3, Player.m_CurEnergy);
+                Assert.Equal(0, task.SaveData.totalClicks);
+                gtRewardManager.Instance.TriggerAllRewards();
+                Assert.True(game.RunUntil(() => Player.m_Cash == cash + 10, 10f));
+
+                // A tap reaches the scene only while no window holds the camera (another test may leave one open).
+                SceneCamera.Instance.isHudCamera = false;
+                Player.SetCurrency(gtHelpers.Hash("energy"), 3);
+                mug.GetComponent<StarHuntAndPeck>().OnClick(1);
+                gtRewardManager.Instance.TriggerAllRewards();
+                Assert.True(game.RunUntil(() => Player.m_CurEnergy == 4, 10f));
+            }
+            finally
+            {
+                SceneCamera.Instance.isHudCamera = hud;
+                StarGameManager.Instance.currencyTypes = currencies;
+                gtRewardManager.Instance.rewardObjectPrefabs = doobers;
+                gtTaskManager.Instance.EndCategory(gtHelpers.Hash("tips"), 0);
+                UnityEngine.Object.Destroy(taskObject);
+                UnityEngine.Object.Destroy(mug);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        [Fact]
         public void ConsoleAnswersCommandsAndUnknownOnes()
         {
             Assert.Equal(">> var console_test: 3", game.Submit("setvar console_test 3"));

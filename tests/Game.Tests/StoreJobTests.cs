@@ -244,6 +244,74 @@ namespace Game.Tests
             }
         }
 
+        // The daily spin scene's wheel, set up from the shipped daily_login list: the free spin pays this week's prize
+        // and no more free spin comes until tomorrow; spinning again costs gems, refused with too few; leaving heads for home.
+        [Fact]
+        public void DailySpinPaysTheWeeklyPrizeOnceADayThenCostsGems()
+        {
+            var info = StarPlayerInfo.Instance;
+            int cash = info.m_Cash, prem = info.m_Prem;
+            DateTime dressed = info.m_LastDressed;
+            var worn = new List<StarPlayerInfo.Customization>();
+            foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
+            string from = Application.loadedLevelName;
+            var spin = SceneObjects.Build<DailySpinManager>(false);
+            try
+            {
+                spin.test = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
+                foreach (var o in new[] { spin.spinButton.gameObject, spin.wheelLights, spin.spotlights }) o.AddComponent<Animator>();
+                foreach (var o in new[] { spin.popup, spin.spinAgain }) o.AddComponent<pellaNo.UI.gtImage>();
+                foreach (string gender in new[] { "boy", "girl" })
+                {
+                    var character = SceneObjects.Child(spin.playerObject, gender);
+                    character.SetActive(false);
+                    character.AddComponent<MeshRenderer>();
+                    character.AddComponent<StarSpineComponent>().characterType = gender;
+                    character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                    character.AddComponent<StarCustomizationOverride>();
+                }
+                var slot = SceneObjects.Child(spin.gameObject, "slot");
+                foreach (var t in new[] { typeof(UnityEngine.UI.Image), typeof(pellaNo.UI.gtImage), typeof(Animator) }) slot.AddComponent(t);
+                SceneObjects.Child(slot, "special");
+                var icon = SceneObjects.Child(slot, "icon");
+                icon.AddComponent<UnityEngine.UI.Image>();
+                SceneObjects.Child(SceneObjects.Child(icon, "number"), "text").AddComponent<UnityEngine.UI.Text>();
+                spin.sceneSlots.Add(slot);
+                spin.gameObject.SetActive(true);
+                game.RunUntil(() => false, 0.1f);
+
+                spin.OnSpinButtonClicked();
+                Assert.True(game.RunUntil(() => spin.popupNumberBackText.text == "100", 5f), "no prize popup");
+                spin.OnThanksClicked();
+                Assert.Equal(cash + 100, info.m_Cash);
+                Assert.True(info.m_LastDressed > gtHelpers.GetCurrentTimeDateTime().ToLocalTime());
+                Assert.False(info.ShouldRedress());
+
+                info.SetCurrency(gtHelpers.Hash("prem"), 5);
+                spin.OnSpinAgainClicked();
+                Assert.False(spin.spinButton.enabled);
+                info.SetCurrency(gtHelpers.Hash("prem"), 50);
+                spin.OnSpinAgainClicked();
+                Assert.Equal(40, info.m_Prem);
+                Assert.True(spin.spinButton.enabled);
+
+                game.RunUntil(() => false, 0.5f);
+                spin.OnLeaveClicked();
+                Assert.Equal(info.m_HomeLocation, StarGameManager.Instance.GetLastLocation());
+            }
+            finally
+            {
+                if (spin != null) UnityEngine.Object.DestroyImmediate(spin.gameObject);
+                info.m_PlayerCustomizations.Clear();
+                foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
+                info.m_LastDressed = dressed;
+                info.SetCurrency(gtHelpers.Hash("cash"), cash);
+                info.SetCurrency(gtHelpers.Hash("prem"), prem);
+                if (Application.loadedLevelName != from) pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
+            }
+        }
+
         // The offers window and the free gem buttons ask the ad networks, which have no ad or offer here: no gems.
         [Fact]
         public void FreeGemOffersFindNoAdSoNoGemsCome()
