@@ -32,6 +32,9 @@ public static class Program
 
     static DebugHud s_Console;
 
+    // The REST stand-in the game talks to.
+    public static RestServer.Server Rest { get; private set; }
+
     public static int Main(string[] args)
     {
         int port;
@@ -60,7 +63,8 @@ public static class Program
     // The stand-in servers started and the game pointed at them; the first scene's objects created.
     public static void Boot(int port)
     {
-        new RestServer.Server(24 * 60).Start(port);
+        Rest = new RestServer.Server(24 * 60);
+        Rest.Start(port);
         // Every other address the code names (config, CDN, geo, receipts) goes to this machine, not outside.
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port, true);
 
@@ -71,6 +75,10 @@ public static class Program
         EngineLoop.SceneLoading = CreateScene;
         CreateScene("loadscene");
         NetworkManager.Instance.Hostname = "http://127.0.0.1:" + port;
+        // The chat's load balancer, which the global config's ChatURL would name (its https host is not reached here):
+        // the game-server stand-in's on this machine, on GAME_SERVER_LB_PORT or the stand-in's default.
+        string lb = Environment.GetEnvironmentVariable("GAME_SERVER_LB_PORT");
+        StarChatManager.Instance.elbUrl = "http://127.0.0.1:" + (string.IsNullOrEmpty(lb) ? "8015" : lb) + "/edgeServer";
     }
 
     // What a scene holds, as far as the code needs it.
@@ -94,12 +102,27 @@ public static class Program
             sceneCamera.SetActive(true);
             var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera));
             foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete),
-                typeof(StarPhoneChatWindow), typeof(StarHudTweeter) })
+                typeof(StarPhoneChatWindow), typeof(StarHudTweeter), typeof(StarBottomRightHud), typeof(StarContactsWindow) })
             {
                 var go = Make(window.Name, typeof(RectTransform), typeof(Animator));
                 var component = go.AddComponent(window);
                 Serialized(component, 0);
+                // The bottom-right HUD holds the phone and the goals; the contacts window, named as the invite buttons
+                // find it, tells the bottom-right HUD, which opens it.
+                var bottomRight = component as StarBottomRightHud;
+                if (bottomRight != null)
+                {
+                    bottomRight.phoneChatWindow = hud.GetComponentInChildren<StarPhoneChatWindow>(true);
+                    bottomRight.goalsHud = hud.GetComponentInChildren<StarGoalsHud>(true);
+                }
+                var contacts = component as StarContactsWindow;
+                if (contacts != null)
+                {
+                    go.name = "ContactsWindow";
+                    contacts.bottomRightHUD = hud.GetComponentInChildren<StarBottomRightHud>(true);
+                }
                 Blank(component, 0);
+                if (contacts != null) ContactsWindow(contacts);
                 // The project dialog's popup is the image it scales in and out; its rating rows hold five stars, each an
                 // empty and a full one.
                 var complete = component as StarProjectComplete;
@@ -116,6 +139,28 @@ public static class Program
             }
             // The box a chat window's text moves into when it opens.
             new GameObject("ChatBox", typeof(RectTransform)).transform.SetParent(hud.transform);
+            // The music video scene's dialog: its texts and its three buttons, each with its label.
+            if (scene == "watch_video")
+            {
+                var video = Window<StarWatchVideo>(hud.transform);
+                foreach (var button in new[] { video.leftButton, video.middleButton, video.rightButton }) Child<Text>(button.gameObject, "Label");
+                video.gameObject.SetActive(true);
+            }
+            // The player's home holds the party button, set to the party it starts; tapped, it shows its option, which
+            // starts the party with the option's role.
+            if (StarPlayerInfo.Instance != null && scene == StarPlayerInfo.Instance.m_HomeLocation)
+            {
+                var party = Make("PartyStartButton", typeof(RectTransform), typeof(Button), typeof(StarPartyStartButton));
+                var partyButton = party.GetComponent<StarPartyStartButton>();
+                partyButton.partyType = "house_party";
+                party.GetComponent<Button>().onClick.AddListener(partyButton.ToggleOptions);
+                var option = Child<Button>(party, "Option");
+                partyButton.options.Add(option.gameObject.AddComponent<gtUIObject>());
+                option.onClick.AddListener(() => partyButton.StartHouseParty("hangout"));
+                option.gameObject.SetActive(false);
+                party.transform.SetParent(hud.transform);
+                party.SetActive(true);
+            }
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -128,17 +173,21 @@ public static class Program
             typeof(StarNPCPrefabManager), typeof(StarInputHandler), typeof(StarMusicManager), typeof(StarSFXManager), typeof(StarEvergreenManager),
             typeof(StarNotificationManager), typeof(StarIAPValidator), typeof(StarFTUEGuide), typeof(StarFacebookManager),
             typeof(StarNoticeProcess), typeof(HelpShiftHandler), typeof(StarVideoAds), typeof(StarInterstitialAds),
-            typeof(StarObjectPool), typeof(StarSharedAssetLoader), typeof(StarOneTimeSaleManager), typeof(StarEventManager));
+            typeof(StarObjectPool), typeof(StarSharedAssetLoader), typeof(StarOneTimeSaleManager), typeof(StarEventManager), typeof(StarAnalytics));
         var game = manager.GetComponent<StarGameManager>();
         game.m_Player = manager.GetComponent<StarPlayerInfo>();
-        game.currencyTypes = new[] { "cash", "prem" };
+        // The currencies the code pays and spends by name, each with its reward (doober) prefab at the same index: a tap
+        // task's cost and its chance of a bonus are energy.
+        game.currencyTypes = new[] { "cash", "prem", "energy" };
         game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" } };
+        manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
         game.transitionInfo.transitionObject = TransitionPrefab();
         game.questImporter = Prefab<QuestImporter>(null);
         game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
+        TaskMarkerPrefab();
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
-            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab() }),
+            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab(), RewardPrefab() }),
             Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
         // The dialog manager sits in the first scene, under the game manager: the load stages show dialogs before the
         // managers' prefabs are made.
@@ -171,7 +220,7 @@ public static class Program
 
     // An object of the scene, inactive until the caller has set its references: its scripts' serialized fields
     // are as Unity's serializer leaves them.
-    static GameObject Make(string name, params Type[] scripts)
+    public static GameObject Make(string name, params Type[] scripts)
     {
         var go = new GameObject(name);
         go.SetActive(false);
@@ -185,7 +234,7 @@ public static class Program
     }
 
     // No serialized string, array, list or [Serializable] class field is null.
-    static void Serialized(object o, int depth)
+    public static void Serialized(object o, int depth)
     {
         foreach (var f in o.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {
@@ -212,7 +261,7 @@ public static class Program
         return Regex.Replace(end < 0 ? shown : shown.Substring(0, end), "<[^>]*>", string.Empty);
     }
 
-    static T Child<T>(GameObject parent, string name) where T : Component
+    public static T Child<T>(GameObject parent, string name) where T : Component
     {
         var go = new GameObject(name, typeof(RectTransform));
         go.transform.SetParent(parent.transform);
@@ -220,7 +269,7 @@ public static class Program
     }
 
     // A prefab holding one component, as the manager's inspector references hold them.
-    static T Prefab<T>(Action<T> serialized, params Type[] with) where T : Component
+    public static T Prefab<T>(Action<T> serialized, params Type[] with) where T : Component
     {
         var go = Make(typeof(T).Name, with);
         var c = go.AddComponent<T>();
@@ -233,7 +282,7 @@ public static class Program
     }
 
     // A window under the parent, inactive, as the HUD windows are made.
-    static T Window<T>(Transform parent) where T : Component
+    public static T Window<T>(Transform parent) where T : Component
     {
         var go = Make(typeof(T).Name, typeof(RectTransform));
         var c = go.AddComponent<T>();
@@ -245,7 +294,7 @@ public static class Program
 
     // The prefab's references to engine objects (texts, images, buttons, child objects) point at blank children; a
     // window's (depth 0 and on) also its widgets, the game's own components, two levels down.
-    static void Blank(Component c, int depth = -1)
+    public static void Blank(Component c, int depth = -1)
     {
         foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
         {
@@ -270,6 +319,42 @@ public static class Program
         }
     }
 
+    // A character's Spine prefab, as the NPC prefab manager lists it: its skeleton's data is blank, its clothing
+    // slots come from the lists.
+    static StarNPCPrefabManager.NPCPrefab NPCPrefab(string id, string characterType)
+    {
+        var go = Make(id, typeof(MeshRenderer), typeof(StarSpineComponent), typeof(SkeletonAnimation));
+        go.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        go.GetComponent<StarSpineComponent>().characterType = characterType;
+        EngineLoop.AddAsset("Prefabs/" + id, go);
+        go.SetActive(true);
+        return new StarNPCPrefabManager.NPCPrefab { id = id, name = id, prefab = go };
+    }
+
+    // The contacts window's character view (the avatar with its two cameras; the call, gift, hurry and delete groups,
+    // the hurry group's third child the time left), its list's scroll view, the slot entry's price (its sixth child's
+    // icon and text), the NPC entry's relationship meter (an image on an image) and its place among the windows that
+    // close one another.
+    static void ContactsWindow(StarContactsWindow contacts)
+    {
+        contacts.bottomRightHUD.contactsWindow = contacts.gameObject;
+        contacts.npcContactPrefab.relationshipMeter.AddComponent<Image>();
+        contacts.npcContactPrefab.relationshipMeterBG.AddComponent<Image>();
+        var display = contacts.displayWindow.transform;
+        for (int i = 0; i < 5; i++) new GameObject("Group" + i, typeof(RectTransform)).transform.SetParent(display);
+        for (int i = 0; i < 2; i++) new GameObject("Camera" + i, typeof(RectTransform)).transform.SetParent(display.GetChild(0));
+        for (int i = 0; i < 2; i++) new GameObject("Part" + i, typeof(RectTransform)).transform.SetParent(display.GetChild(3));
+        Child<Text>(display.GetChild(3).gameObject, "Time");
+        contacts.contactsListMask.AddComponent<ScrollRect>();
+        var price = contacts.increaseContactPrefab.transform.GetChild(5).gameObject;
+        new GameObject("Icon", typeof(RectTransform)).transform.SetParent(price.transform);
+        Child<Text>(price, "Price");
+        var window = contacts.gameObject.AddComponent<StarInputHandlerWindow>();
+        window.windowName = "contacts";
+        window.close = new UnityEngine.Events.UnityEvent();
+        window.close.AddListener(contacts.Close);
+    }
+
     static void PhoneChatBox(StarChatUIObject box)
     {
         box.gameObject.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
@@ -281,6 +366,26 @@ public static class Program
     {
         return Prefab<StarRewardObject>(r => Child<Image>(r.gameObject, "Icon").gameObject.AddComponent<StarUIImage>(),
             typeof(RectTransform), typeof(Canvas), typeof(GraphicRaycaster), typeof(Animator));
+    }
+
+    // A task's marker (Prefabs/Markers/task_object): its bubble's widgets, its cost texts, the icons a task's category
+    // picks (quest, date, hangout, project) and the button a tap goes to.
+    static void TaskMarkerPrefab()
+    {
+        var marker = Prefab<StarTaskUIObject>(m =>
+        {
+            m.energy_text = gtUIText.CreateUIText("energy_text");
+            m.cash_text = gtUIText.CreateUIText("cash_text");
+            m.energy_text.transform.SetParent(m.transform);
+            m.cash_text.transform.SetParent(m.transform);
+            m.iconContainer = new GameObject("Icons", typeof(RectTransform));
+            m.iconContainer.transform.SetParent(m.transform);
+            for (int i = 0; i < 4; i++) Child<Image>(m.iconContainer, "Icon" + i).gameObject.AddComponent<gtImage>();
+            m.button = Child<Button>(m.gameObject, "Button");
+            m.button.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+            Blank(m, 0);
+        }, typeof(RectTransform), typeof(Animator), typeof(Selectable));
+        EngineLoop.AddAsset("Prefabs/Markers/task_object", marker.gameObject);
     }
 
     // The fade: a canvas with a full-screen image and a loading marker.

@@ -517,11 +517,9 @@ foreach(var item in parameters)
 				case global::AppProtos.SourceType.FOLLOWUP:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case global::AppProtos.SourceType.DEFAULT:
-					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
-					break;
 				default:
-					global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, source);
+					if (global::System.Enum.IsDefined(typeof(global::AppProtos.SourceType), source)) global::ProtoBuf.ProtoWriter.WriteInt32((int)source, writer);
+					else global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, source);
 					break;
 			}
 		}
@@ -614,11 +612,9 @@ foreach(var item in parameters)
 						case 2:
 							source = global::AppProtos.SourceType.FOLLOWUP;
 							break;
-						case 3:
-							source = global::AppProtos.SourceType.DEFAULT;
-							break;
 						default:
-							reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);
+							if (global::System.Enum.IsDefined(typeof(global::AppProtos.SourceType), value)) source = (global::AppProtos.SourceType)value;
+							else reader.ThrowEnumException(typeof(global::AppProtos.SourceType), value);
 							break;
 					}
 					obj.source = source;

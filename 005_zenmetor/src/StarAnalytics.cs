@@ -14,6 +14,7 @@ public class StarAnalytics : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        Init();
     }
 
     // Update is called once per frame
@@ -111,6 +112,7 @@ public class StarAnalytics : MonoBehaviour
 		}
 
         AStatsManager.Instance.LogEvent(name, st1.ToUpper(), st2.ToUpper(), st3.ToUpper(), level, val, data);
+        ZenmetorAnalyticsLogEvent(name, st1.ToUpper(), st2.ToUpper(), st3.ToUpper(), level, val, data);
     }
 
     public static void LogIAP(decimal PriceInUSdollars, string productId, string missionId, string missionType, string tier, int HCBalance, int SCBalance, int secondsInGame, Dictionary<string, string> userData)

@@ -18,7 +18,8 @@ namespace RestServer
 		const string GlobalKey = "";
 		const int MaxGuildMembers = 50; // the game's designer_variables MaxNumGuildMembers default
 
-		readonly long bracketMs;
+		// How long a bracket runs, in ms; a test may shorten it for a while to see a period end.
+		public long bracketMs;
 		readonly List<Album> albums = new List<Album>();
 		readonly Dictionary<string, HashSet<string>> voters = new Dictionary<string, HashSet<string>>();
 		readonly List<Guild> guilds = new List<Guild>();

@@ -1,7 +1,7 @@
 // The album jobs, each through the game's own classes on the booted game and the REST stand-in: publishing a song
 // album, the cover editor, song sales, the album feed and its votes, the leaderboards with their reward tiers, and
-// the vote messages a sync brings. The scenes' screens and the album prefabs, which the stand-in has no scene files
-// for, are built here as blank objects.
+// the vote and bracket-change messages a sync brings. The scenes' screens and the album prefabs, which the stand-in
+// has no scene files for, are built with the start's helpers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -92,7 +92,7 @@ namespace Game.Tests
             {
                 if (open != null) open();
                 else pellaNo.Manager.gtGameManager.StartSceneTransition(scene);
-                Assert.True(game.RunUntil(() => Application.loadedLevelName == scene && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20), "no " + scene);
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == scene && Faded(), 20), "no " + scene);
             }
             finally
             {
@@ -100,34 +100,20 @@ namespace Game.Tests
             }
         }
 
-        // A screen of a scene: its texts, buttons, images, panels and the game's widgets are blank objects under it.
-        static T Screen<T>(string name) where T : Component
+        // The scene change is over, its fade with it: a character that ends loading while the scene fades in fades it
+        // in once more.
+        static bool Faded()
         {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.SetActive(false);
-            var screen = go.AddComponent<T>();
-            Fill(screen, 0);
-            go.SetActive(true);
-            return screen;
+            var manager = pellaNo.Manager.gtGameManager.instance;
+            return !manager.inTransition() && pellaNo.gtTweener.GetTweenObjectIndex(manager.transitionObject) < 0;
         }
 
-        static void Fill(Component screen, int depth)
+        // A screen of a scene, made as the start makes a window, and shown.
+        static T Screen<T>() where T : Component
         {
-            var go = screen.gameObject;
-            foreach (var f in screen.GetType().GetFields().Where(f => f.GetValue(screen) == null))
-            {
-                var t = f.FieldType;
-                if (t == typeof(GameObject)) f.SetValue(screen, Child(go, f.Name, typeof(Image), typeof(pellaNo.UI.gtImage)));
-                else if (t == typeof(RawImage)) f.SetValue(screen, Child(go, f.Name, typeof(RawImage), typeof(pellaNo.UI.gtImage)).GetComponent<RawImage>());
-                else if (t == typeof(Text) || t == typeof(Button) || t == typeof(Image)) f.SetValue(screen, Child(go, f.Name, t).GetComponent(t));
-                else if (t == typeof(Transform) || t == typeof(RectTransform)) f.SetValue(screen, Child(go, f.Name).transform);
-                else if (typeof(MonoBehaviour).IsAssignableFrom(t) && t.Assembly == typeof(StarAlbumFeed).Assembly && depth < 2)
-                {
-                    var child = Child(go, f.Name, t).GetComponent(t);
-                    Fill(child, depth + 1);
-                    f.SetValue(screen, child);
-                }
-            }
+            var screen = Program.Window<T>(null);
+            screen.gameObject.SetActive(true);
+            return screen;
         }
 
         // The scene objects the album screens hold: the album renderer prefab (renderer, editor, spine renderer)
@@ -138,62 +124,52 @@ namespace Game.Tests
             Prefab("Prefabs/Albums/AlbumBackground", typeof(Image), typeof(StarAlbumBackground));
             Prefab("Prefabs/Albums/AlbumCharacter", typeof(RawImage), typeof(StarAlbumCharacter));
             Prefab("Prefabs/Albums/AlbumSticker", typeof(Image), typeof(StarAlbumSticker));
-            new GameObject("Text", typeof(RectTransform), typeof(Text)).transform.SetParent(Prefab("Prefabs/Albums/AlbumText", typeof(StarAlbumText)).transform);
-            var go = new GameObject("AlbumRenderer", typeof(RectTransform));
-            go.SetActive(false);
-            var texture = go.AddComponent<TextureRenderer>();
-            texture.resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture() } }).ToArray();
-            var editor = go.AddComponent<StarAlbumEditor>();
-            var spine = new GameObject("Spine", typeof(Camera), typeof(StarSpineRenderer));
-            spine.transform.SetParent(go.transform);
-            spine.GetComponent<StarSpineRenderer>().spineCamera = spine.GetComponent<Camera>();
-            spine.GetComponent<StarSpineRenderer>().spineAnchor = spine.GetComponent<StarSpineRenderer>().offscreenAnchor = spine.transform;
-            var canvas = new GameObject("AlbumCanvas", typeof(RectTransform), typeof(Canvas), typeof(Camera));
-            canvas.transform.SetParent(go.transform);
-            editor.albumTfm = canvas.transform;
-            var renderer = go.AddComponent<StarAlbumRenderer>();
-            renderer.albumCanvas = canvas.GetComponent<Canvas>();
-            renderer.albumCamera = canvas.GetComponent<Camera>();
-            renderer.spineRenderer = spine.GetComponent<StarSpineRenderer>();
-            renderer.mainDisplayImage = Child(go, "MainDisplay", typeof(RawImage)).GetComponent<RawImage>();
+            Program.Child<Text>(Prefab("Prefabs/Albums/AlbumText", typeof(StarAlbumText)), "Text");
+            var go = Program.Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
+            go.GetComponent<TextureRenderer>().resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture() } }).ToArray();
+            var spine = Program.Child<StarSpineRenderer>(go, "Spine");
+            spine.spineCamera = spine.gameObject.AddComponent<Camera>();
+            spine.spineAnchor = spine.offscreenAnchor = spine.transform;
+            // Its characters' render textures: one album's drawn while the one before is still let go.
+            spine.freeSpineTextures.AddRange(Enumerable.Range(0, 3).Select(i => new RenderTexture()));
+            var canvas = Program.Child<Canvas>(go, "AlbumCanvas");
+            go.GetComponent<StarAlbumEditor>().albumTfm = canvas.transform;
+            var renderer = go.GetComponent<StarAlbumRenderer>();
+            renderer.albumCanvas = canvas;
+            renderer.albumCamera = canvas.gameObject.AddComponent<Camera>();
+            renderer.spineRenderer = spine;
+            renderer.mainDisplayImage = Program.Child<RawImage>(go, "MainDisplay");
             EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
             go.SetActive(true);
         }
 
+        // A prefab the editor loads by its path.
         static GameObject Prefab(string path, params Type[] components)
         {
-            var go = new GameObject(path.Substring(path.LastIndexOf('/') + 1), typeof(RectTransform));
-            go.SetActive(false);
-            foreach (var t in components) go.AddComponent(t);
+            var go = Program.Make(path.Substring(path.LastIndexOf('/') + 1), new[] { typeof(RectTransform) }.Concat(components).ToArray());
             EngineLoop.AddAsset(path, go);
             go.SetActive(true);
-            return go;
-        }
-
-        static GameObject Child(GameObject parent, string name, params Type[] components)
-        {
-            var go = new GameObject(name, new[] { typeof(RectTransform) }.Concat(components).ToArray());
-            go.transform.SetParent(parent.transform);
             return go;
         }
 
         // The song creation window of a recording location's hud.
         static StarSongCreationPopup SongPopup()
         {
-            var hud = new GameObject("SongCreateHudObject", typeof(RectTransform));
-            hud.SetActive(false);
-            var popup = hud.AddComponent<StarSongCreationPopup>();
-            popup.m_Window = Child(hud, "Window");
-            popup.m_CoverSelectionWindow = Child(hud, "CoverSelection");
-            popup.m_SongNameField = Child(hud, "SongName", typeof(Text), typeof(InputField), typeof(StarStringManagerText));
-            popup.m_DescriptorList1 = Child(hud, "Descriptors1", typeof(StarSongDescriptorList)).GetComponent<StarSongDescriptorList>();
-            popup.m_DescriptorList2 = Child(hud, "Descriptors2", typeof(StarSongDescriptorList)).GetComponent<StarSongDescriptorList>();
+            var hud = Program.Make("SongCreateHudObject", typeof(RectTransform), typeof(StarSongCreationPopup));
+            var popup = hud.GetComponent<StarSongCreationPopup>();
+            popup.m_Window = Program.Child<RectTransform>(hud, "Window").gameObject;
+            popup.m_CoverSelectionWindow = Program.Child<RectTransform>(hud, "CoverSelection").gameObject;
+            popup.m_SongNameField = Program.Child<Text>(hud, "SongName").gameObject;
+            popup.m_SongNameField.AddComponent<InputField>();
+            popup.m_SongNameField.AddComponent<StarStringManagerText>();
+            popup.m_DescriptorList1 = Program.Child<StarSongDescriptorList>(hud, "Descriptors1");
+            popup.m_DescriptorList2 = Program.Child<StarSongDescriptorList>(hud, "Descriptors2");
             // The genre wheels are left still: the song keeps the genres they show.
             popup.m_DescriptorList1.gameObject.SetActive(false);
             popup.m_DescriptorList2.gameObject.SetActive(false);
-            popup.m_AlbumImage = Child(hud, "Cover", typeof(RawImage)).GetComponent<RawImage>();
-            popup.m_SongNamePreview = Child(hud, "NamePreview", typeof(Text)).GetComponent<Text>();
-            popup.m_SongGenrePreview = Child(hud, "GenrePreview", typeof(Text)).GetComponent<Text>();
+            popup.m_AlbumImage = Program.Child<RawImage>(hud, "Cover");
+            popup.m_SongNamePreview = Program.Child<Text>(hud, "NamePreview");
+            popup.m_SongGenrePreview = Program.Child<Text>(hud, "GenrePreview");
             hud.SetActive(true);
             return popup;
         }
@@ -239,7 +215,15 @@ namespace Game.Tests
         {
             AlbumPrefabs();
             StarAlbumRenderer.CreateAsChildOfGameManager();
-            return Screen<StarAlbumFeed>("AlbumFeed");
+            var feed = Program.Window<StarAlbumFeed>(null);
+            // The bars and covers it slides are the framework's images.
+            foreach (var bar in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage }) bar.AddComponent<Image>();
+            foreach (var moved in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage, feed.currentAlbum.gameObject, feed.previousAlbum.gameObject, feed.queuedAlbum.gameObject })
+                moved.AddComponent<pellaNo.UI.gtImage>();
+            // No sales burst: the like would wait out its five seconds.
+            feed.salesParticles = null;
+            feed.gameObject.SetActive(true);
+            return feed;
         }
 
         // Waits for the feed to show the named song, skipping the albums queued before it.
@@ -279,7 +263,7 @@ namespace Game.Tests
             Assert.Contains(sync.notificationUserAlbumBroadcasts, b => b.albumIds.Contains(album.id) && b.senderId == NetworkUserProxy.Instance.ZenmetorId);
             Assert.Equal(1, friend.Rank(album).voteCounter);
             feed.Close();
-            Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_feed" && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20));
+            Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_feed" && Faded(), 20));
         }
     
         static List<string> Shown(StarScrollListUI list)
@@ -303,9 +287,9 @@ namespace Game.Tests
             StarLeaderboardHud hud = null;
             OpenScene("leaderboard", () =>
             {
-                hud = Screen<StarLeaderboardHud>("LeaderboardHud");
-                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = Screen<StarLeaderboardListEntry>("Entry");
-                hud.rewardsPopup.rewardTierPrefab = Screen<LeaderboardRewardsTierUI>("Tier");
+                hud = Screen<StarLeaderboardHud>();
+                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = Screen<StarLeaderboardListEntry>();
+                hud.rewardsPopup.rewardTierPrefab = Screen<LeaderboardRewardsTierUI>();
             });
             Assert.True(game.RunUntil(() => Shown(hud.scrollList).Contains(myRank) && Shown(hud.scrollList).Contains(friend.Rank(theirs).rank + " Runner Up"), 20), "bracket not shown");
             Assert.Equal(3, hud.rewardsPopup.tierRewardsParent.childCount);
@@ -355,6 +339,44 @@ namespace Game.Tests
             song.UpdateClientSideProjectSales(promo, sales);
             Assert.Equal(sales, song.ClientSideProjectSales);
             Assert.True(game.RunUntil(() => FindAlbum(song.m_AlbumID).projectSales == sales, 20), "sales not upserted");
+        }
+
+        [Fact]
+        public void BracketChangeMessage()
+        {
+            // The server's brackets run one second for this test, so the album's period ends within it; the
+            // player's albums published before end with it too, and the bracket weight they move is put back.
+            long day = Program.Rest.bracketMs;
+            int weight = StarPlayerInfo.Instance.m_BracketWeight;
+            Program.Rest.bracketMs = 1000;
+            try
+            {
+                var song = PublishSong("Last Call");
+                var over = DateTime.UtcNow.AddSeconds(1);
+                Assert.True(game.RunUntil(() => DateTime.UtcNow > over, 2));
+                var inbox = NetworkManager.Instance.userInfo.userInbox;
+                StarGameManager.Instance.DemandSave(true);
+                Assert.True(game.RunUntil(() => inbox.OfType<ClientMsgChangeBracket>().Any(m => m.msgID.Contains(song.m_AlbumID)), 20), "no bracket message");
+
+                // Alone in its bracket, the album is promoted.
+                SongFinishedBracketChangeMessageSaveData saved;
+                Assert.True(StarPlayerInfo.Instance.TryGetSongFinishedMessageData(song.m_AlbumID, out saved));
+                Assert.Equal(1, saved.FinalBracketRank);
+                Assert.Equal(SongFinishedBracketChangeMessageSaveData.BracketChangeType.Promotion, saved.BracketChange);
+                var message = inbox.OfType<ClientMsgChangeBracket>().Single(m => m.msgID.Contains(song.m_AlbumID));
+                Assert.Equal("inbox_title_bracket_change_Promotion", message.titleLocTag);
+                Assert.DoesNotContain("_songInfo_null", message.LocalizedBody);
+
+                // Acknowledged by the player, it leaves the inbox and its saved data is marked.
+                message.AckMessage(AckEntry.AckType.ACCEPTED, null);
+                Assert.True(saved.Acknowledged);
+                Assert.DoesNotContain(message, inbox);
+            }
+            finally
+            {
+                Program.Rest.bracketMs = day;
+                StarPlayerInfo.Instance.m_BracketWeight = weight;
+            }
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using pellaNo;
 using pellaNo.GameSystems;
@@ -56,6 +58,10 @@ namespace Game.Tests
             try
             {
                 game.Submit("language fr");
+                // The load screen shows its stages and its tips in the language.
+                var tips = Resources.Load<TextAsset>("LoadScreneText/LoadingTips_fr").text.Split('\n');
+                Assert.True(game.RunUntil(() => StarProjectLoadScene.Instance != null && StarProjectLoadScene.Instance.loadingText.text == "Connexion au serveur"
+                    && tips.Contains(StarProjectLoadScene.Instance.tipText.text), 30f));
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.FillInString("%general_okay%") == "D'accord", 90f));
                 Assert.Equal("Échec du téléchargement", gtVariableTable.GetString("error_download_title"));
             }
@@ -78,7 +84,7 @@ namespace Game.Tests
                 "{\"DownloadManifest\":[{\"clientVersions\":[{\"forceUpdate\":" + (forceUpdate ? "true" : "false")
                 + ",\"dataVersions\":[{\"version\":\"1.0.0\",\"release\":\"2000-01-01\"},{\"version\":\"9.0.0\",\"release\":\"2999-01-01\"}]}]}]}");
             string clothes = "clothes." + (gtHelpers.GetIs2xDevice() ? "2x" : "1x");
-            var names = new System.Collections.Generic.List<string> { clothes };
+            var names = new List<string> { clothes };
             foreach (var f in bundleFiles) if (!names.Contains(f.Item1)) names.Add(f.Item1);
             var manifest = new StringBuilder("{\"dataVersions\":[");
             for (int i = 0; i < names.Count; i++)
@@ -173,6 +179,43 @@ namespace Game.Tests
             Assert.Equal(1, gtVariableTable.GetValue("intro_video"));
         }
 
+        // The music video screen (the options menu's button opens it for the last video a sale showed): the video is
+        // fetched from its address into the cache and played; when it ends the screen says so, and
+        // closing it goes back to the location the player came from.
+        [Fact]
+        public void TheWatchVideoScreenPlaysTheFetchedVideoAndGoesBackWhenClosed()
+        {
+            string from = Application.loadedLevelName, name = "video" + Guid.NewGuid().ToString("N");
+            string root = Path.Combine(Path.GetTempPath(), name), cached = Path.Combine(Application.temporaryCachePath, name + ".mp4");
+            Directory.CreateDirectory(root);
+            File.WriteAllBytes(Path.Combine(root, name + ".mp4"), new byte[] { 0, 0, 0, 24 });
+            Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
+            gtVariableTable.SetString("star_watch_video_filename", name);
+            gtVariableTable.SetString("star_watch_video_url", "http://127.0.0.1:" + game.Port + "/files/" + name + ".mp4");
+            try
+            {
+                gtGameManager.StartSceneTransition("watch_video");
+                StarWatchVideo screen = null;
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && (screen = UnityEngine.Object.FindObjectOfType<StarWatchVideo>()) != null
+                    && screen.titleText.text == gtVariableTable.GetString("video_done_playing_title"), 30f));
+                Assert.True(StarVideoTools.lastPlaySuccess);
+                Assert.Equal(new byte[] { 0, 0, 0, 24 }, File.ReadAllBytes(cached));
+                screen.OnLeftButtonClick();
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("REST_SERVER_FILES", null);
+                Directory.Delete(root, true);
+                File.Delete(cached);
+                if (Application.loadedLevelName != from)
+                {
+                    game.Submit("loadscene " + from);
+                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
+                }
+            }
+        }
+
         [Fact]
         public void MovingToALocationLoadsItsSceneAndAnUnknownPlaceIsRefused()
         {
@@ -193,8 +236,21 @@ namespace Game.Tests
         }
     
 
+        // The player's look as the clothing save group on disk holds it, by slot.
+        static Dictionary<int, PlayerSave.Customization> SavedLook()
+        {
+            byte[] file = File.ReadAllBytes(StarProtoBufSerialization.savePath + "GROUP_CLOTHINGINFO");
+            var group = (PlayerSave.SaveGroup)StarProtoBufSerialization.LoadDataArray(ref file, typeof(PlayerSave.SaveGroup));
+            var section = group.sections.Find(s => s.typeId == gtHelpers.Hash("PCID"));
+            var clothing = (PlayerSave.PlayerClothingData)StarProtoBufSerialization.PlayerSerializer.Deserialize(
+                new MemoryStream(section.componentData), null, typeof(PlayerSave.PlayerClothingData));
+            return clothing.playerCustomizations.ToDictionary(p => p.key, p => p.value);
+        }
+
         // The character creation scene's name box: an empty or blocked name (blocked_names) is refused with a dialog,
-        // a good one is stored on the player; finishing the creation takes the player to the first location.
+        // a good one is stored on the player. The scene's start gives the player the starting clothes of its gender
+        // (<gender>_starting_customizations) and a look made of them; finishing the creation takes the player to the
+        // first location and the look is saved with the player's clothing.
         [Fact]
         public void CreatingTheCharacterStoresItsNameRefusesABlockedOneAndGoesToTheFirstLocation()
         {
@@ -202,7 +258,12 @@ namespace Game.Tests
             var player = StarPlayerInfo.Instance;
             string first = player.m_CharacterFirstName, last = player.m_CharacterLastName;
             var dialog = StarDialogManager.Instance;
-            var entry = SceneObjects.Build<StarNameEntry>(true);
+            var tables = new[] { player.m_OwnedCustomizations, player.m_OwnedColors };
+            var owned = Array.ConvertAll(tables, t => t.Keys.Cast<int>().ToDictionary(k => k, k => t[k]));
+            var look = player.m_PlayerCustomizations.Keys.Cast<int>().ToDictionary(k => k, k => player.m_PlayerCustomizations[k]);
+            int hairs = gtHelpers.Hash("hairs"), hairColor = gtHelpers.Hash("hairs_colors");
+            var entry = Program.Window<StarNameEntry>(null);
+            entry.gameObject.SetActive(true);
             entry.firstNameInput.gameObject.AddComponent<StarStringManagerText>();
             entry.lastNameInput.gameObject.AddComponent<StarStringManagerText>();
             try
@@ -229,14 +290,36 @@ namespace Game.Tests
                     game.Submit("loadscene character_creation");
                     Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
                 }
-                var creation = SceneObjects.Build<StarPlayerCreation>(false);
+                // The scene: the boy and the girl, each a skeleton dressed by its clothing slots, and the preview.
+                var creation = Program.Window<StarPlayerCreation>(null);
+                foreach (var type in new[] { "boy", "girl" })
+                {
+                    var character = Program.Make(type, typeof(MeshRenderer), typeof(StarSpineComponent), typeof(SkeletonAnimation));
+                    character.GetComponent<StarSpineComponent>().characterType = type;
+                    character.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+                    character.transform.SetParent(creation.transform);
+                    if (type == "boy") creation.boy = character; else creation.girl = character;
+                }
                 creation.firstLevelName = "restaurant_starbeans";
+                player.m_PlayerCustomizations.Clear();
+                creation.gameObject.SetActive(true);
+                Assert.True(game.RunUntil(() => player.m_PlayerCustomizations.ContainsKey(hairColor), 5f));
                 creation.FinishedWithCreation();
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                var saved = SavedLook();
+                Assert.Equal("short", gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash((player.m_isBoy ? "boy" : "girl") + ":customizations"), saved[hairs].customizationIndex));
+                Assert.Equal(0x663300FFu, saved[hairColor].color);
             }
             finally
             {
                 player.SetName(first, last);
+                for (int i = 0; i < tables.Length; i++)
+                {
+                    tables[i].Clear();
+                    foreach (var p in owned[i]) tables[i].Add(p.Key, p.Value);
+                }
+                player.m_PlayerCustomizations.Clear();
+                foreach (var p in look) player.m_PlayerCustomizations.Add(p.Key, p.Value);
                 if (entry != null) UnityEngine.Object.DestroyImmediate(entry.gameObject);
                 if (Application.loadedLevelName != from)
                 {
@@ -320,11 +403,12 @@ namespace Game.Tests
             gtVariableTable.SetValue("travel_test_open", 1);
             foreach (var p in places) p.varVisible = p.varLock = "travel_test_open";
             // The list entry prefab: its backgrounds, icons and texts, and last its button.
-            var prefab = SceneObjects.Build<StarTravelListEntry>(false);
+            var prefab = Program.Window<StarTravelListEntry>(null);
             foreach (var parts in new[] { Tuple.Create(prefab.backgrounds, 4), Tuple.Create(prefab.leftIcons, 2), Tuple.Create(prefab.rightIcons, 3), Tuple.Create(prefab.text, 4) })
-                for (int i = 0; i < parts.Item2; i++) SceneObjects.Child(parts.Item1, "part" + i).AddComponent<UnityEngine.UI.Text>();
-            SceneObjects.Child(prefab.gameObject, "button").AddComponent<UnityEngine.UI.Button>();
-            var window = SceneObjects.Build<StarTravelWindow>(true);
+                for (int i = 0; i < parts.Item2; i++) Program.Child<UnityEngine.UI.Text>(parts.Item1, "part" + i);
+            Program.Child<UnityEngine.UI.Button>(prefab.gameObject, "button");
+            var window = Program.Window<StarTravelWindow>(null);
+            window.gameObject.SetActive(true);
             window.locationPrefab = prefab;
             window.travelListMask.AddComponent<UnityEngine.UI.ScrollRect>();
             StarPlayerInfo.Instance.Reward("cash", 150);
@@ -333,8 +417,8 @@ namespace Game.Tests
             {
                 window.CreateTravelWindow();
                 StarTravelListEntry place = null;
-                Assert.True(game.RunUntil(() => (place = System.Linq.Enumerable.FirstOrDefault(window.travelList.GetComponentsInChildren<StarTravelListEntry>(true),
-                    e => e.locationName == "restaurant_starbeans")) != null, 5f));
+                Assert.True(game.RunUntil(() => (place = window.travelList.GetComponentsInChildren<StarTravelListEntry>(true)
+                    .FirstOrDefault(e => e.locationName == "restaurant_starbeans")) != null, 5f));
                 Assert.False(place.isLocked);
                 place.transform.GetChild(place.transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);

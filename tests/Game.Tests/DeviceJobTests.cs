@@ -23,16 +23,15 @@ namespace Game.Tests
         // The options menu as options_menu holds it: its buttons, and the credits popup with its texts.
         static StarOptionsMenu OptionsMenu()
         {
-            var menu = SceneObjects.Build<StarOptionsMenu>(false);
-            var buttons = SceneObjects.Child(menu.gameObject, "Buttons");
+            var menu = Program.Window<StarOptionsMenu>(null);
+            var buttons = Program.Child<RectTransform>(menu.gameObject, "Buttons").gameObject;
             foreach (string name in new[] { "NotificationsButton", "CreditsButton" })
             {
-                var button = SceneObjects.Child(buttons, name);
-                button.AddComponent<StarUIImage>();
+                var button = Program.Child<StarUIImage>(buttons, name).gameObject;
                 button.AddComponent<Button>();
-                SceneObjects.Child(button, "Text").AddComponent<Text>();
+                Program.Child<Text>(button, "Text");
             }
-            menu.creditsPopup = SceneObjects.Build<StarCredits>(false).gameObject;
+            menu.creditsPopup = Program.Window<StarCredits>(null).gameObject;
             return menu;
         }
 
@@ -102,9 +101,13 @@ namespace Game.Tests
             StarGameManager.Instance.GetComponent<StarFacebookManager>().LoginToFB();
             ASocialManager.Instance.FacebookLogin();
             ASocialManager.Instance.SignInPGS();
-            SceneObjects.Build<StarQQLogin>(true).Click();
+            var login = Program.Window<StarQQLogin>(null);
+            var share = Program.Window<StarSocialShareImage>(null);
+            login.gameObject.SetActive(true);
+            share.gameObject.SetActive(true);
+            login.Click();
             File.WriteAllBytes(Application.persistentDataPath + "/main_album.png", new byte[0]);
-            SceneObjects.Build<StarSocialShareImage>(true).callShareMainAlbum();
+            share.callShareMainAlbum();
             for (int i = 0; i < 3; i++) EngineLoop.Frame();
 
             Assert.False(ASocialManager.Instance.IsFacebookLoggedIn());
@@ -118,7 +121,8 @@ namespace Game.Tests
         [Fact]
         public void HelpButtonOpensSupportForThePlayerWithNoUnreadReplies()
         {
-            var help = SceneObjects.Build<HelpShiftButton>(true);
+            var help = Program.Window<HelpShiftButton>(null);
+            help.gameObject.SetActive(true);
             try
             {
                 Assert.True(game.RunUntil(() => help.notificationCount.text == "0", 5f));
@@ -133,13 +137,16 @@ namespace Game.Tests
             }
         }
 
+        // The game manager's StarAnalytics started the game's own analytics client at boot (and its geolocation): game
+        // events go to it and to the stats service, the stats manager's own events to the stats service alone.
         [Fact]
-        public void GameEventsReachTheAnalyticsService()
+        public void GameEventsReachTheAnalyticsServices()
         {
+            Assert.Contains(AnalyticsService.Recorder.Events, e => e.Service == "Geolocation");
             int before = AnalyticsService.Recorder.Events.Count;
             StarAnalyticsEvents.AlbumShareEvent();
             AStatsManager.Instance.NotificationToggleEvent(true);
-            Assert.Equal(new[] { "Kontagent:ALBUM_SHARED", "Kontagent:NOTIFICATION_TURNED_ON" },
+            Assert.Equal(new[] { "Kontagent:ALBUM_SHARED", "ZenmetorAnalytics:ALBUM_SHARED", "Kontagent:NOTIFICATION_TURNED_ON" },
                 AnalyticsService.Recorder.Events.Skip(before).Select(e => e.Service + ":" + e.Name));
         }
     }

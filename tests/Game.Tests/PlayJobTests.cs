@@ -10,7 +10,8 @@ using Xunit;
 namespace Game.Tests
 {
     // The play jobs (issue 17): quests and goals, quest events, command lists, projects, consumables, progress, evergreen
-    // calls, the rush timer and the debug console, each from its entry point in the booted game, on the shipped data.
+    // calls, the rush timer, tap tasks, house parties and the debug console, each from its entry point in the booted
+    // game, on the shipped data.
     [Collection("game")]
     public class PlayJobTests
     {
@@ -176,6 +177,7 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => todo.activeGoals[0].currentStatus == GoalStatus.Complete, 5f));
             var date = Projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == gtVariableTable.GetValue("evgn_project_id"));
             Assert.Equal("evgn_date_restaurant_starbeans", date.projectDef.name);
+            Assert.Contains(Player.m_Guests, g => g.projectId == date.basicData.uniqueId && g.anchor == "invite_date");
             Projects.RemoveProceduralProject(date.basicData.uniqueId);
             Player.SetCurrency(gtHelpers.Hash("prem"), gems);
         }
@@ -186,30 +188,36 @@ namespace Game.Tests
             string from = Application.loadedLevelName;
             game.Submit("loadscene restaurant_starbeans");
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
-            var taskObject = new GameObject("tip_jar");
-            var task = taskObject.AddComponent<StarTaskObject>();
+            // The location's tip jar (a tap task) and its tip mug (a hunt-and-peck spot, animated).
+            var taskObject = Program.Make("tip_jar", typeof(StarTaskObject));
+            var task = taskObject.GetComponent<StarTaskObject>();
             task.TaskDefinitionId = "tip_jar";
-            var mug = new GameObject("tip_mug");
-            mug.AddComponent<SkeletonAnimation>().state = new Spine.AnimationState(new Spine.AnimationStateData(new Spine.SkeletonData()));
-            mug.AddComponent<StarHuntAndPeck>().animations = new[] { "idle", "tap" };
-            // The start's game manager lists no energy currency yet; the scene's would.
+            taskObject.SetActive(true);
+            var mug = Program.Make("tip_mug", typeof(SkeletonAnimation), typeof(StarHuntAndPeck));
+            mug.GetComponent<StarHuntAndPeck>().animations = new[] { "idle", "tap" };
+            mug.SetActive(true);
+            mug.GetComponent<SkeletonAnimation>().state = new Spine.AnimationState(new Spine.AnimationStateData(new Spine.SkeletonData()));
             bool hud = SceneCamera.Instance.isHudCamera;
-            string[] currencies = StarGameManager.Instance.currencyTypes;
-            StarGameManager.Instance.currencyTypes = currencies.Concat(new[] { "energy" }).ToArray();
-            var doobers = gtRewardManager.Instance.rewardObjectPrefabs;
-            gtRewardManager.Instance.rewardObjectPrefabs = doobers.Concat(new[] { doobers[0] }).ToArray();
             try
             {
                 game.RunUntil(() => false, 0.1f);
                 Assert.Equal(2, task.Definition.TotalClicks);
-                // The task's category starts as a quest's does; the taps come before a frame could show its marker.
+                // The task's category starts as a quest's does and its marker shows; a tap opens the bubble, the next
+                // ones progress it.
                 gtTaskManager.Instance.StartCategory(TaskTypes.Quest, gtHelpers.Hash("tips"));
+                StarTaskUIObject marker = null;
+                Assert.True(game.RunUntil(() => (marker = taskObject.GetComponentInChildren<StarTaskUIObject>()) != null, 5f));
                 Player.SetCurrency(gtHelpers.Hash("energy"), 5);
                 int cash = Player.m_Cash;
-                for (int tap = 0; tap < 2; tap++)
-                    Assert.True(task.Progress(() => task.Progressed()));
+                marker.OnClick();
+                Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
+                marker.OnClick();
+                Assert.True(game.RunUntil(() => task.SaveData.totalClicks == 1, 5f));
+                // The next tap counts once the bar has filled.
+                game.RunUntil(() => false, 0.5f);
+                marker.OnClick();
+                Assert.True(game.RunUntil(() => task.SaveData.totalClicks == 0, 5f));
                 Assert.Equal(3, Player.m_CurEnergy);
-                Assert.Equal(0, task.SaveData.totalClicks);
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => Player.m_Cash == cash + 10, 10f));
 
@@ -223,11 +231,45 @@ namespace Game.Tests
             finally
             {
                 SceneCamera.Instance.isHudCamera = hud;
-                StarGameManager.Instance.currencyTypes = currencies;
-                gtRewardManager.Instance.rewardObjectPrefabs = doobers;
                 gtTaskManager.Instance.EndCategory(gtHelpers.Hash("tips"), 0);
                 UnityEngine.Object.Destroy(taskObject);
                 UnityEngine.Object.Destroy(mug);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        [Fact]
+        public void HousePartyStartsAtHomeWithItsGuests()
+        {
+            string from = Application.loadedLevelName;
+            string home = Player.m_HomeLocation;
+            // A date called earlier in the session leaves its project as the one each scene load looks for.
+            int next = Projects.GetNextProjectID();
+            Projects.SetNextProjectID(0);
+            game.Submit("loadscene " + home);
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == home, 30f));
+            var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
+            button.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var option = button.options[0];
+            Assert.True(option.gameObject.activeSelf);
+            option.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            var party = Projects.ProjectInstanceList.Last();
+            try
+            {
+                Assert.Equal("house_party", party.projectDef.name);
+                Assert.Equal((int)EProjectStage.Working, party.basicData.stage);
+                Assert.Equal("hangout", party.role.name);
+                // The home loads again with the party on: its guests are invited to their places and the button is gone.
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("special_event") == 1, 30f));
+                Assert.Null(UnityEngine.Object.FindObjectOfType<StarPartyStartButton>());
+                Assert.Same(party, Projects.CurrActiveProject);
+                Assert.Contains(Player.m_Guests, g => g.projectId == party.basicData.uniqueId && g.entityName == "npc_specific_0" && g.anchor == "party_guest");
+            }
+            finally
+            {
+                ProjectManager.cancelProject(party);
+                Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }

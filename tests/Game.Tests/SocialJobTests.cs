@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.IO;
 using System.Net.Http;
 using System.Security.Cryptography;
@@ -14,6 +13,8 @@ using System.Text;
 using AppProtos;
 using pellaNo;
 using pellaNo.Manager;
+using pellaNo.Objects;
+using pellaNo.GameSystems;
 using UnityEngine;
 using Xunit;
 using Tb = zenmetor.Telbeto;
@@ -30,64 +31,12 @@ namespace Game.Tests
             game = fixture;
         }
 
-        // A scene object holding the script, as its scene holds it: serialized strings and lists are empty, references
-        // to engine objects point at blank children, references to other scripts at children built alike.
-        static T Build<T>() where T : Component
+        // A window of the game's shown on its own, built as the start builds the HUD's windows.
+        static T Shown<T>() where T : Component
         {
-            var c = Make(typeof(T), typeof(T).Name, new List<Type>());
+            var c = Program.Window<T>(null);
             c.gameObject.SetActive(true);
-            return (T)c;
-        }
-
-        // The same, as a prefab that Resources.Load(path) gives.
-        static T Prefab<T>(string path) where T : Component
-        {
-            var c = Make(typeof(T), typeof(T).Name, new List<Type>());
-            EngineLoop.AddAsset(path, c.gameObject);
-            c.gameObject.SetActive(true);
-            return (T)c;
-        }
-
-        static Component Make(Type type, string name, List<Type> outer)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.SetActive(false);
-            var c = go.GetComponent(type) ?? go.AddComponent(type);
-            if (type.Assembly != typeof(GameObject).Assembly) Fill(c, outer);
             return c;
-        }
-
-        // A script added to a blank object that a scene script refers to (a list's first entry, say), built alike.
-        static T Add<T>(GameObject go) where T : Component
-        {
-            var c = go.AddComponent<T>();
-            Fill(c, new List<Type>());
-            return c;
-        }
-
-        static void Fill(Component c, List<Type> outer)
-        {
-            outer.Add(c.GetType());
-            foreach (var f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                var t = f.FieldType;
-                if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(c) != null) continue;
-                object v = null;
-                if (t == typeof(string)) v = string.Empty;
-                else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
-                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-                else if (t == typeof(GameObject)) v = new GameObject(f.Name, typeof(RectTransform));
-                else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && outer.Count < 3 && !outer.Contains(t)) v = Make(t, f.Name, outer);
-                if (v is Component) v = ((Component)v).gameObject;
-                if (v is GameObject)
-                {
-                    ((GameObject)v).transform.SetParent(c.transform);
-                    ((GameObject)v).SetActive(true);
-                    if (t != typeof(GameObject)) v = ((GameObject)v).GetComponent(t);
-                }
-                if (v != null) f.SetValue(c, v);
-            }
-            outer.Remove(c.GetType());
         }
 
         static int FreePort()
@@ -137,12 +86,6 @@ namespace Game.Tests
             }
         }
 
-        // The global config's values (StarServerEndpoint.GetServerConfigValue), as the config file would give them.
-        static Dictionary<string, string> Config
-        {
-            get { return (Dictionary<string, string>)typeof(StarServerEndpoint).GetField("ConfigKeyValues", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
-        }
-
         // Another player's client on the game server: its own socket, speaking the game's Telbeto messages.
         static object Await(Tb.RawSocketConnection connection, Func<object, bool> match, float seconds)
         {
@@ -163,12 +106,14 @@ namespace Game.Tests
             int lb = FreePort(), edge = FreePort();
             var server = new GameServer.Server();
             server.Start(lb, edge);
-            Config["ChatURL"] = "http://127.0.0.1:" + lb + "/edgeServer";
+            // The start points the chat at the game server's load balancer; this one listens on a port of its own.
+            string elb = StarChatManager.Instance.elbUrl;
+            StarChatManager.Instance.elbUrl = "http://127.0.0.1:" + lb + "/edgeServer";
             StarMPChatWindow window = null;
             var other = new Tb.RawSocketConnection();
             try
             {
-                window = Build<StarMPChatWindow>();
+                window = Shown<StarMPChatWindow>();
                 Assert.True(game.RunUntil(() => StarChatManager.Instance.isConnectedToChatRoom, 20), "the game did not join the global room");
                 string room = StarChatManager.Instance.GetGlobalChat().roomName;
 
@@ -192,8 +137,25 @@ namespace Game.Tests
             {
                 other.Disconnect(Tb.DisconnectReason.ClientInitiated);
                 if (window != null) UnityEngine.Object.Destroy(window.gameObject);
-                Config.Remove("ChatURL");
+                StarChatManager.Instance.elbUrl = elb;
             }
+        }
+
+        // A prefab that Resources.Load(path) gives, built as the start builds windows.
+        static T Prefab<T>(string path) where T : Component
+        {
+            var c = Program.Window<T>(null);
+            EngineLoop.AddAsset(path, c.gameObject);
+            c.gameObject.SetActive(true);
+            return c;
+        }
+
+        // A script on an object of a prefab (a list's first entry, say), its fields as the start fills a window's.
+        static void Add<T>(GameObject go) where T : Component
+        {
+            var c = go.AddComponent<T>();
+            Program.Serialized(c, 0);
+            Program.Blank(c, 0);
         }
 
         // The guild menus' prefabs (HudPrefab/GuildsCanvas and HudPrefab/Guilds/*), once.
@@ -303,15 +265,6 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => condition() && !StarSyncProcess.InProgress, 20), what);
         }
 
-        // The game's dialog; its prefab holds an Animator, which the start's does not yet (reported).
-        static StarDialogManager DialogManager()
-        {
-            var dialogs = StarDialogManager.Instance;
-            if (dialogs.GetComponent<Animator>() == null)
-                typeof(StarDialogManager).GetField("m_animator", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialogs, dialogs.gameObject.AddComponent<Animator>());
-            return dialogs;
-        }
-
         static NotificationResponse Notice(OtherPlayer from, NotificationRequest request)
         {
             return from.Call<NotificationResponse>("notice", request);
@@ -329,7 +282,7 @@ namespace Game.Tests
             Notice(ann, new NotificationRequest { notificationUserFriendInvites = { invite } });
             WebMsgFriendInvite shown = null;
             SyncUntil(() => (shown = NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgFriendInvite>().FirstOrDefault(m => m.FriendZenmetorID == ann.ZenmetorId)) != null, "no invite in the inbox");
-            var entry = Build<StarHudInboxMessageListEntry>();
+            var entry = Shown<StarHudInboxMessageListEntry>();
             entry.Init(shown, 0);
             entry.OnButtonPressed(0);
             Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.IsFriendPlayerId(ann.ZenmetorId) && !StarNoticeProcess.InProgress
@@ -339,9 +292,9 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(entry.gameObject);
 
             // Bo's profile page: add him (he gets the invite), then report him (he is blocked, the report is taken).
-            var profile = Build<StarProfilePage>();
+            var profile = Shown<StarProfilePage>();
             new GameObject("ProfilePopup", typeof(RectTransform)).transform.SetParent(profile.transform);
-            var dialogs = DialogManager();
+            var dialogs = StarDialogManager.Instance;
             try
             {
                 profile.InitializeProfile("Bo", bo.ZenmetorId);
@@ -368,7 +321,7 @@ namespace Game.Tests
             var save = new SyncRequest { user = new User { username = "Cy:Other", currentClothing = new byte[] { 8, 1 } }, dirtyIndicator = (1 << 12) | (1 << 6) };
             cy.Security = cy.Call<SyncResponse>("sync", save).payloadSecurity;
             // The player types Cy's friend code; not signed in to Facebook, the friends tab asks for its local friends.
-            var window = Build<FriendCodeEntryWindow>();
+            var window = Shown<FriendCodeEntryWindow>();
             window.codeInput.text = cy.ZenmetorId;
             window.OnSubmitClicked();
             Assert.Contains(cy.ZenmetorId, StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
@@ -400,7 +353,7 @@ namespace Game.Tests
             option.OnClick(null);
             Assert.True(game.RunUntil(() => phone.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Closed, 10), "call not closed");
             Assert.Equal(0, gtVariableTable.GetValue("manager_call"));
-            phone.ResetPhone();
+            Assert.True(game.RunUntil(() => !phone.m_InPhoneCall, 5), "phone not reset");
             gtRewardManager.Instance.TriggerAllRewards();
             Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + 50, 10), "no reward");
         }
@@ -452,7 +405,7 @@ namespace Game.Tests
             gift.receiverIds.Add(NetworkUserProxy.Instance.ZenmetorId);
             Notice(ann, new NotificationRequest { notificationUserGiftGives = { gift } });
             WebMsgClothingGift shown = null;
-            var entry = Build<StarHudInboxMessageListEntry>();
+            var entry = Shown<StarHudInboxMessageListEntry>();
             try
             {
                 game.RunUntil(() => false, 0.1f);
@@ -483,9 +436,9 @@ namespace Game.Tests
             var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
             StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Friend;
             StarGameManager.Instance.m_storeFriendZenmetorId = bo.ZenmetorId;
-            var shop = Build<StarShopWindow>();
+            var shop = Shown<StarShopWindow>();
             foreach (var cart in shop.GetComponentsInChildren<StarShoppingCart>()) cart.shop = shop;
-            var entry = Build<StarClothingListEntry>();
+            var entry = Shown<StarClothingListEntry>();
             try
             {
                 entry.slotName = "hairs";
@@ -517,18 +470,7 @@ namespace Game.Tests
             int size = contacts.contactsListSize, bought = contacts.GetBoughtContactSlots();
             int gems = StarPlayerInfo.Instance.m_Prem;
             StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 20);
-            // The window as its prefab holds it: the avatar view's cameras, the list's scroll view, the slot entry's price.
-            var window = Build<StarContactsWindow>();
-            var handler = window.gameObject.AddComponent<StarInputHandlerWindow>();
-            handler.windowName = "contacts";
-            handler.close = new UnityEngine.Events.UnityEvent();
-            var avatar = new GameObject("Avatar", typeof(RectTransform));
-            avatar.transform.SetParent(window.displayWindow.transform);
-            for (int i = 0; i < 2; i++) new GameObject("Camera" + i, typeof(RectTransform)).transform.SetParent(avatar.transform);
-            window.contactsListMask.AddComponent<UnityEngine.UI.ScrollRect>();
-            var price = window.increaseContactPrefab.transform.GetChild(5);
-            new GameObject("Icon", typeof(RectTransform)).transform.SetParent(price);
-            new GameObject("Price", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(price);
+            var window = ContactsWindow;
             try
             {
                 game.RunUntil(() => false, 0.1f);
@@ -537,7 +479,7 @@ namespace Game.Tests
                 Assert.True(game.RunUntil(() => list.childCount == size + 1, 5), "list not shown");
                 var increase = list.GetChild(size).GetComponent<StarHudContactsListEntry>();
                 increase.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
-                DialogManager().OnClickRight();
+                StarDialogManager.Instance.OnClickRight();
                 Assert.Equal(size + 1, contacts.contactsListSize);
                 Assert.Equal(bought + 1, contacts.GetBoughtContactSlots());
                 Assert.Equal(15, StarPlayerInfo.Instance.m_Prem);
@@ -545,8 +487,78 @@ namespace Game.Tests
             }
             finally
             {
-                UnityEngine.Object.Destroy(window.gameObject);
+                window.Close();
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), gems);
+            }
+        }
+
+        // The location HUD's contacts window.
+        static StarContactsWindow ContactsWindow
+        {
+            get { return GameObject.Find("ContactsWindow").GetComponent<StarContactsWindow>(); }
+        }
+
+        // An NPC's entry in the open contacts window, once it is listed.
+        StarHudContactsListEntry Entry(StarContactsWindow window, int npcIndex)
+        {
+            StarHudContactsListEntry entry = null;
+            Assert.True(game.RunUntil(() => (entry = window.contactsList.GetComponentsInChildren<StarHudContactsListEntry>()
+                .FirstOrDefault(e => e.npcIndex == npcIndex)) != null, 5), "contact not listed");
+            return entry;
+        }
+
+        [Fact]
+        public void ContactHurriedWithGemsThenCalledForADate()
+        {
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            var projects = gtStaticComponent<ProjectManager>.Instance;
+            string from = Application.loadedLevelName;
+            int gems = StarPlayerInfo.Instance.m_Prem, next = projects.GetNextProjectID();
+            bool added = !contacts.IsContact(1);
+            if (added) game.Submit("addcontact 1 2");
+            ProjectInstance date = null;
+            var anchor = new GameObject("date_spot");
+            anchor.SetActive(false);
+            try
+            {
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30));
+
+                // Ann was called to a party a moment ago, so she is busy for the hour; hurrying her costs gems.
+                contacts.MakeContactUnavailable(contacts.FindContactIndex(1));
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 20);
+                var window = ContactsWindow;
+                window.CreateContactsWindow(StarContactsWindow.Context.CallParty);
+                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                var display = window.displayWindow.transform;
+                Assert.True(display.GetChild(3).gameObject.activeSelf && !display.GetChild(1).gameObject.activeSelf);
+                window.OnHurryContactClicked();
+                StarDialogManager.Instance.OnClickRight();
+                Assert.InRange(StarPlayerInfo.Instance.m_Prem, 15, 16);
+                Assert.Equal(0, contacts.TimeUntilContactIsAvailable(contacts.FindContactIndex(1)));
+                Assert.True(display.GetChild(1).gameObject.activeSelf);
+                window.Close();
+
+                // The date spot's invite button: Ann, a romantic contact, is called and her date here begins.
+                var invite = new GameObject("DateInviteButton").AddComponent<StarDateInviteButton>();
+                invite.transform.SetParent(anchor.transform);
+                invite.OnInviteContactClicked();
+                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                window.OnCallContactClicked();
+                var guest = StarPlayerInfo.Instance.m_Guests.Single(g => g.entityName == "npc_specific_1" && g.anchor == "date_spot");
+                date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == guest.projectId);
+                Assert.Equal("date_restaurant_starbeans", date.projectDef.name);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == date, 30), "the date did not start here");
+            }
+            finally
+            {
+                if (date != null) ProjectManager.cancelProject(date);
+                projects.SetNextProjectID(next);
+                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), gems);
+                UnityEngine.Object.Destroy(anchor);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
             }
         }
     }

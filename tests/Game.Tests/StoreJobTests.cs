@@ -10,43 +10,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Objects of a scene the stand-in has no file for, as the scene holds them: serialized strings and lists empty,
-    // references to engine objects (texts, images, buttons, child objects) pointing at blank children.
-    static class SceneObjects
-    {
-        public static T Build<T>(bool active) where T : Component
-        {
-            var go = new GameObject(typeof(T).Name, typeof(RectTransform));
-            go.SetActive(false);
-            var c = go.AddComponent<T>();
-            foreach (var f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-            {
-                var t = f.FieldType;
-                if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.IsNotSerialized || f.IsInitOnly || f.GetValue(c) != null) continue;
-                object v = null;
-                if (t == typeof(string)) v = string.Empty;
-                else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
-                else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) v = Activator.CreateInstance(t);
-                else if (t == typeof(GameObject)) v = Child(go, f.Name);
-                else if (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && t.Assembly == typeof(GameObject).Assembly)
-                {
-                    var child = Child(go, f.Name);
-                    v = child.GetComponent(t) ?? child.AddComponent(t);
-                }
-                if (v != null) f.SetValue(c, v);
-            }
-            go.SetActive(active);
-            return c;
-        }
-
-        public static GameObject Child(GameObject parent, string name)
-        {
-            var go = new GameObject(name, typeof(RectTransform));
-            go.transform.SetParent(parent.transform);
-            return go;
-        }
-    }
-
     [Collection("game")]
     public class StoreJobTests
     {
@@ -84,12 +47,14 @@ namespace Game.Tests
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
                 Assert.Contains(BillingService.GetOwned(), p => p.Sku == sku);
 
-                SceneObjects.Build<StarIAPController>(false).RestoreItems();
+                Program.Window<StarIAPController>(null).RestoreItems();
                 game.RunUntil(() => false, 0.5f);
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
             }
             finally
             {
+                // The player taps the received dialog's okay: it stays open otherwise, holding the scene's camera as a HUD camera.
+                if (StarDialogManager.Instance.isOpened) StarDialogManager.Instance.OnClickCenter();
                 BillingService.SetPaidForTests(false);
                 foreach (var p in BillingService.GetOwned()) BillingService.Consume(p.Token);
                 StarIAPValidator.Instance.PendingReceipts.Clear();
@@ -114,14 +79,15 @@ namespace Game.Tests
             StarGameManager.openStore(null);
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
             // The store scene's window, the character it dresses and the bounds its style points fly from.
-            var shop = SceneObjects.Build<StarShopWindow>(false);
+            var shop = Program.Window<StarShopWindow>(null);
             var character = new GameObject("PlayerCharacter", typeof(MeshRenderer));
             character.SetActive(false);
             character.AddComponent<StarSpineComponent>().characterType = info.m_isBoy ? "boy" : "girl";
             character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
             character.SetActive(true);
             var bounds = new GameObject("CameraBounds", typeof(RectTransform));
-            var entry = SceneObjects.Build<StarClothingListEntry>(true);
+            var entry = Program.Window<StarClothingListEntry>(null);
+            entry.gameObject.SetActive(true);
             try
             {
                 game.RunUntil(() => false, 0.1f);
@@ -178,7 +144,7 @@ namespace Game.Tests
             var saves = StarPlayerInfo.Instance.m_WeekendEvents.events;
             var saved = new List<PlayerSave.WeekendEvent>(saves);
             int prem = StarPlayerInfo.Instance.m_Prem, enabled = gtVariableTable.GetValue(gtHelpers.Hash("weekendevents_enabled"));
-            var reward = SceneObjects.Build<StarEventMenuReward>(false);
+            var reward = Program.Window<StarEventMenuReward>(null);
             try
             {
                 gtVariableTable.SetValue("weekendevents_enabled", 1);
@@ -213,7 +179,7 @@ namespace Game.Tests
         {
             var sales = StarOneTimeSaleManager.Instance;
             int cash = StarPlayerInfo.Instance.m_Cash, prem = StarPlayerInfo.Instance.m_Prem;
-            var menu = SceneObjects.Build<StarOneTimeSaleMenu>(false);
+            var menu = Program.Window<StarOneTimeSaleMenu>(null);
             try
             {
                 Assert.True(game.RunUntil(() => sales.GetEvents() != null && sales.GetEvents().Exists(e => e.key == "starter_pack"), 2f), "no sale");
@@ -245,17 +211,20 @@ namespace Game.Tests
         }
 
         // The daily spin scene's wheel, set up from the shipped daily_login list: the free spin pays this week's prize
-        // and no more free spin comes until tomorrow; spinning again costs gems, refused with too few; leaving heads for home.
+        // and no more free spin comes until tomorrow; spinning again costs gems, refused with too few; leaving heads for home,
+        // where the player wakes redressed (redress_data) with the morning tab to show.
         [Fact]
         public void DailySpinPaysTheWeeklyPrizeOnceADayThenCostsGems()
         {
             var info = StarPlayerInfo.Instance;
             int cash = info.m_Cash, prem = info.m_Prem;
             DateTime dressed = info.m_LastDressed;
+            bool morningTab = info.m_showMorningTab;
             var worn = new List<StarPlayerInfo.Customization>();
             foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
+            var wornIndexes = worn.ConvertAll(c => c.customizationIndex);
             string from = Application.loadedLevelName;
-            var spin = SceneObjects.Build<DailySpinManager>(false);
+            var spin = Program.Window<DailySpinManager>(null);
             try
             {
                 spin.test = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
@@ -263,19 +232,17 @@ namespace Game.Tests
                 foreach (var o in new[] { spin.popup, spin.spinAgain }) o.AddComponent<pellaNo.UI.gtImage>();
                 foreach (string gender in new[] { "boy", "girl" })
                 {
-                    var character = SceneObjects.Child(spin.playerObject, gender);
+                    var character = Program.Child<MeshRenderer>(spin.playerObject, gender).gameObject;
                     character.SetActive(false);
-                    character.AddComponent<MeshRenderer>();
                     character.AddComponent<StarSpineComponent>().characterType = gender;
                     character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
                     character.AddComponent<StarCustomizationOverride>();
                 }
-                var slot = SceneObjects.Child(spin.gameObject, "slot");
-                foreach (var t in new[] { typeof(UnityEngine.UI.Image), typeof(pellaNo.UI.gtImage), typeof(Animator) }) slot.AddComponent(t);
-                SceneObjects.Child(slot, "special");
-                var icon = SceneObjects.Child(slot, "icon");
-                icon.AddComponent<UnityEngine.UI.Image>();
-                SceneObjects.Child(SceneObjects.Child(icon, "number"), "text").AddComponent<UnityEngine.UI.Text>();
+                var slot = Program.Child<UnityEngine.UI.Image>(spin.gameObject, "slot").gameObject;
+                foreach (var t in new[] { typeof(pellaNo.UI.gtImage), typeof(Animator) }) slot.AddComponent(t);
+                Program.Child<RectTransform>(slot, "special");
+                var icon = Program.Child<UnityEngine.UI.Image>(slot, "icon").gameObject;
+                Program.Child<UnityEngine.UI.Text>(Program.Child<RectTransform>(icon, "number").gameObject, "text");
                 spin.sceneSlots.Add(slot);
                 spin.gameObject.SetActive(true);
                 game.RunUntil(() => false, 0.1f);
@@ -296,15 +263,26 @@ namespace Game.Tests
                 Assert.True(spin.spinButton.enabled);
 
                 game.RunUntil(() => false, 0.5f);
+                int hairs = gtHelpers.Hash("hairs");
+                if (info.m_PlayerCustomizations[hairs] == null) info.m_PlayerCustomizations.Add(hairs, new StarPlayerInfo.Customization(1, "hairs"));
+                info.m_PlayerCustomizations[hairs].customizationIndex = 1;
                 spin.OnLeaveClicked();
                 Assert.Equal(info.m_HomeLocation, StarGameManager.Instance.GetLastLocation());
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == info.m_HomeLocation && GameFixture.InLocation, 30f), "not home");
+                Assert.Equal(0, info.m_PlayerCustomizations[hairs].customizationIndex);
+                Assert.True(info.m_showMorningTab);
             }
             finally
             {
                 if (spin != null) UnityEngine.Object.DestroyImmediate(spin.gameObject);
                 info.m_PlayerCustomizations.Clear();
-                foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
+                for (int i = 0; i < worn.Count; i++)
+                {
+                    worn[i].customizationIndex = wornIndexes[i];
+                    info.m_PlayerCustomizations.Add(gtHelpers.Hash(worn[i].slotName), worn[i]);
+                }
                 info.m_LastDressed = dressed;
+                info.m_showMorningTab = morningTab;
                 info.SetCurrency(gtHelpers.Hash("cash"), cash);
                 info.SetCurrency(gtHelpers.Hash("prem"), prem);
                 if (Application.loadedLevelName != from) pellaNo.Manager.gtGameManager.StartSceneTransition(from);
@@ -317,8 +295,10 @@ namespace Game.Tests
         public void FreeGemOffersFindNoAdSoNoGemsCome()
         {
             int prem = StarPlayerInfo.Instance.m_Prem;
-            var offers = SceneObjects.Build<OffersWindow>(true);
-            var triggers = SceneObjects.Build<FreeGemsTriggers>(true);
+            var offers = Program.Window<OffersWindow>(null);
+            var triggers = Program.Window<FreeGemsTriggers>(null);
+            offers.gameObject.SetActive(true);
+            triggers.gameObject.SetActive(true);
             try
             {
                 game.RunUntil(() => false, 0.2f);

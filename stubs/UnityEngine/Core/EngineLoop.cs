@@ -40,6 +40,9 @@ namespace UnityEngine
 
         public static void Frame(float deltaTime)
         {
+            // What the host destroyed between frames is gone before this frame's scripts run, as if destroyed at the
+            // end of the last one.
+            Lifecycle.ProcessPendingDestroys();
             Time.frameCount++;
             float dt = Mathf.Min(Mathf.Max(deltaTime, 0f), Time.maximumDeltaTime);
             Time.deltaTime = dt;
