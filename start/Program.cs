@@ -65,8 +65,10 @@ public static class Program
     {
         Rest = new RestServer.Server(24 * 60);
         Rest.Start(port);
-        // Every other address the code names (config, CDN, geo, receipts) goes to this machine, not outside.
+        // Every other address the code names (CDN, geo, receipts) goes to this machine, not outside.
         HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port, true);
+        // The global config's bucket host (config, message of the day) is the REST stand-in's files.
+        EngineLoop.SetHost("s3.amazonaws.com", "http://127.0.0.1:" + port + "/files");
 
         var scenes = new List<string>(Scenes);
         using (var lists = JsonDocument.Parse(File.ReadAllBytes(Path.Combine(Application.dataPath, "Resources/GameContent/Lists/lists.json"))))
@@ -75,7 +77,7 @@ public static class Program
         EngineLoop.SceneLoading = CreateScene;
         CreateScene("loadscene");
         NetworkManager.Instance.Hostname = "http://127.0.0.1:" + port;
-        // The chat's load balancer, which the global config's ChatURL would name (its https host is not reached here):
+        // The chat's load balancer, which a ChatURL in the global config would name (the served config names none):
         // the game-server stand-in's on this machine, on GAME_SERVER_LB_PORT or the stand-in's default.
         string lb = Environment.GetEnvironmentVariable("GAME_SERVER_LB_PORT");
         StarChatManager.Instance.elbUrl = "http://127.0.0.1:" + (string.IsNullOrEmpty(lb) ? "8015" : lb) + "/edgeServer";
@@ -302,6 +304,14 @@ public static class Program
             bool widget = depth >= 0 && depth < 2 && t.Assembly == typeof(StarGameManager).Assembly;
             if ((!f.IsPublic && !f.IsDefined(typeof(SerializeField), true)) || f.GetValue(c) != null || t.IsAbstract
                 || (t.Assembly != typeof(GameObject).Assembly && !widget) || (t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t))) continue;
+            // A widget's reference back to the window that holds it points at that window.
+            Component holder = null;
+            for (var up = c.transform.parent; widget && up != null && holder == null; up = up.parent) holder = up.GetComponent(t);
+            if (holder != null)
+            {
+                f.SetValue(c, holder);
+                continue;
+            }
             var go = new GameObject(f.Name, typeof(RectTransform));
             go.transform.SetParent(c.transform);
             // The framework's wrappers sit beside the engine widget they wrap.

@@ -83,7 +83,7 @@ public class StarServerEndpoint
                 string[] splitLine = theLine.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 string theKey = splitLine[0];
                 string theValue = splitLine[1];
-                ConfigKeyValues.Add(theKey, theValue);
+                ConfigKeyValues[theKey] = theValue;
             }
             else
             {

@@ -10,7 +10,8 @@
  * (default 8085); the game's host is then http://127.0.0.1:<port>. REST_SERVER_BRACKET_MINUTES sets
  * how long a leaderboard bracket runs (default a day). In-process: new Server(minutes).Start(port).
  * It also serves the game's data files (manifests and bundles) as its CDN: GET /files/<path> from the
- * folder that REST_SERVER_FILES names, the address init gives as gamedataURL.
+ * folder that REST_SERVER_FILES names, the address init gives as gamedataURL; a file not there comes from
+ * its own files/ folder, which holds the global config bucket's files (config and message of the day).
  */
 using System;
 using System.Collections;
@@ -168,11 +169,13 @@ namespace RestServer
 			context.Request.InputStream.CopyTo(body);
 			string path = context.Request.Url.AbsolutePath;
 			// The game's data server (CDN): GET /files/<path> answers with the file at <path> in the folder that
-			// REST_SERVER_FILES names; init hands the game this address as its gamedataURL.
+			// REST_SERVER_FILES names, else in the stand-in's own files/ folder (the global config's bucket); init
+			// hands the game this address as its gamedataURL.
 			string files = System.Environment.GetEnvironmentVariable("REST_SERVER_FILES");
 			if (context.Request.HttpMethod == "GET" && path.StartsWith("/files/", StringComparison.Ordinal))
 			{
 				string file = string.IsNullOrEmpty(files) ? null : Path.Combine(files, Uri.UnescapeDataString(path.Substring(7)));
+				if (file == null || !File.Exists(file)) file = Path.Combine(AppContext.BaseDirectory, "files", Uri.UnescapeDataString(path.Substring(7)));
 				byte[] data = file != null && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
 				context.Response.StatusCode = file != null && File.Exists(file) ? 200 : 404;
 				context.Response.OutputStream.Write(data, 0, data.Length);

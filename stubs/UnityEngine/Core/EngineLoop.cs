@@ -27,6 +27,10 @@ namespace UnityEngine
             if (go != null) Lifecycle.MakeAsset(go);
         }
 
+        // The engine's web requests to a host go to a base address instead, as a device's hosts file would send them:
+        // <scheme>://<host>/<path> is fetched from <baseAddress>/<path>.
+        public static void SetHost(string host, string baseAddress) { WWW.s_Hosts[host] = baseAddress.TrimEnd('/'); }
+
         // True once the game called Application.Quit.
         public static bool QuitRequested { get { return Application.s_QuitRequested; } }
 

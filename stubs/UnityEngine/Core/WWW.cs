@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: UnityEngine.WWW (real HTTP through HttpClient - GET, or POST when a body is given,
-// with the caller's headers - and file:// reads), Hash128 and Caching. A WWW is yielded by coroutines until done;
-// an HTTP status of 400 or more sets error to "<code> <reason>", as Unity does.
+// with the caller's headers, to the address EngineLoop.SetHost gives a host - and file:// reads), Hash128 and
+// Caching. A WWW is yielded by coroutines until done; an HTTP status of 400 or more sets error to "<code> <reason>",
+// as Unity does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +15,8 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction, IDisposable
     {
         static readonly HttpClient s_Http = new HttpClient();
+        // Host name -> base address that requests to it go to instead (EngineLoop.SetHost).
+        internal static readonly Dictionary<string, string> s_Hosts = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
         readonly string m_Url;
         readonly Task m_Task;
@@ -30,13 +33,16 @@ namespace UnityEngine
         {
             m_Url = url;
             var copy = headers != null ? new Dictionary<string, string>(headers) : new Dictionary<string, string>();
-            m_Task = Task.Run(() => Fetch(postData, copy));
+            Uri uri;
+            string to;
+            string address = Uri.TryCreate(url, UriKind.Absolute, out uri) && s_Hosts.TryGetValue(uri.Host, out to) ? to + uri.PathAndQuery : url;
+            m_Task = Task.Run(() => Fetch(address, postData, copy));
         }
 
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
 
-        async Task Fetch(byte[] postData, Dictionary<string, string> headers)
+        async Task Fetch(string address, byte[] postData, Dictionary<string, string> headers)
         {
             try
             {
@@ -47,7 +53,7 @@ namespace UnityEngine
                     else m_Error = "Couldn't open file " + path;
                     return;
                 }
-                var req = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, m_Url);
+                var req = new HttpRequestMessage(postData != null ? HttpMethod.Post : HttpMethod.Get, address);
                 if (postData != null)
                 {
                     req.Content = new ByteArrayContent(postData);
