@@ -1,14 +1,11 @@
 // Stand-in for the ad networks under the game's AAds facade (PlayHaven, Tapjoy, SponsorPay, the
 // video ad networks, interstitials and offer walls): none has an ad, offer or reward to give on
-// this machine. It keeps the purchases reported to it.
-using System.Collections.Generic;
+// this machine.
 
 namespace AdNetworks
 {
     public static class AdNetwork
     {
-        public static readonly List<string> ReportedPurchases = new List<string>();
-
         // Loads an ad for the placement; true when one is ready.
         public static bool Load(string network, string placement)
         {
@@ -29,7 +26,6 @@ namespace AdNetworks
 
         public static void ReportPurchase(string network, string sku)
         {
-            ReportedPurchases.Add(network + ":" + sku);
         }
     }
 }

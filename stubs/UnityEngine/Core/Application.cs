@@ -52,7 +52,6 @@ namespace UnityEngine
 
         // ---- levels (the old API) ----
         public static string loadedLevelName { get { return SceneManager.GetActiveScene().name; } }
-        public static int loadedLevel { get { return SceneManager.GetActiveScene().buildIndex; } }
         public static void LoadLevel(string name) { SceneManager.LoadScene(name); }
         public static bool CanStreamedLevelBeLoaded(string levelName) { return SceneManager.CanLoad(levelName); }
 

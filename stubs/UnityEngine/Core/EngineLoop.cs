@@ -67,7 +67,6 @@ namespace UnityEngine
             Coroutines.Tick(true);
             Lifecycle.ProcessPendingDestroys();
             SceneManager.ProcessPending();
-            Input.EndFrame();
         }
 
         static void Send(string message)
@@ -75,11 +74,6 @@ namespace UnityEngine
             foreach (var mb in Lifecycle.s_Behaviours.ToArray())
                 if (mb.m_Running && mb.m_Started && !mb.m_Destroyed) Messages.Call(mb, message);
         }
-
-        // Input for the next frame: touches, the mouse (button 0), a key released.
-        public static void SetTouches(params Touch[] touches) { Input.SetTouches(touches); }
-        public static void SetMouse(Vector3 position, bool buttonDown) { Input.SetMouse(position, buttonDown); }
-        public static void PressKey(KeyCode key) { Input.PressKey(key); }
 
         // The player goes to the background (true) or comes back (false).
         public static void Pause(bool paused)

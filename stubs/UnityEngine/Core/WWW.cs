@@ -24,7 +24,6 @@ namespace UnityEngine
         volatile bool m_Done;
         byte[] m_Bytes = new byte[0];
         string m_Error;
-        Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
         AssetBundle m_Bundle;
 
         public WWW(string url) : this(url, null, null) { }
@@ -71,11 +70,6 @@ namespace UnityEngine
                 using (var resp = await s_Http.SendAsync(req, m_Cancel.Token).ConfigureAwait(false))
                 {
                     m_Bytes = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    var rh = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                    rh["STATUS"] = "HTTP/" + resp.Version + " " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
-                    foreach (var h in resp.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    foreach (var h in resp.Content.Headers) rh[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-                    m_ResponseHeaders = rh;
                     if ((int)resp.StatusCode >= 400) m_Error = (int)resp.StatusCode + " " + resp.ReasonPhrase;
                 }
             }
@@ -93,7 +87,6 @@ namespace UnityEngine
         public string error { get { Wait(); return m_Error; } }
         public byte[] bytes { get { Wait(); return m_Bytes; } }
         public string text { get { Wait(); return Encoding.UTF8.GetString(m_Bytes); } }
-        public Dictionary<string, string> responseHeaders { get { Wait(); return m_ResponseHeaders; } }
         public AssetBundle assetBundle
         {
             get

@@ -14,7 +14,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get { return m_Name; } }
         public bool IsValid() { return m_Name != null; }
-        public int buildIndex { get { return SceneManager.s_BuildScenes.IndexOf(m_Name); } }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_Name == b.m_Name; }
         public static bool operator !=(Scene a, Scene b) { return a.m_Name != b.m_Name; }
@@ -28,7 +27,6 @@ namespace UnityEngine.SceneManagement
         static string s_Active = "";
         static readonly Queue<string> s_Pending = new Queue<string>();
 
-        public static int sceneCountInBuildSettings { get { return s_BuildScenes.Count; } }
         public static Scene GetActiveScene() { return new Scene(s_Active); }
         public static Scene GetSceneByName(string name) { return name == s_Active ? new Scene(name) : default(Scene); }
 

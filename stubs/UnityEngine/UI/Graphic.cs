@@ -14,8 +14,6 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 normal;
         public Color32 color;
-        public Vector2 uv0;
-        public Vector2 uv1;
     }
 }
 

@@ -74,14 +74,12 @@ namespace UnityEngine.UI
                 m_AnchorPos = Math.Min(m_AnchorPos, m_Text.Length);
                 m_FocusPos = Math.Min(m_FocusPos, m_Text.Length);
                 if (textComponent != null) textComponent.text = m_Text;
-                onValueChanged.Invoke(m_Text);
+                onValueChange.Invoke(m_Text);
             }
         }
         public Text textComponent { get; set; }
         public SubmitEvent onEndEdit { get; set; } = new SubmitEvent();
-        public OnChangeEvent onValueChanged { get; set; } = new OnChangeEvent();
-        // The pre-5.3 name of onValueChanged.
-        public OnChangeEvent onValueChange { get { return onValueChanged; } set { onValueChanged = value; } }
+        public OnChangeEvent onValueChange { get; set; } = new OnChangeEvent();
         public bool isFocused { get { return m_HasFocus; } }
         public int selectionAnchorPosition { get { return m_AnchorPos; } set { m_AnchorPos = Mathf.Clamp(value, 0, m_Text.Length); } }
         public int selectionFocusPosition { get { return m_FocusPos; } set { m_FocusPos = Mathf.Clamp(value, 0, m_Text.Length); } }
