@@ -473,14 +473,14 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					case (AppProtos.Error.ErrorMessage)18: ProtoBuf.ProtoWriter.WriteInt32(18, dest); break;
 					case (AppProtos.Error.ErrorMessage)19: ProtoBuf.ProtoWriter.WriteInt32(19, dest); break;
 					case (AppProtos.Error.ErrorMessage)20: ProtoBuf.ProtoWriter.WriteInt32(20, dest); break;
-			case (AppProtos.Error.ErrorMessage)21: ProtoBuf.ProtoWriter.WriteInt32(21, dest); break;
-			case (AppProtos.Error.ErrorMessage)22: ProtoBuf.ProtoWriter.WriteInt32(22, dest); break;
-			case (AppProtos.Error.ErrorMessage)23: ProtoBuf.ProtoWriter.WriteInt32(23, dest); break;
-			case (AppProtos.Error.ErrorMessage)24: ProtoBuf.ProtoWriter.WriteInt32(24, dest); break;
-			case (AppProtos.Error.ErrorMessage)25: ProtoBuf.ProtoWriter.WriteInt32(25, dest); break;
-			case (AppProtos.Error.ErrorMessage)26: ProtoBuf.ProtoWriter.WriteInt32(26, dest); break;
-			case (AppProtos.Error.ErrorMessage)27: ProtoBuf.ProtoWriter.WriteInt32(27, dest); break;
-					// Any number outside 1 to 20 throws rather than being written.
+					case (AppProtos.Error.ErrorMessage)21: ProtoBuf.ProtoWriter.WriteInt32(21, dest); break;
+					case (AppProtos.Error.ErrorMessage)22: ProtoBuf.ProtoWriter.WriteInt32(22, dest); break;
+					case (AppProtos.Error.ErrorMessage)23: ProtoBuf.ProtoWriter.WriteInt32(23, dest); break;
+					case (AppProtos.Error.ErrorMessage)24: ProtoBuf.ProtoWriter.WriteInt32(24, dest); break;
+					case (AppProtos.Error.ErrorMessage)25: ProtoBuf.ProtoWriter.WriteInt32(25, dest); break;
+					case (AppProtos.Error.ErrorMessage)26: ProtoBuf.ProtoWriter.WriteInt32(26, dest); break;
+					case (AppProtos.Error.ErrorMessage)27: ProtoBuf.ProtoWriter.WriteInt32(27, dest); break;
+					// Any number outside 1 to 27 throws rather than being written.
 					default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, (object)tmp); break;
 				}
 			}
@@ -503,7 +503,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 					}
 					AppProtos.Error.ErrorMessage messageValue = default(AppProtos.Error.ErrorMessage);
 					int type = (int)source.ReadInt32();
-					// Accepted wire numbers are 1 to 20; for example, 20 maps to value 20, and 21
+					// Accepted wire numbers are 1 to 27; for example, 27 maps to value 27, and 28
 					// throws before message is assigned.
 					switch(type) {
 						case (int)1: messageValue = (AppProtos.Error.ErrorMessage)1; break;
@@ -526,6 +526,13 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel {
 						case (int)18: messageValue = (AppProtos.Error.ErrorMessage)18; break;
 						case (int)19: messageValue = (AppProtos.Error.ErrorMessage)19; break;
 						case (int)20: messageValue = (AppProtos.Error.ErrorMessage)20; break;
+						case (int)21: messageValue = (AppProtos.Error.ErrorMessage)21; break;
+						case (int)22: messageValue = (AppProtos.Error.ErrorMessage)22; break;
+						case (int)23: messageValue = (AppProtos.Error.ErrorMessage)23; break;
+						case (int)24: messageValue = (AppProtos.Error.ErrorMessage)24; break;
+						case (int)25: messageValue = (AppProtos.Error.ErrorMessage)25; break;
+						case (int)26: messageValue = (AppProtos.Error.ErrorMessage)26; break;
+						case (int)27: messageValue = (AppProtos.Error.ErrorMessage)27; break;
 						default: source.ThrowEnumException(typeof(AppProtos.Error.ErrorMessage), type); break;
 					}
 					value.message = messageValue;

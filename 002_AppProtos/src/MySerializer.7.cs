@@ -153,7 +153,7 @@ public sealed partial class MySerializer : ProtoBuf.Meta.TypeModel
                 result = (AppProtos.Error.ErrorMessage)27;
                 break;
             }
-            // Numbers outside 1 to 20 are not kept as raw integers or as extension data.
+            // Numbers outside 1 to 27 are not kept as raw integers or as extension data.
             // ThrowEnumException is given the enum type and the offending key so the failure names
             // both.
             default:

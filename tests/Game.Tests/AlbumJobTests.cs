@@ -108,14 +108,6 @@ namespace Game.Tests
             return !manager.inTransition() && pellaNo.gtTweener.GetTweenObjectIndex(manager.transitionObject) < 0;
         }
 
-        // A screen of a scene, made as the start makes a window, and shown.
-        static T Screen<T>() where T : Component
-        {
-            var screen = Program.Window<T>(null);
-            screen.gameObject.SetActive(true);
-            return screen;
-        }
-
         // The scene objects the album screens hold: the album renderer prefab (renderer, editor, spine renderer)
         // and the layer prefabs the editor instantiates.
         static void AlbumPrefabs()
@@ -287,9 +279,9 @@ namespace Game.Tests
             StarLeaderboardHud hud = null;
             OpenScene("leaderboard", () =>
             {
-                hud = Screen<StarLeaderboardHud>();
-                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = Screen<StarLeaderboardListEntry>();
-                hud.rewardsPopup.rewardTierPrefab = Screen<LeaderboardRewardsTierUI>();
+                hud = GameFixture.Shown<StarLeaderboardHud>();
+                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = GameFixture.Shown<StarLeaderboardListEntry>();
+                hud.rewardsPopup.rewardTierPrefab = GameFixture.Shown<LeaderboardRewardsTierUI>();
             });
             Assert.True(game.RunUntil(() => Shown(hud.scrollList).Contains(myRank) && Shown(hud.scrollList).Contains(friend.Rank(theirs).rank + " Runner Up"), 20), "bracket not shown");
             Assert.Equal(3, hud.rewardsPopup.tierRewardsParent.childCount);

@@ -16,16 +16,30 @@ namespace Game.Tests
         public GameFixture()
         {
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            Port = FreePort();
             Program.Boot(Port);
             if (!RunUntil(() => InLocation, 120f))
                 throw new InvalidOperationException("The game did not reach its first location.");
         }
 
         public int Port { get; private set; }
+
+        // A window of the game's shown on its own, built as the start builds the HUD's windows.
+        public static T Shown<T>() where T : Component
+        {
+            var c = Program.Window<T>(null);
+            c.gameObject.SetActive(true);
+            return c;
+        }
+
+        public static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         // A location shows: the load stages are over and no scene change is under way.
         public static bool InLocation

@@ -31,23 +31,6 @@ namespace Game.Tests
             game = fixture;
         }
 
-        // A window of the game's shown on its own, built as the start builds the HUD's windows.
-        static T Shown<T>() where T : Component
-        {
-            var c = Program.Window<T>(null);
-            c.gameObject.SetActive(true);
-            return c;
-        }
-
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         // Another player on the REST stand-in, speaking the protocol the game speaks (MySerializer bodies, the hash
         // header on login and sync).
         class OtherPlayer
@@ -103,7 +86,7 @@ namespace Game.Tests
         [Fact]
         public void ChatTwoClientsInTheGlobalRoomSeeEachOthersMessage()
         {
-            int lb = FreePort(), edge = FreePort();
+            int lb = GameFixture.FreePort(), edge = GameFixture.FreePort();
             var server = new GameServer.Server();
             server.Start(lb, edge);
             // The start points the chat at the game server's load balancer; this one listens on a port of its own.
@@ -113,7 +96,7 @@ namespace Game.Tests
             var other = new Tb.RawSocketConnection();
             try
             {
-                window = Shown<StarMPChatWindow>();
+                window = GameFixture.Shown<StarMPChatWindow>();
                 Assert.True(game.RunUntil(() => StarChatManager.Instance.isConnectedToChatRoom, 20), "the game did not join the global room");
                 string room = StarChatManager.Instance.GetGlobalChat().roomName;
 
@@ -282,7 +265,7 @@ namespace Game.Tests
             Notice(ann, new NotificationRequest { notificationUserFriendInvites = { invite } });
             WebMsgFriendInvite shown = null;
             SyncUntil(() => (shown = NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgFriendInvite>().FirstOrDefault(m => m.FriendZenmetorID == ann.ZenmetorId)) != null, "no invite in the inbox");
-            var entry = Shown<StarHudInboxMessageListEntry>();
+            var entry = GameFixture.Shown<StarHudInboxMessageListEntry>();
             entry.Init(shown, 0);
             entry.OnButtonPressed(0);
             Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.IsFriendPlayerId(ann.ZenmetorId) && !StarNoticeProcess.InProgress
@@ -292,7 +275,7 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(entry.gameObject);
 
             // Bo's profile page: add him (he gets the invite), then report him (he is blocked, the report is taken).
-            var profile = Shown<StarProfilePage>();
+            var profile = GameFixture.Shown<StarProfilePage>();
             new GameObject("ProfilePopup", typeof(RectTransform)).transform.SetParent(profile.transform);
             var dialogs = StarDialogManager.Instance;
             try
@@ -321,7 +304,7 @@ namespace Game.Tests
             var save = new SyncRequest { user = new User { username = "Cy:Other", currentClothing = new byte[] { 8, 1 } }, dirtyIndicator = (1 << 12) | (1 << 6) };
             cy.Security = cy.Call<SyncResponse>("sync", save).payloadSecurity;
             // The player types Cy's friend code; not signed in to Facebook, the friends tab asks for its local friends.
-            var window = Shown<FriendCodeEntryWindow>();
+            var window = GameFixture.Shown<FriendCodeEntryWindow>();
             window.codeInput.text = cy.ZenmetorId;
             window.OnSubmitClicked();
             Assert.Contains(cy.ZenmetorId, StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
@@ -405,7 +388,7 @@ namespace Game.Tests
             gift.receiverIds.Add(NetworkUserProxy.Instance.ZenmetorId);
             Notice(ann, new NotificationRequest { notificationUserGiftGives = { gift } });
             WebMsgClothingGift shown = null;
-            var entry = Shown<StarHudInboxMessageListEntry>();
+            var entry = GameFixture.Shown<StarHudInboxMessageListEntry>();
             try
             {
                 game.RunUntil(() => false, 0.1f);
@@ -436,9 +419,9 @@ namespace Game.Tests
             var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
             StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Friend;
             StarGameManager.Instance.m_storeFriendZenmetorId = bo.ZenmetorId;
-            var shop = Shown<StarShopWindow>();
+            var shop = GameFixture.Shown<StarShopWindow>();
             foreach (var cart in shop.GetComponentsInChildren<StarShoppingCart>()) cart.shop = shop;
-            var entry = Shown<StarClothingListEntry>();
+            var entry = GameFixture.Shown<StarClothingListEntry>();
             try
             {
                 entry.slotName = "hairs";

@@ -8,11 +8,6 @@ namespace Zenmetor
 	{
 		string loggerName = typeof(T).Name;
 
-		public string LoggerName
-		{
-			get { return loggerName; }
-		}
-
 		protected void SetLoggerName(string name)
 		{
 			loggerName = name;

@@ -26,11 +26,8 @@ namespace Zenmetor.Plugins.AAds
 		public int Amount { get; set; }
 		public string Type { get; set; }
 		public string Source { get; set; }
-		public bool Confirmed { get; private set; }
-
 		public void Confirm()
 		{
-			Confirmed = true;
 		}
 	}
 
@@ -41,7 +38,6 @@ namespace Zenmetor.Plugins.AAds
 
 	public class PlacementStatusChangedEventArgs : EventArgs
 	{
-		public string Placement { get; set; }
 		public PlacementStatus Status { get; set; }
 	}
 
