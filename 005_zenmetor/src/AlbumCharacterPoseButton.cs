@@ -98,12 +98,9 @@ public class AlbumCharacterPoseButton : MonoBehaviour {
         if(StarPlayerInfo.Instance.CheckCost(poseCost)) {
             StarPlayerInfo.Instance.SpendCost(gtHelpers.Hash(poseCost.costName), poseCost.costValue, onPurchaseCallback, poseAnimationName, null, false);
             // Analytics is sent when the spend is requested, before the callback reports success.
-            StarAnalyticsEvents.SinkEvent(poseCost.costName, itemType, gameObject.name, itemType, poseCost.costValue, "self");
+            StarAnalyticsEvents.SinkEvent(poseCost.costName, "albumpose", gameObject.name, "albumpose", poseCost.costValue, "self");
         }
     }
-
-    // The analytics type of what this button sells.
-    protected virtual string itemType { get { return "albumpose"; } }
 
     void onPurchaseCallback(bool successful, object callbackObject) {
         // On failure, ownership and banner stay unchanged.

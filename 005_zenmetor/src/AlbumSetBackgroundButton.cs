@@ -4,8 +4,6 @@
  */
 public class AlbumSetBackgroundButton : AlbumCharacterPoseButton
 {
-    protected override string itemType { get { return "albumbackground"; } }
-
     public override void OnClick()
     {
         StarAlbumMenuController.Instance.albumEditor.SetBackground(poseAnimationName);

@@ -5,8 +5,6 @@
  */
 public class AlbumStickerCategoryButton : AlbumCharacterPoseButton
 {
-    protected override string itemType { get { return "albumsticker"; } }
-
     public override void OnClick()
     {
         pellaNo.gtVariableTable.SetString("sticker_pack_name", poseDisplayName.text);
