@@ -201,6 +201,7 @@ public static class Program
         var load = Make("LoadScene", typeof(StarProjectLoadScene));
         var loadScene = load.GetComponent<StarProjectLoadScene>();
         loadScene.FirstScene = FirstScene;
+        loadScene.m_IgnoreAssetBundles = false;
         loadScene.loadingText = Child<Text>(load, "LoadingText");
         loadScene.tipText = Child<Text>(load, "TipText");
         load.SetActive(true);

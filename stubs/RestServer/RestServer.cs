@@ -11,7 +11,9 @@
  * how long a leaderboard bracket runs (default a day). In-process: new Server(minutes).Start(port).
  * It also serves the game's data files (manifests and bundles) as its CDN: GET /files/<path> from the
  * folder that REST_SERVER_FILES names, the address init gives as gamedataURL; a file not there comes from
- * its own files/ folder, which holds the global config bucket's files (config and message of the day).
+ * its own files/ folder, which holds the global config bucket's files (config and message of the day) and the
+ * plainest data manifests (the app version's client manifest; its data version's manifest, naming only the
+ * clothes bundle, an empty one served beside it).
  */
 using System;
 using System.Collections;
@@ -169,7 +171,7 @@ namespace RestServer
 			context.Request.InputStream.CopyTo(body);
 			string path = context.Request.Url.AbsolutePath;
 			// The game's data server (CDN): GET /files/<path> answers with the file at <path> in the folder that
-			// REST_SERVER_FILES names, else in the stand-in's own files/ folder (the global config's bucket); init
+			// REST_SERVER_FILES names, else in the stand-in's own files/ folder (config bucket, plainest manifests); init
 			// hands the game this address as its gamedataURL.
 			string files = System.Environment.GetEnvironmentVariable("REST_SERVER_FILES");
 			if (context.Request.HttpMethod == "GET" && path.StartsWith("/files/", StringComparison.Ordinal))
@@ -178,6 +180,7 @@ namespace RestServer
 				if (file == null || !File.Exists(file)) file = Path.Combine(AppContext.BaseDirectory, "files", Uri.UnescapeDataString(path.Substring(7)));
 				byte[] data = file != null && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
 				context.Response.StatusCode = file != null && File.Exists(file) ? 200 : 404;
+				Console.WriteLine("REST stand-in: " + path + " -> " + context.Response.StatusCode);
 				context.Response.OutputStream.Write(data, 0, data.Length);
 				context.Response.Close();
 				return;

@@ -25,30 +25,12 @@ namespace Game.Tests
             this.game = game;
         }
 
-        // The game restarted, as the code restarts it, with or without asset bundles, and run to its first location.
-        void Reboot(bool withBundles = false, bool toLocation = true)
+        // The game restarted, as the code restarts it, and run to its first location.
+        void Reboot(bool toLocation = true)
         {
-            Action<string> start = EngineLoop.SceneLoading;
-            EngineLoop.SceneLoading = scene =>
-            {
-                start(scene);
-                if (scene != "loadscene") return;
-                StarProjectLoadScene.Instance.m_IgnoreAssetBundles = !withBundles;
-                // The load stages' dialogs (forced update, download retries) show before the managers are made: the
-                // load scene holds its own dialog, which the start does not make.
-                if (withBundles && !gtStaticComponent<StarDialogManager>.Exists())
-                    UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/StarDialogManager"));
-            };
-            try
-            {
-                StarGameManager.Instance.Restart();
-                Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
-                if (toLocation) Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
-            }
-            finally
-            {
-                EngineLoop.SceneLoading = start;
-            }
+            StarGameManager.Instance.Restart();
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
+            if (toLocation) Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
         }
 
         [Fact]
@@ -107,7 +89,7 @@ namespace Game.Tests
             return Tuple.Create(bundle, path, text);
         }
 
-        // Back to the shipped data: the bundle catalog dropped with the object that holds it, bundles ignored.
+        // Back to the shipped data: the bundle catalog dropped with the object that holds it, the stand-in's manifests.
         void BackToResources(string root)
         {
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", null);
@@ -124,7 +106,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
-                Reboot(true, false);
+                Reboot(false);
                 StarDialogManager dialog = null;
                 Assert.True(game.RunUntil(() => (dialog = gtStaticComponent<StarDialogManager>.Instance) != null && dialog.isOpened, 60f));
                 Assert.Contains("An update", dialog.mainText.text);
@@ -134,7 +116,7 @@ namespace Game.Tests
 
                 File.WriteAllText(Directory.GetFiles(root, "ClientManifest_*", SearchOption.AllDirectories)[0],
                     File.ReadAllText(Directory.GetFiles(root, "ClientManifest_*", SearchOption.AllDirectories)[0]).Replace("true", "false"));
-                Reboot(true);
+                Reboot();
                 Assert.True(StarAssetBundleManager.Instance.DoesAssetBundleExist("strings"));
                 Assert.Equal("1.0.0", StarAssetBundleManager.Instance.GetAssetBundleVersion());
                 Assert.Equal("Okay (bundle)", gtVariableTable.GetString("general_okay"));
@@ -160,7 +142,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
-                Reboot(true);
+                Reboot();
                 Assert.Equal("savetest;", StarGameDataDownload.TestCasesNames());
                 Assert.Equal(group + ";", StarGameDataDownload.TestGroupNames());
                 Assert.Equal(group == "slow" ? "120" : "15", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
