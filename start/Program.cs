@@ -134,6 +134,8 @@ public static class Program
                     foreach (var row in new[] { complete.stars, complete.hearts, complete.martinis })
                         for (int i = 0; i < 10; i++) new GameObject("Star" + i, typeof(RectTransform)).transform.SetParent(row.transform);
                 }
+                // The tweeter slides its container, an image, in and out.
+                if (component is StarHudTweeter) ((StarHudTweeter)component).container.AddComponent<Image>().gameObject.AddComponent<gtImage>();
                 // The phone's chat box is animated and holds its answer button's parts.
                 if (component is StarPhoneChatWindow) PhoneChatBox(((StarPhoneChatWindow)component).chatPrefab);
                 go.transform.SetParent(hud.transform);

@@ -211,6 +211,14 @@ namespace Game.Tests
                 int cash = Player.m_Cash;
                 marker.OnClick();
                 Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
+                // With too little energy a tap spends nothing and offers energy.
+                Player.SetCurrency(gtHelpers.Hash("energy"), 0);
+                marker.OnClick();
+                var popup = StarDialogManager.Instance.m_NeedCurrencyPopup;
+                Assert.True(popup.gameObject.activeSelf && popup.titleText.text == "Not enough energy!");
+                Assert.Equal(0, task.SaveData.totalClicks);
+                popup.HidePopup();
+                Player.SetCurrency(gtHelpers.Hash("energy"), 5);
                 marker.OnClick();
                 Assert.True(game.RunUntil(() => task.SaveData.totalClicks == 1, 5f));
                 // The next tap counts once the bar has filled.
