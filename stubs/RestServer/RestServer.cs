@@ -2,8 +2,8 @@
  * Stands in for the game's REST server (README: stubs/). An HTTP server on 127.0.0.1 that takes the
  * game's `POST <host>/api/<cmd>` calls: a protobuf body written by MySerializer (part 002), answered
  * with the AppProtos reply the game reads, or with HTTP 400 and an AppProtos Error. Everything it
- * answers comes from what it received and what it holds in memory: accounts with their web save,
- * sessions and waiting notices (this file), albums, leaderboards and guilds (Albums.cs).
+ * answers comes from what it received and what it holds: accounts with their web save, sessions and
+ * waiting notices (this file), albums, leaderboards and guilds (Albums.cs), kept in its data file (Store.cs).
  * init, login and sync carry a `hash` header: the MD5 hex of the body, the session key and the
  * payload key, as NetworkManager.ComputeHash writes it.
  * Start: `dotnet run --project stubs/RestServer [-- --port N]`, or the REST_SERVER_PORT variable
@@ -43,7 +43,7 @@ namespace RestServer
 			string minutes = System.Environment.GetEnvironmentVariable("REST_SERVER_BRACKET_MINUTES");
 			Server server = new Server(string.IsNullOrEmpty(minutes) ? 24 * 60 : int.Parse(minutes));
 			server.Start(port);
-			Console.WriteLine("REST stand-in listening on http://127.0.0.1:" + port + "/api/");
+			Console.WriteLine("REST stand-in listening on http://127.0.0.1:" + port + "/api/, data in " + Server.DataFile);
 			Thread.Sleep(Timeout.Infinite);
 			return 0;
 		}
@@ -139,6 +139,7 @@ namespace RestServer
 
 		public void Start(int port)
 		{
+			Load();
 			listener = new HttpListener();
 			listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 			filesUrl = "http://127.0.0.1:" + port + "/files";
@@ -212,6 +213,7 @@ namespace RestServer
 					status = 400;
 					reply = new Error { message = Error.ErrorMessage.UnhandledException };
 				}
+				Save();
 			}
 			Console.WriteLine("REST stand-in: /api/" + cmd + " -> " + status);
 			MemoryStream output = new MemoryStream();

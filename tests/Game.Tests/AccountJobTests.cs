@@ -1,6 +1,6 @@
 // The account and save jobs (shared/maps/jobs.md rows 3-8), each from the booted game on the REST stand-in: init on
-// resuming, logging in on a relaunch, merging accounts, saving and loading locally, the sync on the save timer, and
-// wiping the save from the options menu.
+// resuming, logging in on a relaunch (also to a restarted server), merging accounts, saving and loading locally, the
+// sync on the save timer, and wiping the save from the options menu.
 using System;
 using System.IO;
 using System.Linq;
@@ -186,6 +186,30 @@ namespace Game.Tests
 
             Relaunched(() => gtGameManager.instance.Restart());
             Assert.Equal(3, gtVariableTable.GetValue("account_test_local"));
+        }
+
+        [Fact]
+        public void RestartedServerLogsTheDeviceInToItsUserWithTheLastSyncedSave()
+        {
+            string me = NetworkUserProxy.Instance.ZenmetorId;
+            gtVariableTable.SetValue("account_test_kept", 6);
+            Sync();
+            // The device takes its own save as the older one (as after a refused sync), so it loads the server's.
+            PlayerPrefs.SetString("lastWebSave_string", "0");
+            Program.Rest.Stop();
+            var restarted = new RestServer.Server(24 * 60);
+            try
+            {
+                restarted.Start(game.Port);
+                Relaunched(() => gtGameManager.instance.Restart());
+            }
+            finally
+            {
+                restarted.Stop();
+                Program.Rest.Start(game.Port);
+            }
+            Assert.Equal(me, NetworkUserProxy.Instance.ZenmetorId);
+            Assert.Equal(6, gtVariableTable.GetValue("account_test_kept"));
         }
 
         [Fact]

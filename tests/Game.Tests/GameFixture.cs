@@ -10,12 +10,14 @@ using Xunit;
 namespace Game.Tests
 {
     // The game booted once for every game test, as the start boots it: the REST stand-in on this machine, the first
-    // scene's objects, then frames until the first location shows. Saves go to a fresh folder.
+    // scene's objects, then frames until the first location shows. Saves and the REST stand-in's data go to a fresh folder.
     public class GameFixture : IDisposable
     {
         public GameFixture()
         {
-            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
+            string folder = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", folder);
+            Environment.SetEnvironmentVariable("REST_SERVER_DATA", Path.Combine(folder, "RestServer"));
             Port = FreePort();
             Program.Boot(Port);
             if (!RunUntil(() => InLocation, 120f))
