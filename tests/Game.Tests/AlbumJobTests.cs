@@ -118,7 +118,7 @@ namespace Game.Tests
             Prefab("Prefabs/Albums/AlbumSticker", typeof(Image), typeof(StarAlbumSticker));
             Program.Child<Text>(Prefab("Prefabs/Albums/AlbumText", typeof(StarAlbumText)), "Text");
             var go = Program.Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
-            go.GetComponent<TextureRenderer>().resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture() } }).ToArray();
+            go.GetComponent<TextureRenderer>().resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture { width = 256, height = 256 } } }).ToArray();
             var spine = Program.Child<StarSpineRenderer>(go, "Spine");
             spine.spineCamera = spine.gameObject.AddComponent<Camera>();
             spine.spineAnchor = spine.offscreenAnchor = spine.transform;
@@ -129,6 +129,7 @@ namespace Game.Tests
             var renderer = go.GetComponent<StarAlbumRenderer>();
             renderer.albumCanvas = canvas;
             renderer.albumCamera = canvas.gameObject.AddComponent<Camera>();
+            canvas.gameObject.AddComponent<StarCameraViewSaver>();
             renderer.spineRenderer = spine;
             renderer.mainDisplayImage = Program.Child<RawImage>(go, "MainDisplay");
             EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
@@ -193,7 +194,9 @@ namespace Game.Tests
         [Fact]
         public void PublishSongAlbum()
         {
+            File.Delete(StarAlbumRenderer.GetActiveAlbumTextureFilePath());
             var song = PublishSong("Night Drive");
+            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetActiveAlbumTextureFilePath()), 20), "no cover thumbnail");
             var album = FindAlbum(song.m_AlbumID);
             Assert.Equal("Night Drive", album.songName);
             Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
@@ -305,10 +308,12 @@ namespace Game.Tests
             cover.textDataList.Add(new PlayerSave.AlbumText { textString = "Live!", orderInLayer = 3, anchoredPositionX = 12, sizeDeltaX = 200, sizeDeltaY = 40, fontColorA = 1 });
             cover.stickerDataList.Add(new PlayerSave.AlbumSticker { bundleName = "sticker_pack", stickerName = "star", orderInLayer = 1, scaleX = -1 });
             bool rendered = false;
+            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
             renderer.Reset();
             renderer.RenderAlbumToMain(cover, false, () => rendered = true);
             Assert.True(game.RunUntil(() => rendered && renderer.mainDisplayImage.texture != null, 20), "cover not rendered");
             Assert.Equal(4, renderer.DecorationCount<StarAlbumDecoration>());
+            Assert.True(File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), "no main_album.png");
 
             // The edited cover as the album carries it, and back.
             var saved = renderer.GetComponent<StarAlbumEditor>().SaveNewAlbum();

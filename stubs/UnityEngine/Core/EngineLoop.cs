@@ -1,6 +1,7 @@
 // Stand-in for Unity's engine: the player loop. Unity itself runs the frames; here the host program (start/) calls
 // EngineLoop.Frame() in a loop. One frame: Time advances, Start for new scripts, FixedUpdate, Update,
-// coroutines, LateUpdate, end-of-frame coroutines, delayed Destroy, then a requested scene load.
+// coroutines, LateUpdate, OnPostRender of each enabled camera's scripts, end-of-frame coroutines, delayed Destroy,
+// then a requested scene load.
 using System;
 using System.Diagnostics;
 using UnityEngine.SceneManagement;
@@ -64,6 +65,7 @@ namespace UnityEngine
             Send("Update");
             Coroutines.Tick(false);
             Send("LateUpdate");
+            PostRender();
             Coroutines.Tick(true);
             Lifecycle.ProcessPendingDestroys();
             SceneManager.ProcessPending();
@@ -73,6 +75,17 @@ namespace UnityEngine
         {
             foreach (var mb in Lifecycle.s_Behaviours.ToArray())
                 if (mb.m_Running && mb.m_Started && !mb.m_Destroyed) Messages.Call(mb, message);
+        }
+
+        // Each enabled camera has drawn (nothing): the enabled scripts on its object get OnPostRender, as in Unity.
+        static void PostRender()
+        {
+            foreach (var mb in Lifecycle.s_Behaviours.ToArray())
+            {
+                if (!mb.m_Running || !mb.m_Started || mb.m_Destroyed || Messages.Find(mb.GetType(), "OnPostRender", 0) == null) continue;
+                var camera = mb.GetComponent<Camera>();
+                if (camera != null && camera.isActiveAndEnabled) Messages.Call(mb, "OnPostRender");
+            }
         }
 
         // The player goes to the background (true) or comes back (false).
