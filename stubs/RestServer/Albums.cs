@@ -207,13 +207,14 @@ namespace RestServer
 				Guild current = GuildOf(a);
 				r.guild = current ?? GuildById(q.name);
 				r.retVal = current != null ? GuildCode.ALREADY_IN_GUILD : r.guild == null ? GuildCode.GUILD_NOT_EXIST
-					: r.guild.members.Count >= MaxGuildMembers ? GuildCode.GUILD_IS_FULL : r.guild.isPublic ? GuildCode.SUCCESS : GuildCode.WAIT_FOR_APPROVED;
-				if (r.retVal == GuildCode.SUCCESS) Join(r.guild, a);
-				if (r.retVal == GuildCode.WAIT_FOR_APPROVED && !r.guild.applications.Any(n => n.member.zenmetorId == a.User.zenmetorId))
+					: r.guild.members.Count >= MaxGuildMembers ? GuildCode.GUILD_IS_FULL : GuildCode.SUCCESS;
+				// A public guild is joined; a private one records the application for its founder to accept.
+				if (r.retVal == GuildCode.SUCCESS && r.guild.isPublic) Join(r.guild, a);
+				if (r.retVal == GuildCode.SUCCESS && !r.guild.isPublic && !r.guild.applications.Any(n => n.member.zenmetorId == a.User.zenmetorId))
 				{
 					r.guild.applications.Add(new Notification { time = Now, type = NotificationEnum.APPLICATION, member = MemberOf(a) });
 				}
-				if (r.retVal == GuildCode.SUCCESS || r.retVal == GuildCode.WAIT_FOR_APPROVED) Updated(r.guild, a);
+				if (r.retVal == GuildCode.SUCCESS) Updated(r.guild, a);
 			}));
 			On<GuildUtilityRequest>("guildutility", q => Reply<GuildUtilityResponse>(q.payloadSecurity, (a, r) =>
 			{

@@ -219,6 +219,28 @@ namespace Game.Tests
                 var check = other.Call<GuildUtilityResponse>("guildutility", new GuildUtilityRequest { guildName = theirs, type = OperateType.CHECK_UPDATE });
                 Assert.Equal(other.ZenmetorId, check.guild.members.Single().zenmetorId);
 
+                // Apply to a private guild: the request is sent, and its founder sees the applicant, not a member.
+                var founder = new OtherPlayer(game.Port);
+                string closed = "Cy Band " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Assert.Equal(GuildCode.SUCCESS, founder.Call<CreateGuildResponse>("createguild", new CreateGuildRequest { name = closed, desc = "by invite", isPublic = false }).retVal);
+                game.RunUntil(() => false, 0.2f);
+                game.Submit("guild");
+                Popup<GuildMenuJoinOrCreate>().OnJoinGuildClick();
+                join = Popup<GuildMenuJoinGuild>();
+                Assert.True(game.RunUntil(() => join.SearchInput.interactable, 10), "first search not answered");
+                join.SearchInput.text = closed;
+                join.OnSearchInputSubmit();
+                panel = join.FirstSearchResultPanel.GetComponent<GuildMenuJoinGuild_Panel>();
+                Assert.True(game.RunUntil(() => panel.Guild != null && panel.Guild.name == closed, 10), "private guild not found");
+                panel.OnPanelClick();
+                join.OnJoinClick();
+                Assert.True(game.RunUntil(() => Dialogs().Any(d => d.TitleText.text == "Request Sent"), 10), "request not sent");
+                Dialogs().First(d => d.TitleText.text == "Request Sent").OnButtonMiddleClick();
+                var applied = founder.Call<GuildUtilityResponse>("guildutility", new GuildUtilityRequest { guildName = closed, type = OperateType.CHECK_UPDATE }).guild;
+                Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, applied.applications.Single().member.zenmetorId);
+                Assert.Equal(founder.ZenmetorId, applied.members.Single().zenmetorId);
+                Assert.Null(StarPlayerInfo.Instance.m_GuildId);
+
                 // Create one's own.
                 game.RunUntil(() => false, 0.2f);
                 game.Submit("guild");
