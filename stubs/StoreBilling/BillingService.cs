@@ -1,9 +1,11 @@
 // Stand-in for the app store's billing service (Google Play billing) under the game's AInAppPurchase
-// facade. It answers unpaid: no item is on sale, a purchase is not granted and nothing is owned,
-// and there is no store app to rate the game in. Only code among the tests may set it to paid
-// (SetPaidForTests); then the items asked about are on sale, and a purchase is granted and owned
-// until it is consumed.
+// facade. Each item asked about is on sale at one list price, as a store lists its items whether or
+// not the player pays. It answers unpaid: a purchase is not granted and nothing is owned, and there
+// is no store app to rate the game in. Only the tests (InternalsVisibleTo Game.Tests) may set it to
+// paid (SetPaidForTests); then a purchase is granted and owned until it is consumed.
 using System.Collections.Generic;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Game.Tests")]
 
 namespace StoreBilling
 {
@@ -31,19 +33,18 @@ namespace StoreBilling
         private static int orders;
         private static readonly List<Purchase> owned = new List<Purchase>();
 
-        // For tests only: no start, setting or environment variable calls this.
-        public static void SetPaidForTests(bool value)
+        // For tests only: internal, so no code but the test assembly can call it.
+        internal static void SetPaidForTests(bool value)
         {
             paid = value;
         }
 
-        // Unpaid, nothing is on sale; paid (tests), each asked item is, at no stated price.
+        // Each asked item is on sale, paid or not, at the one price the stand-in knows.
         public static IList<StoreItem> GetItems(IList<string> skus)
         {
             var items = new List<StoreItem>();
-            if (paid)
-                foreach (string sku in skus)
-                    items.Add(new StoreItem { Sku = sku, Title = sku, Description = string.Empty, Price = string.Empty, CurrencyCode = string.Empty });
+            foreach (string sku in skus)
+                items.Add(new StoreItem { Sku = sku, Title = sku, Description = string.Empty, Price = "$0.99", PriceValue = 0.99m, CurrencyCode = "USD" });
             return items;
         }
 

@@ -22,7 +22,8 @@ namespace Game.Tests
 
         static string DialogTitle { get { return StarDialogManager.Instance.titleText.text; } }
 
-        // Unpaid, the purchase is cancelled and no gems come; paid (a test alone), the store grants it and the game
+        // The store lists the packs, paid or not. Unpaid, a tapped pack's purchase is cancelled, no gems come and nothing
+        // is owned; paid (a test alone), the store grants it and the game
         // sends the receipt to the receipt validation, which validates none on this machine: still no gems, the
         // receipt kept unconsumed. Restoring finds nothing more.
         [Fact]
@@ -30,16 +31,25 @@ namespace Game.Tests
         {
             string sku = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("iap_prem:iap_id"), 0);
             int prem = StarPlayerInfo.Instance.m_Prem;
-            StarIAPValidator.Instance.AttemptPurchase(sku);
+            StarIAPValidator.Instance.ValidateProducts();
+            Assert.True(game.RunUntil(() => AIAPManager.Instance.ValidProducts.ContainsKey(sku), 5f));
+            // The iap_store's gem tab, set up by its controller, and its first pack tapped.
+            var store = Program.Window<StarIAPController>(null);
+            var pack = Program.Window<StarIAPOption>(store.iapOptionContainer);
+            var tab = Program.Window<StarIAPTab>(null);
+            tab.csvName = "iap_prem";
+            store.OnTypeSelection(tab);
+            pack.OnClickOption();
             Assert.Equal(gtVariableTable.GetString("iap_processingtitle"), DialogTitle);
             Assert.True(game.RunUntil(() => StarDialogManager.Instance.mainText.text == gtVariableTable.GetString("iap_cancelled"), 5f));
             Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
+            Assert.Empty(BillingService.GetOwned());
+            UnityEngine.Object.Destroy(store.gameObject);
+            UnityEngine.Object.Destroy(tab.gameObject);
 
             BillingService.SetPaidForTests(true);
             try
             {
-                StarIAPValidator.Instance.ValidateProducts();
-                Assert.True(game.RunUntil(() => AIAPManager.Instance.ValidProducts.ContainsKey(sku), 5f));
                 StarIAPValidator.Instance.AttemptPurchase(sku);
                 Assert.True(game.RunUntil(() => DialogTitle == gtVariableTable.GetString("iap_receivedtitle"), 5f));
                 Assert.Contains(StarIAPValidator.Instance.PendingReceipts, r => r.ProductID == sku && r.ValidationAttempts == 1);
