@@ -279,7 +279,7 @@ public class StarGameDataDownload : MonoBehaviour
             yield break;
         }
 
-        int abTestGroup = Mathf.Abs(gtHelpers.Hash(NetworkUserProxy.Instance.ZenmetorId + caseName)) % 100;
+        int abTestGroup = PlayerPrefs.HasKey("ABGROUP") ? PlayerPrefs.GetInt("ABGROUP") : Mathf.Abs(gtHelpers.Hash(NetworkUserProxy.Instance.ZenmetorId + caseName)) % 100;
 
         // find what group the user belongs to
         string groupName = string.Empty;

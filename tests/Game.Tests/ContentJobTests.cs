@@ -25,8 +25,9 @@ namespace Game.Tests
             this.game = game;
         }
 
-        // The game restarted, as the code restarts it, with or without asset bundles, and run to its first location.
-        void Reboot(bool withBundles = false, bool toLocation = true)
+        // The game restarted, as the code restarts it (or a console command that restarts it), with or without asset
+        // bundles, and run to its first location.
+        void Reboot(bool withBundles = false, bool toLocation = true, string command = null)
         {
             Action<string> start = EngineLoop.SceneLoading;
             EngineLoop.SceneLoading = scene =>
@@ -41,7 +42,8 @@ namespace Game.Tests
             };
             try
             {
-                StarGameManager.Instance.Restart();
+                if (command != null) game.Submit(command);
+                else StarGameManager.Instance.Restart();
                 Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
                 if (toLocation) Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
             }
@@ -147,26 +149,34 @@ namespace Game.Tests
             Assert.Equal("Okay", gtVariableTable.GetString("general_okay"));
         }
 
+        // A case split 30/70 that the player's hashed group puts in the low group; `set_abgroup 90` and its restart
+        // put the player in the high group.
         [Fact]
         public void ThePlayersAbGroupPicksItsDataOverrides()
         {
-            string group = Mathf.Abs(gtHelpers.Hash(NetworkUserProxy.Instance.ZenmetorId + "savetest")) % 100 < 50 ? "slow" : "fast";
+            string id = NetworkUserProxy.Instance.ZenmetorId;
+            string name = Enumerable.Range(0, 1000).Select(i => "savetest" + i).First(n => Mathf.Abs(gtHelpers.Hash(id + n)) % 100 < 30);
             string root = DataServer(false,
-                File_("abtests", "ABTests.csv", "name,requirements,groups,start,end\nsavetest,level>=0,slow=50;fast=50,2000-01-01,2999-01-01\n"),
-                File_("savetest_slow", "content.txt", "lists:designer_variables.csv"),
-                File_("savetest_slow", "designer_variables.csv", "key,value,save_time\nsave_time,120,120\n"),
-                File_("savetest_fast", "content.txt", "lists:designer_variables.csv"),
-                File_("savetest_fast", "designer_variables.csv", "key,value,save_time\nsave_time,15,15\n"));
+                File_("abtests", "ABTests.csv", "name,requirements,groups,start,end\n" + name + ",level>=0,slow=30;fast=70,2000-01-01,2999-01-01\n"),
+                File_(name + "_slow", "content.txt", "lists:designer_variables.csv"),
+                File_(name + "_slow", "designer_variables.csv", "key,value,save_time\nsave_time,120,120\n"),
+                File_(name + "_fast", "content.txt", "lists:designer_variables.csv"),
+                File_(name + "_fast", "designer_variables.csv", "key,value,save_time\nsave_time,15,15\n"));
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
                 Reboot(true);
-                Assert.Equal("savetest;", StarGameDataDownload.TestCasesNames());
-                Assert.Equal(group + ";", StarGameDataDownload.TestGroupNames());
-                Assert.Equal(group == "slow" ? "120" : "15", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
+                Assert.Equal(name + ";", StarGameDataDownload.TestCasesNames());
+                Assert.Equal("slow;", StarGameDataDownload.TestGroupNames());
+                Assert.Equal("120", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
+
+                Reboot(true, true, "set_abgroup 90");
+                Assert.Equal("fast;", StarGameDataDownload.TestGroupNames());
+                Assert.Equal("15", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
             }
             finally
             {
+                PlayerPrefs.DeleteKey("ABGROUP");
                 BackToResources(root);
             }
             Assert.Equal("30", gtVariableTable.ListManager.GetItemAtIndex("designer_variables:save_time", 0));
