@@ -163,6 +163,7 @@ public static class Program
                 party.transform.SetParent(hud.transform);
                 party.SetActive(true);
             }
+            HudObjects(hud);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -181,12 +182,14 @@ public static class Program
         // The currencies the code pays and spends by name, each with its reward (doober) prefab at the same index: a tap
         // task's cost and its chance of a bonus are energy.
         game.currencyTypes = new[] { "cash", "prem", "energy" };
-        game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" } };
+        // A character's own atlas, and the alternate one a character redressed in a screen (the daily spin's) asks for.
+        game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" }, new TextureAtlasInfo { atlasName = "char0_ALT" } };
         manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
         game.transitionInfo.transitionObject = TransitionPrefab();
         game.questImporter = Prefab<QuestImporter>(null);
         game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
         TaskMarkerPrefab();
+        PathPrefabs();
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
             Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab(), RewardPrefab() }),
@@ -411,5 +414,89 @@ public static class Program
         EngineLoop.AddAsset("Prefabs/TransitionObject", go);
         go.SetActive(true);
         return transition;
+    }
+    // The HUD's objects the code finds by name: the FTUE pointer and finger, the song window, the travel screen, the
+    // name entry (its dialog hidden), the bottom HUD, the bounds rewards fly from and the marker a store's character
+    // stands on; and the multiplayer chat with its three tabs, closed as the other windows close it.
+    static void HudObjects(GameObject hud)
+    {
+        foreach (var named in new[] { Tuple.Create("FTUEPointer", typeof(StarFTUEPointer)), Tuple.Create("FTUEFinger", typeof(StarFTUEScrollHand)),
+            Tuple.Create("SongCreateHudObject", typeof(StarSongCreationPopup)), Tuple.Create("TravelScreen", typeof(StarTravelWindow)),
+            Tuple.Create("NameEntryBox", typeof(StarNameEntry)), Tuple.Create("MPChatWindow", typeof(StarMPChatWindow)),
+            Tuple.Create("CameraBounds", typeof(RectTransform)), Tuple.Create("character_marker", typeof(RectTransform)) })
+        {
+            var go = Make(named.Item1, typeof(RectTransform));
+            if (named.Item2 != typeof(RectTransform))
+            {
+                var c = go.AddComponent(named.Item2);
+                Serialized(c, 0);
+                Blank(c, 0);
+            }
+            go.transform.SetParent(hud.transform);
+            go.SetActive(true);
+        }
+        hud.GetComponentInChildren<StarBottomRightHud>(true).name = "BottomHudObject";
+        var nameEntry = hud.GetComponentInChildren<StarNameEntry>(true);
+        nameEntry.holder.SetActive(false);
+        foreach (var input in new[] { nameEntry.firstNameInput, nameEntry.lastNameInput }) input.gameObject.AddComponent<StarStringManagerText>();
+        // The song window: its name field a text with its placeholder tag; its windows hidden, its genre wheels still.
+        var song = hud.GetComponentInChildren<StarSongCreationPopup>(true);
+        foreach (var t in new[] { typeof(Text), typeof(InputField), typeof(StarStringManagerText) }) song.m_SongNameField.AddComponent(t);
+        foreach (var hidden in new Component[] { song.m_Window.transform, song.m_CoverSelectionWindow.transform, song.m_DescriptorList1, song.m_DescriptorList2 })
+            hidden.gameObject.SetActive(false);
+        // Its camera is the scene's, which it takes when it opens.
+        UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
+        song.m_SCam = null;
+        var chat = hud.GetComponentInChildren<StarMPChatWindow>(true);
+        chat.chatListMask.AddComponent<ScrollRect>();
+        for (int i = 0; i < 3; i++) chat.tabs.Add(Child<StarHudListTab>(chat.gameObject, "Tab" + i));
+        var window = chat.gameObject.AddComponent<StarInputHandlerWindow>();
+        window.windowName = "chat";
+        window.close = new UnityEngine.Events.UnityEvent();
+        window.close.AddListener(chat.Close);
+    }
+
+    // A prefab the code loads by its path, holding the given scripts (their references blank).
+    static GameObject PathPrefab(string path, params Type[] scripts)
+    {
+        var go = Make(path.Substring(path.LastIndexOf('/') + 1), scripts);
+        foreach (var c in go.GetComponents<Component>()) if (c.GetType().Assembly == typeof(StarGameManager).Assembly) Blank(c, 0);
+        EngineLoop.AddAsset(path, go);
+        go.SetActive(true);
+        return go;
+    }
+
+    // The prefabs the code loads by path: menus, dialogs, the album renderer and the album editor's layers, buttons and markers.
+    static void PathPrefabs()
+    {
+        var rect = typeof(RectTransform);
+        PathPrefab("Prefabs/Albums/AlbumBackground", rect, typeof(Image), typeof(StarAlbumBackground));
+        PathPrefab("Prefabs/Albums/AlbumCharacter", rect, typeof(RawImage), typeof(StarAlbumCharacter));
+        PathPrefab("Prefabs/Albums/AlbumSticker", rect, typeof(Image), typeof(StarAlbumSticker));
+        Child<Text>(PathPrefab("Prefabs/Albums/AlbumText", rect, typeof(StarAlbumText)), "Text");
+        AlbumRendererPrefab();
+    }
+
+    // The album renderer (RenderTextures/AlbumRenderer): the renderer, the editor and the Spine renderer, its canvas and
+    // camera, its display image.
+    static void AlbumRendererPrefab()
+    {
+        var go = Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
+        go.GetComponent<TextureRenderer>().resolutionGroups = new ResolutionGroup[3];
+        for (int i = 0; i < 3; i++) go.GetComponent<TextureRenderer>().resolutionGroups[i] = new ResolutionGroup { textures = new[] { new RenderTexture() } };
+        var spine = Child<StarSpineRenderer>(go, "Spine");
+        spine.spineCamera = spine.gameObject.AddComponent<Camera>();
+        spine.spineAnchor = spine.offscreenAnchor = spine.transform;
+        // Its characters' render textures: one album's drawn while the one before is still let go.
+        for (int i = 0; i < 3; i++) spine.freeSpineTextures.Add(new RenderTexture());
+        var canvas = Child<Canvas>(go, "AlbumCanvas");
+        go.GetComponent<StarAlbumEditor>().albumTfm = canvas.transform;
+        var renderer = go.GetComponent<StarAlbumRenderer>();
+        renderer.albumCanvas = canvas;
+        renderer.albumCamera = canvas.gameObject.AddComponent<Camera>();
+        renderer.spineRenderer = spine;
+        renderer.mainDisplayImage = Child<RawImage>(go, "MainDisplay");
+        EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
+        go.SetActive(true);
     }
 }

@@ -1,7 +1,7 @@
 // The album jobs, each through the game's own classes on the booted game and the REST stand-in: publishing a song
 // album, the cover editor, song sales, the album feed and its votes, the leaderboards with their reward tiers, and
-// the vote and bracket-change messages a sync brings. The scenes' screens and the album prefabs, which the stand-in
-// has no scene files for, are built with the start's helpers.
+// the vote and bracket-change messages a sync brings. The scenes' screens, which the stand-in has no scene files for,
+// are built with the start's helpers; the album prefabs and the song window are the start's.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -108,76 +108,17 @@ namespace Game.Tests
             return !manager.inTransition() && pellaNo.gtTweener.GetTweenObjectIndex(manager.transitionObject) < 0;
         }
 
-        // The scene objects the album screens hold: the album renderer prefab (renderer, editor, spine renderer)
-        // and the layer prefabs the editor instantiates.
-        static void AlbumPrefabs()
-        {
-            if (Resources.Load<GameObject>("RenderTextures/AlbumRenderer") != null) return;
-            Prefab("Prefabs/Albums/AlbumBackground", typeof(Image), typeof(StarAlbumBackground));
-            Prefab("Prefabs/Albums/AlbumCharacter", typeof(RawImage), typeof(StarAlbumCharacter));
-            Prefab("Prefabs/Albums/AlbumSticker", typeof(Image), typeof(StarAlbumSticker));
-            Program.Child<Text>(Prefab("Prefabs/Albums/AlbumText", typeof(StarAlbumText)), "Text");
-            var go = Program.Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
-            go.GetComponent<TextureRenderer>().resolutionGroups = Enumerable.Range(0, 3).Select(i => new ResolutionGroup { textures = new[] { new RenderTexture() } }).ToArray();
-            var spine = Program.Child<StarSpineRenderer>(go, "Spine");
-            spine.spineCamera = spine.gameObject.AddComponent<Camera>();
-            spine.spineAnchor = spine.offscreenAnchor = spine.transform;
-            // Its characters' render textures: one album's drawn while the one before is still let go.
-            spine.freeSpineTextures.AddRange(Enumerable.Range(0, 3).Select(i => new RenderTexture()));
-            var canvas = Program.Child<Canvas>(go, "AlbumCanvas");
-            go.GetComponent<StarAlbumEditor>().albumTfm = canvas.transform;
-            var renderer = go.GetComponent<StarAlbumRenderer>();
-            renderer.albumCanvas = canvas;
-            renderer.albumCamera = canvas.gameObject.AddComponent<Camera>();
-            renderer.spineRenderer = spine;
-            renderer.mainDisplayImage = Program.Child<RawImage>(go, "MainDisplay");
-            EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
-            go.SetActive(true);
-        }
-
-        // A prefab the editor loads by its path.
-        static GameObject Prefab(string path, params Type[] components)
-        {
-            var go = Program.Make(path.Substring(path.LastIndexOf('/') + 1), new[] { typeof(RectTransform) }.Concat(components).ToArray());
-            EngineLoop.AddAsset(path, go);
-            go.SetActive(true);
-            return go;
-        }
-
-        // The song creation window of a recording location's hud.
-        static StarSongCreationPopup SongPopup()
-        {
-            var hud = Program.Make("SongCreateHudObject", typeof(RectTransform), typeof(StarSongCreationPopup));
-            var popup = hud.GetComponent<StarSongCreationPopup>();
-            popup.m_Window = Program.Child<RectTransform>(hud, "Window").gameObject;
-            popup.m_CoverSelectionWindow = Program.Child<RectTransform>(hud, "CoverSelection").gameObject;
-            popup.m_SongNameField = Program.Child<Text>(hud, "SongName").gameObject;
-            popup.m_SongNameField.AddComponent<InputField>();
-            popup.m_SongNameField.AddComponent<StarStringManagerText>();
-            popup.m_DescriptorList1 = Program.Child<StarSongDescriptorList>(hud, "Descriptors1");
-            popup.m_DescriptorList2 = Program.Child<StarSongDescriptorList>(hud, "Descriptors2");
-            // The genre wheels are left still: the song keeps the genres they show.
-            popup.m_DescriptorList1.gameObject.SetActive(false);
-            popup.m_DescriptorList2.gameObject.SetActive(false);
-            popup.m_AlbumImage = Program.Child<RawImage>(hud, "Cover");
-            popup.m_SongNamePreview = Program.Child<Text>(hud, "NamePreview");
-            popup.m_SongGenrePreview = Program.Child<Text>(hud, "GenrePreview");
-            hud.SetActive(true);
-            return popup;
-        }
-
         // A new song named, given a cover and published, as the recording job's song window does it.
         StarPlayerInfo.SongInfo PublishSong(string name)
         {
-            AlbumPrefabs();
             StarPlayerInfo.Instance.AddNewSong();
-            var popup = SongPopup();
+            var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
             popup.m_SongNameField.GetComponent<Text>().text = name;
             popup.NextButton();
             popup.DoneButton();
             var song = StarPlayerInfo.Instance.GetCurrentSong();
             Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
-            UnityEngine.Object.Destroy(popup.gameObject);
+            popup.CloseWindow();
             return song;
         }
 
@@ -205,7 +146,6 @@ namespace Game.Tests
         // The album feed scene: the feed screen and its album renderer.
         static StarAlbumFeed FeedScreen()
         {
-            AlbumPrefabs();
             StarAlbumRenderer.CreateAsChildOfGameManager();
             var feed = Program.Window<StarAlbumFeed>(null);
             // The bars and covers it slides are the framework's images.
@@ -299,7 +239,6 @@ namespace Game.Tests
         [Fact]
         public void CoverEditor()
         {
-            AlbumPrefabs();
             var renderer = StarAlbumRenderer.Exists() ? StarAlbumRenderer.Instance : StarAlbumRenderer.CreateAsChildOfGameManager();
             var cover = StarAlbumEditor.GenerateDefaultAlbum();
             cover.textDataList.Add(new PlayerSave.AlbumText { textString = "Live!", orderInLayer = 3, anchoredPositionX = 12, sizeDeltaX = 200, sizeDeltaY = 40, fontColorA = 1 });

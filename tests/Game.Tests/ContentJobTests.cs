@@ -262,10 +262,7 @@ namespace Game.Tests
             var owned = Array.ConvertAll(tables, t => t.Keys.Cast<int>().ToDictionary(k => k, k => t[k]));
             var look = player.m_PlayerCustomizations.Keys.Cast<int>().ToDictionary(k => k, k => player.m_PlayerCustomizations[k]);
             int hairs = gtHelpers.Hash("hairs"), hairColor = gtHelpers.Hash("hairs_colors");
-            var entry = Program.Window<StarNameEntry>(null);
-            entry.gameObject.SetActive(true);
-            entry.firstNameInput.gameObject.AddComponent<StarStringManagerText>();
-            entry.lastNameInput.gameObject.AddComponent<StarStringManagerText>();
+            var entry = GameObject.Find("/SceneHudCanvas/NameEntryBox").GetComponent<StarNameEntry>();
             try
             {
                 foreach (var refused in new[] { new[] { "Ada", "" }, new[] { "john", "DOE" } })
@@ -320,7 +317,6 @@ namespace Game.Tests
                 }
                 player.m_PlayerCustomizations.Clear();
                 foreach (var p in look) player.m_PlayerCustomizations.Add(p.Key, p.Value);
-                if (entry != null) UnityEngine.Object.DestroyImmediate(entry.gameObject);
                 if (Application.loadedLevelName != from)
                 {
                     game.Submit("loadscene " + from);

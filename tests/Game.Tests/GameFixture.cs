@@ -9,20 +9,29 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The game booted once for every game test, as the start boots it: the REST stand-in on this machine, the first
-    // scene's objects, then frames until the first location shows. Saves go to a fresh folder.
+    // The game booted once for every game test, as the start boots it: the REST stand-in and the game-server stand-in
+    // on this machine, the first scene's objects, then frames until the first location shows. Saves go to a fresh folder.
     public class GameFixture : IDisposable
     {
         public GameFixture()
         {
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_PATH", Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N")));
             Port = FreePort();
+            // The game-server stand-in the chat of every location logs in to, on ports of its own, as the start points it.
+            LbPort = FreePort();
+            EdgePort = FreePort();
+            chatServer = new GameServer.Server();
+            chatServer.Start(LbPort, EdgePort);
+            Environment.SetEnvironmentVariable("GAME_SERVER_LB_PORT", LbPort.ToString());
             Program.Boot(Port);
             if (!RunUntil(() => InLocation, 120f))
                 throw new InvalidOperationException("The game did not reach its first location.");
         }
 
         public int Port { get; private set; }
+        public int LbPort { get; private set; }
+        public int EdgePort { get; private set; }
+        readonly GameServer.Server chatServer;
 
         // A window of the game's shown on its own, built as the start builds the HUD's windows.
         public static T Shown<T>() where T : Component
@@ -70,6 +79,7 @@ namespace Game.Tests
         public void Dispose()
         {
             EngineLoop.Quit();
+            chatServer.Stop();
         }
     }
 

@@ -86,21 +86,15 @@ namespace Game.Tests
         [Fact]
         public void ChatTwoClientsInTheGlobalRoomSeeEachOthersMessage()
         {
-            int lb = GameFixture.FreePort(), edge = GameFixture.FreePort();
-            var server = new GameServer.Server();
-            server.Start(lb, edge);
-            // The start points the chat at the game server's load balancer; this one listens on a port of its own.
-            string elb = StarChatManager.Instance.elbUrl;
-            StarChatManager.Instance.elbUrl = "http://127.0.0.1:" + lb + "/edgeServer";
-            StarMPChatWindow window = null;
+            // The location's chat window logs in to the fixture's game server and joins the global room.
+            var window = GameObject.Find("SceneHudCanvas").GetComponentInChildren<StarMPChatWindow>();
             var other = new Tb.RawSocketConnection();
             try
             {
-                window = GameFixture.Shown<StarMPChatWindow>();
                 Assert.True(game.RunUntil(() => StarChatManager.Instance.isConnectedToChatRoom, 20), "the game did not join the global room");
                 string room = StarChatManager.Instance.GetGlobalChat().roomName;
 
-                other.Connect("127.0.0.1", edge);
+                other.Connect("127.0.0.1", game.EdgePort);
                 Assert.True(game.RunUntil(other.IsConnected, 5), "the other client did not connect");
                 other.Send(new Tb.CreatePlayerRequest("other-" + Guid.NewGuid().ToString("N"), "pw", "com.zenmetor.bad", Tb.PlatformType.ANDROID, "APP_STORE"));
                 Assert.NotNull(Await(other, m => m is Tb.CreatePlayerResponse, 10));
@@ -119,8 +113,6 @@ namespace Game.Tests
             finally
             {
                 other.Disconnect(Tb.DisconnectReason.ClientInitiated);
-                if (window != null) UnityEngine.Object.Destroy(window.gameObject);
-                StarChatManager.Instance.elbUrl = elb;
             }
         }
 

@@ -146,8 +146,11 @@ namespace UnityEngine
             foreach (var go in Lifecycle.AllGameObjects())
             {
                 if (!go.activeInHierarchy) continue;
-                if (rooted && go.m_Transform.m_Parent != null) continue;
-                if (Transform.MatchesPathEnd(go.m_Transform, path)) return go;
+                if (!Transform.MatchesPathEnd(go.m_Transform, path)) continue;
+                // A rooted path's first name is a root object.
+                var top = go.m_Transform;
+                for (int i = path.Split('/').Length - 1; i > 0; i--) top = top.m_Parent;
+                if (!rooted || top.m_Parent == null) return go;
             }
             return null;
         }
