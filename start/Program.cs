@@ -180,8 +180,8 @@ public static class Program
         var game = manager.GetComponent<StarGameManager>();
         game.m_Player = manager.GetComponent<StarPlayerInfo>();
         // The currencies the code pays and spends by name, each with its reward (doober) prefab at the same index: a tap
-        // task's cost and its chance of a bonus are energy.
-        game.currencyTypes = new[] { "cash", "prem", "energy" };
+        // task's cost and its chance of a bonus are energy; a project pays xp and project points, clothes style.
+        game.currencyTypes = new[] { "cash", "prem", "energy", "xp", "style", "project" };
         // A character's own atlas, and the alternate one a character redressed in a screen (the daily spin's) asks for.
         game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" }, new TextureAtlasInfo { atlasName = "char0_ALT" } };
         manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
@@ -192,7 +192,7 @@ public static class Program
         PathPrefabs();
         game.projectManager = Prefab<ProjectManager>(p => p.projectImporter.projectSrcFolder = "GameContent/Projects", typeof(StarProjectController));
         game.additionalComponents = new gtComponent[] { Prefab<gtCommandBufferManager>(null),
-            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = new[] { RewardPrefab(), RewardPrefab(), RewardPrefab() }),
+            Prefab<StarRewardManager>(r => r.rewardObjectPrefabs = Array.ConvertAll(game.currencyTypes, c => RewardPrefab())),
             Prefab<StarConsumableManager>(null, typeof(StarInputBlocker)), Prefab<StarMasteryManager>(null) };
         // The dialog manager sits in the first scene, under the game manager: the load stages show dialogs before the
         // managers' prefabs are made.
@@ -426,12 +426,7 @@ public static class Program
             Tuple.Create("CameraBounds", typeof(RectTransform)), Tuple.Create("character_marker", typeof(RectTransform)) })
         {
             var go = Make(named.Item1, typeof(RectTransform));
-            if (named.Item2 != typeof(RectTransform))
-            {
-                var c = go.AddComponent(named.Item2);
-                Serialized(c, 0);
-                Blank(c, 0);
-            }
+            if (named.Item2 != typeof(RectTransform)) Script(go, named.Item2);
             go.transform.SetParent(hud.transform);
             go.SetActive(true);
         }
@@ -456,6 +451,15 @@ public static class Program
         window.close.AddListener(chat.Close);
     }
 
+    // A script added to an object, its fields as a window's are filled.
+    static Component Script(GameObject go, Type script)
+    {
+        var c = go.AddComponent(script);
+        Serialized(c, 0);
+        Blank(c, 0);
+        return c;
+    }
+
     // A prefab the code loads by its path, holding the given scripts (their references blank).
     static GameObject PathPrefab(string path, params Type[] scripts)
     {
@@ -475,6 +479,35 @@ public static class Program
         PathPrefab("Prefabs/Albums/AlbumSticker", rect, typeof(Image), typeof(StarAlbumSticker));
         Child<Text>(PathPrefab("Prefabs/Albums/AlbumText", rect, typeof(StarAlbumText)), "Text");
         AlbumRendererPrefab();
+        PathPrefab("Prefabs/Albums/GenericButton", rect, typeof(Image), typeof(Button));
+        PathPrefab("Prefabs/Albums/RectTransformSelector", rect, typeof(StarRectTransformProxySelector));
+        PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy));
+        PathPrefab("Prefabs/Albums/AlbumMenu/EmptyAlbumOption", rect, typeof(NewAlbumOption));
+        PathPrefab("Prefabs/Buttons/color_option_btn", rect, typeof(StarColorOption));
+        PhoneChatBox(PathPrefab("Prefabs/Markers/chat_box", rect, typeof(StarChatUIObject)).GetComponent<StarChatUIObject>());
+        PathPrefab("Prefabs/Markers/decoration_btn", rect, typeof(StarDecorationButton));
+        PathPrefab("Prefabs/Markers/location_option", rect, typeof(StarNavLocationOption));
+        // The HUD's menus and dialogs: the guild menus (the main menu's member and applicant entries, the search's
+        // result entry), each dialog's buttons with their labels, the event, one-time-sale and project review menus.
+        foreach (var menu in new[] { Tuple.Create("GuildsCanvas", typeof(StarGuildsMenu)), Tuple.Create("Guilds/MenuJoinOrCreate", typeof(GuildMenuJoinOrCreate)),
+            Tuple.Create("Guilds/MenuCreateGuild", typeof(GuildMenuCreateGuild)), Tuple.Create("Guilds/MenuGuildCreated", typeof(GuildMenuGuildCreated)),
+            Tuple.Create("Guilds/MenuJoinGuild", typeof(GuildMenuJoinGuild)), Tuple.Create("Guilds/MenuMemberOptions", typeof(GuildMenuMemberOptions)),
+            Tuple.Create("Guilds/MenuOfficerOptions", typeof(GuildMenuOfficerOptions)), Tuple.Create("Guilds/MenuProfilePopup", typeof(GuildMenuProfilePopup)),
+            Tuple.Create("Guilds/PopupDialog_Guild", typeof(PopupDialog)), Tuple.Create("PopupDialog", typeof(PopupDialog)),
+            Tuple.Create("EventCanvas", typeof(StarEventMenu)), Tuple.Create("OneTimeSaleCanvas", typeof(StarOneTimeSaleMenu)),
+            Tuple.Create("ProjectReviewCanvas", typeof(StarProjectReview)) })
+        {
+            var c = PathPrefab("HudPrefab/" + menu.Item1, rect, menu.Item2).GetComponent(menu.Item2);
+            var dialog = c as PopupDialog;
+            if (dialog != null) foreach (var b in new[] { dialog.LeftButton, dialog.MiddleButton, dialog.RightButton }) Child<Text>(b.gameObject, "Text");
+            var guilds = c as StarGuildsMenu;
+            if (guilds != null)
+            {
+                Script(guilds.MainMenu.FirstMemberPanel, typeof(GuildMainMenu_MemberPanel));
+                Script(guilds.MainMenu.FirstMemberPanel_applicants, typeof(GuildMainMenu_ApplicantPanel));
+            }
+            if (c is GuildMenuJoinGuild) Script(((GuildMenuJoinGuild)c).FirstSearchResultPanel, typeof(GuildMenuJoinGuild_Panel));
+        }
     }
 
     // The album renderer (RenderTextures/AlbumRenderer): the renderer, the editor and the Spine renderer, its canvas and

@@ -116,38 +116,6 @@ namespace Game.Tests
             }
         }
 
-        // A prefab that Resources.Load(path) gives, built as the start builds windows.
-        static T Prefab<T>(string path) where T : Component
-        {
-            var c = Program.Window<T>(null);
-            EngineLoop.AddAsset(path, c.gameObject);
-            c.gameObject.SetActive(true);
-            return c;
-        }
-
-        // A script on an object of a prefab (a list's first entry, say), its fields as the start fills a window's.
-        static void Add<T>(GameObject go) where T : Component
-        {
-            var c = go.AddComponent<T>();
-            Program.Serialized(c, 0);
-            Program.Blank(c, 0);
-        }
-
-        // The guild menus' prefabs (HudPrefab/GuildsCanvas and HudPrefab/Guilds/*), once.
-        static void GuildPrefabs()
-        {
-            if (Resources.Load("HudPrefab/GuildsCanvas") != null) return;
-            Add<GuildMainMenu_MemberPanel>(Prefab<StarGuildsMenu>("HudPrefab/GuildsCanvas").MainMenu.FirstMemberPanel);
-            Prefab<GuildMenuJoinOrCreate>("HudPrefab/Guilds/MenuJoinOrCreate");
-            Prefab<GuildMenuCreateGuild>("HudPrefab/Guilds/MenuCreateGuild");
-            Prefab<GuildMenuGuildCreated>("HudPrefab/Guilds/MenuGuildCreated");
-            Add<GuildMenuJoinGuild_Panel>(Prefab<GuildMenuJoinGuild>("HudPrefab/Guilds/MenuJoinGuild").FirstSearchResultPanel);
-            Prefab<GuildMenuMemberOptions>("HudPrefab/Guilds/MenuMemberOptions");
-            var dialog = Prefab<PopupDialog>("HudPrefab/Guilds/PopupDialog_Guild");
-            foreach (var b in new[] { dialog.LeftButton, dialog.MiddleButton, dialog.RightButton })
-                new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(b.transform);
-        }
-
         // The guild menu's popup once it shows.
         T Popup<T>() where T : Component
         {
@@ -165,7 +133,6 @@ namespace Game.Tests
         [Fact]
         public void GuildsRefuseBadNamesSearchJoinLeaveAndCreate()
         {
-            GuildPrefabs();
             var other = new OtherPlayer(game.Port);
             string theirs = "Ann Band " + Guid.NewGuid().ToString("N").Substring(0, 6), mine = "Tess Band " + Guid.NewGuid().ToString("N").Substring(0, 6);
             Assert.Equal(GuildCode.SUCCESS, other.Call<CreateGuildResponse>("createguild", new CreateGuildRequest { name = theirs, desc = "covers", isPublic = true }).retVal);

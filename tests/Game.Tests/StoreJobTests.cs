@@ -69,7 +69,7 @@ namespace Game.Tests
         public void ClothingStoreSellsAHairstyleForGemsThatThePlayerThenWears()
         {
             var info = StarPlayerInfo.Instance;
-            int hairs = gtHelpers.Hash("hairs"), prem = info.m_Prem;
+            int hairs = gtHelpers.Hash("hairs"), prem = info.m_Prem, style = info.m_CurStyle;
             var worn = new List<StarPlayerInfo.Customization>();
             foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
             Func<int> owned = () => info.m_OwnedCustomizations[hairs] == null ? 0 : info.m_OwnedCustomizations[hairs].FindAll(c => c.customizationIndex == 1).Count;
@@ -78,14 +78,13 @@ namespace Game.Tests
             StarGameManager.EStoreType type = StarGameManager.Instance.m_storeType;
             StarGameManager.openStore(null);
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
-            // The store scene's window, the character it dresses and the bounds its style points fly from.
+            // The store scene's window and the character it dresses; its style points fly from the HUD's camera bounds.
             var shop = Program.Window<StarShopWindow>(null);
             var character = new GameObject("PlayerCharacter", typeof(MeshRenderer));
             character.SetActive(false);
             character.AddComponent<StarSpineComponent>().characterType = info.m_isBoy ? "boy" : "girl";
             character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
             character.SetActive(true);
-            var bounds = new GameObject("CameraBounds", typeof(RectTransform));
             var entry = Program.Window<StarClothingListEntry>(null);
             entry.gameObject.SetActive(true);
             try
@@ -116,6 +115,7 @@ namespace Game.Tests
                 shop.OnDoneClicked();
                 StarDialogManager.Instance.OnClickRight();
                 Assert.Equal(40, info.m_Prem);
+                Assert.True(game.RunUntil(() => info.m_CurStyle == style + 3, 10f), "no style points");
                 Assert.Equal(before + 1, owned());
                 Assert.Equal(1, info.m_PlayerCustomizations[hairs].customizationIndex);
                 Assert.False(StarDialogManager.Instance.isOpened);
@@ -123,7 +123,7 @@ namespace Game.Tests
             }
             finally
             {
-                foreach (var o in new[] { shop.gameObject, character, bounds, entry.gameObject }) if (o != null) UnityEngine.Object.DestroyImmediate(o);
+                foreach (var o in new[] { shop.gameObject, character, entry.gameObject }) if (o != null) UnityEngine.Object.DestroyImmediate(o);
                 info.m_PlayerCustomizations.Clear();
                 foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
                 if (info.m_OwnedCustomizations[hairs] != null)
