@@ -398,15 +398,7 @@ namespace Game.Tests
             var vars = new[] { places[0].varVisible, places[0].varLock, places[1].varVisible, places[1].varLock };
             gtVariableTable.SetValue("travel_test_open", 1);
             foreach (var p in places) p.varVisible = p.varLock = "travel_test_open";
-            // The list entry prefab: its backgrounds, icons and texts, and last its button.
-            var prefab = Program.Window<StarTravelListEntry>(null);
-            foreach (var parts in new[] { Tuple.Create(prefab.backgrounds, 4), Tuple.Create(prefab.leftIcons, 2), Tuple.Create(prefab.rightIcons, 3), Tuple.Create(prefab.text, 4) })
-                for (int i = 0; i < parts.Item2; i++) Program.Child<UnityEngine.UI.Text>(parts.Item1, "part" + i);
-            Program.Child<UnityEngine.UI.Button>(prefab.gameObject, "button");
-            var window = Program.Window<StarTravelWindow>(null);
-            window.gameObject.SetActive(true);
-            window.locationPrefab = prefab;
-            window.travelListMask.AddComponent<UnityEngine.UI.ScrollRect>();
+            var window = GameObject.Find("/SceneHudCanvas/TravelScreen").GetComponent<StarTravelWindow>();
             StarPlayerInfo.Instance.Reward("cash", 150);
             int cash = StarPlayerInfo.Instance.m_Cash;
             try
@@ -428,8 +420,6 @@ namespace Game.Tests
                     places[i].varLock = vars[2 * i + 1];
                 }
                 gtVariableTable.SetValue("travel_test_open", 0);
-                if (window != null) UnityEngine.Object.DestroyImmediate(window.gameObject);
-                if (prefab != null) UnityEngine.Object.DestroyImmediate(prefab.gameObject);
                 if (Application.loadedLevelName != from)
                 {
                     game.Submit("loadscene " + from);
