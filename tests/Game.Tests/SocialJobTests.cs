@@ -86,21 +86,15 @@ namespace Game.Tests
         [Fact]
         public void ChatTwoClientsInTheGlobalRoomSeeEachOthersMessage()
         {
-            int lb = GameFixture.FreePort(), edge = GameFixture.FreePort();
-            var server = new GameServer.Server();
-            server.Start(lb, edge);
-            // The start points the chat at the game server's load balancer; this one listens on a port of its own.
-            string elb = StarChatManager.Instance.elbUrl;
-            StarChatManager.Instance.elbUrl = "http://127.0.0.1:" + lb + "/edgeServer";
-            StarMPChatWindow window = null;
+            // The location's chat window logs in to the fixture's game server and joins the global room.
+            var window = GameObject.Find("SceneHudCanvas").GetComponentInChildren<StarMPChatWindow>();
             var other = new Tb.RawSocketConnection();
             try
             {
-                window = GameFixture.Shown<StarMPChatWindow>();
                 Assert.True(game.RunUntil(() => StarChatManager.Instance.isConnectedToChatRoom, 20), "the game did not join the global room");
                 string room = StarChatManager.Instance.GetGlobalChat().roomName;
 
-                other.Connect("127.0.0.1", edge);
+                other.Connect("127.0.0.1", game.EdgePort);
                 Assert.True(game.RunUntil(other.IsConnected, 5), "the other client did not connect");
                 other.Send(new Tb.CreatePlayerRequest("other-" + Guid.NewGuid().ToString("N"), "pw", "com.zenmetor.bad", Tb.PlatformType.ANDROID, "APP_STORE"));
                 Assert.NotNull(Await(other, m => m is Tb.CreatePlayerResponse, 10));
@@ -119,41 +113,7 @@ namespace Game.Tests
             finally
             {
                 other.Disconnect(Tb.DisconnectReason.ClientInitiated);
-                if (window != null) UnityEngine.Object.Destroy(window.gameObject);
-                StarChatManager.Instance.elbUrl = elb;
             }
-        }
-
-        // A prefab that Resources.Load(path) gives, built as the start builds windows.
-        static T Prefab<T>(string path) where T : Component
-        {
-            var c = Program.Window<T>(null);
-            EngineLoop.AddAsset(path, c.gameObject);
-            c.gameObject.SetActive(true);
-            return c;
-        }
-
-        // A script on an object of a prefab (a list's first entry, say), its fields as the start fills a window's.
-        static void Add<T>(GameObject go) where T : Component
-        {
-            var c = go.AddComponent<T>();
-            Program.Serialized(c, 0);
-            Program.Blank(c, 0);
-        }
-
-        // The guild menus' prefabs (HudPrefab/GuildsCanvas and HudPrefab/Guilds/*), once.
-        static void GuildPrefabs()
-        {
-            if (Resources.Load("HudPrefab/GuildsCanvas") != null) return;
-            Add<GuildMainMenu_MemberPanel>(Prefab<StarGuildsMenu>("HudPrefab/GuildsCanvas").MainMenu.FirstMemberPanel);
-            Prefab<GuildMenuJoinOrCreate>("HudPrefab/Guilds/MenuJoinOrCreate");
-            Prefab<GuildMenuCreateGuild>("HudPrefab/Guilds/MenuCreateGuild");
-            Prefab<GuildMenuGuildCreated>("HudPrefab/Guilds/MenuGuildCreated");
-            Add<GuildMenuJoinGuild_Panel>(Prefab<GuildMenuJoinGuild>("HudPrefab/Guilds/MenuJoinGuild").FirstSearchResultPanel);
-            Prefab<GuildMenuMemberOptions>("HudPrefab/Guilds/MenuMemberOptions");
-            var dialog = Prefab<PopupDialog>("HudPrefab/Guilds/PopupDialog_Guild");
-            foreach (var b in new[] { dialog.LeftButton, dialog.MiddleButton, dialog.RightButton })
-                new GameObject("Text", typeof(RectTransform), typeof(UnityEngine.UI.Text)).transform.SetParent(b.transform);
         }
 
         // The guild menu's popup once it shows.
@@ -173,7 +133,6 @@ namespace Game.Tests
         [Fact]
         public void GuildsRefuseBadNamesSearchJoinLeaveAndCreate()
         {
-            GuildPrefabs();
             var other = new OtherPlayer(game.Port);
             string theirs = "Ann Band " + Guid.NewGuid().ToString("N").Substring(0, 6), mine = "Tess Band " + Guid.NewGuid().ToString("N").Substring(0, 6);
             Assert.Equal(GuildCode.SUCCESS, other.Call<CreateGuildResponse>("createguild", new CreateGuildRequest { name = theirs, desc = "covers", isPublic = true }).retVal);
