@@ -141,13 +141,7 @@ public static class Program
             }
             // The box a chat window's text moves into when it opens.
             new GameObject("ChatBox", typeof(RectTransform)).transform.SetParent(hud.transform);
-            // The music video scene's dialog: its texts and its three buttons, each with its label.
-            if (scene == "watch_video")
-            {
-                var video = Window<StarWatchVideo>(hud.transform);
-                foreach (var button in new[] { video.leftButton, video.middleButton, video.rightButton }) Child<Text>(button.gameObject, "Label");
-                video.gameObject.SetActive(true);
-            }
+            SceneScreen(scene, hud);
             // The player's home holds the party button, set to the party it starts; tapped, it shows its option, which
             // starts the party with the option's role.
             if (StarPlayerInfo.Instance != null && scene == StarPlayerInfo.Instance.m_HomeLocation)
@@ -539,5 +533,164 @@ public static class Program
         renderer.mainDisplayImage = Child<RawImage>(go, "MainDisplay");
         EngineLoop.AddAsset("RenderTextures/AlbumRenderer", go);
         go.SetActive(true);
+    }
+
+    // The screen of a scene that the game loads by name, under its HUD, shown; list entries are prefabs of their own.
+    static void SceneScreen(string scene, GameObject hud)
+    {
+        Component screen;
+        switch (scene)
+        {
+            case "watch_video":
+                // The music video's dialog: its texts and its three buttons, each with its label.
+                var video = Window<StarWatchVideo>(hud.transform);
+                foreach (var button in new[] { video.leftButton, video.middleButton, video.rightButton }) Child<Text>(button.gameObject, "Label");
+                screen = video;
+                break;
+            case "store":
+                screen = ShopWindow(hud);
+                break;
+            case "iap_store":
+            case "premium_store":
+                // The packs: a tab for each iap list, as many options as the longest list, the done and restore buttons,
+                // the free-gems triggers and the offers window.
+                var iap = Window<StarIAPController>(hud.transform);
+                Child<StarPrevSceneButton>(iap.gameObject, "DoneButton");
+                Child<Button>(iap.gameObject, "RestorePurchasesButton");
+                var tabs = Child<StarIAPTabController>(iap.gameObject, "Tabs").gameObject;
+                int options = 0;
+                foreach (string list in new[] { "iap_prem", "iap_cash" })
+                {
+                    var tab = Child<StarIAPTab>(tabs, list);
+                    tab.csvName = list;
+                    tab.selectionIndicator = Child<Image>(tab.gameObject, "Selected").gameObject;
+                    options = Math.Max(options, pellaNo.gtVariableTable.ListManager.GetListSize(list + ":options"));
+                }
+                for (int i = 0; i < options; i++) Window<StarIAPOption>(iap.iapOptionContainer).gameObject.SetActive(true);
+                Window<FreeGemsTriggers>(iap.transform).gameObject.SetActive(true);
+                Window<OffersWindow>(iap.transform).gameObject.SetActive(true);
+                screen = iap;
+                break;
+            case "options_menu":
+                // Its buttons (the Play Games button is made after the notifications one) and the credits popup, hidden.
+                var menu = Window<StarOptionsMenu>(hud.transform);
+                var buttons = Child<RectTransform>(menu.gameObject, "Buttons").gameObject;
+                foreach (string name in new[] { "NotificationsButton", "CreditsButton" })
+                {
+                    var button = Child<StarUIImage>(buttons, name).gameObject;
+                    button.AddComponent<Button>();
+                    Child<Text>(button, "Text");
+                }
+                Script(menu.creditsPopup, typeof(StarCredits));
+                menu.creditsPopup.SetActive(false);
+                screen = menu;
+                break;
+            case "album_feed":
+                // The feed and the album renderer it draws covers with; the bars and covers it slides are images.
+                UnityEngine.Object.Instantiate(Resources.Load<GameObject>("RenderTextures/AlbumRenderer"));
+                var feed = Window<StarAlbumFeed>(hud.transform);
+                foreach (var bar in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage }) bar.AddComponent<Image>();
+                foreach (var moved in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage, feed.currentAlbum.gameObject, feed.previousAlbum.gameObject, feed.queuedAlbum.gameObject })
+                    moved.AddComponent<gtImage>();
+                screen = feed;
+                break;
+            case "album_maker":
+                // The album renderer, which holds the editor.
+                screen = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("RenderTextures/AlbumRenderer"))).GetComponent<StarAlbumEditor>();
+                break;
+            case "leaderboard":
+                // The boards' entry and the reward tier row.
+                var board = Window<StarLeaderboardHud>(hud.transform);
+                board.scrollList.entryPrefab = board.mySinglesScrollList.entryPrefab = Entry<StarLeaderboardListEntry>();
+                board.rewardsPopup.rewardTierPrefab = Entry<LeaderboardRewardsTierUI>();
+                screen = board;
+                break;
+            case "daily_spin":
+                screen = SpinWheel(hud);
+                break;
+            default:
+                return;
+        }
+        screen.gameObject.SetActive(true);
+    }
+
+    // A list entry prefab: a window of its own, shown, that a list copies.
+    static T Entry<T>() where T : Component
+    {
+        var c = Window<T>(null);
+        c.gameObject.SetActive(true);
+        return c;
+    }
+
+    // A character on a screen: a skeleton of the type (its data blank), dressed by its clothing slots.
+    static GameObject Character(GameObject go, string characterType)
+    {
+        go.AddComponent<MeshRenderer>();
+        var spine = go.AddComponent<StarSpineComponent>();
+        Serialized(spine, 0);
+        spine.characterType = characterType;
+        var skeleton = go.AddComponent<SkeletonAnimation>();
+        Serialized(skeleton, 0);
+        skeleton.skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        return go;
+    }
+
+    // The daily spin: its animated button, lights and spotlights, its popups, the boy and the girl (hidden until one is
+    // dressed) and the wheel's six slots, each an image with its special mark and its icon's number.
+    static DailySpinManager SpinWheel(GameObject hud)
+    {
+        var spin = Window<DailySpinManager>(hud.transform);
+        spin.test = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
+        foreach (var o in new[] { spin.spinButton.gameObject, spin.wheelLights, spin.spotlights }) o.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
+        foreach (var o in new[] { spin.popup, spin.spinAgain }) o.AddComponent<gtImage>();
+        foreach (string gender in new[] { "boy", "girl" })
+        {
+            var character = Character(Child<RectTransform>(spin.playerObject, gender).gameObject, gender);
+            character.AddComponent<StarCustomizationOverride>();
+            character.SetActive(false);
+        }
+        for (int i = 0; i < 6; i++)
+        {
+            var slot = Child<Image>(spin.wheel, "slot" + i).gameObject;
+            slot.AddComponent<gtImage>();
+            slot.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
+            Child<RectTransform>(slot, "special");
+            var icon = Child<Image>(slot, "icon").gameObject;
+            Child<Text>(Child<RectTransform>(icon, "number").gameObject, "text");
+            spin.sceneSlots.Add(slot);
+        }
+        return spin;
+    }
+
+    // The clothing store: its six tabs (faces, tops, bottoms, shoes, accessories, instruments; each a button with its
+    // text, the slots it lists after its number), its lists in their scroll views, the colors' panel and the entry
+    // prefab, whose first child is the button a tap goes to.
+    static StarShopWindow ShopWindow(GameObject hud)
+    {
+        var shop = Window<StarShopWindow>(hud.transform);
+        foreach (var mask in new[] { shop.shopListMask, shop.shopListColorsMask }) mask.AddComponent<ScrollRect>();
+        shop.shopListColorsMask.transform.SetParent(Child<RectTransform>(shop.gameObject, "ColorsPanel").transform);
+        Child<Text>(shop.colorSwapButton, "Text");
+        foreach (var entry in new[] { shop.clothingItemPrefab, shop.colorItemPrefab })
+        {
+            Child<Button>(entry.gameObject, "Button").transform.SetSiblingIndex(0);
+            foreach (var button in new[] { entry.closeButton, entry.buyButton }) button.AddComponent<Button>();
+            for (int i = 0; i < 2; i++) Child<Image>(entry.currencyImage, "Currency" + i);
+        }
+        var tabs = Child<RectTransform>(shop.gameObject, "Tabs").gameObject;
+        for (var type = StarShopWindow.TabType.FacesMain; type <= StarShopWindow.TabType.InstrumentsMain; type++)
+        {
+            var go = Make(type.ToString().Replace("Main", "Tab"), typeof(RectTransform), typeof(Button));
+            go.transform.SetParent(tabs.transform);
+            var tab = go.AddComponent<StarHudListTab>();
+            Serialized(tab, 0);
+            tab.sceneCamera = UnityEngine.Object.FindObjectOfType<SceneCamera>();
+            tab.tabType = type;
+            tab.dataString = ((int)type).ToString();
+            Blank(tab, 0);
+            shop.tabs.Add(tab);
+            go.SetActive(true);
+        }
+        return shop;
     }
 }

@@ -83,21 +83,13 @@ namespace Game.Tests
             }
         }
 
-        // The game goes to a scene; the scene, as the stand-in creates it, also holds what build makes.
-        void OpenScene(string scene, Action build, Action open = null)
+        // The game goes to a scene; the screen of its own that the start made there.
+        T OpenScene<T>(string scene, Action open = null) where T : UnityEngine.Object
         {
-            var creates = EngineLoop.SceneLoading;
-            EngineLoop.SceneLoading = name => { creates(name); if (name == scene) build(); };
-            try
-            {
-                if (open != null) open();
-                else pellaNo.Manager.gtGameManager.StartSceneTransition(scene);
-                Assert.True(game.RunUntil(() => Application.loadedLevelName == scene && Faded(), 20), "no " + scene);
-            }
-            finally
-            {
-                EngineLoop.SceneLoading = creates;
-            }
+            if (open != null) open();
+            else pellaNo.Manager.gtGameManager.StartSceneTransition(scene);
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == scene && Faded(), 20), "no " + scene);
+            return UnityEngine.Object.FindObjectOfType<T>();
         }
 
         // The scene change is over, its fade with it: a character that ends loading while the scene fades in fades it
@@ -143,18 +135,11 @@ namespace Game.Tests
             Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
         }
     
-        // The album feed scene: the feed screen and its album renderer.
-        static StarAlbumFeed FeedScreen()
+        // The album feed scene's screen; no sales burst: the like would wait out its five seconds.
+        StarAlbumFeed FeedScreen(Action open = null)
         {
-            StarAlbumRenderer.CreateAsChildOfGameManager();
-            var feed = Program.Window<StarAlbumFeed>(null);
-            // The bars and covers it slides are the framework's images.
-            foreach (var bar in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage }) bar.AddComponent<Image>();
-            foreach (var moved in new[] { feed.nameBar, feed.promotionBar, feed.songBar, feed.songSales, feed.hideButtonImage, feed.currentAlbum.gameObject, feed.previousAlbum.gameObject, feed.queuedAlbum.gameObject })
-                moved.AddComponent<pellaNo.UI.gtImage>();
-            // No sales burst: the like would wait out its five seconds.
+            var feed = OpenScene<StarAlbumFeed>("album_feed", open);
             feed.salesParticles = null;
-            feed.gameObject.SetActive(true);
             return feed;
         }
 
@@ -178,8 +163,7 @@ namespace Game.Tests
             var userInfo = NetworkManager.Instance.userInfo;
             StarGameManager.Instance.DemandSave(true);
             Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(album.id) != null, 20), "broadcast not received");
-            StarAlbumFeed feed = null;
-            OpenScene("album_feed", () => feed = FeedScreen());
+            var feed = FeedScreen();
             ShowSong(feed, "Feed Song");
             feed.OnLikeButtonClicked();
             Assert.True(game.RunUntil(() => friend.Rank(album).voteCounter == 1 && userInfo.FindAlbumFeedMessage(album.id) == null, 20), "vote not counted");
@@ -187,7 +171,7 @@ namespace Game.Tests
             // The acknowledged broadcast does not come back; a second vote, on the album shared again, counts once.
             StarGameManager.Instance.DemandSave(true);
             Assert.False(game.RunUntil(() => userInfo.FindAlbumFeedMessage(album.id) != null, 2));
-            OpenScene("album_feed", () => feed = FeedScreen(), () => StarDeepLinkController.HandleCoverFeedDeepLink(album.id));
+            feed = FeedScreen(() => StarDeepLinkController.HandleCoverFeedDeepLink(album.id));
             ShowSong(feed, "Feed Song");
             feed.OnPromoteButtonClicked();
             Assert.True(game.RunUntil(() => !feed.likeButton.interactable && !StarNoticeProcess.InProgress, 20));
@@ -216,13 +200,7 @@ namespace Game.Tests
             string myRank = friend.Rank(mine).rank + " Chart Climber";
             Assert.True(friend.Rank(mine).rank < friend.Rank(theirs).rank);
 
-            StarLeaderboardHud hud = null;
-            OpenScene("leaderboard", () =>
-            {
-                hud = GameFixture.Shown<StarLeaderboardHud>();
-                hud.scrollList.entryPrefab = hud.mySinglesScrollList.entryPrefab = GameFixture.Shown<StarLeaderboardListEntry>();
-                hud.rewardsPopup.rewardTierPrefab = GameFixture.Shown<LeaderboardRewardsTierUI>();
-            });
+            var hud = OpenScene<StarLeaderboardHud>("leaderboard");
             Assert.True(game.RunUntil(() => Shown(hud.scrollList).Contains(myRank) && Shown(hud.scrollList).Contains(friend.Rank(theirs).rank + " Runner Up"), 20), "bracket not shown");
             Assert.Equal(3, hud.rewardsPopup.tierRewardsParent.childCount);
 

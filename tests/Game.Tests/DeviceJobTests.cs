@@ -20,19 +20,12 @@ namespace Game.Tests
             game = fixture;
         }
 
-        // The options menu as options_menu holds it: its buttons, and the credits popup with its texts.
-        static StarOptionsMenu OptionsMenu()
+        // The options menu that options_menu holds, opened as the HUD opens it.
+        StarOptionsMenu OptionsMenu()
         {
-            var menu = Program.Window<StarOptionsMenu>(null);
-            var buttons = Program.Child<RectTransform>(menu.gameObject, "Buttons").gameObject;
-            foreach (string name in new[] { "NotificationsButton", "CreditsButton" })
-            {
-                var button = Program.Child<StarUIImage>(buttons, name).gameObject;
-                button.AddComponent<Button>();
-                Program.Child<Text>(button, "Text");
-            }
-            menu.creditsPopup = Program.Window<StarCredits>(null).gameObject;
-            return menu;
+            pellaNo.Manager.gtGameManager.StartSceneTransition("options_menu");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "options_menu" && GameFixture.InLocation, 30f), "no options menu");
+            return Object.FindObjectOfType<StarOptionsMenu>();
         }
 
         [Fact]
@@ -57,7 +50,8 @@ namespace Game.Tests
             finally
             {
                 if (!ANotificationManager.IsEnabled()) menu.OnNotificationsClicked();
-                Object.DestroyImmediate(menu.gameObject);
+                menu.OnExitOptionsMenuClicked();
+                game.RunUntil(() => Application.loadedLevelName != "options_menu" && GameFixture.InLocation, 30f);
             }
         }
 
@@ -90,7 +84,8 @@ namespace Game.Tests
             finally
             {
                 StarSFXManager.isMuted = muted;
-                Object.DestroyImmediate(menu.gameObject);
+                menu.OnExitOptionsMenuClicked();
+                game.RunUntil(() => Application.loadedLevelName != "options_menu" && GameFixture.InLocation, 30f);
             }
         }
 

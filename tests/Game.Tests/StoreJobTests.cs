@@ -78,20 +78,11 @@ namespace Game.Tests
             StarGameManager.EStoreType type = StarGameManager.Instance.m_storeType;
             StarGameManager.openStore(null);
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
-            // The store scene's window and the character it dresses; its style points fly from the HUD's camera bounds.
-            var shop = Program.Window<StarShopWindow>(null);
-            var character = new GameObject("PlayerCharacter", typeof(MeshRenderer));
-            character.SetActive(false);
-            character.AddComponent<StarSpineComponent>().characterType = info.m_isBoy ? "boy" : "girl";
-            character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-            character.SetActive(true);
-            var entry = Program.Window<StarClothingListEntry>(null);
-            entry.gameObject.SetActive(true);
+            // The store scene's window, and its entry prefab picked as a hairstyle.
+            var shop = UnityEngine.Object.FindObjectOfType<StarShopWindow>();
+            var entry = shop.clothingItemPrefab;
             try
             {
-                game.RunUntil(() => false, 0.1f);
-                shop.player = character;
-                typeof(StarShopWindow).GetMethod("Setup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(shop, null);
                 entry.slotName = "hairs";
                 entry.customizationName = "long";
                 entry.customizationIndex = 1;
@@ -123,7 +114,6 @@ namespace Game.Tests
             }
             finally
             {
-                foreach (var o in new[] { shop.gameObject, character, entry.gameObject }) if (o != null) UnityEngine.Object.DestroyImmediate(o);
                 info.m_PlayerCustomizations.Clear();
                 foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
                 if (info.m_OwnedCustomizations[hairs] != null)
@@ -224,29 +214,11 @@ namespace Game.Tests
             foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
             var wornIndexes = worn.ConvertAll(c => c.customizationIndex);
             string from = Application.loadedLevelName;
-            var spin = Program.Window<DailySpinManager>(null);
+            pellaNo.Manager.gtGameManager.StartSceneTransition("daily_spin");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "daily_spin" && GameFixture.InLocation, 30f), "no daily spin");
+            var spin = UnityEngine.Object.FindObjectOfType<DailySpinManager>();
             try
             {
-                spin.test = new AnimationCurve(new Keyframe(0f, 0f), new Keyframe(1f, 1f));
-                foreach (var o in new[] { spin.spinButton.gameObject, spin.wheelLights, spin.spotlights }) o.AddComponent<Animator>();
-                foreach (var o in new[] { spin.popup, spin.spinAgain }) o.AddComponent<pellaNo.UI.gtImage>();
-                foreach (string gender in new[] { "boy", "girl" })
-                {
-                    var character = Program.Child<MeshRenderer>(spin.playerObject, gender).gameObject;
-                    character.SetActive(false);
-                    character.AddComponent<StarSpineComponent>().characterType = gender;
-                    character.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-                    character.AddComponent<StarCustomizationOverride>();
-                }
-                var slot = Program.Child<UnityEngine.UI.Image>(spin.gameObject, "slot").gameObject;
-                foreach (var t in new[] { typeof(pellaNo.UI.gtImage), typeof(Animator) }) slot.AddComponent(t);
-                Program.Child<RectTransform>(slot, "special");
-                var icon = Program.Child<UnityEngine.UI.Image>(slot, "icon").gameObject;
-                Program.Child<UnityEngine.UI.Text>(Program.Child<RectTransform>(icon, "number").gameObject, "text");
-                spin.sceneSlots.Add(slot);
-                spin.gameObject.SetActive(true);
-                game.RunUntil(() => false, 0.1f);
-
                 spin.OnSpinButtonClicked();
                 Assert.True(game.RunUntil(() => spin.popupNumberBackText.text == "100", 5f), "no prize popup");
                 spin.OnThanksClicked();
@@ -274,7 +246,6 @@ namespace Game.Tests
             }
             finally
             {
-                if (spin != null) UnityEngine.Object.DestroyImmediate(spin.gameObject);
                 info.m_PlayerCustomizations.Clear();
                 for (int i = 0; i < worn.Count; i++)
                 {
