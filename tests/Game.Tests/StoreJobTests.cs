@@ -266,10 +266,13 @@ namespace Game.Tests
         public void FreeGemOffersFindNoAdSoNoGemsCome()
         {
             int prem = StarPlayerInfo.Instance.m_Prem;
-            var offers = Program.Window<OffersWindow>(null);
-            var triggers = Program.Window<FreeGemsTriggers>(null);
-            offers.gameObject.SetActive(true);
-            triggers.gameObject.SetActive(true);
+            // The gem store, opened as the out-of-currency popup opens it: its offers window and free-gem buttons.
+            string from = Application.loadedLevelName;
+            StarGameManager.Instance.iapStoreContext = (int)StarUtilities.StoreType.GEMS;
+            pellaNo.Manager.gtGameManager.StartSceneTransition("iap_store");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "iap_store" && GameFixture.InLocation, 30f), "no gem store");
+            var offers = UnityEngine.Object.FindObjectOfType<OffersWindow>();
+            var triggers = UnityEngine.Object.FindObjectOfType<FreeGemsTriggers>();
             try
             {
                 game.RunUntil(() => false, 0.2f);
@@ -285,8 +288,8 @@ namespace Game.Tests
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(offers.gameObject);
-                UnityEngine.Object.DestroyImmediate(triggers.gameObject);
+                pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
             }
         }
     }
