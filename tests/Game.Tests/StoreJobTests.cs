@@ -33,19 +33,17 @@ namespace Game.Tests
             int prem = StarPlayerInfo.Instance.m_Prem;
             StarIAPValidator.Instance.ValidateProducts();
             Assert.True(game.RunUntil(() => AIAPManager.Instance.ValidProducts.ContainsKey(sku), 5f));
-            // The iap_store's gem tab, set up by its controller, and its first pack tapped.
-            var store = Program.Window<StarIAPController>(null);
-            var pack = Program.Window<StarIAPOption>(store.iapOptionContainer);
-            var tab = Program.Window<StarIAPTab>(null);
-            tab.csvName = "iap_prem";
-            store.OnTypeSelection(tab);
-            pack.OnClickOption();
+            // The gem store, opened as the out-of-currency popup opens it, and its first pack tapped.
+            string from = Application.loadedLevelName;
+            StarGameManager.Instance.iapStoreContext = (int)StarUtilities.StoreType.GEMS;
+            pellaNo.Manager.gtGameManager.StartSceneTransition("iap_store");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "iap_store" && GameFixture.InLocation, 30f), "no gem store");
+            var store = UnityEngine.Object.FindObjectOfType<StarIAPController>();
+            store.iapOptionContainer.GetComponentInChildren<StarIAPOption>().OnClickOption();
             Assert.Equal(gtVariableTable.GetString("iap_processingtitle"), DialogTitle);
             Assert.True(game.RunUntil(() => StarDialogManager.Instance.mainText.text == gtVariableTable.GetString("iap_cancelled"), 5f));
             Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
             Assert.Empty(BillingService.GetOwned());
-            UnityEngine.Object.Destroy(store.gameObject);
-            UnityEngine.Object.Destroy(tab.gameObject);
 
             BillingService.SetPaidForTests(true);
             try
@@ -57,7 +55,7 @@ namespace Game.Tests
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
                 Assert.Contains(BillingService.GetOwned(), p => p.Sku == sku);
 
-                Program.Window<StarIAPController>(null).RestoreItems();
+                store.RestoreItems();
                 game.RunUntil(() => false, 0.5f);
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
             }
@@ -70,6 +68,8 @@ namespace Game.Tests
                 StarIAPValidator.Instance.PendingReceipts.Clear();
                 AIAPManager.Instance.PendingReceipts.Clear();
                 AIAPManager.Instance.ValidProducts.Clear();
+                pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
             }
         }
 
