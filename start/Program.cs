@@ -179,7 +179,7 @@ public static class Program
         // task's cost and its chance of a bonus are energy; a project pays xp and project points, clothes style.
         game.currencyTypes = new[] { "cash", "prem", "energy", "xp", "style", "project" };
         // A character's own atlas, and the alternate one a character redressed in a screen (the daily spin's) asks for.
-        game.textureAtlases = new[] { new TextureAtlasInfo { atlasName = "char0" }, new TextureAtlasInfo { atlasName = "char0_ALT" } };
+        game.textureAtlases = Array.ConvertAll(new[] { "char0", "char0_ALT", "char1", "char1_ALT", "char2", "char2_ALT" }, n => new TextureAtlasInfo { atlasName = n });
         manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
         game.transitionInfo.transitionObject = TransitionPrefab();
         game.questImporter = Prefab<QuestImporter>(null);
@@ -552,6 +552,15 @@ public static class Program
                 foreach (var button in new[] { video.leftButton, video.middleButton, video.rightButton }) Child<Text>(button.gameObject, "Label");
                 screen = video;
                 break;
+            case "character_creation":
+                // The creation screen: the boy and the girl, each a skeleton dressed by its clothing slots; done, it goes
+                // to the first location.
+                var creation = Window<StarPlayerCreation>(hud.transform);
+                creation.boy = Character(Child<RectTransform>(creation.gameObject, "boy").gameObject, "boy");
+                creation.girl = Character(Child<RectTransform>(creation.gameObject, "girl").gameObject, "girl");
+                creation.firstLevelName = "restaurant_starbeans";
+                screen = creation;
+                break;
             case "store":
                 screen = ShopWindow(hud);
                 break;
@@ -564,7 +573,7 @@ public static class Program
                 Child<Button>(iap.gameObject, "RestorePurchasesButton");
                 var tabs = Child<StarIAPTabController>(iap.gameObject, "Tabs").gameObject;
                 int options = 0;
-                foreach (string list in new[] { "iap_prem", "iap_cash" })
+                foreach (string list in new[] { "iap_prem", "iap_cash", "iap_energy" })
                 {
                     var tab = Child<StarIAPTab>(tabs, list);
                     tab.csvName = list;

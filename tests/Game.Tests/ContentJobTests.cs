@@ -274,24 +274,11 @@ namespace Game.Tests
                 Assert.Equal("Ada Stone", player.m_CharacterFirstName + " " + player.m_CharacterLastName);
                 Assert.False(entry.holder.activeSelf);
 
-                if (from != "character_creation")
-                {
-                    game.Submit("loadscene character_creation");
-                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
-                }
-                // The scene: the boy and the girl, each a skeleton dressed by its clothing slots, and the preview.
-                var creation = Program.Window<StarPlayerCreation>(null);
-                foreach (var type in new[] { "boy", "girl" })
-                {
-                    var character = Program.Make(type, typeof(MeshRenderer), typeof(StarSpineComponent), typeof(SkeletonAnimation));
-                    character.GetComponent<StarSpineComponent>().characterType = type;
-                    character.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-                    character.transform.SetParent(creation.transform);
-                    if (type == "boy") creation.boy = character; else creation.girl = character;
-                }
-                creation.firstLevelName = "restaurant_starbeans";
+                // The scene, as the start makes it: the boy and the girl, each a skeleton dressed by its clothing slots.
                 player.m_PlayerCustomizations.Clear();
-                creation.gameObject.SetActive(true);
+                game.Submit("loadscene character_creation");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
+                var creation = UnityEngine.Object.FindObjectOfType<StarPlayerCreation>();
                 Assert.True(game.RunUntil(() => player.m_PlayerCustomizations.ContainsKey(hairColor), 5f));
                 creation.FinishedWithCreation();
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
