@@ -397,12 +397,15 @@ namespace Game.Tests
             var bo = new OtherPlayer(game.Port);
             StarFindUserBaseInfoProcess.FindUserBaseInfo(new List<string> { bo.ZenmetorId });
             Assert.True(game.RunUntil(() => !StarFindUserBaseInfoProcess.InProgress && StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId) != null, 10), "no base info");
-            var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
             StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Friend;
             StarGameManager.Instance.m_storeFriendZenmetorId = bo.ZenmetorId;
-            var shop = GameFixture.Shown<StarShopWindow>();
-            foreach (var cart in shop.GetComponentsInChildren<StarShoppingCart>()) cart.shop = shop;
-            var entry = GameFixture.Shown<StarClothingListEntry>();
+            // The store scene's window, opened for the friend, and its entry prefab picked as a hairstyle.
+            string from = Application.loadedLevelName;
+            pellaNo.Manager.gtGameManager.StartSceneTransition("store");
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
+            var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
+            var shop = UnityEngine.Object.FindObjectOfType<StarShopWindow>();
+            var entry = shop.clothingItemPrefab;
             try
             {
                 entry.slotName = "hairs";
@@ -420,9 +423,9 @@ namespace Game.Tests
             {
                 StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Player;
                 StarGameManager.Instance.m_storeFriendZenmetorId = null;
-                UnityEngine.Object.Destroy(shop.gameObject);
-                UnityEngine.Object.Destroy(entry.gameObject);
                 UnityEngine.Object.Destroy(character.gameObject);
+                pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
             }
         }
 
