@@ -333,9 +333,7 @@ public static class Program
     // slots come from the lists.
     static StarNPCPrefabManager.NPCPrefab NPCPrefab(string id, string characterType)
     {
-        var go = Make(id, typeof(MeshRenderer), typeof(StarSpineComponent), typeof(SkeletonAnimation));
-        go.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-        go.GetComponent<StarSpineComponent>().characterType = characterType;
+        var go = Character(Make(id), characterType);
         EngineLoop.AddAsset("Prefabs/" + id, go);
         go.SetActive(true);
         return new StarNPCPrefabManager.NPCPrefab { id = id, name = id, prefab = go };
@@ -629,15 +627,15 @@ public static class Program
     }
 
     // A list entry prefab: a window of its own, shown, that a list copies.
-    static T Entry<T>() where T : Component
+    public static T Entry<T>() where T : Component
     {
         var c = Window<T>(null);
         c.gameObject.SetActive(true);
         return c;
     }
 
-    // A character on a screen: a skeleton of the type (its data blank), dressed by its clothing slots.
-    static GameObject Character(GameObject go, string characterType)
+    // A character on a screen or a prefab: a skeleton of the type (its data blank), dressed by its clothing slots.
+    public static GameObject Character(GameObject go, string characterType)
     {
         go.AddComponent<MeshRenderer>();
         var spine = go.AddComponent<StarSpineComponent>();

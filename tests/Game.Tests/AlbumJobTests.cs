@@ -1,7 +1,7 @@
 // The album jobs, each through the game's own classes on the booted game and the REST stand-in: publishing a song
 // album, the cover editor, song sales, the album feed and its votes, the leaderboards with their reward tiers, and
-// the vote and bracket-change messages a sync brings. The scenes' screens, which the stand-in has no scene files for,
-// are built with the start's helpers; the album prefabs and the song window are the start's.
+// the vote and bracket-change messages a sync brings. The scenes' screens, the album prefabs and the song window are
+// the ones the start makes.
 using System;
 using System.Collections.Generic;
 using System.IO;

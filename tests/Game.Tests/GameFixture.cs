@@ -21,28 +21,19 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("REST_SERVER_DATA", Path.Combine(folder, "RestServer"));
             Port = FreePort();
             // The game-server stand-in the chat of every location logs in to, on ports of its own, as the start points it.
-            LbPort = FreePort();
+            int lb = FreePort();
             EdgePort = FreePort();
             chatServer = new GameServer.Server();
-            chatServer.Start(LbPort, EdgePort);
-            Environment.SetEnvironmentVariable("GAME_SERVER_LB_PORT", LbPort.ToString());
+            chatServer.Start(lb, EdgePort);
+            Environment.SetEnvironmentVariable("GAME_SERVER_LB_PORT", lb.ToString());
             Program.Boot(Port);
             if (!RunUntil(() => InLocation, 120f))
                 throw new InvalidOperationException("The game did not reach its first location.");
         }
 
         public int Port { get; private set; }
-        public int LbPort { get; private set; }
         public int EdgePort { get; private set; }
         readonly GameServer.Server chatServer;
-
-        // A window of the game's shown on its own, built as the start builds the HUD's windows.
-        public static T Shown<T>() where T : Component
-        {
-            var c = Program.Window<T>(null);
-            c.gameObject.SetActive(true);
-            return c;
-        }
 
         public static int FreePort()
         {

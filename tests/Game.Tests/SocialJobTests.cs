@@ -246,7 +246,7 @@ namespace Game.Tests
             Notice(ann, new NotificationRequest { notificationUserFriendInvites = { invite } });
             WebMsgFriendInvite shown = null;
             SyncUntil(() => (shown = NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgFriendInvite>().FirstOrDefault(m => m.FriendZenmetorID == ann.ZenmetorId)) != null, "no invite in the inbox");
-            var entry = GameFixture.Shown<StarHudInboxMessageListEntry>();
+            var entry = Program.Entry<StarHudInboxMessageListEntry>();
             entry.Init(shown, 0);
             entry.OnButtonPressed(0);
             Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.IsFriendPlayerId(ann.ZenmetorId) && !StarNoticeProcess.InProgress
@@ -256,7 +256,7 @@ namespace Game.Tests
             UnityEngine.Object.Destroy(entry.gameObject);
 
             // Bo's profile page: add him (he gets the invite), then report him (he is blocked, the report is taken).
-            var profile = GameFixture.Shown<StarProfilePage>();
+            var profile = Program.Entry<StarProfilePage>();
             new GameObject("ProfilePopup", typeof(RectTransform)).transform.SetParent(profile.transform);
             var dialogs = StarDialogManager.Instance;
             try
@@ -285,7 +285,7 @@ namespace Game.Tests
             var save = new SyncRequest { user = new User { username = "Cy:Other", currentClothing = new byte[] { 8, 1 } }, dirtyIndicator = (1 << 12) | (1 << 6) };
             cy.Security = cy.Call<SyncResponse>("sync", save).payloadSecurity;
             // The player types Cy's friend code; not signed in to Facebook, the friends tab asks for its local friends.
-            var window = GameFixture.Shown<FriendCodeEntryWindow>();
+            var window = Program.Entry<FriendCodeEntryWindow>();
             window.codeInput.text = cy.ZenmetorId;
             window.OnSubmitClicked();
             Assert.Contains(cy.ZenmetorId, StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs);
@@ -350,13 +350,10 @@ namespace Game.Tests
         // A character as a location or the store shows it: its skeleton's clothing slots come from the lists.
         static StarSpineComponent Character(bool isBoy)
         {
-            var go = new GameObject("PlayerCharacter", typeof(MeshRenderer));
+            var go = new GameObject("PlayerCharacter");
             go.SetActive(false);
-            var spine = go.AddComponent<StarSpineComponent>();
-            go.AddComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
-            spine.characterType = isBoy ? "boy" : "girl";
-            go.SetActive(true);
-            return spine;
+            Program.Character(go, isBoy ? "boy" : "girl").SetActive(true);
+            return go.GetComponent<StarSpineComponent>();
         }
 
         [Fact]
@@ -369,7 +366,7 @@ namespace Game.Tests
             gift.receiverIds.Add(NetworkUserProxy.Instance.ZenmetorId);
             Notice(ann, new NotificationRequest { notificationUserGiftGives = { gift } });
             WebMsgClothingGift shown = null;
-            var entry = GameFixture.Shown<StarHudInboxMessageListEntry>();
+            var entry = Program.Entry<StarHudInboxMessageListEntry>();
             try
             {
                 game.RunUntil(() => false, 0.1f);

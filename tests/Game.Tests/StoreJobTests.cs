@@ -23,9 +23,8 @@ namespace Game.Tests
         static string DialogTitle { get { return StarDialogManager.Instance.titleText.text; } }
 
         // The store lists the packs, paid or not. Unpaid, a tapped pack's purchase is cancelled, no gems come and nothing
-        // is owned; paid (a test alone), the store grants it and the game
-        // sends the receipt to the receipt validation, which validates none on this machine: still no gems, the
-        // receipt kept unconsumed. Restoring finds nothing more.
+        // is owned; paid (a test alone), the store grants it and the game sends the receipt to the receipt validation,
+        // which validates none on this machine: still no gems, the receipt kept unconsumed. Restoring finds nothing more.
         [Fact]
         public void InAppPurchaseGrantsNoGemsUnlessTheReceiptIsValidated()
         {
