@@ -163,6 +163,8 @@ namespace Game.Tests
             int gems = Player.m_Prem;
             Player.SetCurrency(gtHelpers.Hash("prem"), 0);
             StarTimeSkip.Instance.SetupDialog(todo.idHash, (int)left);
+            Assert.Equal("Skip the Wait?", StarDialogManager.Instance.titleText.text);
+            Assert.Matches("^Finish now for [1-9][0-9]* gems\\?$", StarDialogManager.Instance.mainText.text);
             StarTimeSkip.Instance.AcceptDialog(null);
             Assert.Equal(0, Player.m_Prem);
             Assert.True(quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime) > 0);
