@@ -676,7 +676,9 @@ public static class Program
 
     // The clothing store: its six tabs (faces, tops, bottoms, shoes, accessories, instruments; each a button with its
     // text, the slots it lists after its number), its lists in their scroll views, the colors' panel and the entry
-    // prefab, whose first child is the button a tap goes to.
+    // prefab, whose first child is the button a tap goes to and whose price sits in its tag, hidden once owned. The
+    // faces tab holds the face and hair sub-tabs (it opens on the second, the hairs with their colors), the tops tab the
+    // shirts' sub-tab.
     static StarShopWindow ShopWindow(GameObject hud)
     {
         var shop = Window<StarShopWindow>(hud.transform);
@@ -688,21 +690,40 @@ public static class Program
             Child<Button>(entry.gameObject, "Button").transform.SetSiblingIndex(0);
             foreach (var button in new[] { entry.closeButton, entry.buyButton }) button.AddComponent<Button>();
             for (int i = 0; i < 2; i++) Child<Image>(entry.currencyImage, "Currency" + i);
+            entry.price.transform.SetParent(Child<RectTransform>(entry.gameObject, "PriceTag").transform);
         }
         var tabs = Child<RectTransform>(shop.gameObject, "Tabs").gameObject;
         for (var type = StarShopWindow.TabType.FacesMain; type <= StarShopWindow.TabType.InstrumentsMain; type++)
-        {
-            var go = Make(type.ToString().Replace("Main", "Tab"), typeof(RectTransform), typeof(Button));
-            go.transform.SetParent(tabs.transform);
-            var tab = go.AddComponent<StarHudListTab>();
-            Serialized(tab, 0);
-            tab.sceneCamera = UnityEngine.Object.FindObjectOfType<SceneCamera>();
-            tab.tabType = type;
-            tab.dataString = ((int)type).ToString();
-            Blank(tab, 0);
-            shop.tabs.Add(tab);
-            go.SetActive(true);
-        }
+            shop.tabs.Add(ShopTab(tabs, type.ToString().Replace("Main", "Tab"), type, ((int)type).ToString()));
+        var faces = shop.tabs[0];
+        faces.subTabs.Add(ShopTab(faces.gameObject, "FaceTab", StarShopWindow.TabType.FacesSub, "1"));
+        faces.subTabs.Add(ShopTab(faces.gameObject, "HairTab", StarShopWindow.TabType.FacesSub, "2:hairs:hairs_colors", StarShopWindow.TabType.HairColor, "Hair"));
+        shop.tabs[1].subTabs.Add(ShopTab(shop.tabs[1].gameObject, "ShirtsTab", StarShopWindow.TabType.TopsSub, "1:shirts"));
         return shop;
+    }
+
+    // A store tab: a button whose first child holds its unselected image (greyed when the tab is disabled) and its
+    // text; the camera it zooms is the scene's; a sub-tab's colors are listed under their swap name.
+    static StarHudListTab ShopTab(GameObject parent, string name, StarShopWindow.TabType type, string data,
+        StarShopWindow.TabType colors = StarShopWindow.TabType.None, string colorName = null)
+    {
+        var go = Make(name, typeof(RectTransform), typeof(Button));
+        go.transform.SetParent(parent.transform);
+        var look = Child<RectTransform>(go, "Tab").gameObject;
+        var tab = go.AddComponent<StarHudListTab>();
+        Serialized(tab, 0);
+        tab.unselectedImage = Child<Image>(look, "TabUnselected").gameObject;
+        tab.selectedText = Child<Text>(look, "TabText");
+        tab.sceneCamera = UnityEngine.Object.FindObjectOfType<SceneCamera>();
+        tab.tabType = type;
+        tab.dataString = data;
+        if (colorName != null)
+        {
+            tab.colorTypes.Add(colors);
+            tab.colorSwapNames.Add(colorName);
+        }
+        Blank(tab, 0);
+        go.SetActive(true);
+        return tab;
     }
 }

@@ -4,8 +4,10 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using pellaNo;
+using pellaNo.Objects;
 using StoreBilling;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -50,7 +52,6 @@ namespace Game.Tests
                 StarIAPValidator.Instance.AttemptPurchase(sku);
                 Assert.True(game.RunUntil(() => DialogTitle == gtVariableTable.GetString("iap_receivedtitle"), 5f));
                 Assert.Contains(StarIAPValidator.Instance.PendingReceipts, r => r.ProductID == sku && r.ValidationAttempts == 1);
-                game.RunUntil(() => false, 1f);
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
                 Assert.Contains(BillingService.GetOwned(), p => p.Sku == sku);
 
@@ -72,53 +73,66 @@ namespace Game.Tests
             }
         }
 
-        // The player's own store, opened as the HUD opens it: a long hairstyle picked for gems; with too few, buying it is
-        // refused and the out-of-currency popup offers gem packs; with enough it is bought, owned and worn when the player leaves for the last location.
+        // The player's own store, opened as the HUD opens it: the instruments tab opens; the faces tab's hair sub-tab lists
+        // the shipped hairs (gems) and hair colours (cash) with their prices. A long hairstyle and black hair picked, Done
+        // with too few gems shows the unpaid-items dialog, then the out-of-currency popup, and nothing is charged; with
+        // enough, exactly the prices are taken, both are owned and worn, and the game goes back to the location.
         [Fact]
-        public void ClothingStoreSellsAHairstyleForGemsThatThePlayerThenWears()
+        public void ClothingStoreSellsAHairstyleAndHairColourThatThePlayerThenWears()
         {
             var info = StarPlayerInfo.Instance;
-            int hairs = gtHelpers.Hash("hairs"), prem = info.m_Prem, style = info.m_CurStyle;
+            int hairs = gtHelpers.Hash("hairs"), colors = gtHelpers.Hash("hairs_colors"), prem = info.m_Prem, cash = info.m_Cash, style = info.m_CurStyle;
+            var black = new Color(0f, 0f, 0f);
             var worn = new List<StarPlayerInfo.Customization>();
             foreach (int key in info.m_PlayerCustomizations.Keys) worn.Add(info.m_PlayerCustomizations[key]);
-            Func<int> owned = () => info.m_OwnedCustomizations[hairs] == null ? 0 : info.m_OwnedCustomizations[hairs].FindAll(c => c.customizationIndex == 1).Count;
-            int before = owned();
+            Func<int> ownedHairs = () => info.m_OwnedCustomizations[hairs] == null ? 0 : info.m_OwnedCustomizations[hairs].FindAll(c => c.customizationIndex == 1).Count;
+            Func<int> ownedBlack = () => info.m_OwnedColors[colors] == null ? 0 : info.m_OwnedColors[colors].FindAll(c => c.GetColor() == black).Count;
+            int hairsBefore = ownedHairs(), blackBefore = ownedBlack();
             string from = Application.loadedLevelName;
-            StarGameManager.EStoreType type = StarGameManager.Instance.m_storeType;
             StarGameManager.openStore(null);
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
-            // The store scene's window, and its entry prefab picked as a hairstyle.
             var shop = UnityEngine.Object.FindObjectOfType<StarShopWindow>();
-            var entry = shop.clothingItemPrefab;
             try
             {
-                entry.slotName = "hairs";
-                entry.customizationName = "long";
-                entry.customizationIndex = 1;
-                entry.price.text = "10";
-                entry.currencyType = 1;
-                entry.stylePoints = 3;
-                shop.OnEntryClicked(entry, shop.GetComponent<RectTransform>(), new List<string>());
+                Assert.All(shop.tabs, t => Assert.Same(SceneCamera.Instance, t.sceneCamera));
+                shop.tabs[5].GetComponent<Button>().onClick.Invoke();
+                Assert.True(shop.tabs[5].isSelected);
+                shop.tabs[0].GetComponent<Button>().onClick.Invoke();
+                StarClothingListEntry[] listed = null, listedColors = null;
+                Assert.True(game.RunUntil(() => (listed = shop.shopList.GetComponentsInChildren<StarClothingListEntry>()).Length == 2
+                    && (listedColors = shop.shopListColors.GetComponentsInChildren<StarClothingListEntry>()).Length == 2, 5f), "hairs not listed");
+                Assert.Equal(new[] { "short:10", "long:10" }, Array.ConvertAll(listed, e => e.customizationName + ":" + e.price.text));
+                Assert.All(listedColors, e => Assert.Equal("50", e.price.text));
+                var hair = Array.Find(listed, e => e.customizationName == "long");
+                var color = Array.Find(listedColors, e => e.color == black);
+                hair.transform.GetChild(0).GetComponent<Button>().onClick.Invoke();
+                color.transform.GetChild(0).GetComponent<Button>().onClick.Invoke();
 
                 info.SetCurrency(gtHelpers.Hash("prem"), 5);
+                info.SetCurrency(gtHelpers.Hash("cash"), 80);
                 shop.OnDoneClicked();
+                Assert.Equal(gtVariableTable.GetString("store_unpaid_title"), DialogTitle);
                 StarDialogManager.Instance.OnClickRight();
-                Assert.Equal(5, info.m_Prem);
                 var popup = StarDialogManager.Instance.m_NeedCurrencyPopup;
                 Assert.True(popup.gameObject.activeSelf, "no popup");
                 // It offers the smallest gem pack that covers the shortfall.
                 Assert.Equal(20, ((pellaNo.Manager.ChatCostItem)typeof(StarIAPOption).GetField("reward", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup.optionA)).costValue);
                 popup.HidePopup();
-                Assert.Equal(before, owned());
+                Assert.Equal(5, info.m_Prem);
+                Assert.Equal(80, info.m_Cash);
+                Assert.Equal(hairsBefore, ownedHairs());
+                Assert.Equal(blackBefore, ownedBlack());
 
                 info.SetCurrency(gtHelpers.Hash("prem"), 50);
                 shop.OnDoneClicked();
                 StarDialogManager.Instance.OnClickRight();
                 Assert.Equal(40, info.m_Prem);
-                Assert.True(game.RunUntil(() => info.m_CurStyle == style + 3, 10f), "no style points");
-                Assert.Equal(before + 1, owned());
+                Assert.Equal(30, info.m_Cash);
+                Assert.True(game.RunUntil(() => info.m_CurStyle == style + 4, 10f), "no style points");
+                Assert.Equal(hairsBefore + 1, ownedHairs());
+                Assert.Equal(blackBefore + 1, ownedBlack());
                 Assert.Equal(1, info.m_PlayerCustomizations[hairs].customizationIndex);
-                Assert.False(StarDialogManager.Instance.isOpened);
+                Assert.Equal(black, info.m_PlayerCustomizations[colors].GetColor());
                 Assert.True(game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f), "not back from the store");
             }
             finally
@@ -126,9 +140,11 @@ namespace Game.Tests
                 info.m_PlayerCustomizations.Clear();
                 foreach (var c in worn) info.m_PlayerCustomizations.Add(gtHelpers.Hash(c.slotName), c);
                 if (info.m_OwnedCustomizations[hairs] != null)
-                    while (owned() > before) info.m_OwnedCustomizations[hairs].Remove(info.m_OwnedCustomizations[hairs].FindLast(c => c.customizationIndex == 1));
+                    while (ownedHairs() > hairsBefore) info.m_OwnedCustomizations[hairs].Remove(info.m_OwnedCustomizations[hairs].FindLast(c => c.customizationIndex == 1));
+                if (info.m_OwnedColors[colors] != null)
+                    while (ownedBlack() > blackBefore) info.m_OwnedColors[colors].Remove(info.m_OwnedColors[colors].FindLast(c => c.GetColor() == black));
                 info.SetCurrency(gtHelpers.Hash("prem"), prem);
-                StarGameManager.Instance.m_storeType = type;
+                info.SetCurrency(gtHelpers.Hash("cash"), cash);
                 if (Application.loadedLevelName != from) pellaNo.Manager.gtGameManager.StartSceneTransition(from);
                 game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
             }
