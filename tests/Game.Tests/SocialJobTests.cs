@@ -388,40 +388,64 @@ namespace Game.Tests
             }
         }
 
+        // Bo, another player who wears and owns what the player's clothing save holds, added by his friend code: the Friends
+        // tab's gift button for him opens the store, which lists the shipped shirt he lacks. Too little cash shows the
+        // out-of-currency popup and sends nothing; with enough, the shirt goes to Bo (the REST stand-in holds the gift).
         [Fact]
         public void GiftBoughtInTheStoreForAFriendIsSentToTheFriend()
         {
+            string clothes = StarProtoBufSerialization.savePath + "GROUP_CLOTHINGINFO", from = Application.loadedLevelName;
+            Assert.True(game.RunUntil(() => File.Exists(clothes), 40), "no clothing save");
             var bo = new OtherPlayer(game.Port);
-            StarFindUserBaseInfoProcess.FindUserBaseInfo(new List<string> { bo.ZenmetorId });
-            Assert.True(game.RunUntil(() => !StarFindUserBaseInfoProcess.InProgress && StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId) != null, 10), "no base info");
-            StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Friend;
-            StarGameManager.Instance.m_storeFriendZenmetorId = bo.ZenmetorId;
-            // The store scene's window, opened for the friend, and its entry prefab picked as a hairstyle.
-            string from = Application.loadedLevelName;
-            pellaNo.Manager.gtGameManager.StartSceneTransition("store");
-            Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
-            var character = Character(StarFindUserBaseInfoProcess.GetUserBaseInfo(bo.ZenmetorId).isBoy);
-            var shop = UnityEngine.Object.FindObjectOfType<StarShopWindow>();
-            var entry = shop.clothingItemPrefab;
+            var save = new SyncRequest { user = new User { username = "Bo:Other", isBoy = StarPlayerInfo.Instance.m_isBoy, clothingInfo = File.ReadAllBytes(clothes),
+                currentClothing = StarPlayerInfo.Instance.getSendableCurrentClothing() }, dirtyIndicator = (1 << 5) | (1 << 6) | (1 << 12) | (1 << 13) };
+            bo.Security = bo.Call<SyncResponse>("sync", save).payloadSecurity;
+            int cash = StarPlayerInfo.Instance.m_Cash;
+            var window = ContactsWindow;
+            window.friendCodeEntryWindow.codeInput.text = bo.ZenmetorId;
+            window.friendCodeEntryWindow.OnSubmitClicked();
             try
             {
-                entry.slotName = "hairs";
-                entry.customizationName = "long";
-                entry.customizationIndex = 1;
-                entry.price.text = "10";
-                entry.stylePoints = 3;
-                shop.OnPurchase(new StarShopWindow.Purchase(entry));
+                window.CreateContactsWindow(StarContactsWindow.Context.Gift, (int)StarContactsWindow.TabType.Friends);
+                StarHudContactsFacebookListEntry friend = null;
+                Assert.True(game.RunUntil(() => (friend = window.contactsList.GetComponentsInChildren<StarHudContactsFacebookListEntry>()
+                    .FirstOrDefault(e => e.ZenmetorID == bo.ZenmetorId)) != null, 5), "friend not listed");
+                friend.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Assert.True(game.RunUntil(() => StarClothingFindCurrentProcess.HaveAllClothes(bo.ZenmetorId), 10), "friend not shown");
+                window.OnGiftContactClicked();
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == "store" && GameFixture.InLocation, 30f), "no store");
+                var shop = UnityEngine.Object.FindObjectOfType<StarShopWindow>();
+                StarClothingListEntry shirt = null;
+                Assert.True(game.RunUntil(() => (shirt = shop.shopList.GetComponentInChildren<StarClothingListEntry>()) != null, 5), "nothing listed");
+                Assert.Equal("tee:100", shirt.customizationName + ":" + shirt.price.text);
+                shirt.transform.GetChild(0).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), 50);
+                shop.OnDoneClicked();
+                StarDialogManager.Instance.OnClickRight();
+                Assert.True(StarDialogManager.Instance.m_NeedCurrencyPopup.gameObject.activeSelf, "no popup");
+                StarDialogManager.Instance.m_NeedCurrencyPopup.HidePopup();
+                Assert.Equal(50, StarPlayerInfo.Instance.m_Cash);
+                Assert.Empty(StarPlayerInfo.Instance.m_GiftsToSend);
+
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), 150);
+                shop.OnDoneClicked();
+                StarDialogManager.Instance.OnClickRight();
+                Assert.Equal(50, StarPlayerInfo.Instance.m_Cash);
                 Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_GiftsToSend.Count == 0 && !StarNoticeProcess.InProgress, 15), "gift not sent");
                 var gift = bo.Sync().notificationUserGiftGives.Single(n => n.senderId == NetworkUserProxy.Instance.ZenmetorId);
-                Assert.StartsWith("hairs:long", gift.giftIds.Single());
-                Assert.Equal("3", gift.title);
+                Assert.StartsWith("shirts:tee", gift.giftIds.Single());
+                Assert.Equal("2", gift.title);
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f), "not back from the store");
             }
             finally
             {
+                StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs.Remove(bo.ZenmetorId);
                 StarGameManager.Instance.m_storeType = StarGameManager.EStoreType.Player;
                 StarGameManager.Instance.m_storeFriendZenmetorId = null;
-                UnityEngine.Object.Destroy(character.gameObject);
-                pellaNo.Manager.gtGameManager.StartSceneTransition(from);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash);
+                if (window != null) window.Close();
+                if (Application.loadedLevelName != from) pellaNo.Manager.gtGameManager.StartSceneTransition(from);
                 game.RunUntil(() => Application.loadedLevelName == from && GameFixture.InLocation, 30f);
             }
         }
