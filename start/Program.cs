@@ -12,6 +12,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -47,6 +48,8 @@ public static class Program
         reader.Start();
         bool stop = false;
         Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop = true; };
+        // A stop by SIGTERM (kill, timeout) quits the game as Ctrl+C does.
+        var term = PosixSignalRegistration.Create(PosixSignal.SIGTERM, c => { c.Cancel = true; stop = true; });
 
         while (!stop && !EngineLoop.QuitRequested)
         {
@@ -57,6 +60,7 @@ public static class Program
             Thread.Sleep(15);
         }
         EngineLoop.Quit();
+        term.Dispose();
         return 0;
     }
 
@@ -447,12 +451,25 @@ public static class Program
         Child<Button>(place.gameObject, "button");
         place.gameObject.SetActive(false);
         var chat = hud.GetComponentInChildren<StarMPChatWindow>(true);
+        chat.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
         chat.chatListMask.AddComponent<ScrollRect>();
         for (int i = 0; i < 3; i++) chat.tabs.Add(Child<StarHudListTab>(chat.gameObject, "Tab" + i));
         var window = chat.gameObject.AddComponent<StarInputHandlerWindow>();
         window.windowName = "chat";
         window.close = new UnityEngine.Events.UnityEvent();
         window.close.AddListener(chat.Close);
+        // A player's profile page, which the feed, the chat and a leaderboard row open: its popup (the image it scales,
+        // found by name) hidden, its buttons calling their handlers.
+        var page = Make("ProfilePage", typeof(RectTransform));
+        var profile = page.AddComponent<StarProfilePage>();
+        profile.profilePage = Child<Image>(page, "ProfilePopup").gameObject.AddComponent<gtImage>();
+        Blank(profile, 0);
+        profile.addFriendButton.onClick.AddListener(profile.OnAddFriendClicked);
+        profile.blockUserButton.onClick.AddListener(profile.OnBlockClicked);
+        profile.reportUserButton.onClick.AddListener(profile.OnReportClicked);
+        profile.profilePage.gameObject.SetActive(false);
+        page.transform.SetParent(hud.transform);
+        page.SetActive(true);
     }
 
     // A script added to an object, its fields as a window's are filled.
@@ -487,6 +504,13 @@ public static class Program
         PathPrefab("Prefabs/Albums/RectTransformSelector", rect, typeof(StarRectTransformProxySelector));
         PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy));
         PathPrefab("Prefabs/Albums/AlbumMenu/EmptyAlbumOption", rect, typeof(NewAlbumOption));
+        // The album maker's menu entries, as its menu builders load them.
+        foreach (var option in new[] { Tuple.Create("AlbumOption", typeof(SelectAlbumOption)), Tuple.Create("decorationCategory", typeof(DecorationCategoryOption)),
+            Tuple.Create("TextStyle", typeof(TextStyleOption)), Tuple.Create("horizontalLayerUI", typeof(StarAlbumLayerModifier)),
+            Tuple.Create("colorPickerGrid", typeof(ColorGrid)), Tuple.Create("stickerPackSelector", typeof(AlbumStickerCategoryButton)),
+            Tuple.Create("stickerRow", typeof(StickerSelectRow)), Tuple.Create("flipButton", typeof(DecorationFlipper)),
+            Tuple.Create("backgroundOption", typeof(AlbumSetBackgroundButton)), Tuple.Create("characterGroupOption", typeof(CharacterGroupOption)) })
+            PathPrefab("Prefabs/Albums/AlbumMenu/" + option.Item1, rect, option.Item2);
         PathPrefab("Prefabs/Buttons/color_option_btn", rect, typeof(StarColorOption));
         PhoneChatBox(PathPrefab("Prefabs/Markers/chat_box", rect, typeof(StarChatUIObject)).GetComponent<StarChatUIObject>());
         PathPrefab("Prefabs/Markers/decoration_btn", rect, typeof(StarDecorationButton));
@@ -607,8 +631,22 @@ public static class Program
                 screen = feed;
                 break;
             case "album_maker":
-                // The album renderer, which holds the editor.
-                screen = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("RenderTextures/AlbumRenderer"))).GetComponent<StarAlbumEditor>();
+                // The album renderer, which holds the editor; the selection of the album's parts; the menu controller,
+                // whose menus are its children, beside its title and its navigation buttons.
+                var editor = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("RenderTextures/AlbumRenderer"))).GetComponent<StarAlbumEditor>();
+                Child<StarSelectionHandler>(hud, "SelectionHandler");
+                var navigation = Window<AlbumNavigationMenu>(hud.transform);
+                navigation.gameObject.SetActive(true);
+                var albumMenu = Make("AlbumMenu", typeof(RectTransform), typeof(StarAlbumMenuController)).GetComponent<StarAlbumMenuController>();
+                albumMenu.albumEditor = editor;
+                albumMenu.menuTitle = Child<Text>(navigation.gameObject, "MenuTitle");
+                albumMenu.largeBackButton = Child<Button>(navigation.gameObject, "LargeBackButton").gameObject;
+                albumMenu.smallBackButton = Child<Button>(navigation.gameObject, "SmallBackButton").gameObject;
+                albumMenu.exitButton = Child<Button>(navigation.gameObject, "ExitButton").gameObject;
+                albumMenu.confirmButton = Child<Button>(navigation.gameObject, "ConfirmButton").gameObject;
+                albumMenu.doneButton = Child<Button>(navigation.gameObject, "DoneButton").gameObject;
+                albumMenu.transform.SetParent(hud.transform);
+                screen = albumMenu;
                 break;
             case "leaderboard":
                 // The boards' entry and the reward tier row.

@@ -216,29 +216,55 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => Application.loadedLevelName != "leaderboard" && !pellaNo.Manager.gtGameManager.instance.inTransition(), 20));
         }
     
+        // The album maker's menu entries of one kind, once the menu shows them (the menu before is gone after a frame).
+        T[] Entries<T>(StarAlbumMenuController menu) where T : Component
+        {
+            T[] entries = null;
+            EngineLoop.Frame();
+            Assert.True(game.RunUntil(() => (entries = menu.GetComponentsInChildren<T>()).Length > 0, 10), typeof(T).Name + " not shown");
+            return entries;
+        }
+
         [Fact]
         public void CoverEditor()
         {
-            var renderer = StarAlbumRenderer.Exists() ? StarAlbumRenderer.Instance : StarAlbumRenderer.CreateAsChildOfGameManager();
-            var cover = StarAlbumEditor.GenerateDefaultAlbum();
-            cover.textDataList.Add(new PlayerSave.AlbumText { textString = "Live!", orderInLayer = 3, anchoredPositionX = 12, sizeDeltaX = 200, sizeDeltaY = 40, fontColorA = 1 });
-            cover.stickerDataList.Add(new PlayerSave.AlbumSticker { bundleName = "sticker_pack", stickerName = "star", orderInLayer = 1, scaleX = -1 });
-            bool rendered = false;
-            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
-            renderer.Reset();
-            renderer.RenderAlbumToMain(cover, false, () => rendered = true);
-            Assert.True(game.RunUntil(() => rendered && renderer.mainDisplayImage.texture != null, 20), "cover not rendered");
-            Assert.Equal(4, renderer.DecorationCount<StarAlbumDecoration>());
-            Assert.True(File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), "no main_album.png");
+            // The album maker scene's menus: a new album, a text typed in its style and coloured, a sticker of the pack.
+            var menu = OpenScene<StarAlbumMenuController>("album_maker");
+            var navigation = UnityEngine.Object.FindObjectOfType<AlbumNavigationMenu>();
+            int albums = StarPlayerInfo.Instance.m_Albums.Count;
+            Entries<NewAlbumOption>(menu)[0].OnClick();
+            Entries<DecorationCategoryOption>(menu)[2].OnClick();
+            Entries<TextStyleOption>(menu).Single(o => o.previewText.text == "Classic").OnClick();
+            Entries<ColorGrid>(menu).Single().SetSelectionColor(Color.red);
+            menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>().GetComponentInChildren<Text>().text = "Live!";
+            navigation.OnClickPrev();
+            Entries<TextStyleOption>(menu);
+            navigation.OnClickPrev();
+            Entries<DecorationCategoryOption>(menu)[0].OnClick();
+            Entries<AlbumStickerCategoryButton>(menu).Single().OnClick();
+            Entries<StickerSelectRow>(menu).Single().leftImage.OnClick();
+            Entries<StarAlbumLayerModifier>(menu);
+            Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
 
-            // The edited cover as the album carries it, and back.
-            var saved = renderer.GetComponent<StarAlbumEditor>().SaveNewAlbum();
+            // Back saves the album and shows the albums; the new one, picked, is drawn to main_album.png.
+            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
+            navigation.OnClickBack();
+            var saved = StarPlayerInfo.Instance.m_Albums.Last();
+            Assert.Equal(albums + 1, StarPlayerInfo.Instance.m_Albums.Count);
+            Assert.Equal("album_default", saved.backgroundData.backgroundName);
+            Assert.Equal(1f, saved.textDataList.Single(t => t.textString == "Live!").fontColorR);
+            Assert.Equal("star", saved.stickerDataList.Single().stickerName);
+            var option = Entries<SelectAlbumOption>(menu).Single(o => o.albumIndex == albums);
+            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && !StarAlbumRenderer.Instance.isRendering, 20), "albums not drawn");
+            option.OnButtonClick();
+            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
             var loaded = StarAlbumEditor.ConvertByteArrayToAlbumCover(StarAlbumEditor.ConvertAlbumCoverToByteArray(saved));
-            Assert.Equal("album_default", loaded.backgroundData.backgroundName);
-            Assert.Equal(cover.characterDataList[0].prefabCharacterName, loaded.characterDataList.Single().prefabCharacterName);
-            Assert.Equal(12f, loaded.textDataList.Single(t => t.textString == "Live!").anchoredPositionX);
-            Assert.Equal(-1f, loaded.stickerDataList.Single(t => t.stickerName == "star").scaleX);
-            renderer.Reset();
+            Assert.Equal("star", loaded.stickerDataList.Single().stickerName);
+
+            // Exit goes back to the location.
+            navigation.OnClickExit();
+            Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_maker" && Faded(), 20), "album maker not left");
+            StarPlayerInfo.Instance.m_Albums.Remove(saved);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace UnityEngine
             c.m_GameObject = go;
             go.m_Components.Add(c);
             var mb = c as MonoBehaviour;
-            if (mb != null)
+            if (mb != null && !go.m_IsAsset)   // a prefab's scripts get no messages
             {
                 s_Behaviours.Add(mb);
                 if (messages && !s_SuspendMessages) Refresh(mb);
@@ -85,7 +85,8 @@ namespace UnityEngine
             foreach (var t in go.transform.m_Children.ToArray()) RefreshTree(t.m_GameObject);
         }
 
-        // Takes a host-built GameObject tree out of the scene: it becomes a prefab that Instantiate copies.
+        // Takes a host-built GameObject tree out of the scene: it becomes a prefab that Instantiate copies. What is
+        // later put under a prefab becomes part of it (Transform.SetParent).
         internal static void MakeAsset(GameObject go)
         {
             go.m_IsAsset = true;

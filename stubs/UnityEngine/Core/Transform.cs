@@ -80,6 +80,7 @@ namespace UnityEngine
                 localScale = Divide(ws, ps);
             }
             hasChanged = true;
+            if (p != null && p.m_GameObject.m_IsAsset && !m_GameObject.m_IsAsset) Lifecycle.MakeAsset(m_GameObject);
             Lifecycle.RefreshTree(m_GameObject);
         }
 
