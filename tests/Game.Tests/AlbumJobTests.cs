@@ -36,6 +36,7 @@ namespace Game.Tests
             public OtherPlayer(string device)
             {
                 Call<LoginResponse>("login", new LoginRequest { unityId = device }, true);
+                Call<SyncResponse>("sync", new SyncRequest { user = new User { username = device + ":Player" }, dirtyIndicator = 1 << 12 }, true);
             }
 
             public T Call<T>(string cmd, object request, bool hashed = false)
@@ -167,6 +168,11 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(album.id) != null, 20), "broadcast not received");
             var feed = FeedScreen();
             ShowSong(feed, "Feed Song");
+            // Its author's profile opens from the feed with the author's name.
+            feed.OnProfileButtonClicked();
+            Assert.Equal("feed-friend Player", StarProfilePage.Instance.title.text);
+            Assert.True(StarProfilePage.Instance.blockUserButton.gameObject.activeSelf);
+            StarProfilePage.Instance.OnCloseClicked();
             feed.OnLikeButtonClicked();
             Assert.True(game.RunUntil(() => friend.Rank(album).voteCounter == 1 && userInfo.FindAlbumFeedMessage(album.id) == null, 20), "vote not counted");
 
@@ -205,6 +211,14 @@ namespace Game.Tests
             var hud = OpenScene<StarLeaderboardHud>("leaderboard");
             Assert.True(game.RunUntil(() => Shown(hud.scrollList).Contains(myRank) && Shown(hud.scrollList).Contains(friend.Rank(theirs).rank + " Runner Up"), 20), "bracket not shown");
             Assert.Equal(3, hud.rewardsPopup.tierRewardsParent.childCount);
+            // A row opens its author's profile: the other's with its buttons, the player's own without.
+            var rows = hud.scrollList.content.GetComponentsInChildren<StarLeaderboardListEntry>();
+            rows.Single(e => e.songNameText.text == "Runner Up").ViewUserProfile();
+            Assert.Equal("chart-friend Player", StarProfilePage.Instance.title.text);
+            Assert.True(StarProfilePage.Instance.reportUserButton.gameObject.activeSelf);
+            rows.Single(e => e.songNameText.text == "Chart Climber").ViewUserProfile();
+            Assert.False(StarProfilePage.Instance.reportUserButton.gameObject.activeSelf);
+            StarProfilePage.Instance.OnCloseClicked();
 
             hud.OnPressGlobalBracket();
             var global = new Album { id = song.m_AlbumID, bracketKey = DesignVariables.GlobalLeaderboardKey };

@@ -101,14 +101,25 @@ namespace Game.Tests
                 other.Send(new Tb.JoinManagedRoomRequest(null, room));
                 Assert.NotNull(Await(other, m => m is Tb.JoinManagedRoomResponse, 10));
 
+                // The window opened on its global tab shows a row for the other's message; its profile button opens
+                // the profile page with the other's name.
+                window.ToggleOn();
+                window.ChangeTabs((int)StarMPChatWindow.TabType.Global);
                 other.Send(new Tb.SendRoomMessageRequest(room, "[name=Ann Other][guild=None][album=No Album][fans=3][id=other-z]|hello from Ann"));
-                Assert.True(game.RunUntil(() => StarChatManager.Instance.GetGlobalChat().GetMessages().Any(x => x.message.EndsWith("|hello from Ann")), 10), "the game did not see the other's message");
+                StarMPChatListEntry row = null;
+                Assert.True(game.RunUntil(() => (row = window.chatListRectTransform.GetComponentsInChildren<StarMPChatListEntry>().FirstOrDefault(e => e.message.text == "hello from Ann")) != null, 10), "no row for the other's message");
+                row.profileButton.onClick.Invoke();
+                Assert.Equal("Ann Other", StarProfilePage.Instance.title.text);
+                Assert.True(StarProfilePage.Instance.profilePage.gameObject.activeSelf);
+                StarProfilePage.Instance.OnCloseClicked();
 
                 window.inputField.deselected = false;
                 window.OnMessageSend("hi Ann");
                 var seen = (Tb.ReceiveRoomMessageNotification)Await(other, m => m is Tb.ReceiveRoomMessageNotification && ((Tb.ReceiveRoomMessageNotification)m).message.EndsWith("|hi Ann"), 10);
                 Assert.NotNull(seen);
                 Assert.Contains("[id=" + NetworkUserProxy.Instance.ZenmetorId + "]", seen.message);
+                window.ToggleOn();
+                Assert.True(game.RunUntil(() => window.chatListRectTransform.childCount == 0, 10), "the window did not close");
             }
             finally
             {
@@ -255,27 +266,41 @@ namespace Game.Tests
             Assert.Equal(SourceType.FRIEND_REQUEST_FINISHED, back.source);
             UnityEngine.Object.Destroy(entry.gameObject);
 
-            // Bo's profile page: add him (he gets the invite), then report him (he is blocked, the report is taken).
-            var profile = Program.Entry<StarProfilePage>();
-            new GameObject("ProfilePopup", typeof(RectTransform)).transform.SetParent(profile.transform);
+            // Bo's profile page, the location's: add him (he gets the invite), then report him (he is blocked, the
+            // stand-in counts the report).
+            var profile = StarProfilePage.Instance;
             var dialogs = StarDialogManager.Instance;
-            try
-            {
-                profile.InitializeProfile("Bo", bo.ZenmetorId);
-                Assert.True(profile.addFriendButton.gameObject.activeSelf);
-                profile.OnAddFriendClicked();
-                dialogs.OnClickRight();
-                Assert.True(game.RunUntil(() => !StarNoticeProcess.InProgress, 10));
-                Assert.Equal(SourceType.SRC_PROFILE_PAGE, bo.Sync().notificationUserFriendInvites.Single(n => n.senderId == me).source);
-                profile.OnReportClicked();
-                dialogs.OnClickRight();
-                Assert.True(StarPlayerInfo.Instance.IsBlockedPlayerId(bo.ZenmetorId));
-                Assert.True(game.RunUntil(() => !StarReportProcess.InProgress, 10), "report not taken");
-            }
-            finally
-            {
-                UnityEngine.Object.Destroy(profile.gameObject);
-            }
+            profile.InitializeProfile("Bo", bo.ZenmetorId);
+            Assert.True(profile.addFriendButton.gameObject.activeSelf);
+            profile.addFriendButton.onClick.Invoke();
+            dialogs.OnClickRight();
+            Assert.True(game.RunUntil(() => !StarNoticeProcess.InProgress, 10));
+            Assert.Equal(SourceType.SRC_PROFILE_PAGE, bo.Sync().notificationUserFriendInvites.Single(n => n.senderId == me).source);
+            profile.reportUserButton.onClick.Invoke();
+            dialogs.OnClickRight();
+            Assert.True(StarPlayerInfo.Instance.IsBlockedPlayerId(bo.ZenmetorId));
+            Assert.True(game.RunUntil(() => !StarReportProcess.InProgress && (int)Stored(bo.ZenmetorId, "Reports") == 1, 10), "report not taken");
+
+            // Ann's: a friend, so no add button; blocked, she leaves the friends the stand-in holds for the player (who
+            // keeps a friend by code: the sync sends the friends while there are some). The own profile has no buttons.
+            StarPlayerInfo.Instance.AddLocalFriendPlayerId(new OtherPlayer(game.Port).ZenmetorId);
+            SyncUntil(() => ((User)Stored(me, "User")).friends.Contains(ann.ZenmetorId), "friends not synced");
+            profile.InitializeProfile("Ann Other", ann.ZenmetorId);
+            Assert.False(profile.addFriendButton.gameObject.activeSelf);
+            profile.blockUserButton.onClick.Invoke();
+            dialogs.OnClickRight();
+            SyncUntil(() => !((User)Stored(me, "User")).friends.Contains(ann.ZenmetorId), "block not synced");
+            profile.InitializeProfile("Me", me);
+            Assert.False(profile.addFriendButton.gameObject.activeSelf || profile.blockUserButton.gameObject.activeSelf || profile.reportUserButton.gameObject.activeSelf);
+        }
+
+        // A field of what the REST stand-in holds for a player's account.
+        static object Stored(string zenmetorId, string field)
+        {
+            const System.Reflection.BindingFlags all = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+            var accounts = (System.Collections.IEnumerable)typeof(RestServer.Server).GetField("accounts", all).GetValue(Program.Rest);
+            var account = accounts.Cast<object>().Single(a => ((User)a.GetType().GetField("User").GetValue(a)).zenmetorId == zenmetorId);
+            return account.GetType().GetField(field).GetValue(account);
         }
 
         [Fact]
