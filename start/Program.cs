@@ -417,7 +417,7 @@ public static class Program
 
     // The HUD's objects the code finds by name: the FTUE pointer and finger, the song window, the travel screen, the
     // name entry (its dialog hidden), the bottom HUD, the bounds rewards fly from and the marker a store's character
-    // stands on; and the multiplayer chat with its three tabs, closed as the other windows close it.
+    // stands on; the multiplayer chat with its three tabs, closed as the other windows close it; a player's profile page.
     static void HudObjects(GameObject hud)
     {
         foreach (var named in new[] { Tuple.Create("FTUEPointer", typeof(StarFTUEPointer)), Tuple.Create("FTUEFinger", typeof(StarFTUEScrollHand)),
