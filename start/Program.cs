@@ -159,6 +159,13 @@ public static class Program
                 party.transform.SetParent(hud.transform);
                 party.SetActive(true);
             }
+            // A location's HUD canvas script: its event button, which shows the time left of the current sale or event
+            // and, tapped, offers it again; its timer text, speaker and info icon.
+            if (Array.IndexOf(Scenes, scene) < 0)
+            {
+                var hudScript = (StarHudScript)Script(hud, typeof(StarHudScript));
+                hudScript.m_EventButton.AddComponent<Button>().onClick.AddListener(hudScript.OnEventsButtonClick);
+            }
             HudObjects(hud);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
@@ -509,6 +516,13 @@ public static class Program
             {
                 Script(guilds.MainMenu.FirstMemberPanel, typeof(GuildMainMenu_MemberPanel));
                 Script(guilds.MainMenu.FirstMemberPanel_applicants, typeof(GuildMainMenu_ApplicantPanel));
+            }
+            // The event and one-time-sale menus are canvases; their first reward panel holds the reward's script.
+            var sale = c as StarOneTimeSaleMenu;
+            if (sale != null || c is StarEventMenu)
+            {
+                c.gameObject.AddComponent<Canvas>();
+                Script(sale != null ? sale.FirstRewardObject : ((StarEventMenu)c).FirstRewardObject, sale != null ? typeof(StarOneTimeSaleMenuReward) : typeof(StarEventMenuReward));
             }
             if (c is GuildMenuJoinGuild) Script(((GuildMenuJoinGuild)c).FirstSearchResultPanel, typeof(GuildMenuJoinGuild_Panel));
         }

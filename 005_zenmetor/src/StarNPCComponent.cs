@@ -1,7 +1,7 @@
 /*
  * Puts an NPC on its GameObject. The callers fill in who it is (id, name, fame, display prefab)
- * and call Start, which creates the display prefab as the last child and, when an atlas id is
- * set, starts its spine character on that shared atlas. The chat window reads the name and fame.
+ * and call Start, which creates the display prefab as the last child and starts its spine
+ * character, on the shared atlas an atlas id names, else on its own. The chat window reads the name and fame.
  */
 using UnityEngine;
 
@@ -29,7 +29,7 @@ public class StarNPCComponent : MonoBehaviour
         m_Display.transform.SetParent(transform, false);
 
         StarSpineComponent spine = m_Display.GetComponent<StarSpineComponent>();
-        if (spine != null && !string.IsNullOrEmpty(AtlasID))
+        if (spine != null)
         {
             spine.Initialize(AtlasID);
         }

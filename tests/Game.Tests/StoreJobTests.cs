@@ -134,58 +134,67 @@ namespace Game.Tests
             }
         }
 
-        // A weekend event from a server notice (no dates: the game gives it two minutes either side of now): gems spent
-        // count toward it, and the first reward, once reached, is claimed from the event menu's reward panel.
+        // A weekend event from a server notice (no dates: the game gives it two minutes either side of now): in a location,
+        // the HUD pops up its menu; gems spent count toward it, and the first reward, once reached, is claimed from the
+        // menu's first reward panel.
         [Fact]
-        public void WeekendEventFromAServerNoticeCountsGemsSpentAndItsRewardIsClaimed()
+        public void WeekendEventFromAServerNoticePopsUpAndItsRewardIsClaimed()
         {
             var events = StarEventManager.Instance;
             var saves = StarPlayerInfo.Instance.m_WeekendEvents.events;
             var saved = new List<PlayerSave.WeekendEvent>(saves);
             int prem = StarPlayerInfo.Instance.m_Prem, enabled = gtVariableTable.GetValue(gtHelpers.Hash("weekendevents_enabled"));
-            var reward = Program.Window<StarEventMenuReward>(null);
+            string from = Application.loadedLevelName;
             try
             {
                 gtVariableTable.SetValue("weekendevents_enabled", 1);
                 events.HandleServerMessage(new AppProtos.NotificationServerEvent { id = 7, title = "weekend_gems" });
                 Assert.True(game.RunUntil(() => events.GetCurrentEvent() != null, 3f), "no event");
+                EnterLocation("restaurant_starbeans");
+                Assert.True(game.RunUntil(() => StarEventMenu.Instance != null, 5f), "no event menu");
+                Assert.True(StarHudScript.Instance.m_EventButton.activeSelf);
+                // Its avatar, dressed as the player.
+                Assert.NotNull(StarEventMenu.Instance.AvatarMarker.GetComponent<StarCustomizationOverride>());
+                var reward = StarEventMenu.Instance.FirstRewardObject.GetComponent<StarEventMenuReward>();
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 10);
                 StarPlayerInfo.Instance.SpendCost(gtHelpers.Hash("prem"), 6, null);
-                float points, bar;
-                Assert.Equal(1, events.GetNumUnlockedPanelsForCurrentEvent(true, out points, out bar));
-                Assert.True(events.HaveOneOrMoreUnclaimedRewardsForCurrentEvent());
-                reward.WhichReward = 0;
+                Assert.True(game.RunUntil(() => reward.ClaimRewardButton.activeSelf, 2f), "nothing to claim");
                 reward.OnClaimRewardClick();
                 Assert.Equal(4 + 10, StarPlayerInfo.Instance.m_Prem);
                 Assert.False(events.HaveOneOrMoreUnclaimedRewardsForCurrentEvent());
+                StarEventMenu.Instance.OnOkayButton();
             }
             finally
             {
-                UnityEngine.Object.DestroyImmediate(reward.gameObject);
                 saves.Clear();
                 saves.AddRange(saved);
                 events.ClearCachedEvent();
                 events.ResetAutoPopupTimers();
                 gtVariableTable.SetValue("weekendevents_enabled", enabled);
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), prem);
+                EnterLocation(from);
             }
         }
 
-        // The shipped pack for game cash runs from when it is first offered for its run time: too little cash is
-        // refused with the out-of-currency popup, enough buys it once, pays its gems, and it is no longer offered.
+        // In a location, the shipped pack for game cash, restarted on the console, shows on the HUD's event button with
+        // its time left, and a tap on the button pops up its menu: too little cash is refused with the out-of-currency
+        // popup, enough buys it once, pays its gems, and it is no longer offered.
         [Fact]
-        public void OneTimeSalePackIsBoughtWithCashWithinItsRunTime()
+        public void OneTimeSalePackIsOfferedOnTheHudAndBoughtWithCash()
         {
-            var sales = StarOneTimeSaleManager.Instance;
             int cash = StarPlayerInfo.Instance.m_Cash, prem = StarPlayerInfo.Instance.m_Prem;
-            var menu = Program.Window<StarOneTimeSaleMenu>(null);
+            string from = Application.loadedLevelName;
             try
             {
-                Assert.True(game.RunUntil(() => sales.GetEvents() != null && sales.GetEvents().Exists(e => e.key == "starter_pack"), 2f), "no sale");
-                var pack = sales.GetEvents().Find(e => e.key == "starter_pack");
-                var now = gtHelpers.GetCurrentTimeDateTime();
-                Assert.True(pack.startTime <= now && now < pack.endTime && pack.endTime <= now.AddHours(72));
-                typeof(StarOneTimeSaleMenu).GetField("currentEvent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, pack);
+                game.Submit("onetimesale starter_pack");
+                EnterLocation("restaurant_starbeans");
+                var hud = StarHudScript.Instance;
+                Assert.True(game.RunUntil(() => hud.m_EventButton.activeSelf, 15f), "no event button");
+                Assert.Matches(@"^59m \d+s$", hud.m_EventButton_TimerText.text);
+                hud.m_EventButton.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Assert.True(game.RunUntil(() => StarOneTimeSaleMenu.Instance != null, 3f), "no sale menu");
+                var menu = StarOneTimeSaleMenu.Instance;
+                Assert.Equal("20", menu.FirstRewardObject.GetComponent<StarOneTimeSaleMenuReward>().PrimaryCashRewardText.text);
 
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), 60);
                 menu.OnBuyButton();
@@ -199,14 +208,20 @@ namespace Game.Tests
                 menu.OnBuyButton();
                 Assert.Equal(60, StarPlayerInfo.Instance.m_Cash);
                 Assert.Equal(prem + 20, StarPlayerInfo.Instance.m_Prem);
-                Assert.True(game.RunUntil(() => !sales.GetEvents().Exists(e => e.key == "starter_pack"), 2f), "still offered");
+                Assert.True(game.RunUntil(() => menu == null && !hud.m_EventButton.activeSelf, 3f), "still offered");
             }
             finally
             {
-                if (menu != null) UnityEngine.Object.DestroyImmediate(menu.gameObject);
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash);
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), prem);
+                EnterLocation(from);
             }
+        }
+
+        void EnterLocation(string scene)
+        {
+            game.Submit("loadscene " + scene);
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == scene, 30f), "not in " + scene);
         }
 
         // The daily spin scene's wheel, set up from the shipped daily_login list: the free spin pays this week's prize
