@@ -512,12 +512,16 @@ public static class Program
         PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy));
         PathPrefab("Prefabs/Albums/AlbumMenu/EmptyAlbumOption", rect, typeof(NewAlbumOption));
         // The album maker's menu entries, as its menu builders load them.
-        foreach (var option in new[] { Tuple.Create("AlbumOption", typeof(SelectAlbumOption)), Tuple.Create("decorationCategory", typeof(DecorationCategoryOption)),
-            Tuple.Create("TextStyle", typeof(TextStyleOption)), Tuple.Create("horizontalLayerUI", typeof(StarAlbumLayerModifier)),
-            Tuple.Create("colorPickerGrid", typeof(ColorGrid)), Tuple.Create("stickerPackSelector", typeof(AlbumStickerCategoryButton)),
-            Tuple.Create("stickerRow", typeof(StickerSelectRow)), Tuple.Create("flipButton", typeof(DecorationFlipper)),
-            Tuple.Create("backgroundOption", typeof(AlbumSetBackgroundButton)), Tuple.Create("characterGroupOption", typeof(CharacterGroupOption)) })
-            PathPrefab("Prefabs/Albums/AlbumMenu/" + option.Item1, rect, option.Item2);
+        PathPrefab("Prefabs/Albums/AlbumMenu/AlbumOption", rect, typeof(SelectAlbumOption));
+        PathPrefab("Prefabs/Albums/AlbumMenu/decorationCategory", rect, typeof(DecorationCategoryOption));
+        PathPrefab("Prefabs/Albums/AlbumMenu/TextStyle", rect, typeof(TextStyleOption));
+        PathPrefab("Prefabs/Albums/AlbumMenu/horizontalLayerUI", rect, typeof(StarAlbumLayerModifier));
+        PathPrefab("Prefabs/Albums/AlbumMenu/colorPickerGrid", rect, typeof(ColorGrid));
+        PathPrefab("Prefabs/Albums/AlbumMenu/stickerPackSelector", rect, typeof(AlbumStickerCategoryButton));
+        PathPrefab("Prefabs/Albums/AlbumMenu/stickerRow", rect, typeof(StickerSelectRow));
+        PathPrefab("Prefabs/Albums/AlbumMenu/flipButton", rect, typeof(DecorationFlipper));
+        PathPrefab("Prefabs/Albums/AlbumMenu/backgroundOption", rect, typeof(AlbumSetBackgroundButton));
+        PathPrefab("Prefabs/Albums/AlbumMenu/characterGroupOption", rect, typeof(CharacterGroupOption));
         PathPrefab("Prefabs/Buttons/color_option_btn", rect, typeof(StarColorOption));
         PhoneChatBox(PathPrefab("Prefabs/Markers/chat_box", rect, typeof(StarChatUIObject)).GetComponent<StarChatUIObject>());
         PathPrefab("Prefabs/Markers/decoration_btn", rect, typeof(StarDecorationButton));

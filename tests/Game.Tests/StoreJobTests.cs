@@ -52,6 +52,7 @@ namespace Game.Tests
                 StarIAPValidator.Instance.AttemptPurchase(sku);
                 Assert.True(game.RunUntil(() => DialogTitle == gtVariableTable.GetString("iap_receivedtitle"), 5f));
                 Assert.Contains(StarIAPValidator.Instance.PendingReceipts, r => r.ProductID == sku && r.ValidationAttempts == 1);
+                game.RunUntil(() => false, 1f);
                 Assert.Equal(prem, StarPlayerInfo.Instance.m_Prem);
                 Assert.Contains(BillingService.GetOwned(), p => p.Sku == sku);
 
