@@ -86,6 +86,7 @@ namespace Game.Tests
             restart();
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10), "no restart");
             Assert.True(game.RunUntil(() => GameFixture.InLocation, 60), "no location after the restart");
+            game.PastTheDailySpin();
         }
 
         [Fact]

@@ -39,12 +39,14 @@ namespace Game.Tests
                 dialog.OnClickCenter();
                 Assert.False(dialog.isOpened);
                 Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f), "no location after the message");
+                game.PastTheDailySpin();
 
                 bool shown = false;
                 StarGameManager.Instance.Restart();
                 Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
                 Assert.True(game.RunUntil(() => (shown |= StarDialogManager.Exists() && StarDialogManager.Instance.isOpened) || GameFixture.InLocation, 90f));
                 Assert.False(shown);
+                game.PastTheDailySpin();
             }
             finally
             {

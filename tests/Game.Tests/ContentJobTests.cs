@@ -31,7 +31,9 @@ namespace Game.Tests
             if (command != null) game.Submit(command);
             else StarGameManager.Instance.Restart();
             Assert.True(game.RunUntil(() => Application.loadedLevelName == "loadscene", 10f));
-            if (toLocation) Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
+            if (!toLocation) return;
+            Assert.True(game.RunUntil(() => GameFixture.InLocation, 90f));
+            game.PastTheDailySpin();
         }
 
         [Fact]

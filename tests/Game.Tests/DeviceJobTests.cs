@@ -52,6 +52,7 @@ namespace Game.Tests
                 if (!ANotificationManager.IsEnabled()) menu.OnNotificationsClicked();
                 menu.OnExitOptionsMenuClicked();
                 game.RunUntil(() => Application.loadedLevelName != "options_menu" && GameFixture.InLocation, 30f);
+                game.PastTheDailySpin();
             }
         }
 

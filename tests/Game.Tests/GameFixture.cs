@@ -3,7 +3,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using pellaNo;
 using pellaNo.Manager;
+using pellaNo.Objects;
 using UnityEngine;
 using Xunit;
 
@@ -68,6 +70,35 @@ namespace Game.Tests
         public string Submit(string line)
         {
             return Program.Submit(line);
+        }
+
+        // The shipped first quest finished through the game's own path, unless it already is: started, its goal met by
+        // talking to the manager, and collected on the goals HUD. Its success turns on the jobs that wait for the end of
+        // the FTUE (the daily spin, evergreen calls, deleting contacts, ...).
+        public void FinishTheFirstQuest()
+        {
+            if (gtVariableTable.GetValue("ftue3_done") == 1) return;
+            Submit("startquest first_gig");
+            gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
+            UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
+            if (gtVariableTable.GetValue("ftue3_done") != 1)
+                throw new InvalidOperationException("The first quest did not finish.");
+        }
+
+        // The daily spin that a start or a resume shows once the first quest is done and the redress time has passed: as
+        // the player must before the game goes on, the free spin is taken, its prize (cash in the shipped wheel) collected,
+        // and leaving goes home.
+        public void PastTheDailySpin()
+        {
+            if (Application.loadedLevelName != "daily_spin") return;
+            var spin = UnityEngine.Object.FindObjectOfType<DailySpinManager>();
+            spin.OnSpinButtonClicked();
+            if (!RunUntil(() => spin.popupNumberBack.activeSelf, 10f))
+                throw new InvalidOperationException("The daily spin showed no prize.");
+            spin.OnThanksClicked();
+            spin.OnLeaveClicked();
+            if (!RunUntil(() => InLocation && Application.loadedLevelName != "daily_spin", 30f))
+                throw new InvalidOperationException("The daily spin did not go home.");
         }
 
         public void Dispose()

@@ -149,6 +149,51 @@ namespace Game.Tests
             }
         }
 
+        // Once the first quest is done, an evergreen social call comes in when its timer is due (the last call ended a
+        // day ago) from a contact of the kind it calls for (Ann, romantic, for a date); picking a time makes its to-do,
+        // whose title and tasks read the shipped strings.
+        [Fact]
+        public void EvergreenSocialCallComesWhenItsTimerIsDueAndItsTodoHasATitleAndTasks()
+        {
+            game.FinishTheFirstQuest();
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            var evergreen = StarGameManager.Instance.GetComponent<StarEvergreenManager>();
+            if (!StarGameManager.Instance.GetComponent<StarContactManager>().IsContact(1)) game.Submit("addcontact 1 2");
+            ChatTreeData call = null;
+            QuestData todo = null;
+            try
+            {
+                // Each due timer rolls for a call (the first always comes); a call of a kind no contact has waits again.
+                for (int i = 0; i < 20 && call == null; i++)
+                {
+                    gtVariableTable.SetValue("prev_evgsocial_endtime", (int)gtHelpers.GetCurrentTimeSeconds() - 25 * 3600);
+                    game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Social Chat")) != null, 0.2f);
+                }
+                Assert.NotNull(call);
+                var node = call.nodes[0];
+                Assert.DoesNotContain(":NULL<<", node.text[0]);
+                chats.ChatOptionSelected(node.options[0], (ok, next) => { });
+                todo = quests.GetQuests().Last(q => q.fileName == "evergreen_social_todo");
+                Assert.Matches("^(Date with|Hang Out with) [A-Z][a-z]+$", todo.localizedName);
+                Assert.Matches("^Wait until .+$", todo.questGoals[0].localizedName);
+                Assert.Matches("^(Go on the date|Hang out) at Starbeans$", todo.questGoals[1].localizedName);
+            }
+            finally
+            {
+                if (call != null) chats.m_chatTrees.Remove(call);
+                // The to-do taken off the goals, as a missed one is.
+                quests.GetActiveQuests().RemoveAll(q => q.linkedQuest == todo);
+                var goals = gtSingleton<QuestUIManager>.Instance.m_goals;
+                foreach (var goal in goals.FindAll(g => g.goalData.linkedQuest == todo))
+                {
+                    if (goal.goalItem != null) UnityEngine.Object.Destroy(goal.goalItem);
+                    goals.Remove(goal);
+                }
+                evergreen.updateEndTimeToNow();
+            }
+        }
+
         [Fact]
         public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThem()
         {
@@ -164,7 +209,7 @@ namespace Game.Tests
             Player.SetCurrency(gtHelpers.Hash("prem"), 0);
             StarTimeSkip.Instance.SetupDialog(todo.idHash, (int)left);
             Assert.Equal("Skip the Wait?", StarDialogManager.Instance.titleText.text);
-            Assert.Matches("^Finish now for [1-9][0-9]* gems\\?$", StarDialogManager.Instance.mainText.text);
+            Assert.Matches("^Finish \"Date with [^\"]*\" now for [1-9][0-9]* gems\\?$", StarDialogManager.Instance.mainText.text);
             StarTimeSkip.Instance.AcceptDialog(null);
             Assert.Equal(0, Player.m_Prem);
             Assert.True(quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime) > 0);

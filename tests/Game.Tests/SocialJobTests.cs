@@ -505,6 +505,34 @@ namespace Game.Tests
             }
         }
 
+        // Once the first quest is done, the contacts window shows the delete button for a contact that may be deleted
+        // (Ann: no guest of the player's); it deletes her once the player says yes.
+        [Fact]
+        public void ContactsWindowShowsADeleteButtonForADeletableContact()
+        {
+            game.FinishTheFirstQuest();
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            if (!contacts.IsContact(1)) game.Submit("addcontact 1 2");
+            var window = ContactsWindow;
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                window.CreateContactsWindow(StarContactsWindow.Context.None);
+                Assert.True(game.RunUntil(() => window.contactsList.transform.childCount == contacts.contactsListSize + 1, 5), "list not shown");
+                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Assert.True(window.displayWindow.transform.GetChild(4).gameObject.activeSelf, "no delete button");
+                window.OnDeleteContactClicked();
+                Assert.Equal("Delete Contact?", StarDialogManager.Instance.titleText.text);
+                StarDialogManager.Instance.OnClickRight();
+                Assert.False(contacts.IsContact(1));
+            }
+            finally
+            {
+                window.Close();
+                if (!contacts.IsContact(1)) game.Submit("addcontact 1 2");
+            }
+        }
+
         // The location HUD's contacts window.
         static StarContactsWindow ContactsWindow
         {

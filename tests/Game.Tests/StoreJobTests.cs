@@ -302,6 +302,28 @@ namespace Game.Tests
             }
         }
 
+        // Once the first quest is done, coming back to the game shows the daily spin when its redress time has passed,
+        // and not before.
+        [Fact]
+        public void DailySpinShowsOnResumeOnceItsRedressTimeHasPassed()
+        {
+            game.FinishTheFirstQuest();
+            game.PastTheDailySpin();
+            var info = StarPlayerInfo.Instance;
+            DateTime now = gtHelpers.GetCurrentTimeDateTime().ToLocalTime();
+            info.m_LastDressed = now.AddHours(1);
+            EngineLoop.Pause(true);
+            EngineLoop.Pause(false);
+            Assert.False(game.RunUntil(() => Application.loadedLevelName == "daily_spin", 1f), "daily spin before its time");
+
+            info.m_LastDressed = now.AddMinutes(-1);
+            EngineLoop.Pause(true);
+            EngineLoop.Pause(false);
+            Assert.True(game.RunUntil(() => Application.loadedLevelName == "daily_spin" && GameFixture.InLocation, 30f), "no daily spin");
+            game.PastTheDailySpin();
+            Assert.True(info.m_LastDressed > now);
+        }
+
         // The offers window and the free gem buttons ask the ad networks, which have no ad or offer here: no gems.
         [Fact]
         public void FreeGemOffersFindNoAdSoNoGemsCome()
