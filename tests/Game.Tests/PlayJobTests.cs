@@ -149,6 +149,31 @@ namespace Game.Tests
             }
         }
 
+        // Once the first quest is done, the evergreen pro call comes by itself to a player past its level threshold with
+        // few goals (both set by the console's eprolvl and eproquests, as the shipped levels stop at 3); it names the
+        // Starbeans platform it offers.
+        [Fact]
+        public void EvergreenProCallComesByItselfOnceTheFirstQuestIsDone()
+        {
+            game.FinishTheFirstQuest();
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            ChatTreeData call = null;
+            game.Submit("eprolvl 0");
+            game.Submit("eproquests 99");
+            try
+            {
+                Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
+                Assert.Matches("^Hi, this is Blue Records! We'd like you for our (Open Mic|Acoustic Set) at Starbeans\\. Are you in\\?$", call.nodes[0].text[0]);
+            }
+            finally
+            {
+                game.Submit("eprolvl 9");
+                game.Submit("eproquests 2");
+                chats.m_chatTrees.Remove(call);
+                gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+            }
+        }
+
         // Once the first quest is done, an evergreen social call comes in when its timer is due (the last call ended a
         // day ago) from a contact of the kind it calls for (Ann, romantic, for a date); picking a time makes its to-do,
         // whose title and tasks read the shipped strings.
