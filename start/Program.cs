@@ -522,6 +522,8 @@ public static class Program
         PathPrefab("Prefabs/Albums/AlbumMenu/flipButton", rect, typeof(DecorationFlipper));
         PathPrefab("Prefabs/Albums/AlbumMenu/backgroundOption", rect, typeof(AlbumSetBackgroundButton));
         PathPrefab("Prefabs/Albums/AlbumMenu/characterGroupOption", rect, typeof(CharacterGroupOption));
+        PathPrefab("Prefabs/Albums/AlbumMenu/characterOption", rect, typeof(CharacterOption));
+        PathPrefab("Prefabs/Albums/AlbumMenu/poseOption", rect, typeof(AlbumCharacterPoseButton));
         PathPrefab("Prefabs/Buttons/color_option_btn", rect, typeof(StarColorOption));
         PhoneChatBox(PathPrefab("Prefabs/Markers/chat_box", rect, typeof(StarChatUIObject)).GetComponent<StarChatUIObject>());
         PathPrefab("Prefabs/Markers/decoration_btn", rect, typeof(StarDecorationButton));

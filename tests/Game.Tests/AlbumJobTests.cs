@@ -239,6 +239,65 @@ namespace Game.Tests
             return entries;
         }
 
+        // The cover's Characters category, from the sticker's menu: the romantic contact (added by its event) listed and
+        // put on the cover; its pose menu lists the shipped poses: the free one applies, the one for gems at level 2 is
+        // refused below that level, then without the gems (the out-of-currency popup instead), then bought.
+        void CharactersAndPoses(StarAlbumMenuController menu, AlbumNavigationMenu navigation)
+        {
+            var player = StarPlayerInfo.Instance;
+            int level = player.m_CurLevel, gems = player.m_Prem;
+            // The player's level, which only the game sets.
+            Action<int> setLevel = l => typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(player, l);
+            game.Submit("addcontact 1 2");
+            navigation.OnClickPrev();
+            Entries<StickerSelectRow>(menu);
+            navigation.OnClickPrev();
+            Entries<AlbumStickerCategoryButton>(menu);
+            navigation.OnClickPrev();
+            Entries<DecorationCategoryOption>(menu)[1].OnClick();
+            Entries<CharacterGroupOption>(menu)[1].OnClick();
+            Entries<CharacterOption>(menu).Single(o => o.characterName.text == "Ann Lee").OnClick();
+            var character = menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumCharacter>();
+            Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumCharacter>());
+            Entries<StarAlbumLayerModifier>(menu);
+            try
+            {
+                setLevel(1);
+                navigation.OnClickPrev();
+                var poses = Entries<AlbumCharacterPoseButton>(menu);
+                Assert.Equal(new[] { "Wave", "Dance" }, poses.Select(p => p.poseDisplayName.text));
+                poses[0].OnClick();
+                Assert.Equal("Wave", character.ProtoExport().poseName);
+                Assert.False(poses[1].thisButton.interactable);
+                Assert.Equal("LEVEL 2", poses[1].buyBanner.levelLockText.text);
+
+                setLevel(2);
+                player.SetCurrency(gtHelpers.Hash("prem"), 5);
+                character.OnButtonClick();
+                Entries<StarAlbumLayerModifier>(menu);
+                navigation.OnClickPrev();
+                var dance = Entries<AlbumCharacterPoseButton>(menu)[1];
+                Assert.False(dance.thisButton.interactable);
+                dance.buyBanner.buyButton.onClick.Invoke();
+                Assert.True(StarDialogManager.Instance.m_NeedCurrencyPopup.gameObject.activeSelf, "no popup");
+                StarDialogManager.Instance.m_NeedCurrencyPopup.HidePopup();
+                Assert.Equal(5, player.m_Prem);
+                Assert.False(dance.thisButton.interactable);
+
+                player.SetCurrency(gtHelpers.Hash("prem"), 15);
+                dance.buyBanner.buyButton.onClick.Invoke();
+                Assert.True(game.RunUntil(() => dance.thisButton.interactable, 10), "pose not bought");
+                Assert.Equal(5, player.m_Prem);
+                dance.OnClick();
+                Assert.Equal("Dance", character.ProtoExport().poseName);
+            }
+            finally
+            {
+                setLevel(level);
+                player.SetCurrency(gtHelpers.Hash("prem"), gems);
+            }
+        }
+
         [Fact]
         public void CoverEditor()
         {
@@ -259,6 +318,7 @@ namespace Game.Tests
             Entries<StickerSelectRow>(menu).Single().leftImage.OnClick();
             Entries<StarAlbumLayerModifier>(menu);
             Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
+            CharactersAndPoses(menu, navigation);
 
             // Back saves the album and shows the albums; the new one, picked, is drawn to main_album.png.
             File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
