@@ -13,11 +13,13 @@
  * folder that REST_SERVER_FILES names, the address init gives as gamedataURL; a file not there comes from
  * its own files/ folder, which holds the global config bucket's files (config and message of the day) and the
  * plainest data manifests (the app version's client manifest; its data version's manifest, naming only the
- * clothes bundle, an empty one served beside it).
+ * clothes bundle, an empty one served beside it). The weekend events that weekend_events.csv in that folder schedules
+ * (none in its own) are sent to each player at sync until the player acks them.
  */
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -87,6 +89,8 @@ namespace RestServer
 			public int Reports;
 			public User User;
 			public readonly List<object> Notices = new List<object>();
+			// The lines of the weekend event schedule already queued for this player.
+			public readonly HashSet<string> Events = new HashSet<string>();
 		}
 
 		readonly MySerializer serializer = new MySerializer();
@@ -174,13 +178,11 @@ namespace RestServer
 			// The game's data server (CDN): GET /files/<path> answers with the file at <path> in the folder that
 			// REST_SERVER_FILES names, else in the stand-in's own files/ folder (config bucket, plainest manifests); init
 			// hands the game this address as its gamedataURL.
-			string files = System.Environment.GetEnvironmentVariable("REST_SERVER_FILES");
 			if (context.Request.HttpMethod == "GET" && path.StartsWith("/files/", StringComparison.Ordinal))
 			{
-				string file = string.IsNullOrEmpty(files) ? null : Path.Combine(files, Uri.UnescapeDataString(path.Substring(7)));
-				if (file == null || !File.Exists(file)) file = Path.Combine(AppContext.BaseDirectory, "files", Uri.UnescapeDataString(path.Substring(7)));
-				byte[] data = file != null && File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
-				context.Response.StatusCode = file != null && File.Exists(file) ? 200 : 404;
+				string file = FilesPath(Uri.UnescapeDataString(path.Substring(7)));
+				byte[] data = file != null ? File.ReadAllBytes(file) : new byte[0];
+				context.Response.StatusCode = file != null ? 200 : 404;
 				Console.WriteLine("REST stand-in: " + path + " -> " + context.Response.StatusCode);
 				context.Response.OutputStream.Write(data, 0, data.Length);
 				context.Response.Close();
@@ -229,6 +231,16 @@ namespace RestServer
 			context.Response.ContentLength64 = output.Length;
 			context.Response.OutputStream.Write(output.ToArray(), 0, (int)output.Length);
 			context.Response.Close();
+		}
+
+		// The file at a path in the folder that REST_SERVER_FILES names, else in the stand-in's own files/ folder; null
+		// when neither holds it.
+		static string FilesPath(string path)
+		{
+			string files = System.Environment.GetEnvironmentVariable("REST_SERVER_FILES");
+			string file = string.IsNullOrEmpty(files) ? null : Path.Combine(files, path);
+			if (file == null || !File.Exists(file)) file = Path.Combine(AppContext.BaseDirectory, "files", path);
+			return File.Exists(file) ? file : null;
 		}
 
 		// The game hashes with the session key it was last given, or with none before its first login; a later login
@@ -369,8 +381,23 @@ namespace RestServer
 				}
 				account.User.dateLastUpdated = reply.dateLastUpdated = Now;
 				account.SyncSeq++;
+				// The weekend events that the files folder's weekend_events.csv schedules, a line each (title,start,end: the
+				// event's id in the events list, UTC dates or date-times), each queued once for the player, who is then sent
+				// it at each sync until acking it.
+				string schedule = FilesPath("weekend_events.csv");
+				foreach (string line in schedule == null ? new string[0] : File.ReadAllLines(schedule))
+				{
+					string[] cells = line.Split(',');
+					if (cells.Length < 3 || !account.Events.Add(line)) continue;
+					account.Notices.Add(new NotificationServerEvent { id = ++lastId, title = cells[0], startDate = UnixMs(cells[1]), endDate = UnixMs(cells[2]), dateCreated = Now });
+				}
 				foreach (object notice in account.Notices) ListFor(reply, notice).Add(notice);
 			});
+		}
+
+		static long UnixMs(string date)
+		{
+			return DateTimeOffset.Parse(date, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal).ToUnixTimeMilliseconds();
 		}
 
 		ResetPlayerResponse Reset(ResetPlayerRequest q)
@@ -426,7 +453,8 @@ namespace RestServer
 			{
 				foreach (AckEntry entry in q.ackEntries)
 				{
-					a.Notices.RemoveAll(n => (string)n.GetType().GetProperty("id").GetValue(n, null) == entry.notificationId);
+					// A notice's id is a string or, for a server event, an int; the game acks it as text.
+					a.Notices.RemoveAll(n => Convert.ToString(n.GetType().GetProperty("id").GetValue(n, null), CultureInfo.InvariantCulture) == entry.notificationId);
 				}
 			});
 		}

@@ -3,8 +3,8 @@
  * that REST_SERVER_DATA names (default: RestServer beside the game's persistent folder, under UNITY_PERSISTENT_PATH,
  * else <local application data>/UnityStandIn). It is written after every call the stand-in answers and read back
  * when it starts. The file is a BinaryWriter's run of counts, strings and AppProtos messages as MySerializer writes
- * them: the last id, the session keys, the accounts (ids, sync sequence, reports, User, waiting notices), the albums,
- * their voters and the guilds.
+ * them: the last id, the session keys, the accounts (ids, sync sequence, reports, User, waiting notices, the weekend
+ * event lines queued), the albums, their voters and the guilds.
  */
 using System;
 using System.Collections;
@@ -52,6 +52,7 @@ namespace RestServer
 					Account account = new Account { LoginId = ids[0], UnityId = ids[1], FacebookId = ids[2], SessionKey = ids[3], PushToken = ids[4], SyncSeq = r.ReadUInt64(), Reports = r.ReadInt32() };
 					account.User = Messages<User>(r)[0];
 					account.Notices.AddRange(Messages<object>(r));
+					account.Events.UnionWith(Texts(r));
 					accounts.Add(account);
 				}
 				albums.Clear();
@@ -79,6 +80,7 @@ namespace RestServer
 					w.Write(account.Reports);
 					Messages(w, new[] { account.User });
 					Messages(w, account.Notices);
+					Texts(w, account.Events.ToList());
 				}
 				Messages(w, albums);
 				w.Write(voters.Count);

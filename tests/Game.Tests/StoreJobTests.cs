@@ -2,8 +2,10 @@
 // stand-ins: the clothing store, the daily spin, weekend events, one-time sales, in-app purchases, free gems and ads.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using pellaNo;
+using pellaNo.Manager;
 using pellaNo.Objects;
 using StoreBilling;
 using UnityEngine;
@@ -151,21 +153,39 @@ namespace Game.Tests
             }
         }
 
-        // A weekend event from a server notice (no dates: the game gives it two minutes either side of now): in a location,
-        // the HUD pops up its menu; gems spent count toward it, and the first reward, once reached, is claimed from the
-        // menu's first reward panel.
+        // A weekend event that the REST server's files folder schedules (weekend_events.csv, from a day ago to a day on),
+        // once the first quest is done (it opens weekend events): a sync brings it, the game acks it with no failure and
+        // it is current; in a location, the HUD pops up its menu; gems spent count toward it, and the first reward, once
+        // reached, is claimed from the menu's first reward panel.
         [Fact]
-        public void WeekendEventFromAServerNoticePopsUpAndItsRewardIsClaimed()
+        public void WeekendEventThatTheServerSchedulesComesBySyncPopsUpAndItsRewardIsClaimed()
         {
             var events = StarEventManager.Instance;
             var saves = StarPlayerInfo.Instance.m_WeekendEvents.events;
             var saved = new List<PlayerSave.WeekendEvent>(saves);
-            int prem = StarPlayerInfo.Instance.m_Prem, enabled = gtVariableTable.GetValue(gtHelpers.Hash("weekendevents_enabled"));
-            string from = Application.loadedLevelName;
+            int prem = StarPlayerInfo.Instance.m_Prem, cash = StarPlayerInfo.Instance.m_Cash;
+            string from = Application.loadedLevelName, root = Path.Combine(Path.GetTempPath(), "events" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            DateTime now = DateTime.UtcNow;
+            File.WriteAllText(Path.Combine(root, "weekend_events.csv"),
+                "weekend_gems," + now.AddDays(-1).ToString("yyyy-MM-dd HH:mm") + "," + now.AddDays(1).ToString("yyyy-MM-dd HH:mm") + "\n");
+            Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
-                gtVariableTable.SetValue("weekendevents_enabled", 1);
-                events.HandleServerMessage(new AppProtos.NotificationServerEvent { id = 7, title = "weekend_gems" });
+                // The first quest, unless done: started on the console, its goal met and collected on the goals HUD.
+                if (gtVariableTable.GetValue("first_gig_done") != 1)
+                {
+                    Assert.Equal(">> Started quest first_gig", game.Submit("startquest first_gig"));
+                    gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
+                    UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
+                    gtRewardManager.Instance.TriggerAllRewards();
+                    Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + 100, 10f), "first quest not paid");
+                }
+                saves.Clear();
+                StarGameManager.Instance.DemandSave(true);
+                Assert.True(game.RunUntil(() => saves.Count == 1 && saves[0].name == "weekend_gems", 20f), "no event from the sync");
+                game.RunUntil(() => false, 1f);
+                Assert.False(StarDialogManager.Instance.isOpened && StarDialogManager.Instance.mainText.text.StartsWith("Ack Fail"), "ack failed");
                 Assert.True(game.RunUntil(() => events.GetCurrentEvent() != null, 3f), "no event");
                 EnterLocation("restaurant_starbeans");
                 Assert.True(game.RunUntil(() => StarEventMenu.Instance != null, 5f), "no event menu");
@@ -183,12 +203,14 @@ namespace Game.Tests
             }
             finally
             {
+                Environment.SetEnvironmentVariable("REST_SERVER_FILES", null);
+                Directory.Delete(root, true);
                 saves.Clear();
                 saves.AddRange(saved);
                 events.ClearCachedEvent();
                 events.ResetAutoPopupTimers();
-                gtVariableTable.SetValue("weekendevents_enabled", enabled);
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), prem);
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash);
                 EnterLocation(from);
             }
         }
