@@ -172,15 +172,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
-                // The first quest, unless done: started on the console, its goal met and collected on the goals HUD.
-                if (gtVariableTable.GetValue("first_gig_done") != 1)
-                {
-                    Assert.Equal(">> Started quest first_gig", game.Submit("startquest first_gig"));
-                    gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
-                    UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
-                    gtRewardManager.Instance.TriggerAllRewards();
-                    Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + 100, 10f), "first quest not paid");
-                }
+                game.FinishTheFirstQuest();
                 saves.Clear();
                 StarGameManager.Instance.DemandSave(true);
                 Assert.True(game.RunUntil(() => saves.Count == 1 && saves[0].name == "weekend_gems", 20f), "no event from the sync");
