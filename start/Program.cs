@@ -562,7 +562,13 @@ public static class Program
     {
         var go = Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
         go.GetComponent<TextureRenderer>().resolutionGroups = new ResolutionGroup[3];
-        for (int i = 0; i < 3; i++) go.GetComponent<TextureRenderer>().resolutionGroups[i] = new ResolutionGroup { textures = new[] { new RenderTexture { width = 256, height = 256 } } };
+        // Each quality's render textures: as many as the album list draws at once.
+        for (int i = 0; i < 3; i++)
+        {
+            var textures = new RenderTexture[AlbumSelectMenuBuilder.maxNumItems];
+            for (int t = 0; t < textures.Length; t++) textures[t] = new RenderTexture { width = 256, height = 256 };
+            go.GetComponent<TextureRenderer>().resolutionGroups[i] = new ResolutionGroup { textures = textures };
+        }
         var spine = Child<StarSpineRenderer>(go, "Spine");
         spine.spineCamera = spine.gameObject.AddComponent<Camera>();
         spine.spineAnchor = spine.offscreenAnchor = spine.transform;
@@ -664,6 +670,16 @@ public static class Program
                 albumMenu.confirmButton = Child<Button>(navigation.gameObject, "ConfirmButton").gameObject;
                 albumMenu.doneButton = Child<Button>(navigation.gameObject, "DoneButton").gameObject;
                 albumMenu.transform.SetParent(hud.transform);
+                // The overlay a picked cover shows: its buttons edit the cover and use it (Use only when the song
+                // window opened the album maker).
+                var overlay = Make("ChooseAlbumOverlay", typeof(RectTransform), typeof(ChooseAlbumOverlay)).GetComponent<ChooseAlbumOverlay>();
+                overlay.albumMenu = albumMenu;
+                Child<Button>(overlay.gameObject, "EditButton").onClick.AddListener(overlay.EditCover);
+                var use = Child<Button>(overlay.gameObject, "UseButton");
+                use.onClick.AddListener(overlay.UseCover);
+                overlay.useCoverButton = use.gameObject;
+                overlay.transform.SetParent(hud.transform);
+                overlay.gameObject.SetActive(true);
                 screen = albumMenu;
                 break;
             case "leaderboard":

@@ -1,7 +1,8 @@
 /*
  * Loads a sprite from an asset bundle into the Image on its GameObject. SetImage loads the bundle
  * through StarAssetBundleManager, falls back to a copy under Resources when the asset path names
- * one, then calls the callback. isDoneLoading is false while a load runs.
+ * one, then calls the callback. isDoneLoading is false while a load runs, which ends in a later frame (its
+ * callers wait for it frame by frame).
  */
 using System;
 using System.Collections;
@@ -21,6 +22,7 @@ public class StarSpriteBundleLoader : MonoBehaviour
 
     private IEnumerator LoadImage(string bundleName, string spriteName, string assetPath, Action callback)
     {
+        yield return null;
         yield return StarGameManager.Instance.StartCoroutine(StarAssetBundleManager.Instance.LoadAssetBundle(bundleName, false));
 
         Sprite sprite = StarAssetBundleManager.Instance.LoadAssetFile<Sprite>(bundleName, spriteName);

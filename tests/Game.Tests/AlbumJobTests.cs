@@ -242,8 +242,13 @@ namespace Game.Tests
         [Fact]
         public void CoverEditor()
         {
-            // The album maker scene's menus: a new album, a text typed in its style and coloured, a sticker of the pack.
-            var menu = OpenScene<StarAlbumMenuController>("album_maker");
+            // The song window's cover button opens the album maker scene; its menus: a new album, a text typed in its
+            // style and coloured, a sticker of the pack.
+            StarPlayerInfo.Instance.AddNewSong();
+            var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+            popup.m_SongNameField.GetComponent<Text>().text = "Cover Story";
+            popup.NextButton();
+            var menu = OpenScene<StarAlbumMenuController>("album_maker", popup.ChooseCoverButton);
             var navigation = UnityEngine.Object.FindObjectOfType<AlbumNavigationMenu>();
             int albums = StarPlayerInfo.Instance.m_Albums.Count;
             Entries<NewAlbumOption>(menu)[0].OnClick();
@@ -260,25 +265,52 @@ namespace Game.Tests
             Entries<StarAlbumLayerModifier>(menu);
             Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
 
-            // Back saves the album and shows the albums; the new one, picked, is drawn to main_album.png.
-            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
+            // Back saves the album and shows the albums; a second new one saved too, both get their picture.
             navigation.OnClickBack();
             var saved = StarPlayerInfo.Instance.m_Albums.Last();
-            Assert.Equal(albums + 1, StarPlayerInfo.Instance.m_Albums.Count);
             Assert.Equal("album_default", saved.backgroundData.backgroundName);
-            Assert.Equal(1f, saved.textDataList.Single(t => t.textString == "Live!").fontColorR);
+            var text = saved.textDataList.Single(t => t.textString == "Live!");
+            Assert.Equal(1f, text.fontColorR);
+            Assert.Equal("Arial", text.fontName);
             Assert.Equal("star", saved.stickerDataList.Single().stickerName);
-            var option = Entries<SelectAlbumOption>(menu).Single(o => o.albumIndex == albums);
-            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && !StarAlbumRenderer.Instance.isRendering, 20), "albums not drawn");
-            option.OnButtonClick();
-            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
-            var loaded = StarAlbumEditor.ConvertByteArrayToAlbumCover(StarAlbumEditor.ConvertAlbumCoverToByteArray(saved));
-            Assert.Equal("star", loaded.stickerDataList.Single().stickerName);
+            Entries<NewAlbumOption>(menu)[0].OnClick();
+            Entries<DecorationCategoryOption>(menu);
+            navigation.OnClickBack();
+            Assert.Equal(albums + 2, StarPlayerInfo.Instance.m_Albums.Count);
+            var options = Entries<SelectAlbumOption>(menu);
+            Assert.True(game.RunUntil(() => options.All(o => o.previewImage.texture != null) && File.Exists(StarAlbumRenderer.GetIndexedTextureFilePath(albums + 1)), 20), "albums not drawn");
 
-            // Exit goes back to the location.
-            navigation.OnClickExit();
+            // The first, picked, is drawn to main_album.png and offers Edit and Use.
+            var overlay = UnityEngine.Object.FindObjectOfType<ChooseAlbumOverlay>();
+            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
+            options.Single(o => o.albumIndex == albums).OnButtonClick();
+            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
+            Assert.True(overlay.useCoverButton.activeSelf && overlay.transform.Find("EditButton").gameObject.activeSelf);
+
+            // Edit opens it in the editor with its text, font and sticker; Back saves the change.
+            overlay.transform.Find("EditButton").GetComponent<Button>().onClick.Invoke();
+            StarAlbumText edited = null;
+            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && (edited = menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>()) != null, 20), "cover not opened");
+            var editedText = edited.GetComponentInChildren<Text>();
+            Assert.Equal("Live!", editedText.text);
+            Assert.Equal("Arial", editedText.font.name);
+            Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
+            editedText.text = "Encore!";
+            navigation.OnClickBack();
+            Assert.Equal("Encore!", saved.textDataList.Single().textString);
+
+            // Use goes back to the song window with that cover, which publishing the song sends.
+            Entries<SelectAlbumOption>(menu).Single(o => o.albumIndex == albums).OnButtonClick();
+            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && !StarAlbumRenderer.Instance.isRendering, 20), "cover not drawn");
+            overlay.useCoverButton.GetComponent<Button>().onClick.Invoke();
             Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_maker" && Faded(), 20), "album maker not left");
-            StarPlayerInfo.Instance.m_Albums.Remove(saved);
+            popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+            Assert.True(popup.m_CoverSelectionWindow.activeSelf && popup.m_AlbumImage.texture != null);
+            popup.DoneButton();
+            var song = StarPlayerInfo.Instance.GetCurrentSong();
+            Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
+            Assert.Equal("Encore!", StarAlbumEditor.ConvertByteArrayToAlbumCover(FindAlbum(song.m_AlbumID).content[0]).textDataList.Single().textString);
+            StarPlayerInfo.Instance.m_Albums.RemoveRange(albums, 2);
         }
 
         [Fact]
