@@ -563,12 +563,8 @@ public static class Program
         var go = Make("AlbumRenderer", typeof(RectTransform), typeof(TextureRenderer), typeof(StarAlbumEditor), typeof(StarAlbumRenderer));
         go.GetComponent<TextureRenderer>().resolutionGroups = new ResolutionGroup[3];
         // Each quality's render textures: as many as the album list draws at once.
-        for (int i = 0; i < 3; i++)
-        {
-            var textures = new RenderTexture[AlbumSelectMenuBuilder.maxNumItems];
-            for (int t = 0; t < textures.Length; t++) textures[t] = new RenderTexture { width = 256, height = 256 };
-            go.GetComponent<TextureRenderer>().resolutionGroups[i] = new ResolutionGroup { textures = textures };
-        }
+        for (int i = 0; i < 3; i++) go.GetComponent<TextureRenderer>().resolutionGroups[i] = new ResolutionGroup
+            { textures = Array.ConvertAll(new RenderTexture[AlbumSelectMenuBuilder.maxNumItems], t => new RenderTexture { width = 256, height = 256 }) };
         var spine = Child<StarSpineRenderer>(go, "Spine");
         spine.spineCamera = spine.gameObject.AddComponent<Camera>();
         spine.spineAnchor = spine.offscreenAnchor = spine.transform;
