@@ -151,19 +151,30 @@ namespace Game.Tests
 
         // Once the first quest is done, the evergreen pro call comes by itself to a player past its level threshold with
         // few goals (both set by the console's eprolvl and eproquests, as the shipped levels stop at 3); it names the
-        // Starbeans platform it offers.
+        // Starbeans platform it offers. Each offer, the first at once and the other after "What else do you have?", runs
+        // its gig at Starbeans from the audition to the result dialog and its rewards, and its to-do with it.
         [Fact]
-        public void EvergreenProCallComesByItselfOnceTheFirstQuestIsDone()
+        public void EvergreenProCallComesByItselfOnceTheFirstQuestIsDoneAndEachOfferRunsItsGig()
         {
             game.FinishTheFirstQuest();
             var chats = gtSingleton<ChatDataManager>.Instance;
             ChatTreeData call = null;
             game.Submit("eprolvl 0");
             game.Submit("eproquests 99");
+            string from = Application.loadedLevelName;
+            // The manager's call, which the first quest leaves waiting, would ring first.
+            int managerCall = gtVariableTable.GetValue("manager_call");
+            gtVariableTable.SetValue("manager_call", 0);
             try
             {
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
                 Assert.Matches("^Hi, this is Blue Records! We'd like you for our (Open Mic|Acoustic Set) at Starbeans\\. Are you in\\?$", call.nodes[0].text[0]);
+                RunProOffer(call, false);
+                // The gig done, the next call comes; its other offer is taken.
+                chats.m_chatTrees.Remove(call);
+                Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no next call");
+                game.Submit("eprolvl 9");
+                RunProOffer(call, true);
             }
             finally
             {
@@ -171,7 +182,60 @@ namespace Game.Tests
                 game.Submit("eproquests 2");
                 chats.m_chatTrees.Remove(call);
                 gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+                gtVariableTable.SetValue("manager_call", managerCall);
+                if (Application.loadedLevelName != from) game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
+        }
+
+        // The call answered as the phone does (its first offer, or the next after "What else do you have?"), "I'm in!" makes
+        // the gig and its to-do; the audition at Starbeans passed, the gig is played there, and the result dialog closed
+        // pays its rewards and completes the to-do's task.
+        void RunProOffer(ChatTreeData call, bool next)
+        {
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            // The call rings outside, as at Starbeans.
+            game.Submit("loadscene restaurant_starbeans");
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            var offer = chats.GetChatNodeForCall(gtHelpers.Hash(Application.loadedLevelName));
+            Assert.Same(call.nodes[0], offer);
+            if (next)
+            {
+                Assert.Equal("What else do you have?", offer.options[1].text);
+                chats.ChatOptionSelected(offer.options[1], (ok, node) => offer = (ChatNodeData)node);
+                Assert.Same(call.nodes[1], offer);
+            }
+            string type = System.Text.RegularExpressions.Regex.Match(offer.text[0], "our (.+) at Starbeans").Groups[1].Value;
+            Assert.Equal("I'm in!", offer.options[0].text);
+            chats.ChatOptionSelected(offer.options[0], (ok, node) => { });
+            var gig = Projects.ProjectInstanceList.Last();
+            Assert.Equal("evgn_pro_restaurant_starbeans", gig.projectDef.name);
+            Assert.Equal((int)EProjectStage.Audition, gig.basicData.stage);
+            var todo = quests.GetActiveQuests().Last(q => q.linkedQuest.fileName == "evergreen_pro_todo");
+            Assert.Equal(type + " at Starbeans", todo.linkedQuest.localizedName);
+            Assert.Equal("Play the " + type + " at Starbeans", todo.linkedQuest.questGoals[0].localizedName);
+
+            // Entered again, Starbeans holds the audition.
+            game.Submit("reloadscene");
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Projects.CurrActiveProject == gig, 30f));
+            Assert.Equal(1, gtVariableTable.GetValue("is_audition"));
+            Assert.Equal(">> run event finish_audition", game.Submit("runevent finish_audition ;"));
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
+            Assert.Same(gig, Projects.CurrActiveProject);
+
+            Projects.RewardCollected(gig, 10);
+            Assert.DoesNotContain(gig, Projects.ProjectInstanceList);
+            var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            Assert.True(game.RunUntil(() => dialog.projectCompletePopup.activeSelf, 5f));
+            game.RunUntil(() => false, 1.5f);
+            int cash = Player.m_Cash;
+            dialog.CloseDialog();
+            Assert.True(game.RunUntil(() => todo.activeGoals[0].currentStatus == GoalStatus.Complete, 5f));
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
+            Assert.Equal(0, gtVariableTable.GetValue("evergreen_pro_active"));
+            UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
         }
 
         // Once the first quest is done, an evergreen social call comes in when its timer is due (the last call ended a
