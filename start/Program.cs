@@ -509,7 +509,9 @@ public static class Program
         AlbumRendererPrefab();
         PathPrefab("Prefabs/Albums/GenericButton", rect, typeof(Image), typeof(Button));
         PathPrefab("Prefabs/Albums/RectTransformSelector", rect, typeof(StarRectTransformProxySelector));
-        PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy));
+        // The widget over a tapped decoration: its delete button deletes it.
+        var widget = PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy)).GetComponent<StarRectTransformProxy>();
+        Child<Button>(widget.gameObject, "DeleteButton").onClick.AddPersistentListener(widget.OnClickDelete);
         PathPrefab("Prefabs/Albums/AlbumMenu/EmptyAlbumOption", rect, typeof(NewAlbumOption));
         // The album maker's menu entries, as its menu builders load them.
         PathPrefab("Prefabs/Albums/AlbumMenu/AlbumOption", rect, typeof(SelectAlbumOption));
@@ -657,6 +659,8 @@ public static class Program
                 // whose menus are its children, beside its title and its navigation buttons.
                 var editor = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load<GameObject>("RenderTextures/AlbumRenderer"))).GetComponent<StarAlbumEditor>();
                 Child<StarSelectionHandler>(hud, "SelectionHandler");
+                // The decorations' outlines, and the widget over the tapped one.
+                Child<StarRectTransformProxyController>(hud, "RectTransformProxyController").gameObject.AddComponent<StarWidgetController>();
                 var navigation = Window<AlbumNavigationMenu>(hud.transform);
                 navigation.gameObject.SetActive(true);
                 var albumMenu = Make("AlbumMenu", typeof(RectTransform), typeof(StarAlbumMenuController)).GetComponent<StarAlbumMenuController>();

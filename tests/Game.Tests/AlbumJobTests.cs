@@ -298,6 +298,18 @@ namespace Game.Tests
             }
         }
 
+        // A text put on the cover from its design menu, in the shipped style, coloured and typed.
+        void AddText(StarAlbumMenuController menu, string typed, Color colour)
+        {
+            // The category opens once it shows unlocked (it counts the cover's texts five times a second).
+            var category = Entries<DecorationCategoryOption>(menu)[2];
+            Assert.True(game.RunUntil(() => !category.locked, 5), "text style locked");
+            category.OnClick();
+            Entries<TextStyleOption>(menu).Single(o => o.previewText.text == "Classic").OnClick();
+            Entries<ColorGrid>(menu).Single().SetSelectionColor(colour);
+            menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>().GetComponentInChildren<Text>().text = typed;
+        }
+
         [Fact]
         public void CoverEditor()
         {
@@ -311,10 +323,7 @@ namespace Game.Tests
             var navigation = UnityEngine.Object.FindObjectOfType<AlbumNavigationMenu>();
             int albums = StarPlayerInfo.Instance.m_Albums.Count;
             Entries<NewAlbumOption>(menu)[0].OnClick();
-            Entries<DecorationCategoryOption>(menu)[2].OnClick();
-            Entries<TextStyleOption>(menu).Single(o => o.previewText.text == "Classic").OnClick();
-            Entries<ColorGrid>(menu).Single().SetSelectionColor(Color.red);
-            menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>().GetComponentInChildren<Text>().text = "Live!";
+            AddText(menu, "Live!", Color.red);
             navigation.OnClickPrev();
             Entries<TextStyleOption>(menu);
             navigation.OnClickPrev();
@@ -347,7 +356,9 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
             Assert.True(overlay.useCoverButton.activeSelf && overlay.transform.Find("EditButton").gameObject.activeSelf);
 
-            // Edit opens it in the editor with its text, font and sticker; Back saves the change.
+            // Edit opens it in the editor with its text, font and sticker, each of its parts outlined. Its text is retyped
+            // as the editor allows: the text's outline tapped shows the widget, whose delete button deletes it, and a new
+            // one is typed; Back saves the change.
             overlay.transform.Find("EditButton").GetComponent<Button>().onClick.Invoke();
             StarAlbumText edited = null;
             Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && (edited = menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>()) != null, 20), "cover not opened");
@@ -355,7 +366,17 @@ namespace Game.Tests
             Assert.Equal("Live!", editedText.text);
             Assert.Equal("Arial", editedText.font.name);
             Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
-            editedText.text = "Encore!";
+            var outlines = StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>();
+            Assert.Equal(3, outlines.Length);
+            var widget = StarWidgetController.Instance.gameObject.GetComponentInChildren<StarRectTransformProxy>(true);
+            Assert.False(widget.gameObject.activeSelf);
+            outlines.First(o => { o.OnClick(); return StarSelectionHandler.Instance.selectedObj == edited; });
+            Assert.True(widget.gameObject.activeSelf);
+            widget.transform.Find("DeleteButton").GetComponent<Button>().onClick.Invoke();
+            Assert.False(widget.gameObject.activeSelf);
+            Assert.True(game.RunUntil(() => edited == null, 5), "text not deleted");
+            Assert.Equal(2, StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>().Length);
+            AddText(menu, "Encore!", Color.white);
             navigation.OnClickBack();
             Assert.Equal("Encore!", saved.textDataList.Single().textString);
 

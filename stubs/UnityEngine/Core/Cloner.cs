@@ -126,6 +126,8 @@ namespace UnityEngine
             else if (t.GetConstructor(Flags, null, Type.EmptyTypes, null) != null) copy = Activator.CreateInstance(t, true);
             else copy = RuntimeHelpers.GetUninitializedObject(t);
             CopyFields(v, copy, t, map, depth);
+            if (copy is Events.UnityEventBase)
+                ((Events.UnityEventBase)copy).CopyPersistent((Events.UnityEventBase)v, target => { object mapped; return target != null && map.TryGetValue(target, out mapped) ? mapped : target; });
             if (copy is ScriptableObject) ScriptableObject.OnCreated((ScriptableObject)copy);
             return copy;
         }
