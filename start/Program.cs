@@ -508,7 +508,9 @@ public static class Program
         Child<Text>(PathPrefab("Prefabs/Albums/AlbumText", rect, typeof(StarAlbumText)), "Text");
         AlbumRendererPrefab();
         PathPrefab("Prefabs/Albums/GenericButton", rect, typeof(Image), typeof(Button));
-        PathPrefab("Prefabs/Albums/RectTransformSelector", rect, typeof(StarRectTransformProxySelector));
+        // A decoration's outline: a tap on it selects the decoration.
+        var outline = PathPrefab("Prefabs/Albums/RectTransformSelector", rect, typeof(StarRectTransformProxySelector), typeof(Button));
+        outline.GetComponent<Button>().onClick.AddPersistentListener(outline.GetComponent<StarRectTransformProxySelector>().OnClick);
         // The widget over a tapped decoration: its delete button deletes it.
         var widget = PathPrefab("Prefabs/Albums/RectTransformWidget", rect, typeof(StarRectTransformProxy)).GetComponent<StarRectTransformProxy>();
         Child<Button>(widget.gameObject, "DeleteButton").onClick.AddPersistentListener(widget.OnClickDelete);

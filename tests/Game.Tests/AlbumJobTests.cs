@@ -370,7 +370,7 @@ namespace Game.Tests
             Assert.Equal(3, outlines.Length);
             var widget = StarWidgetController.Instance.gameObject.GetComponentInChildren<StarRectTransformProxy>(true);
             Assert.False(widget.gameObject.activeSelf);
-            outlines.First(o => { o.OnClick(); return StarSelectionHandler.Instance.selectedObj == edited; });
+            outlines.First(o => { o.GetComponent<Button>().onClick.Invoke(); return StarSelectionHandler.Instance.selectedObj == edited; });
             Assert.True(widget.gameObject.activeSelf);
             widget.transform.Find("DeleteButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(widget.gameObject.activeSelf);
