@@ -171,6 +171,7 @@ public static class Program
                 hudScript.m_EventButton.AddComponent<Button>().onClick.AddListener(hudScript.OnEventsButtonClick);
             }
             HudObjects(hud);
+            LocationObjects(scene);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -401,10 +402,50 @@ public static class Program
             m.iconContainer.transform.SetParent(m.transform);
             for (int i = 0; i < 4; i++) Child<Image>(m.iconContainer, "Icon" + i).gameObject.AddComponent<gtImage>();
             m.button = Child<Button>(m.gameObject, "Button");
+            UnityEditor.Events.UnityEventTools.AddPersistentListener(m.button.onClick, m.OnClick);
             m.button.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
             Blank(m, 0);
         }, typeof(RectTransform), typeof(Animator), typeof(Selectable));
         EngineLoop.AddAsset("Prefabs/Markers/task_object", marker.gameObject);
+    }
+
+    static gtButton s_DoorButton;
+
+    // A location's objects of play: a door (a nav button with its options, one target each) to each other place of the
+    // lists (location_info), its button a prefab; at Starbeans the tip jar's task object, with the canvas its marker
+    // shows on, and the tip mug, a hunt-and-peck spot (a skeleton with its idle and tap animations) whose button taps it.
+    static void LocationObjects(string scene)
+    {
+        if (Array.IndexOf(Scenes, scene) >= 0) return;
+        if (s_DoorButton == null)
+        {
+            s_DoorButton = Make("door_button", typeof(RectTransform), typeof(CanvasRenderer), typeof(Image), typeof(Button), typeof(gtButton)).GetComponent<gtButton>();
+            EngineLoop.AddAsset("Prefabs/Buttons/door_button", s_DoorButton.gameObject);
+            s_DoorButton.gameObject.SetActive(true);
+        }
+        int places = pellaNo.gtVariableTable.ListManager.GetListSize(gtHelpers.Hash("location_info:scene"));
+        for (int i = 0; i < places; i++)
+        {
+            string target = pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("location_info:scene"), i);
+            if (target == scene) continue;
+            var door = Make("door_" + target, typeof(RectTransform), typeof(NavigationButton), typeof(StarNavBtnOptions));
+            var nav = door.GetComponent<NavigationButton>();
+            nav.targetLocationNames = new[] { target };
+            nav.allowNonProjectEntry = new[] { true };
+            nav.normalButton = s_DoorButton;
+            door.SetActive(true);
+        }
+        if (scene != "restaurant_starbeans") return;
+        var jar = Make("tip_jar", typeof(RectTransform), typeof(StarTaskObject)).GetComponent<StarTaskObject>();
+        jar.TaskDefinitionId = "tip_jar";
+        jar.taskCanvas = Child<Canvas>(jar.gameObject, "TaskCanvas").gameObject.AddComponent<gtCanvas>();
+        jar.gameObject.SetActive(true);
+        var mug = Make("tip_mug", typeof(RectTransform), typeof(SkeletonAnimation), typeof(StarHuntAndPeck), typeof(Image), typeof(Button));
+        mug.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
+        var hunt = mug.GetComponent<StarHuntAndPeck>();
+        hunt.animations = new[] { "idle", "tap" };
+        mug.GetComponent<Button>().onClick.AddListener(() => hunt.OnClick(1));
+        mug.SetActive(true);
     }
 
     // The fade: a canvas with a full-screen image and a loading marker.
