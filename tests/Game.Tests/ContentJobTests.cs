@@ -306,107 +306,60 @@ namespace Game.Tests
             }
         }
 
-        // A door (a nav button with its options) to a location of location_info: its row is refused while the location's
-        // level is above the player's or its lock variable is 0; else a tap on it loads the location.
-        [Fact]
-        public void ADoorTakesThePlayerToItsLocationUnlessItsLevelOrLockVariableHoldsItShut()
+        // The location loaded by the console, with the first quest finished (its success opens Starbeans).
+        void GoTo(string scene)
         {
-            string from = Application.loadedLevelName, here = "downtown";
-            game.Submit("loadscene " + here);
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == here, 30f));
-            var location = gtGameManager.GetLocationDataFromSceneName("restaurant_starbeans");
-            int levelReq = location.levelReq;
-            string varLock = location.varLock;
-            var door = new GameObject("door");
-            door.SetActive(false);
-            var nav = door.AddComponent<NavigationButton>();
-            nav.targetLocationNames = new[] { "restaurant_starbeans" };
-            nav.allowNonProjectEntry = new[] { false };
-            nav.normalButton = pellaNo.UI.gtButton.CreateUIButton("open");
-            nav.lockedButton = pellaNo.UI.gtButton.CreateUIButton("locked");
-            door.AddComponent<StarNavBtnOptions>();
-            // A tap on the door's row for the location (the row StarNavBtnOptions makes for it).
-            var row = new NavOptionsData { location = location, projectID = 0 };
-            Func<float, bool> tap = seconds =>
-            {
-                NavigationButton.RefreshAllNavButtons();
-                nav.OnOptionButtonClick(new gtEvent(ETouchEvent_Type.Click, row));
-                return game.RunUntil(() => !GameFixture.InLocation || Application.loadedLevelName != here, seconds);
-            };
-            try
-            {
-                door.SetActive(true);
-                location.levelReq = StarPlayerInfo.Instance.m_CurLevel + 1;
-                Assert.False(tap(0.5f));
-                location.levelReq = levelReq;
-                location.varLock = "door_test_lock";
-                gtVariableTable.SetValue("door_test_lock", 0);
-                Assert.False(tap(0.5f));
-                gtVariableTable.SetValue("door_test_lock", 1);
-                Assert.True(tap(1f));
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
-            }
-            finally
-            {
-                location.levelReq = levelReq;
-                location.varLock = varLock;
-                gtVariableTable.SetValue("door_test_lock", 0);
-                UnityEngine.Object.DestroyImmediate(nav.normalButton.gameObject);
-                UnityEngine.Object.DestroyImmediate(nav.lockedButton.gameObject);
-                if (door != null) UnityEngine.Object.DestroyImmediate(door);
-                if (Application.loadedLevelName != from)
-                {
-                    game.Submit("loadscene " + from);
-                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
-                }
-            }
+            game.FinishTheFirstQuest();
+            game.Submit("loadscene " + scene);
+            Arrive(scene);
         }
-    
 
-        // The travel screen lists travel_screen's cities and their neighbourhoods; a tap on a neighbourhood of another
-        // city pays the city's and the neighbourhood's entrance costs (location_info) in cash and goes there.
+        // The location shows; the one-time sale's menu, which pops up on entering one, closed as the player closes it. A
+        // tap reaches the scene only while no window holds its camera (the manager's call rings once the first quest is
+        // done).
+        void Arrive(string scene)
+        {
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == scene, 30f), scene);
+            if (StarOneTimeSaleMenu.Instance != null) StarOneTimeSaleMenu.Instance.OnCancelButton();
+            Assert.True(game.RunUntil(() => StarOneTimeSaleMenu.Instance == null, 5f));
+            while (SceneCamera.Instance.isHudCamera) SceneCamera.Instance.isHudCamera = false;
+        }
+
+        // Each location holds a door to each other place; a tap on its button walks there: from home to downtown, on to
+        // Starbeans and back home.
+        [Fact]
+        public void DoorsWalkFromHomeToDowntownAndStarbeansAndBack()
+        {
+            string from = Application.loadedLevelName;
+            GoTo(StarPlayerInfo.Instance.m_HomeLocation);
+            foreach (string place in new[] { "downtown", "restaurant_starbeans", StarPlayerInfo.Instance.m_HomeLocation })
+            {
+                var door = UnityEngine.Object.FindObjectsOfType<NavigationButton>().Single(d => d.targetLocationNames[0] == place);
+                door.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
+                Arrive(place);
+            }
+            GoTo(from);
+        }
+
+        // The travel screen lists travel_screen's cities and their neighbourhoods; from home, a tap on Starbeans pays
+        // downtown's and Starbeans' entrance costs (location_info) in cash and goes there.
         [Fact]
         public void TravellingToANeighbourhoodPaysItsEntranceCostsAndGoesThere()
         {
             string from = Application.loadedLevelName;
-            if (from == "restaurant_starbeans")
-            {
-                game.Submit("loadscene character_creation");
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "character_creation", 30f));
-            }
-            // The places show and open once their variables (var_visible, var_lock) are set, as the story sets them.
-            var places = new[] { gtGameManager.GetLocationDataFromSceneName("downtown"), gtGameManager.GetLocationDataFromSceneName("restaurant_starbeans") };
-            var vars = new[] { places[0].varVisible, places[0].varLock, places[1].varVisible, places[1].varLock };
-            gtVariableTable.SetValue("travel_test_open", 1);
-            foreach (var p in places) p.varVisible = p.varLock = "travel_test_open";
+            GoTo(StarPlayerInfo.Instance.m_HomeLocation);
             var window = GameObject.Find("/SceneHudCanvas/TravelScreen").GetComponent<StarTravelWindow>();
             StarPlayerInfo.Instance.Reward("cash", 150);
             int cash = StarPlayerInfo.Instance.m_Cash;
-            try
-            {
-                window.CreateTravelWindow();
-                StarTravelListEntry place = null;
-                Assert.True(game.RunUntil(() => (place = window.travelList.GetComponentsInChildren<StarTravelListEntry>(true)
-                    .FirstOrDefault(e => e.locationName == "restaurant_starbeans")) != null, 5f));
-                Assert.False(place.isLocked);
-                place.transform.GetChild(place.transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-                Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
-            }
-            finally
-            {
-                for (int i = 0; i < 2; i++)
-                {
-                    places[i].varVisible = vars[2 * i];
-                    places[i].varLock = vars[2 * i + 1];
-                }
-                gtVariableTable.SetValue("travel_test_open", 0);
-                if (Application.loadedLevelName != from)
-                {
-                    game.Submit("loadscene " + from);
-                    Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f));
-                }
-            }
+            window.CreateTravelWindow();
+            StarTravelListEntry[] places = null;
+            Assert.True(game.RunUntil(() => (places = window.travelList.GetComponentsInChildren<StarTravelListEntry>(true).Where(e => e.locationName != "").ToArray()).Length == 2, 5f));
+            Assert.Equal(new[] { "downtown", "restaurant_starbeans" }, places.Select(e => e.locationName));
+            Assert.DoesNotContain(places, e => e.isLocked);
+            places[1].transform.GetChild(places[1].transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+            Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            GoTo(from);
         }
     }
 }

@@ -254,69 +254,68 @@ namespace Game.Tests
             Player.SetCurrency(gtHelpers.Hash("prem"), gems);
         }
 
-        [Fact]
-        public void TappingATaskSpendsEnergyAndPaysAndHuntAndPeckDropsADoober()
+        // Starbeans, loaded by the console; the location the test started from, loaded back.
+        void AtStarbeans(Action test)
         {
             string from = Application.loadedLevelName;
             game.Submit("loadscene restaurant_starbeans");
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
-            // The location's tip jar (a tap task) and its tip mug (a hunt-and-peck spot, animated).
-            var taskObject = Program.Make("tip_jar", typeof(StarTaskObject));
-            var task = taskObject.GetComponent<StarTaskObject>();
-            task.TaskDefinitionId = "tip_jar";
-            taskObject.SetActive(true);
-            var mug = Program.Make("tip_mug", typeof(SkeletonAnimation), typeof(StarHuntAndPeck));
-            mug.GetComponent<StarHuntAndPeck>().animations = new[] { "idle", "tap" };
-            mug.SetActive(true);
-            mug.GetComponent<SkeletonAnimation>().state = new Spine.AnimationState(new Spine.AnimationStateData(new Spine.SkeletonData()));
-            bool hud = SceneCamera.Instance.isHudCamera;
-            try
+            try { test(); }
+            finally
             {
-                game.RunUntil(() => false, 0.1f);
-                Assert.Equal(2, task.Definition.TotalClicks);
-                // The task's category starts as a quest's does and its marker shows; a tap opens the bubble, the next
-                // ones progress it.
-                gtTaskManager.Instance.StartCategory(TaskTypes.Quest, gtHelpers.Hash("tips"));
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        // Starbeans' tip jar shows its marker; a tap opens the bubble, the next ones spend energy (with too little, a tap
+        // offers energy) until it pays its cash; it comes back after its cooldown.
+        [Fact]
+        public void TappingTheTipJarSpendsEnergyPaysCashAndItComesBackAfterItsCooldown()
+        {
+            AtStarbeans(() =>
+            {
+                var task = UnityEngine.Object.FindObjectsOfType<StarTaskObject>().Single(t => t.TaskDefinitionId == "tip_jar");
                 StarTaskUIObject marker = null;
-                Assert.True(game.RunUntil(() => (marker = taskObject.GetComponentInChildren<StarTaskUIObject>()) != null, 5f));
+                Assert.True(game.RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive(), 5f));
+                Action tap = () => marker.button.onClick.Invoke();
                 Player.SetCurrency(gtHelpers.Hash("energy"), 5);
                 int cash = Player.m_Cash;
-                marker.OnClick();
+                tap();
                 Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
-                // With too little energy a tap spends nothing and offers energy.
                 Player.SetCurrency(gtHelpers.Hash("energy"), 0);
-                marker.OnClick();
+                tap();
                 var popup = StarDialogManager.Instance.m_NeedCurrencyPopup;
                 Assert.True(popup.gameObject.activeSelf && popup.titleText.text == "Not enough energy!");
                 Assert.Equal(0, task.SaveData.totalClicks);
                 popup.HidePopup();
                 Player.SetCurrency(gtHelpers.Hash("energy"), 5);
-                marker.OnClick();
+                tap();
                 Assert.True(game.RunUntil(() => task.SaveData.totalClicks == 1, 5f));
                 // The next tap counts once the bar has filled.
                 game.RunUntil(() => false, 0.5f);
-                marker.OnClick();
-                Assert.True(game.RunUntil(() => task.SaveData.totalClicks == 0, 5f));
+                tap();
+                Assert.True(game.RunUntil(() => !task.IsActive(), 5f));
                 Assert.Equal(3, Player.m_CurEnergy);
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => Player.m_Cash == cash + 10, 10f));
+                Assert.True(game.RunUntil(() => task.IsActive() && marker.gameObject.activeSelf, 10f));
+            });
+        }
 
-                // A tap reaches the scene only while no window holds the camera (another test may leave one open).
-                SceneCamera.Instance.isHudCamera = false;
+        // Starbeans' tip mug, tapped, drops its energy doober.
+        [Fact]
+        public void TappingTheTipMugPaysItsDoober()
+        {
+            AtStarbeans(() =>
+            {
+                // A tap reaches the scene only while no window (a ringing call, a sale's menu) holds the camera.
+                while (SceneCamera.Instance.isHudCamera) SceneCamera.Instance.isHudCamera = false;
                 Player.SetCurrency(gtHelpers.Hash("energy"), 3);
-                mug.GetComponent<StarHuntAndPeck>().OnClick(1);
+                GameObject.Find("tip_mug").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => Player.m_CurEnergy == 4, 10f));
-            }
-            finally
-            {
-                SceneCamera.Instance.isHudCamera = hud;
-                gtTaskManager.Instance.EndCategory(gtHelpers.Hash("tips"), 0);
-                UnityEngine.Object.Destroy(taskObject);
-                UnityEngine.Object.Destroy(mug);
-                game.Submit("loadscene " + from);
-                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
-            }
+            });
         }
 
         [Fact]
