@@ -412,7 +412,7 @@ public static class Program
     static gtButton s_DoorButton;
 
     // A location's objects of play: a door (a nav button with its options, one target each) to each other place of the
-    // lists (location_info), its button a prefab; at Starbeans the tip jar's task object, with the canvas its marker
+    // lists (location_info), its button a prefab (a project's row in its options shows an icon); at Starbeans the tip jar's task object, with the canvas its marker
     // shows on, and the tip mug, a hunt-and-peck spot (a skeleton with its idle and tap animations) whose button taps it.
     static void LocationObjects(string scene)
     {
@@ -422,6 +422,9 @@ public static class Program
             s_DoorButton = Make("door_button", typeof(RectTransform), typeof(CanvasRenderer), typeof(Image), typeof(Button), typeof(gtButton)).GetComponent<gtButton>();
             EngineLoop.AddAsset("Prefabs/Buttons/door_button", s_DoorButton.gameObject);
             s_DoorButton.gameObject.SetActive(true);
+            // A door's row for a project shows one of its three icons (project, hangout, date).
+            var icons = Resources.Load<GameObject>("Prefabs/Markers/location_option").GetComponent<StarNavLocationOption>().doorIcons;
+            for (int i = 0; i < 3; i++) Child<Image>(icons, "DoorIcon" + i).gameObject.SetActive(false);
         }
         int places = pellaNo.gtVariableTable.ListManager.GetListSize(gtHelpers.Hash("location_info:scene"));
         for (int i = 0; i < places; i++)
