@@ -171,6 +171,7 @@ public static class Program
                 hudScript.m_EventButton.AddComponent<Button>().onClick.AddListener(hudScript.OnEventsButtonClick);
             }
             HudObjects(hud);
+            LocationPeople(scene);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -192,6 +193,8 @@ public static class Program
         // A character's own atlas, and the alternate one a character redressed in a screen (the daily spin's) asks for.
         game.textureAtlases = Array.ConvertAll(new[] { "char0", "char0_ALT", "char1", "char1_ALT", "char2", "char2_ALT" }, n => new TextureAtlasInfo { atlasName = n });
         manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
+        // The manager, met at Starbeans and on the phone.
+        manager.GetComponent<StarNPCPrefabManager>().npcs.Add(NPCPrefab("manager", "boy"));
         game.transitionInfo.transitionObject = TransitionPrefab();
         game.questImporter = Prefab<QuestImporter>(null);
         game.taskManager = Prefab<gtTaskManager>(t => t.TaskSrcFolder = "GameContent/Tasks");
@@ -477,6 +480,35 @@ public static class Program
         profile.profilePage.gameObject.SetActive(false);
         page.transform.SetParent(hud.transform);
         page.SetActive(true);
+    }
+
+    // The spots where people are met: each chat anchor an object named after it with a StarChatWindow, where the shipped
+    // chats place their NPC. At Starbeans the manager and the date spot (invite_date), whose invite button calls a
+    // contact for a date; at home the party's guest spot and its invite spot, whose first child is the project invite
+    // button the contacts window initialises after a call, beside the party invite button.
+    static void LocationPeople(string scene)
+    {
+        if (scene == "restaurant_starbeans")
+        {
+            ChatAnchor("manager");
+            var date = Child<StarDateInviteButton>(ChatAnchor("invite_date"), "DateInviteButton");
+            date.gameObject.AddComponent<Button>().onClick.AddListener(date.OnInviteContactClicked);
+        }
+        else if (scene == "house_estrella")
+        {
+            Make("party_guest", typeof(RectTransform)).SetActive(true);
+            var invite = ChatAnchor("party_invite");
+            Child<StarProjectInviteButton>(invite, "ProjectInviteButton");
+            var party = Child<StarPartyInviteButton>(invite, "PartyInviteButton");
+            party.gameObject.AddComponent<Button>().onClick.AddListener(party.OnInviteContactClicked);
+        }
+    }
+
+    static GameObject ChatAnchor(string anchor)
+    {
+        var go = Make(anchor, typeof(RectTransform), typeof(StarChatWindow));
+        go.SetActive(true);
+        return go;
     }
 
     // A script added to an object, its fields as a window's are filled.

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -72,17 +73,40 @@ namespace Game.Tests
             return Program.Submit(line);
         }
 
-        // The shipped first quest finished through the game's own path, unless it already is: started, its goal met by
-        // talking to the manager, and collected on the goals HUD. Its success turns on the jobs that wait for the end of
-        // the FTUE (the daily spin, evergreen calls, deleting contacts, ...).
+        // The shipped first quest finished through the game's own path, unless it already is: at Starbeans the manager
+        // calls and gives it (its quest line opens it by itself), then talking with him at his spot meets its goal, and it
+        // is collected on the goals HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin,
+        // evergreen calls, deleting contacts, ...).
         public void FinishTheFirstQuest()
         {
             if (gtVariableTable.GetValue("ftue3_done") == 1) return;
-            Submit("startquest first_gig");
-            gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
+            string from = Application.loadedLevelName;
+            Submit("loadscene restaurant_starbeans");
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            if (!RunUntil(() => InLocation && Application.loadedLevelName == "restaurant_starbeans" && StarPhoneChatWindow.Instance.m_InPhoneCall, 30f))
+                throw new InvalidOperationException("The manager did not call.");
+            StarPhoneChatWindow.Instance.PhoneAnimationCompleteEvent();
+            Answer(StarPhoneChatWindow.Instance, "On my way!");
+            if (quests.GetActiveQuestById(gtHelpers.Hash("first_gig")) == null)
+                throw new InvalidOperationException("The call gave no quest.");
+            var manager = GameObject.Find("manager").GetComponent<StarChatWindow>();
+            manager.ChatWindow.OnClick();
+            Answer(manager, "I won't let you down!");
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
+            Submit("loadscene " + from);
+            RunUntil(() => InLocation && Application.loadedLevelName == from, 30f);
+        }
+
+        // An open chat's option picked by its text, once the chat shows it; the chat then closes.
+        public void Answer(StarChatWindow chat, string option)
+        {
+            if (!RunUntil(() => chat.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Opened, 10f))
+                throw new InvalidOperationException("The chat did not open.");
+            UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>().Single(o => o.optionText.text.text == option).OnClick(null);
+            if (!RunUntil(() => chat.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Closed, 10f))
+                throw new InvalidOperationException("The chat did not close.");
         }
 
         // The daily spin that a start or a resume shows once the first quest is done and the redress time has passed: as

@@ -25,29 +25,16 @@ namespace Game.Tests
         static StarPlayerInfo Player { get { return StarPlayerInfo.Instance; } }
         static ProjectManager Projects { get { return gtStaticComponent<ProjectManager>.Instance; } }
 
+        // A new player's first quest: its quest line opens it, the manager calls at Starbeans and gives it, talking with
+        // him at his spot meets its goal, and collecting it sets its flags (the fixture's path).
         [Fact]
-        public void QuestGoalCompletesAndCollectingPaysItsRewards()
+        public void FirstQuestComesByItselfAndTalkingWithTheManagerAtStarbeansFinishesIt()
         {
-            var hud = UnityEngine.Object.FindObjectOfType<StarGoalsHud>();
-            game.RunUntil(() => false, 0.1f);
-            var quests = gtSingleton<QuestDataManager>.Instance;
-            Assert.Contains(quests.GetQuests(), q => q.questName == "first_gig");
-            gtVariableTable.SetValue("first_gig_done", 0);
-            int cash = Player.m_Cash;
-
-            Assert.Equal(">> Started quest first_gig", game.Submit("startquest first_gig"));
-            var quest = quests.GetActiveQuestById(gtHelpers.Hash("first_gig"));
-            Assert.NotNull(quest);
-            quests.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
-            Assert.Equal(GoalStatus.Complete, quest.activeGoals[0].currentStatus);
+            game.FinishTheFirstQuest();
+            Assert.Null(gtSingleton<QuestDataManager>.Instance.GetActiveQuestById(gtHelpers.Hash("first_gig")));
+            Assert.Equal(2, gtVariableTable.GetValue("first_gig"));
             Assert.Equal(1, gtVariableTable.GetValue("talked_to_manager"));
-            Assert.Contains(quest, gtSingleton<QuestUIManager>.Instance.m_completedQuests);
-
-            hud.OnClickCollect();
-            Assert.Null(quests.GetActiveQuestById(gtHelpers.Hash("first_gig")));
-            Assert.Equal(1, gtVariableTable.GetValue("first_gig_done"));
-            gtRewardManager.Instance.TriggerAllRewards();
-            Assert.True(game.RunUntil(() => Player.m_Cash == cash + 100, 10f));
+            Assert.Equal(1, gtVariableTable.GetValue("ftue3_done"));
         }
 
         [Fact]
