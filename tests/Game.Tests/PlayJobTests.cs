@@ -307,13 +307,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void HousePartyStartsAtHomeWithItsGuests()
+        public void HousePartyStartsAtHomeWithItsGuestAndAnInvitedContactShows()
         {
             string from = Application.loadedLevelName;
             string home = Player.m_HomeLocation;
             // A date called earlier in the session leaves its project as the one each scene load looks for.
             int next = Projects.GetNextProjectID();
             Projects.SetNextProjectID(0);
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            bool added = !contacts.IsContact(1);
+            if (added) game.Submit("addcontact 1 2");
             game.Submit("loadscene " + home);
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == home, 30f));
             var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
@@ -332,10 +335,23 @@ namespace Game.Tests
                 Assert.Null(UnityEngine.Object.FindObjectOfType<StarPartyStartButton>());
                 Assert.Same(party, Projects.CurrActiveProject);
                 Assert.Contains(Player.m_Guests, g => g.projectId == party.basicData.uniqueId && g.entityName == "npc_specific_0" && g.anchor == "party_guest");
+                Assert.Equal("npc_specific_0", GameObject.Find("party_guest").GetComponent<StarNPCComponent>().NPCUniqueId);
+
+                // Ann, a contact, invited through the party's invite spot, shows there.
+                var invite = GameObject.Find("party_invite");
+                invite.GetComponentInChildren<StarPartyInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                var window = GameObject.Find("ContactsWindow").GetComponent<StarContactsWindow>();
+                StarHudContactsListEntry ann = null;
+                Assert.True(game.RunUntil(() => (ann = window.contactsList.GetComponentsInChildren<StarHudContactsListEntry>().FirstOrDefault(e => e.npcIndex == 1)) != null, 5f));
+                ann.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                window.OnCallContactClicked();
+                Assert.True(game.RunUntil(() => invite.GetComponent<StarNPCComponent>() != null, 5f));
+                Assert.Equal("npc_specific_1", invite.GetComponent<StarNPCComponent>().NPCUniqueId);
             }
             finally
             {
                 ProjectManager.cancelProject(party);
+                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
