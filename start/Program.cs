@@ -171,7 +171,7 @@ public static class Program
                 hudScript.m_EventButton.AddComponent<Button>().onClick.AddListener(hudScript.OnEventsButtonClick);
             }
             HudObjects(hud);
-            LocationPeople(scene);
+            LocationPeople(scene, hud);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
             return;
@@ -485,9 +485,11 @@ public static class Program
     // The spots where people are met: each chat anchor an object named after it with a StarChatWindow, where the shipped
     // chats place their NPC. At Starbeans the manager and the date spot (invite_date), whose invite button calls a
     // contact for a date; at home the party's guest spot and its invite spot, whose first child is the project invite
-    // button the contacts window initialises after a call, beside the party invite button.
-    static void LocationPeople(string scene)
+    // button the contacts window initialises after a call, beside the party invite button. A project's result lists
+    // each guest who took part (a date's contact) in an entry made from its prefab.
+    static void LocationPeople(string scene, GameObject hud)
     {
+        Script(hud.GetComponentInChildren<StarProjectComplete>(true).assistancePrefab, typeof(StarProjectCompleteAssistance));
         if (scene == "restaurant_starbeans")
         {
             ChatAnchor("manager");

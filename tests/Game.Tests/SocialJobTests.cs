@@ -548,8 +548,10 @@ namespace Game.Tests
             return entry;
         }
 
+        // Ann, busy, hurried with gems from the contacts window at Starbeans, then called to a date through the date spot:
+        // she shows there, her chat ends the audition and, once the date is on, her next one fills it to its result.
         [Fact]
-        public void ContactHurriedWithGemsThenCalledForADate()
+        public void ContactHurriedWithGemsThenCalledForADateThatRunsToItsResult()
         {
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
             var projects = gtStaticComponent<ProjectManager>.Instance;
@@ -558,8 +560,6 @@ namespace Game.Tests
             bool added = !contacts.IsContact(1);
             if (added) game.Submit("addcontact 1 2");
             ProjectInstance date = null;
-            var anchor = new GameObject("date_spot");
-            anchor.SetActive(false);
             try
             {
                 game.Submit("loadscene restaurant_starbeans");
@@ -581,23 +581,37 @@ namespace Game.Tests
                 window.Close();
 
                 // The date spot's invite button: Ann, a romantic contact, is called and her date here begins.
-                var invite = new GameObject("DateInviteButton").AddComponent<StarDateInviteButton>();
-                invite.transform.SetParent(anchor.transform);
-                invite.OnInviteContactClicked();
+                GameObject.Find("invite_date").GetComponentInChildren<StarDateInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 window.OnCallContactClicked();
-                var guest = StarPlayerInfo.Instance.m_Guests.Single(g => g.entityName == "npc_specific_1" && g.anchor == "date_spot");
+                var guest = StarPlayerInfo.Instance.m_Guests.Single(g => g.entityName == "npc_specific_1" && g.anchor == "invite_date");
                 date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == guest.projectId);
                 Assert.Equal("date_restaurant_starbeans", date.projectDef.name);
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == date, 30), "the date did not start here");
+
+                var spot = GameObject.Find("invite_date");
+                Assert.Equal("npc_specific_1", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && GameObject.Find("invite_date") != spot, 30), "the date did not go on");
+                Assert.Equal((int)EProjectStage.Working, date.basicData.stage);
+                spot = GameObject.Find("invite_date");
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let me tell you...");
+                gtRewardManager.Instance.TriggerAllRewards();
+                var result = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf, 10), "no result");
+                Assert.DoesNotContain(date, projects.ProjectInstanceList);
+                Assert.Contains(StarPlayerInfo.Instance.m_CompletedProjects, p => p.m_ProjectDefName == "date_restaurant_starbeans");
+                game.RunUntil(() => false, 1.5f);
+                result.CloseDialog();
             }
             finally
             {
-                if (date != null) ProjectManager.cancelProject(date);
+                if (date != null && projects.ProjectInstanceList.Contains(date)) ProjectManager.cancelProject(date);
                 projects.SetNextProjectID(next);
                 if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), gems);
-                UnityEngine.Object.Destroy(anchor);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
             }
