@@ -207,7 +207,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThem()
+        public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThemAndTheDateRunsAtStarbeans()
         {
             var quests = gtSingleton<QuestDataManager>.Instance;
             game.Submit("runevent date_string evgn_type;date");
@@ -237,8 +237,32 @@ namespace Game.Tests
             var date = Projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == gtVariableTable.GetValue("evgn_project_id"));
             Assert.Equal("evgn_date_restaurant_starbeans", date.projectDef.name);
             Assert.Contains(Player.m_Guests, g => g.projectId == date.basicData.uniqueId && g.anchor == "invite_date");
-            Projects.RemoveProceduralProject(date.basicData.uniqueId);
-            Player.SetCurrency(gtHelpers.Hash("prem"), gems);
+
+            // The date runs at Starbeans as a called one does: its guest shows at the date spot, whose chat ends the
+            // audition. A date called earlier in the session leaves its project as the one each scene load looks for.
+            string from = Application.loadedLevelName;
+            int next = Projects.GetNextProjectID();
+            Projects.SetNextProjectID(0);
+            try
+            {
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                Assert.Same(date, Projects.CurrActiveProject);
+                var spot = GameObject.Find("invite_date");
+                Assert.Equal("npc_specific_0", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
+                Assert.Equal((int)EProjectStage.Working, date.basicData.stage);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && GameObject.Find("invite_date") != spot, 30f), "the date did not go on");
+            }
+            finally
+            {
+                Projects.RemoveProceduralProject(date.basicData.uniqueId);
+                Player.SetCurrency(gtHelpers.Hash("prem"), gems);
+                Projects.SetNextProjectID(next);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
         }
 
         [Fact]
