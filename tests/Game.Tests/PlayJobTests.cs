@@ -25,29 +25,16 @@ namespace Game.Tests
         static StarPlayerInfo Player { get { return StarPlayerInfo.Instance; } }
         static ProjectManager Projects { get { return gtStaticComponent<ProjectManager>.Instance; } }
 
+        // A new player's first quest: its quest line opens it, the manager calls at Starbeans and gives it, talking with
+        // him at his spot meets its goal, and collecting it sets its flags (the fixture's path).
         [Fact]
-        public void QuestGoalCompletesAndCollectingPaysItsRewards()
+        public void FirstQuestComesByItselfAndTalkingWithTheManagerAtStarbeansFinishesIt()
         {
-            var hud = UnityEngine.Object.FindObjectOfType<StarGoalsHud>();
-            game.RunUntil(() => false, 0.1f);
-            var quests = gtSingleton<QuestDataManager>.Instance;
-            Assert.Contains(quests.GetQuests(), q => q.questName == "first_gig");
-            gtVariableTable.SetValue("first_gig_done", 0);
-            int cash = Player.m_Cash;
-
-            Assert.Equal(">> Started quest first_gig", game.Submit("startquest first_gig"));
-            var quest = quests.GetActiveQuestById(gtHelpers.Hash("first_gig"));
-            Assert.NotNull(quest);
-            quests.GoalProgressCheck(gtHelpers.Hash("talk_to"), gtHelpers.Hash("manager"));
-            Assert.Equal(GoalStatus.Complete, quest.activeGoals[0].currentStatus);
+            game.FinishTheFirstQuest();
+            Assert.Null(gtSingleton<QuestDataManager>.Instance.GetActiveQuestById(gtHelpers.Hash("first_gig")));
+            Assert.Equal(2, gtVariableTable.GetValue("first_gig"));
             Assert.Equal(1, gtVariableTable.GetValue("talked_to_manager"));
-            Assert.Contains(quest, gtSingleton<QuestUIManager>.Instance.m_completedQuests);
-
-            hud.OnClickCollect();
-            Assert.Null(quests.GetActiveQuestById(gtHelpers.Hash("first_gig")));
-            Assert.Equal(1, gtVariableTable.GetValue("first_gig_done"));
-            gtRewardManager.Instance.TriggerAllRewards();
-            Assert.True(game.RunUntil(() => Player.m_Cash == cash + 100, 10f));
+            Assert.Equal(1, gtVariableTable.GetValue("ftue3_done"));
         }
 
         [Fact]
@@ -284,7 +271,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThem()
+        public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThemAndTheDateRunsAtStarbeans()
         {
             var quests = gtSingleton<QuestDataManager>.Instance;
             game.Submit("runevent date_string evgn_type;date");
@@ -314,8 +301,32 @@ namespace Game.Tests
             var date = Projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == gtVariableTable.GetValue("evgn_project_id"));
             Assert.Equal("evgn_date_restaurant_starbeans", date.projectDef.name);
             Assert.Contains(Player.m_Guests, g => g.projectId == date.basicData.uniqueId && g.anchor == "invite_date");
-            Projects.RemoveProceduralProject(date.basicData.uniqueId);
-            Player.SetCurrency(gtHelpers.Hash("prem"), gems);
+
+            // The date runs at Starbeans as a called one does: its guest shows at the date spot, whose chat ends the
+            // audition. A date called earlier in the session leaves its project as the one each scene load looks for.
+            string from = Application.loadedLevelName;
+            int next = Projects.GetNextProjectID();
+            Projects.SetNextProjectID(0);
+            try
+            {
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                Assert.Same(date, Projects.CurrActiveProject);
+                var spot = GameObject.Find("invite_date");
+                Assert.Equal("npc_specific_0", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
+                Assert.Equal((int)EProjectStage.Working, date.basicData.stage);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && GameObject.Find("invite_date") != spot, 30f), "the date did not go on");
+            }
+            finally
+            {
+                Projects.RemoveProceduralProject(date.basicData.uniqueId);
+                Player.SetCurrency(gtHelpers.Hash("prem"), gems);
+                Projects.SetNextProjectID(next);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
         }
 
         // Starbeans, loaded by the console; the location the test started from, loaded back.
@@ -383,13 +394,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void HousePartyStartsAtHomeWithItsGuests()
+        public void HousePartyStartsAtHomeWithItsGuestAndAnInvitedContactShows()
         {
             string from = Application.loadedLevelName;
             string home = Player.m_HomeLocation;
             // A date called earlier in the session leaves its project as the one each scene load looks for.
             int next = Projects.GetNextProjectID();
             Projects.SetNextProjectID(0);
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            bool added = !contacts.IsContact(1);
+            if (added) game.Submit("addcontact 1 2");
             game.Submit("loadscene " + home);
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == home, 30f));
             var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
@@ -408,10 +422,23 @@ namespace Game.Tests
                 Assert.Null(UnityEngine.Object.FindObjectOfType<StarPartyStartButton>());
                 Assert.Same(party, Projects.CurrActiveProject);
                 Assert.Contains(Player.m_Guests, g => g.projectId == party.basicData.uniqueId && g.entityName == "npc_specific_0" && g.anchor == "party_guest");
+                Assert.Equal("npc_specific_0", GameObject.Find("party_guest").GetComponent<StarNPCComponent>().NPCUniqueId);
+
+                // Ann, a contact, invited through the party's invite spot, shows there.
+                var invite = GameObject.Find("party_invite");
+                invite.GetComponentInChildren<StarPartyInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                var window = GameObject.Find("ContactsWindow").GetComponent<StarContactsWindow>();
+                StarHudContactsListEntry ann = null;
+                Assert.True(game.RunUntil(() => (ann = window.contactsList.GetComponentsInChildren<StarHudContactsListEntry>().FirstOrDefault(e => e.npcIndex == 1)) != null, 5f));
+                ann.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                window.OnCallContactClicked();
+                Assert.True(game.RunUntil(() => invite.GetComponent<StarNPCComponent>() != null, 5f));
+                Assert.Equal("npc_specific_1", invite.GetComponent<StarNPCComponent>().NPCUniqueId);
             }
             finally
             {
                 ProjectManager.cancelProject(party);
+                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
