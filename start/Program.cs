@@ -188,7 +188,8 @@ public static class Program
         game.m_Player = manager.GetComponent<StarPlayerInfo>();
         // The currencies the code pays and spends by name, each with its reward (doober) prefab at the same index: a tap
         // task's cost and its chance of a bonus are energy; a project pays xp and project points, clothes style.
-        game.currencyTypes = new[] { "cash", "prem", "energy", "xp", "style", "project" };
+        // Inspiration, which a task pays, starts the song loop once full; a recording resets it.
+        game.currencyTypes = new[] { "cash", "prem", "energy", "xp", "style", "project", "inspiration" };
         // A character's own atlas, and the alternate one a character redressed in a screen (the daily spin's) asks for.
         game.textureAtlases = Array.ConvertAll(new[] { "char0", "char0_ALT", "char1", "char1_ALT", "char2", "char2_ALT" }, n => new TextureAtlasInfo { atlasName = n });
         manager.GetComponent<StarNPCPrefabManager>().npcs.AddRange(new[] { NPCPrefab("npc_boy", "boy"), NPCPrefab("npc_girl", "girl") });
@@ -446,6 +447,14 @@ public static class Program
         foreach (var t in new[] { typeof(Text), typeof(InputField), typeof(StarStringManagerText) }) song.m_SongNameField.AddComponent(t);
         foreach (var hidden in new Component[] { song.m_Window.transform, song.m_CoverSelectionWindow.transform, song.m_DescriptorList1, song.m_DescriptorList2 })
             hidden.gameObject.SetActive(false);
+        // Its genre wheel turns: the genres the music maps to tracks, each entry its frame (two stripes) and its text.
+        var genres = song.m_DescriptorList2;
+        genres.m_ColumnList = "genre_song_mapping:music_genre";
+        var frame = Child<RectTransform>(genres.m_Entry, "frame").gameObject;
+        Child<RectTransform>(frame, "even");
+        Child<RectTransform>(frame, "odd");
+        Child<Text>(genres.m_Entry, "text").gameObject.AddComponent<StarStringManagerText>();
+        genres.gameObject.SetActive(true);
         // Its camera is the scene's, which it takes when it opens.
         UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
         song.m_SCam = null;
