@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using pellaNo;
+using pellaNo.GameSystems;
 using pellaNo.Manager;
 using pellaNo.Objects;
 using UnityEngine;
@@ -99,6 +100,46 @@ namespace Game.Tests
             spin.OnLeaveClicked();
             if (!RunUntil(() => InLocation && Application.loadedLevelName != "daily_spin", 30f))
                 throw new InvalidOperationException("The daily spin did not go home.");
+        }
+
+        // The phone call that rings at the fade-in of the given scene, answered: its page shown, its option taken.
+        public void AnswerCall(string scene, string page, string option)
+        {
+            Submit("loadscene " + scene);
+            if (!RunUntil(() => InLocation && Application.loadedLevelName == scene && StarPhoneChatWindow.Instance != null && StarPhoneChatWindow.Instance.m_InPhoneCall, 30f))
+                throw new InvalidOperationException("No call at " + scene + ".");
+            var phone = StarPhoneChatWindow.Instance;
+            phone.PhoneAnimationCompleteEvent();
+            if (!RunUntil(() => phone.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Opened, 10f))
+                throw new InvalidOperationException("The call did not open.");
+            Assert.Equal(page, phone.ChatWindow.mainChatContent.text.text);
+            System.Linq.Enumerable.Single(UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>(), o => o.optionText.text.text == option).OnClick(null);
+            // An answer that changes the scene ends the call with its scene.
+            if (!RunUntil(() => phone == null || !phone.m_InPhoneCall, 10f))
+                throw new InvalidOperationException("The call did not end.");
+        }
+
+        // A song loop's project through its working stage to its result, closed, which ends its quest.
+        public void FinishSongLoopProject(ProjectInstance project, string quest)
+        {
+            var projects = gtStaticComponent<ProjectManager>.Instance;
+            projects.RewardCollected(project, (int)project.basicData.targetPerformanceRating);
+            // The results waiting before it (another job's) are closed first, as the player closes them.
+            var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            bool shown = false;
+            for (int i = 0; i < 5 && !shown; i++)
+            {
+                if (!RunUntil(() => dialog.projectCompletePopup.activeSelf, 10f))
+                    throw new InvalidOperationException("No result for " + project.projectDef.name + ".");
+                shown = dialog.m_Project.m_ProjectDefName == project.projectDef.name;
+                RunUntil(() => false, 1.5f);
+                dialog.CloseDialog();
+                RunUntil(() => !dialog.projectCompletePopup.activeSelf, 5f);
+            }
+            // Its goal met, the quest (which pays nothing) is collected at once.
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            if (!RunUntil(() => quests.GetActiveQuestById(gtHelpers.Hash(quest)) == null, 10f))
+                throw new InvalidOperationException("The result did not finish " + quest + ".");
         }
 
         public void Dispose()

@@ -355,6 +355,45 @@ namespace Game.Tests
             }
         }
 
+        // Once the song quests are used, a full inspiration goes through the procedural promo the lists name: its call,
+        // its audition and working stage at its location, its result; the quest's collect finishes the loop, which can
+        // start again.
+        [Fact]
+        public void ProceduralPromoRunsOnceTheSongQuestsAreUsed()
+        {
+            var lists = gtVariableTable.ListManager;
+            var songQuests = Enumerable.Range(0, lists.GetListSize("song_quests:quest_var_name")).Select(i => lists.GetItemAtIndex("song_quests:quest_var_name", i)).ToList();
+            var before = songQuests.Select(q => gtVariableTable.GetValue(q)).ToList();
+            int next = Projects.GetNextProjectID();
+            try
+            {
+                foreach (var q in songQuests) if (gtVariableTable.GetValue(q) == 0) gtVariableTable.SetValue(q, 2);
+                // As a door does, the scenes look for any project, not the last one a song window or a date named.
+                Projects.SetNextProjectID(0);
+                Player.SetCurrency(gtHelpers.Hash("inspiration"), Player.m_GoalInsp);
+                game.AnswerCall(Application.loadedLevelName, "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
+                var promo = Projects.ProjectInstanceList.Last();
+                Assert.Equal("procedural_promo_signing", promo.projectDef.name);
+                Assert.Equal((int)EProjectStage.Audition, promo.basicData.stage);
+                Assert.Equal("procedural_promo_signing", Player.GetCurrentSong().GetProjectName());
+
+                game.AnswerCall("restaurant_starbeans", "Your fans are lining up. Ready to sign?", "Start signing");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && promo.basicData.stage == (int)EProjectStage.Working && Projects.CurrActiveProject == promo, 30f), "promo not working");
+                game.FinishSongLoopProject(promo, "procedural_promo");
+                Assert.Equal(1, gtVariableTable.GetValue("procedural_promo_finish"));
+                Assert.Equal(0, gtVariableTable.GetValue("song_loop_active"));
+                Assert.Equal(0, gtVariableTable.GetValue("song_loop_start"));
+                Assert.True(Player.m_CurInsp >= Player.m_GoalInsp);
+            }
+            finally
+            {
+                // No new loop starts in the tests that follow.
+                Player.SetCurrency(gtHelpers.Hash("inspiration"), 0);
+                for (int i = 0; i < songQuests.Count; i++) gtVariableTable.SetValue(songQuests[i], before[i]);
+                Projects.SetNextProjectID(next);
+            }
+        }
+
         [Fact]
         public void ConsoleAnswersCommandsAndUnknownOnes()
         {
