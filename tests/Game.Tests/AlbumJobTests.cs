@@ -133,38 +133,50 @@ namespace Game.Tests
         {
             var player = StarPlayerInfo.Instance;
             var projects = pellaNo.Objects.gtStaticComponent<pellaNo.Manager.ProjectManager>.Instance;
-            // As a door does, the scenes look for any project, not the last one a song window or a date named.
-            projects.SetNextProjectID(0);
-            player.SetCurrency(gtHelpers.Hash("inspiration"), player.m_GoalInsp);
-            game.AnswerCall(Application.loadedLevelName, "You're full of ideas! Come home and record a new song.", "Let's record!");
-            Assert.Equal(1, pellaNo.gtVariableTable.GetValue("song_loop_active"));
-            Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_start"));
-            var recording = projects.ProjectInstanceList.Last();
-            Assert.Equal("song_recording", recording.projectDef.name);
-            Assert.Equal((int)pellaNo.GameSystems.EProjectStage.Audition, recording.basicData.stage);
+            string from = Application.loadedLevelName;
+            int next = projects.GetNextProjectID();
+            try
+            {
+                // As a door does, the scenes look for any project, not the last one a song window or a date named.
+                projects.SetNextProjectID(0);
+                player.SetCurrency(gtHelpers.Hash("inspiration"), player.m_GoalInsp);
+                game.AnswerCall(from, "You're full of ideas! Come home and record a new song.", "Let's record!");
+                Assert.Equal(1, pellaNo.gtVariableTable.GetValue("song_loop_active"));
+                Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_start"));
+                var recording = projects.ProjectInstanceList.Last();
+                Assert.Equal("song_recording", recording.projectDef.name);
+                Assert.Equal((int)pellaNo.GameSystems.EProjectStage.Audition, recording.basicData.stage);
 
-            game.AnswerCall("house_estrella", "The studio is ready. Time to record your new song!", "Start recording");
-            var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
-            Assert.True(popup.m_Window.activeSelf, "no song window");
-            File.Delete(StarAlbumRenderer.GetActiveAlbumTextureFilePath());
-            popup.m_SongNameField.GetComponent<Text>().text = "Night Drive";
-            popup.NextButton();
-            popup.DoneButton();
-            var song = player.GetCurrentSong();
-            Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
-            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetActiveAlbumTextureFilePath()), 20), "no cover thumbnail");
-            var album = FindAlbum(song.m_AlbumID);
-            Assert.Equal("Night Drive", album.songName);
-            Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
-            Assert.Equal(song.m_BracketKey, album.bracketKey);
-            Assert.NotEqual(0, album.datePublished);
-            Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
+                game.AnswerCall("house_estrella", "The studio is ready. Time to record your new song!", "Start recording");
+                var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+                Assert.True(popup.m_Window.activeSelf, "no song window");
+                File.Delete(StarAlbumRenderer.GetActiveAlbumTextureFilePath());
+                popup.m_SongNameField.GetComponent<Text>().text = "Night Drive";
+                popup.NextButton();
+                popup.DoneButton();
+                var song = player.GetCurrentSong();
+                Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
+                Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetActiveAlbumTextureFilePath()), 20), "no cover thumbnail");
+                var album = FindAlbum(song.m_AlbumID);
+                Assert.Equal("Night Drive", album.songName);
+                Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
+                Assert.Equal(song.m_BracketKey, album.bracketKey);
+                Assert.NotEqual(0, album.datePublished);
+                Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
 
-            Assert.True(game.RunUntil(() => Faded() && recording.basicData.stage == (int)pellaNo.GameSystems.EProjectStage.Working && player.m_CurInsp == 0, 20), "recording not working");
-            game.FinishSongLoopProject(recording, "song_quest_1");
-            Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_active"));
-            Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_start"));
-            Assert.True(song.m_IsFinished);
+                Assert.True(game.RunUntil(() => Faded() && recording.basicData.stage == (int)pellaNo.GameSystems.EProjectStage.Working && player.m_CurInsp == 0, 20), "recording not working");
+                game.FinishSongLoopProject(recording, "song_quest_1");
+                Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_active"));
+                Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_start"));
+                Assert.True(song.m_IsFinished);
+            }
+            finally
+            {
+                // The player walks on: no finished project stays the scene's.
+                projects.SetNextProjectID(next);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
+            }
         }
     
         // The album feed scene's screen; no sales burst: the like would wait out its five seconds.

@@ -126,6 +126,7 @@ namespace Game.Tests
             projects.RewardCollected(project, (int)project.basicData.targetPerformanceRating);
             // The results waiting before it (another job's) are closed first, as the player closes them.
             var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            int cash = StarPlayerInfo.Instance.m_Cash;
             bool shown = false;
             for (int i = 0; i < 5 && !shown; i++)
             {
@@ -136,6 +137,10 @@ namespace Game.Tests
                 dialog.CloseDialog();
                 RunUntil(() => !dialog.projectCompletePopup.activeSelf, 5f);
             }
+            // Its cash collected, as the player taps it.
+            gtRewardManager.Instance.TriggerAllRewards();
+            if (!RunUntil(() => StarPlayerInfo.Instance.m_Cash > cash, 10f))
+                throw new InvalidOperationException("The result of " + project.projectDef.name + " paid nothing.");
             // Its goal met, the quest (which pays nothing) is collected at once.
             var quests = gtSingleton<QuestDataManager>.Instance;
             if (!RunUntil(() => quests.GetActiveQuestById(gtHelpers.Hash(quest)) == null, 10f))

@@ -365,13 +365,14 @@ namespace Game.Tests
             var songQuests = Enumerable.Range(0, lists.GetListSize("song_quests:quest_var_name")).Select(i => lists.GetItemAtIndex("song_quests:quest_var_name", i)).ToList();
             var before = songQuests.Select(q => gtVariableTable.GetValue(q)).ToList();
             int next = Projects.GetNextProjectID();
+            string from = Application.loadedLevelName;
             try
             {
                 foreach (var q in songQuests) if (gtVariableTable.GetValue(q) == 0) gtVariableTable.SetValue(q, 2);
                 // As a door does, the scenes look for any project, not the last one a song window or a date named.
                 Projects.SetNextProjectID(0);
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), Player.m_GoalInsp);
-                game.AnswerCall(Application.loadedLevelName, "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
+                game.AnswerCall(from, "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
                 var promo = Projects.ProjectInstanceList.Last();
                 Assert.Equal("procedural_promo_signing", promo.projectDef.name);
                 Assert.Equal((int)EProjectStage.Audition, promo.basicData.stage);
@@ -391,6 +392,9 @@ namespace Game.Tests
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), 0);
                 for (int i = 0; i < songQuests.Count; i++) gtVariableTable.SetValue(songQuests[i], before[i]);
                 Projects.SetNextProjectID(next);
+                // The player walks on: no finished project stays the scene's.
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
         }
 
