@@ -419,8 +419,8 @@ public class StarEvergreenManager : MonoBehaviour
         gtVariableTable.SetString("evgn_pro_location", gtVariableTable.GetString(sceneName));
 
 		newTodo.fileName = "evergreen_pro_todo";
-		newTodo.questName = gtVariableTable.FillInString("%evgn_pro_todo_title%");
-		newTodo.localizedName = newTodo.questName;
+		newTodo.questName = newTodo.fileName;
+		newTodo.localizedName = gtVariableTable.FillInString("%evgn_pro_todo_title%");
 		string projectHashName = "evgn_pro_" + sceneName;
 		newTodo.failTime = 0;
 		newTodo.failOutcome = new QuestOutcome();

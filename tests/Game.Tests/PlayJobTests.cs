@@ -146,12 +146,12 @@ namespace Game.Tests
             game.FinishTheFirstQuest();
             var chats = gtSingleton<ChatDataManager>.Instance;
             ChatTreeData call = null;
+            string from = Application.loadedLevelName;
+            // The manager's call, which the first quest leaves waiting, rings first: it is answered.
+            if (gtVariableTable.GetValue("manager_call") == 1)
+                game.AnswerCall("restaurant_starbeans", "Great first gig! The crowd loved you.", "Thanks!");
             game.Submit("eprolvl 0");
             game.Submit("eproquests 99");
-            string from = Application.loadedLevelName;
-            // The manager's call, which the first quest leaves waiting, would ring first.
-            int managerCall = gtVariableTable.GetValue("manager_call");
-            gtVariableTable.SetValue("manager_call", 0);
             try
             {
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
@@ -169,15 +169,14 @@ namespace Game.Tests
                 game.Submit("eproquests 2");
                 chats.m_chatTrees.Remove(call);
                 gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
-                gtVariableTable.SetValue("manager_call", managerCall);
                 if (Application.loadedLevelName != from) game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
         }
 
         // The call answered as the phone does (its first offer, or the next after "What else do you have?"), "I'm in!" makes
-        // the gig and its to-do; the audition at Starbeans passed, the gig is played there, and the result dialog closed
-        // pays its rewards and completes the to-do's task.
+        // the gig and its to-do; the audition at Starbeans passed through its call, the gig is played there, and the result
+        // dialog closed pays its rewards and completes the to-do's task.
         void RunProOffer(ChatTreeData call, bool next)
         {
             var chats = gtSingleton<ChatDataManager>.Instance;
@@ -203,11 +202,8 @@ namespace Game.Tests
             Assert.Equal(type + " at Starbeans", todo.linkedQuest.localizedName);
             Assert.Equal("Play the " + type + " at Starbeans", todo.linkedQuest.questGoals[0].localizedName);
 
-            // Entered again, Starbeans holds the audition.
-            game.Submit("reloadscene");
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && Projects.CurrActiveProject == gig, 30f));
-            Assert.Equal(1, gtVariableTable.GetValue("is_audition"));
-            Assert.Equal(">> run event finish_audition", game.Submit("runevent finish_audition ;"));
+            // Entered again, Starbeans holds the audition, and the manager's call there ends it.
+            game.AnswerCall("restaurant_starbeans", "The stage is set for your gig. Ready?", "Let's play!");
             Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
             Assert.Same(gig, Projects.CurrActiveProject);
 
