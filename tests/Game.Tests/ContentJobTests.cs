@@ -314,15 +314,13 @@ namespace Game.Tests
             Arrive(scene);
         }
 
-        // The location shows; the one-time sale's menu, which pops up on entering one, closed as the player closes it. A
-        // tap reaches the scene only while no window holds its camera (the manager's call rings once the first quest is
-        // done).
+        // The location shows; the one-time sale's menu, which pops up on entering one, closed as the player closes it: a
+        // tap reaches the scene only while no window holds its camera.
         void Arrive(string scene)
         {
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == scene, 30f), scene);
             if (StarOneTimeSaleMenu.Instance != null) StarOneTimeSaleMenu.Instance.OnCancelButton();
             Assert.True(game.RunUntil(() => StarOneTimeSaleMenu.Instance == null, 5f));
-            while (SceneCamera.Instance.isHudCamera) SceneCamera.Instance.isHudCamera = false;
         }
 
         // Each location holds a door to each other place; a tap on its button walks there: from home to downtown, on to

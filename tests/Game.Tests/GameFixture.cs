@@ -77,7 +77,7 @@ namespace Game.Tests
         // The shipped first quest finished through the game's own path, unless it already is: at Starbeans the manager
         // calls and gives it (its quest line opens it by itself), then talking with him at his spot meets its goal, and it
         // is collected on the goals HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin,
-        // evergreen calls, deleting contacts, ...).
+        // evergreen calls, deleting contacts, ...) and the manager's call that rings back where the player came from.
         public void FinishTheFirstQuest()
         {
             if (gtVariableTable.GetValue("ftue3_done") == 1) return;
@@ -96,8 +96,7 @@ namespace Game.Tests
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
-            Submit("loadscene " + from);
-            RunUntil(() => InLocation && Application.loadedLevelName == from, 30f);
+            AnswerCall(from, "Great first gig! The crowd loved you.", "Thanks!");
         }
 
         // An open chat's option picked by its text, once the chat shows it; the chat then closes.

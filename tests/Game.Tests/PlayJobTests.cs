@@ -378,14 +378,14 @@ namespace Game.Tests
             });
         }
 
-        // Starbeans' tip mug, tapped, drops its energy doober.
+        // Starbeans' tip mug, tapped, drops its energy doober. A tap reaches the scene only while no window holds its
+        // camera: the manager's calls there are answered first.
         [Fact]
         public void TappingTheTipMugPaysItsDoober()
         {
+            game.FinishTheFirstQuest();
             AtStarbeans(() =>
             {
-                // A tap reaches the scene only while no window (a ringing call, a sale's menu) holds the camera.
-                while (SceneCamera.Instance.isHudCamera) SceneCamera.Instance.isHudCamera = false;
                 Player.SetCurrency(gtHelpers.Hash("energy"), 3);
                 GameObject.Find("tip_mug").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 gtRewardManager.Instance.TriggerAllRewards();
