@@ -147,9 +147,6 @@ namespace Game.Tests
             var chats = gtSingleton<ChatDataManager>.Instance;
             ChatTreeData call = null;
             string from = Application.loadedLevelName;
-            // The manager's call, which the first quest leaves waiting, rings first: it is answered.
-            if (gtVariableTable.GetValue("manager_call") == 1)
-                game.AnswerCall("restaurant_starbeans", "Great first gig! The crowd loved you.", "Thanks!");
             game.Submit("eprolvl 0");
             game.Submit("eproquests 99");
             try
