@@ -101,40 +101,17 @@ namespace Game.Tests
             return !manager.inTransition() && pellaNo.gtTweener.GetTweenObjectIndex(manager.transitionObject) < 0;
         }
 
-        // A new song named, given a cover and published, as the recording job's song window does it.
-        StarPlayerInfo.SongInfo PublishSong(string name)
-        {
-            StarPlayerInfo.Instance.AddNewSong();
-            var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
-            popup.m_SongNameField.GetComponent<Text>().text = name;
-            popup.NextButton();
-            popup.DoneButton();
-            var song = StarPlayerInfo.Instance.GetCurrentSong();
-            Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
-            popup.CloseWindow();
-            return song;
-        }
-
-        // The server's copy of an album, through the game's own request.
-        Album FindAlbum(string albumId)
-        {
-            RestFindAlbums found = null;
-            StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(new RestFindAlbums(new List<string> { albumId }, r => found = r, e => { })));
-            Assert.True(game.RunUntil(() => found != null, 10), "findalbums failed");
-            return found.PayloadReply.albums.Single();
-        }
-
-        // The song loop in play, from a full inspiration: the next scene change brings the song quest's call, whose
-        // answer starts the recording; at home its audition's call opens the song window, where the song is named, given
-        // a cover and published; the recording's working stage resets inspiration, and its result and the quest's
-        // collect finish the loop.
-        [Fact]
-        public void PublishSongAlbum()
+        // A new song through the song loop in play, from a full inspiration: the next scene change brings the song quest's
+        // call, whose answer starts the recording; at home its audition's call opens the song window, where the song is
+        // named, given a cover (the default, or the one chooseCover picks) and published by Done; the recording's working
+        // stage resets inspiration, and its result and the quest's collect finish the loop. The player walks back, the
+        // song quest open again.
+        StarPlayerInfo.SongInfo PublishSong(string name, Action<StarSongCreationPopup> chooseCover = null)
         {
             var player = StarPlayerInfo.Instance;
             var projects = pellaNo.Objects.gtStaticComponent<pellaNo.Manager.ProjectManager>.Instance;
             string from = Application.loadedLevelName;
-            int next = projects.GetNextProjectID();
+            int next = projects.GetNextProjectID(), quest = pellaNo.gtVariableTable.GetValue("song_quest_1");
             try
             {
                 // As a door does, the scenes look for any project, not the last one a song window or a date named.
@@ -151,32 +128,54 @@ namespace Game.Tests
                 var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
                 Assert.True(popup.m_Window.activeSelf, "no song window");
                 File.Delete(StarAlbumRenderer.GetActiveAlbumTextureFilePath());
-                popup.m_SongNameField.GetComponent<Text>().text = "Night Drive";
+                popup.m_SongNameField.GetComponent<Text>().text = name;
                 popup.NextButton();
+                if (chooseCover != null)
+                {
+                    chooseCover(popup);
+                    popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+                }
                 popup.DoneButton();
                 var song = player.GetCurrentSong();
                 Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
                 Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetActiveAlbumTextureFilePath()), 20), "no cover thumbnail");
-                var album = FindAlbum(song.m_AlbumID);
-                Assert.Equal("Night Drive", album.songName);
-                Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
-                Assert.Equal(song.m_BracketKey, album.bracketKey);
-                Assert.NotEqual(0, album.datePublished);
-                Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
-
                 Assert.True(game.RunUntil(() => Faded() && recording.basicData.stage == (int)pellaNo.GameSystems.EProjectStage.Working && player.m_CurInsp == 0, 20), "recording not working");
                 game.FinishSongLoopProject(recording, "song_quest_1");
                 Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_active"));
                 Assert.Equal(0, pellaNo.gtVariableTable.GetValue("song_loop_start"));
                 Assert.True(song.m_IsFinished);
+                return song;
             }
             finally
             {
                 // The player walks on: no finished project stays the scene's.
+                pellaNo.gtVariableTable.SetValue("song_quest_1", quest);
                 projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
             }
+        }
+
+        // The server's copy of an album, through the game's own request.
+        Album FindAlbum(string albumId)
+        {
+            RestFindAlbums found = null;
+            StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(new RestFindAlbums(new List<string> { albumId }, r => found = r, e => { })));
+            Assert.True(game.RunUntil(() => found != null, 10), "findalbums failed");
+            return found.PayloadReply.albums.Single();
+        }
+
+        // The song loop in play, from a full inspiration, through the song window: the album the REST stand-in holds.
+        [Fact]
+        public void PublishSongAlbum()
+        {
+            var song = PublishSong("Night Drive");
+            var album = FindAlbum(song.m_AlbumID);
+            Assert.Equal("Night Drive", album.songName);
+            Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
+            Assert.Equal(song.m_BracketKey, album.bracketKey);
+            Assert.NotEqual(0, album.datePublished);
+            Assert.NotNull(StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]).backgroundData);
         }
     
         // The album feed scene's screen; no sales burst: the like would wait out its five seconds.
@@ -354,83 +353,80 @@ namespace Game.Tests
         [Fact]
         public void CoverEditor()
         {
-            // The song window's cover button opens the album maker scene; its menus: a new album, a text typed in its
-            // style and coloured, a sticker of the pack.
-            StarPlayerInfo.Instance.AddNewSong();
-            var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
-            popup.m_SongNameField.GetComponent<Text>().text = "Cover Story";
-            popup.NextButton();
-            var menu = OpenScene<StarAlbumMenuController>("album_maker", popup.ChooseCoverButton);
-            var navigation = UnityEngine.Object.FindObjectOfType<AlbumNavigationMenu>();
+            // The song loop's song window: its cover button opens the album maker scene; its menus: a new album, a text
+            // typed in its style and coloured, a sticker of the pack.
             int albums = StarPlayerInfo.Instance.m_Albums.Count;
-            Entries<NewAlbumOption>(menu)[0].OnClick();
-            AddText(menu, "Live!", Color.red);
-            navigation.OnClickPrev();
-            Entries<TextStyleOption>(menu);
-            navigation.OnClickPrev();
-            Entries<DecorationCategoryOption>(menu)[0].OnClick();
-            Entries<AlbumStickerCategoryButton>(menu).Single().OnClick();
-            Entries<StickerSelectRow>(menu).Single().leftImage.OnClick();
-            Entries<StarAlbumLayerModifier>(menu);
-            Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
-            CharactersAndPoses(menu, navigation);
+            void ChooseCover(StarSongCreationPopup popup)
+            {
+                var menu = OpenScene<StarAlbumMenuController>("album_maker", popup.ChooseCoverButton);
+                var navigation = UnityEngine.Object.FindObjectOfType<AlbumNavigationMenu>();
+                Entries<NewAlbumOption>(menu)[0].OnClick();
+                AddText(menu, "Live!", Color.red);
+                navigation.OnClickPrev();
+                Entries<TextStyleOption>(menu);
+                navigation.OnClickPrev();
+                Entries<DecorationCategoryOption>(menu)[0].OnClick();
+                Entries<AlbumStickerCategoryButton>(menu).Single().OnClick();
+                Entries<StickerSelectRow>(menu).Single().leftImage.OnClick();
+                Entries<StarAlbumLayerModifier>(menu);
+                Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
+                CharactersAndPoses(menu, navigation);
 
-            // Back saves the album and shows the albums; a second new one saved too, both get their picture.
-            navigation.OnClickBack();
-            var saved = StarPlayerInfo.Instance.m_Albums.Last();
-            Assert.Equal("album_default", saved.backgroundData.backgroundName);
-            var text = saved.textDataList.Single(t => t.textString == "Live!");
-            Assert.Equal(1f, text.fontColorR);
-            Assert.Equal("Arial", text.fontName);
-            Assert.Equal("star", saved.stickerDataList.Single().stickerName);
-            Entries<NewAlbumOption>(menu)[0].OnClick();
-            Entries<DecorationCategoryOption>(menu);
-            navigation.OnClickBack();
-            Assert.Equal(albums + 2, StarPlayerInfo.Instance.m_Albums.Count);
-            var options = Entries<SelectAlbumOption>(menu);
-            Assert.True(game.RunUntil(() => options.All(o => o.previewImage.texture != null) && File.Exists(StarAlbumRenderer.GetIndexedTextureFilePath(albums + 1)), 20), "albums not drawn");
+                // Back saves the album and shows the albums; a second new one saved too, both get their picture.
+                navigation.OnClickBack();
+                var saved = StarPlayerInfo.Instance.m_Albums.Last();
+                Assert.Equal("album_default", saved.backgroundData.backgroundName);
+                var text = saved.textDataList.Single(t => t.textString == "Live!");
+                Assert.Equal(1f, text.fontColorR);
+                Assert.Equal("Arial", text.fontName);
+                Assert.Equal("star", saved.stickerDataList.Single().stickerName);
+                Entries<NewAlbumOption>(menu)[0].OnClick();
+                Entries<DecorationCategoryOption>(menu);
+                navigation.OnClickBack();
+                Assert.Equal(albums + 2, StarPlayerInfo.Instance.m_Albums.Count);
+                var options = Entries<SelectAlbumOption>(menu);
+                Assert.True(game.RunUntil(() => options.All(o => o.previewImage.texture != null) && File.Exists(StarAlbumRenderer.GetIndexedTextureFilePath(albums + 1)), 20), "albums not drawn");
 
-            // The first, picked, is drawn to main_album.png and offers Edit and Use.
-            var overlay = UnityEngine.Object.FindObjectOfType<ChooseAlbumOverlay>();
-            File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
-            options.Single(o => o.albumIndex == albums).OnButtonClick();
-            Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
-            Assert.True(overlay.useCoverButton.activeSelf && overlay.transform.Find("EditButton").gameObject.activeSelf);
+                // The first, picked, is drawn to main_album.png and offers Edit and Use.
+                var overlay = UnityEngine.Object.FindObjectOfType<ChooseAlbumOverlay>();
+                File.Delete(StarAlbumRenderer.GetMainAlbumTextureFilePath());
+                options.Single(o => o.albumIndex == albums).OnButtonClick();
+                Assert.True(game.RunUntil(() => File.Exists(StarAlbumRenderer.GetMainAlbumTextureFilePath()), 20), "no main_album.png");
+                Assert.True(overlay.useCoverButton.activeSelf && overlay.transform.Find("EditButton").gameObject.activeSelf);
 
-            // Edit opens it in the editor with its text, font and sticker, each of its parts outlined. Its text is retyped
-            // as the editor allows: the text's outline tapped shows the widget, whose delete button deletes it, and a new
-            // one is typed; Back saves the change.
-            overlay.transform.Find("EditButton").GetComponent<Button>().onClick.Invoke();
-            StarAlbumText edited = null;
-            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && (edited = menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>()) != null, 20), "cover not opened");
-            var editedText = edited.GetComponentInChildren<Text>();
-            Assert.Equal("Live!", editedText.text);
-            Assert.Equal("Arial", editedText.font.name);
-            Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
-            var outlines = StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>();
-            Assert.Equal(3, outlines.Length);
-            var widget = StarWidgetController.Instance.gameObject.GetComponentInChildren<StarRectTransformProxy>(true);
-            Assert.False(widget.gameObject.activeSelf);
-            outlines.First(o => { o.GetComponent<Button>().onClick.Invoke(); return StarSelectionHandler.Instance.selectedObj == edited; });
-            Assert.True(widget.gameObject.activeSelf);
-            widget.transform.Find("DeleteButton").GetComponent<Button>().onClick.Invoke();
-            Assert.False(widget.gameObject.activeSelf);
-            Assert.True(game.RunUntil(() => edited == null, 5), "text not deleted");
-            Assert.Equal(2, StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>().Length);
-            AddText(menu, "Encore!", Color.white);
-            navigation.OnClickBack();
-            Assert.Equal("Encore!", saved.textDataList.Single().textString);
+                // Edit opens it in the editor with its text, font and sticker, each of its parts outlined. Its text is retyped
+                // as the editor allows: the text's outline tapped shows the widget, whose delete button deletes it, and a new
+                // one is typed; Back saves the change.
+                overlay.transform.Find("EditButton").GetComponent<Button>().onClick.Invoke();
+                StarAlbumText edited = null;
+                Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && (edited = menu.albumEditor.albumTfm.GetComponentInChildren<StarAlbumText>()) != null, 20), "cover not opened");
+                var editedText = edited.GetComponentInChildren<Text>();
+                Assert.Equal("Live!", editedText.text);
+                Assert.Equal("Arial", editedText.font.name);
+                Assert.Equal(1, StarAlbumRenderer.Instance.DecorationCount<StarAlbumSticker>());
+                var outlines = StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>();
+                Assert.Equal(3, outlines.Length);
+                var widget = StarWidgetController.Instance.gameObject.GetComponentInChildren<StarRectTransformProxy>(true);
+                Assert.False(widget.gameObject.activeSelf);
+                outlines.First(o => { o.GetComponent<Button>().onClick.Invoke(); return StarSelectionHandler.Instance.selectedObj == edited; });
+                Assert.True(widget.gameObject.activeSelf);
+                widget.transform.Find("DeleteButton").GetComponent<Button>().onClick.Invoke();
+                Assert.False(widget.gameObject.activeSelf);
+                Assert.True(game.RunUntil(() => edited == null, 5), "text not deleted");
+                Assert.Equal(2, StarRectTransformProxyController.Instance.GetComponentsInChildren<StarRectTransformProxySelector>().Length);
+                AddText(menu, "Encore!", Color.white);
+                navigation.OnClickBack();
+                Assert.Equal("Encore!", saved.textDataList.Single().textString);
 
-            // Use goes back to the song window with that cover, which publishing the song sends.
-            Entries<SelectAlbumOption>(menu).Single(o => o.albumIndex == albums).OnButtonClick();
-            Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && !StarAlbumRenderer.Instance.isRendering, 20), "cover not drawn");
-            overlay.useCoverButton.GetComponent<Button>().onClick.Invoke();
-            Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_maker" && Faded(), 20), "album maker not left");
-            popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
-            Assert.True(popup.m_CoverSelectionWindow.activeSelf && popup.m_AlbumImage.texture != null);
-            popup.DoneButton();
-            var song = StarPlayerInfo.Instance.GetCurrentSong();
-            Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20), "album not published");
+                // Use goes back to the song window with that cover, which publishing the song sends.
+                Entries<SelectAlbumOption>(menu).Single(o => o.albumIndex == albums).OnButtonClick();
+                Assert.True(game.RunUntil(() => !StarAlbumEditor.isLoading && !StarAlbumRenderer.Instance.isRendering, 20), "cover not drawn");
+                overlay.useCoverButton.GetComponent<Button>().onClick.Invoke();
+                Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_maker" && Faded(), 20), "album maker not left");
+                popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+                Assert.True(popup.m_CoverSelectionWindow.activeSelf && popup.m_AlbumImage.texture != null);
+            }
+            var song = PublishSong("Cover Story", ChooseCover);
             Assert.Equal("Encore!", StarAlbumEditor.ConvertByteArrayToAlbumCover(FindAlbum(song.m_AlbumID).content[0]).textDataList.Single().textString);
             StarPlayerInfo.Instance.m_Albums.RemoveRange(albums, 2);
         }
