@@ -114,8 +114,6 @@ namespace Game.Tests
             int next = projects.GetNextProjectID(), quest = pellaNo.gtVariableTable.GetValue("song_quest_1");
             try
             {
-                // As a door does, the scenes look for any project, not the last one a song window or a date named.
-                projects.SetNextProjectID(0);
                 player.SetCurrency(gtHelpers.Hash("inspiration"), player.m_GoalInsp);
                 game.AnswerCall(from, "You're full of ideas! Come home and record a new song.", "Let's record!");
                 Assert.Equal(1, pellaNo.gtVariableTable.GetValue("song_loop_active"));
@@ -148,7 +146,7 @@ namespace Game.Tests
             }
             finally
             {
-                // The player walks on: no finished project stays the scene's.
+                // The player walks on: no finished project stays the scene's, nor the recording that Done named.
                 pellaNo.gtVariableTable.SetValue("song_quest_1", quest);
                 projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);

@@ -311,16 +311,7 @@ namespace Game.Tests
         {
             game.FinishTheFirstQuest();
             game.Submit("loadscene " + scene);
-            Arrive(scene);
-        }
-
-        // The location shows; the one-time sale's menu, which pops up on entering one, closed as the player closes it: a
-        // tap reaches the scene only while no window holds its camera.
-        void Arrive(string scene)
-        {
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == scene, 30f), scene);
-            if (StarOneTimeSaleMenu.Instance != null) StarOneTimeSaleMenu.Instance.OnCancelButton();
-            Assert.True(game.RunUntil(() => StarOneTimeSaleMenu.Instance == null, 5f));
+            game.Arrive(scene);
         }
 
         // Each location holds a door to each other place; a tap on its button walks there: from home to downtown, on to
@@ -331,11 +322,7 @@ namespace Game.Tests
             string from = Application.loadedLevelName;
             GoTo(StarPlayerInfo.Instance.m_HomeLocation);
             foreach (string place in new[] { "downtown", "restaurant_starbeans", StarPlayerInfo.Instance.m_HomeLocation })
-            {
-                var door = UnityEngine.Object.FindObjectsOfType<NavigationButton>().Single(d => d.targetLocationNames[0] == place);
-                door.GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
-                Arrive(place);
-            }
+                game.WalkTo(place);
             GoTo(from);
         }
 

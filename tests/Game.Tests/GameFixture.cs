@@ -125,10 +125,36 @@ namespace Game.Tests
                 throw new InvalidOperationException("The daily spin did not go home.");
         }
 
-        // The phone call that rings at the fade-in of the given scene, answered: its page shown, its option taken.
+        // The location shows; the one-time sale's menu, which pops up on entering one, closed as the player closes it: a
+        // tap reaches the scene only while no window holds its camera.
+        public void Arrive(string scene)
+        {
+            Assert.True(RunUntil(() => InLocation && Application.loadedLevelName == scene, 30f), scene);
+            if (StarOneTimeSaleMenu.Instance != null) StarOneTimeSaleMenu.Instance.OnCancelButton();
+            Assert.True(RunUntil(() => StarOneTimeSaleMenu.Instance == null, 5f));
+        }
+
+        // The player walks to the given place through the start's door to it, as in play: the door names no project, so
+        // the place makes its own current. Where no door leads there (a screen, the place itself), the console first
+        // loads another place.
+        public void WalkTo(string place)
+        {
+            Func<NavigationButton> door = () => UnityEngine.Object.FindObjectsOfType<NavigationButton>().SingleOrDefault(d => d.targetLocationNames[0] == place);
+            string here = door() != null ? Application.loadedLevelName : place == "downtown" ? "restaurant_starbeans" : "downtown";
+            if (here != Application.loadedLevelName) Submit("loadscene " + here);
+            Arrive(here);
+            // A window that a call or a dialog opened holds the camera until it has closed.
+            Assert.True(RunUntil(() => !SceneCamera.Instance.isHudCamera, 10f), "a window holds the camera");
+            door().GetComponentInChildren<UnityEngine.UI.Button>().onClick.Invoke();
+            Arrive(place);
+        }
+
+        // The phone call that rings at the fade-in of the given scene, answered: its page shown, its option taken. The
+        // player walks to another place; the console loads a screen, or the place he is in again.
         public void AnswerCall(string scene, string page, string option)
         {
-            Submit("loadscene " + scene);
+            if (scene != Application.loadedLevelName && gtGameManager.GetLocationDataFromSceneName(scene) != null) WalkTo(scene);
+            else Submit("loadscene " + scene);
             if (!RunUntil(() => InLocation && Application.loadedLevelName == scene && StarPhoneChatWindow.Instance != null && StarPhoneChatWindow.Instance.m_InPhoneCall, 30f))
                 throw new InvalidOperationException("No call at " + scene + ".");
             var phone = StarPhoneChatWindow.Instance;

@@ -266,6 +266,8 @@ namespace Game.Tests
         [Fact]
         public void RushingADateWaitIsRefusedWithoutGemsAndPaidWithThemAndTheDateRunsAtStarbeans()
         {
+            // Starbeans, where the date runs, opens with the first quest.
+            game.FinishTheFirstQuest();
             var quests = gtSingleton<QuestDataManager>.Instance;
             game.Submit("runevent date_string evgn_type;date");
             Assert.Equal(">> run event create_evergreen_social_todo", game.Submit("runevent create_evergreen_social_todo 0;0;restaurant_starbeans"));
@@ -296,14 +298,11 @@ namespace Game.Tests
             Assert.Contains(Player.m_Guests, g => g.projectId == date.basicData.uniqueId && g.anchor == "invite_date");
 
             // The date runs at Starbeans as a called one does: its guest shows at the date spot, whose chat ends the
-            // audition. A date called earlier in the session leaves its project as the one each scene load looks for.
+            // audition. The player walks there through the door.
             string from = Application.loadedLevelName;
-            int next = Projects.GetNextProjectID();
-            Projects.SetNextProjectID(0);
             try
             {
-                game.Submit("loadscene restaurant_starbeans");
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                game.WalkTo("restaurant_starbeans");
                 Assert.Same(date, Projects.CurrActiveProject);
                 var spot = GameObject.Find("invite_date");
                 Assert.Equal("npc_specific_0", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
@@ -316,7 +315,6 @@ namespace Game.Tests
             {
                 Projects.RemoveProceduralProject(date.basicData.uniqueId);
                 Player.SetCurrency(gtHelpers.Hash("prem"), gems);
-                Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
@@ -391,14 +389,10 @@ namespace Game.Tests
         {
             string from = Application.loadedLevelName;
             string home = Player.m_HomeLocation;
-            // A date called earlier in the session leaves its project as the one each scene load looks for.
-            int next = Projects.GetNextProjectID();
-            Projects.SetNextProjectID(0);
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
             bool added = !contacts.IsContact(1);
             if (added) game.Submit("addcontact 1 2");
-            game.Submit("loadscene " + home);
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == home, 30f));
+            game.WalkTo(home);
             var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
             button.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
             var option = button.options[0];
@@ -432,7 +426,6 @@ namespace Game.Tests
             {
                 ProjectManager.cancelProject(party);
                 if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
-                Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
@@ -444,16 +437,14 @@ namespace Game.Tests
         [Fact]
         public void ProceduralPromoRunsOnceTheSongQuestsAreUsed()
         {
+            game.FinishTheFirstQuest();
             var lists = gtVariableTable.ListManager;
             var songQuests = Enumerable.Range(0, lists.GetListSize("song_quests:quest_var_name")).Select(i => lists.GetItemAtIndex("song_quests:quest_var_name", i)).ToList();
             var before = songQuests.Select(q => gtVariableTable.GetValue(q)).ToList();
-            int next = Projects.GetNextProjectID();
             string from = Application.loadedLevelName;
             try
             {
                 foreach (var q in songQuests) if (gtVariableTable.GetValue(q) == 0) gtVariableTable.SetValue(q, 2);
-                // As a door does, the scenes look for any project, not the last one a song window or a date named.
-                Projects.SetNextProjectID(0);
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), Player.m_GoalInsp);
                 game.AnswerCall(from, "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
                 var promo = Projects.ProjectInstanceList.Last();
@@ -474,7 +465,6 @@ namespace Game.Tests
                 // No new loop starts in the tests that follow.
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), 0);
                 for (int i = 0; i < songQuests.Count; i++) gtVariableTable.SetValue(songQuests[i], before[i]);
-                Projects.SetNextProjectID(next);
                 // The player walks on: no finished project stays the scene's.
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
