@@ -162,7 +162,7 @@ namespace Game.Tests
             if (!RunUntil(() => phone.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Opened, 10f))
                 throw new InvalidOperationException("The call did not open.");
             Assert.Equal(page, phone.ChatWindow.mainChatContent.text.text);
-            System.Linq.Enumerable.Single(UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>(), o => o.optionText.text.text == option).OnClick(null);
+            UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>().Single(o => o.optionText.text.text == option).OnClick(null);
             // An answer that changes the scene ends the call with its scene.
             if (!RunUntil(() => phone == null || !phone.m_InPhoneCall, 10f))
                 throw new InvalidOperationException("The call did not end.");
