@@ -409,11 +409,13 @@ public static class Program
             m.button.onClick.AddPersistentListener(m.OnClick);
             m.button.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
             Blank(m, 0);
+            // Its completion burst is short, as an effect is: the marker hides before its task comes back.
+            m.completeParticles.duration = 1f;
         }, typeof(RectTransform), typeof(Animator), typeof(Selectable));
         EngineLoop.AddAsset("Prefabs/Markers/task_object", marker.gameObject);
     }
 
-    static gtButton s_DoorButton;
+    static gtButton s_DoorButton, s_LockedDoorButton;
 
     // A location's objects of play: a door (a nav button with its options, one target each) to each other place of the
     // lists (location_info), its button a prefab (a project's row in its options shows an icon); at Starbeans the tip jar's task object, with the canvas its marker
@@ -426,6 +428,10 @@ public static class Program
             s_DoorButton = Make("door_button", typeof(RectTransform), typeof(CanvasRenderer), typeof(Image), typeof(Button), typeof(gtButton)).GetComponent<gtButton>();
             EngineLoop.AddAsset("Prefabs/Buttons/door_button", s_DoorButton.gameObject);
             s_DoorButton.gameObject.SetActive(true);
+            // A door to a place still locked (its navlock_<scene> 0) shows its own look.
+            s_LockedDoorButton = Make("door_locked_button", typeof(RectTransform), typeof(CanvasRenderer), typeof(Image), typeof(Button), typeof(gtButton)).GetComponent<gtButton>();
+            EngineLoop.AddAsset("Prefabs/Buttons/door_locked_button", s_LockedDoorButton.gameObject);
+            s_LockedDoorButton.gameObject.SetActive(true);
             // A door's row for a project shows one of its three icons (project, hangout, date).
             var icons = Resources.Load<GameObject>("Prefabs/Markers/location_option").GetComponent<StarNavLocationOption>().doorIcons;
             for (int i = 0; i < 3; i++) Child<Image>(icons, "DoorIcon" + i).gameObject.SetActive(false);
@@ -440,6 +446,7 @@ public static class Program
             nav.targetLocationNames = new[] { target };
             nav.allowNonProjectEntry = new[] { true };
             nav.normalButton = s_DoorButton;
+            nav.lockedButton = s_LockedDoorButton;
             door.SetActive(true);
         }
         if (scene != "restaurant_starbeans") return;
@@ -494,14 +501,18 @@ public static class Program
         foreach (var t in new[] { typeof(Text), typeof(InputField), typeof(StarStringManagerText) }) song.m_SongNameField.AddComponent(t);
         foreach (var hidden in new Component[] { song.m_Window.transform, song.m_CoverSelectionWindow.transform, song.m_DescriptorList1, song.m_DescriptorList2 })
             hidden.gameObject.SetActive(false);
-        // Its genre wheel turns: the genres the music maps to tracks, each entry its frame (two stripes) and its text.
-        var genres = song.m_DescriptorList2;
-        genres.m_ColumnList = "genre_song_mapping:music_genre";
-        var frame = Child<RectTransform>(genres.m_Entry, "frame").gameObject;
-        Child<RectTransform>(frame, "even");
-        Child<RectTransform>(frame, "odd");
-        Child<Text>(genres.m_Entry, "text").gameObject.AddComponent<StarStringManagerText>();
-        genres.gameObject.SetActive(true);
+        // Its two wheels turn: the first the song's moods (song_descriptors), the second the genres the music maps to
+        // tracks; each entry its frame (two stripes) and its text.
+        foreach (var wheel in new[] { Tuple.Create(song.m_DescriptorList1, "song_descriptors:mood"), Tuple.Create(song.m_DescriptorList2, "genre_song_mapping:music_genre") })
+        {
+            var genres = wheel.Item1;
+            genres.m_ColumnList = wheel.Item2;
+            var frame = Child<RectTransform>(genres.m_Entry, "frame").gameObject;
+            Child<RectTransform>(frame, "even");
+            Child<RectTransform>(frame, "odd");
+            Child<Text>(genres.m_Entry, "text").gameObject.AddComponent<StarStringManagerText>();
+            genres.gameObject.SetActive(true);
+        }
         // Its camera is the scene's, which it takes when it opens.
         UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
         song.m_SCam = null;

@@ -170,6 +170,11 @@ namespace Game.Tests
             var song = PublishSong("Night Drive");
             var album = FindAlbum(song.m_AlbumID);
             Assert.Equal("Night Drive", album.songName);
+            // Its genre: the song window's two wheels' picks, a mood (song_descriptors) and a genre.
+            var moods = Enumerable.Range(0, pellaNo.gtVariableTable.ListManager.GetListSize(gtHelpers.Hash("song_descriptors:mood")))
+                .Select(i => pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("song_descriptors:mood"), i));
+            Assert.Contains(song.m_SongDescription1, moods);
+            Assert.Equal(song.m_SongDescription1 + " pop", album.genre);
             Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, album.authorId);
             Assert.Equal(song.m_BracketKey, album.bracketKey);
             Assert.NotEqual(0, album.datePublished);

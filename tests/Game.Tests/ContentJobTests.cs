@@ -315,13 +315,28 @@ namespace Game.Tests
         }
 
         // Each location holds a door to each other place; a tap on its button walks there: from home to downtown, on to
-        // Starbeans and back home.
+        // Starbeans and back home. A door to a locked place (its navlock_<scene> 0) shows its locked look and a tap on it
+        // stays; once the place is unlocked, the next scene's door shows its normal look.
         [Fact]
         public void DoorsWalkFromHomeToDowntownAndStarbeansAndBack()
         {
-            string from = Application.loadedLevelName;
-            GoTo(StarPlayerInfo.Instance.m_HomeLocation);
-            foreach (string place in new[] { "downtown", "restaurant_starbeans", StarPlayerInfo.Instance.m_HomeLocation })
+            string from = Application.loadedLevelName, home = StarPlayerInfo.Instance.m_HomeLocation;
+            GoTo(home);
+            Func<pellaNo.UI.gtButton> starbeansDoor = () => UnityEngine.Object.FindObjectsOfType<NavigationButton>()
+                .Single(d => d.targetLocationNames[0] == "restaurant_starbeans").GetComponentInChildren<pellaNo.UI.gtButton>();
+            try
+            {
+                game.Submit("setvar navlock_restaurant_starbeans 0");
+                game.Submit("loadscene " + home);
+                game.Arrive(home);
+                Assert.Equal("door_locked_button(Clone)", starbeansDoor().name);
+                starbeansDoor().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Assert.False(game.RunUntil(() => gtGameManager.instance.inTransition(), 1f));
+            }
+            finally { game.Submit("setvar navlock_restaurant_starbeans 1"); }
+            game.WalkTo("downtown");
+            Assert.Equal("door_button(Clone)", starbeansDoor().name);
+            foreach (string place in new[] { "restaurant_starbeans", home })
                 game.WalkTo(place);
             GoTo(from);
         }

@@ -335,7 +335,7 @@ namespace Game.Tests
         }
 
         // Starbeans' tip jar shows its marker; a tap opens the bubble, the next ones spend energy (with too little, a tap
-        // offers energy) until it pays its cash; it comes back after its cooldown.
+        // offers energy) until it pays its cash; it comes back after its cooldown, its marker shown for ten rounds in a row.
         [Fact]
         public void TappingTheTipJarSpendsEnergyPaysCashAndItComesBackAfterItsCooldown()
         {
@@ -366,6 +366,24 @@ namespace Game.Tests
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => Player.m_Cash == cash + 10, 10f));
                 Assert.True(game.RunUntil(() => task.IsActive() && marker.gameObject.activeSelf, 10f));
+                // Nine rounds more, each tap (open, two clicks) on the marker shown again after the cooldown; the
+                // inspiration they pay is taken back, so no song loop starts.
+                int inspiration = Player.m_CurInsp;
+                for (int round = 2; round <= 10; round++)
+                {
+                    Player.SetCurrency(gtHelpers.Hash("energy"), 5);
+                    Player.SetCurrency(gtHelpers.Hash("inspiration"), 0);
+                    for (int click = 0; click < 3; click++)
+                    {
+                        game.RunUntil(() => false, 0.5f);
+                        Assert.True(marker.gameObject.activeInHierarchy, "round " + round + ", tap " + click + " on a hidden marker");
+                        tap();
+                    }
+                    Assert.True(game.RunUntil(() => !task.IsActive(), 5f), "round " + round);
+                    gtRewardManager.Instance.TriggerAllRewards();
+                    Assert.True(game.RunUntil(() => task.IsActive() && marker.gameObject.activeSelf, 10f), "round " + round);
+                }
+                Player.SetCurrency(gtHelpers.Hash("inspiration"), inspiration);
             });
         }
 
