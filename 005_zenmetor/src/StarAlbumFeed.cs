@@ -159,7 +159,13 @@ public class StarAlbumFeed : MonoBehaviour
         queuedAlbumInfo.content = StarAlbumEditor.ConvertByteArrayToAlbumCover(album.content[0]);
 
         if (StarPlayerInfo.Instance.IsBlockedPlayerId(album.authorId))
+        {
+            if (queuedAlbumInfo.deliveryType == AlbumFeedMsg.DeliveryType.ServerMessage)
+                StarAckProcess.AckMessage(queuedAlbumInfo.msgID, AppProtos.AckEntry.NotificationType.NotificationUserAlbumBroadcast);
+            NetworkManager.Instance.userInfo.albumMsgs.Remove(NetworkManager.Instance.userInfo.FindAlbumFeedMessage(queuedAlbumInfo.albumID));
             failed = true;
+            return;
+        }
 
         //If the leaderboards could not be found ie the server restarted
         if (album.finalScore == -1d)

@@ -162,6 +162,8 @@ public class StarProjectComplete : MonoBehaviour
         isDialogOpened = true;
         
         m_Project = p_Project;
+        m_Rewards.Clear();
+        m_Vars.Clear();
         StarNPCManager npcManager = StarGameManager.Instance.GetComponent<StarNPCManager>();
         
 		SProjectDef projectDef = gtStaticComponent<ProjectManager>.Instance.GetProjectDefByName(gtHelpers.Hash(m_Project.m_ProjectDefName));
@@ -209,7 +211,7 @@ public class StarProjectComplete : MonoBehaviour
                 if (gtGameManager.instance.currencyTypes[i].Equals("cash"))
                 {
                     cashRewardAmount = t_Reward;
-                    cashRewardIndex = i;
+                    cashRewardIndex = m_Rewards.Count;
                 }
                 else if (gtGameManager.instance.currencyTypes[i].Equals("xp"))
                 {

@@ -228,6 +228,59 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_feed" && Faded(), 20));
         }
     
+        // The REST stand-in's route for cmd wrapped to count the requests that match; the count, and the undo.
+        static Func<int> CountRequests<T>(string cmd, Func<T, bool> match, out Action undo)
+        {
+            var routes = (Dictionary<string, Func<byte[], object>>)typeof(RestServer.Server).GetField("routes", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Program.Rest);
+            var route = routes[cmd];
+            int count = 0;
+            routes[cmd] = body =>
+            {
+                if (match((T)new MySerializer().Deserialize(new MemoryStream(body), null, typeof(T)))) System.Threading.Interlocked.Increment(ref count);
+                return route(body);
+            };
+            undo = () => routes[cmd] = route;
+            return () => count;
+        }
+
+        // The queued album of an author the player has blocked (from the author's profile page) is skipped: asked for
+        // once, its broadcast acknowledged once and dropped; the next player's album shows.
+        [Fact]
+        public void AlbumFeedSkipsABlockedAuthorsAlbum()
+        {
+            var author = new OtherPlayer("feed-blocked");
+            var blocked = author.Publish("Blocked Song");
+            var next = new OtherPlayer("feed-next").Publish("Next Song");
+            var userInfo = NetworkManager.Instance.userInfo;
+            StarGameManager.Instance.DemandSave(true);
+            Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(blocked.id) != null && userInfo.FindAlbumFeedMessage(next.id) != null, 20), "broadcasts not received");
+            string msgId = userInfo.FindAlbumFeedMessage(blocked.id).msgID;
+            StarProfilePage.Instance.InitializeProfile("feed-blocked Player", author.Security.zenmetorId);
+            StarProfilePage.Instance.blockUserButton.onClick.Invoke();
+            StarDialogManager.Instance.OnClickRight();
+            Assert.True(StarPlayerInfo.Instance.IsBlockedPlayerId(author.Security.zenmetorId));
+
+            Action undoFinds, undoAcks;
+            var finds = CountRequests<FindAlbumsRequest>("findalbums", q => q.albumIds.Contains(blocked.id), out undoFinds);
+            var acks = CountRequests<AckRequest>("ack", q => q.ackEntries.Any(e => e.notificationId == msgId), out undoAcks);
+            try
+            {
+                var feed = FeedScreen();
+                ShowSong(feed, "Next Song");
+                Assert.Null(userInfo.FindAlbumFeedMessage(blocked.id));
+                Assert.True(game.RunUntil(() => acks() > 0, 10), "not acknowledged");
+                Assert.Equal(1, acks());
+                Assert.Equal(1, finds());
+                feed.Close();
+                Assert.True(game.RunUntil(() => Application.loadedLevelName != "album_feed" && Faded(), 20));
+            }
+            finally
+            {
+                undoFinds();
+                undoAcks();
+            }
+        }
+
         static List<string> Shown(StarScrollListUI list)
         {
             return list.content.GetComponentsInChildren<StarLeaderboardListEntry>().Select(e => e.rankText.text + " " + e.songNameText.text).ToList();

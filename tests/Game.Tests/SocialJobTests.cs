@@ -616,5 +616,75 @@ namespace Game.Tests
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
             }
         }
+
+        // Ann's date at Starbeans runs to its result, then a gig there: the two results, shown one after the other in the
+        // same scene, each list and pay their own cash once; the date's cash (none of its role's) is its guest's bonus.
+        [Fact]
+        public void ADateResultThenAGigResultInOneSceneEachPayTheirOwnCash()
+        {
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            var projects = gtStaticComponent<ProjectManager>.Instance;
+            var player = StarPlayerInfo.Instance;
+            string from = Application.loadedLevelName;
+            int next = projects.GetNextProjectID();
+            bool added = !contacts.IsContact(1);
+            if (added) game.Submit("addcontact 1 2");
+            ProjectInstance date = null, gig = null;
+            try
+            {
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30));
+                // Ann, free again after an earlier date, is called through the date spot; her date runs to its result.
+                contacts.MakeContactAvailable(contacts.FindContactIndex(1));
+                GameObject.Find("invite_date").GetComponentInChildren<StarDateInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                var window = ContactsWindow;
+                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                window.OnCallContactClicked();
+                date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == player.m_Guests.Last(g => g.entityName == "npc_specific_1" && g.anchor == "invite_date").projectId);
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == date, 30), "the date did not start here");
+                var spot = GameObject.Find("invite_date");
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && GameObject.Find("invite_date") != spot, 30), "the date did not go on");
+                spot = GameObject.Find("invite_date");
+                spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
+                game.Answer(spot.GetComponent<StarChatWindow>(), "Let me tell you...");
+                gtRewardManager.Instance.TriggerAllRewards();
+                var result = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf, 10), "no date result");
+                Assert.Equal(new[] { "cash=5" }, result.m_Rewards.Select(r => r.First + "=" + r.Second));
+                Assert.Equal("5", result.cashAddedText.text);
+                CloseAndCollect(result, 5);
+
+                // The gig, started and played to its result in the same scene, pays its own cash alone.
+                game.Submit("runevent start_project first_gig_project");
+                gig = projects.ProjectInstanceList.Last();
+                projects.RewardCollected(gig, (int)gig.basicData.targetPerformanceRating);
+                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "first_gig_project", 10), "no gig result");
+                Assert.Same(result, UnityEngine.Object.FindObjectOfType<StarProjectComplete>());
+                Assert.Equal(new[] { "cash=20" }, result.m_Rewards.Select(r => r.First + "=" + r.Second));
+                CloseAndCollect(result, 20);
+            }
+            finally
+            {
+                foreach (var p in new[] { date, gig }) if (p != null && projects.ProjectInstanceList.Contains(p)) ProjectManager.cancelProject(p);
+                projects.SetNextProjectID(next);
+                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
+            }
+        }
+
+        // A shown result closed once its stars are in, as the player closes it, and its cash collected: it pays the given cash.
+        void CloseAndCollect(StarProjectComplete result, int pay)
+        {
+            game.RunUntil(() => false, 1.5f);
+            gtRewardManager.Instance.TriggerAllRewards();
+            int cash = StarPlayerInfo.Instance.m_Cash;
+            result.CloseDialog();
+            Assert.True(game.RunUntil(() => !result.projectCompletePopup.activeSelf, 5));
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + pay, 10), "not paid " + pay);
+        }
     }
 }
