@@ -129,6 +129,9 @@ public static class Program
                 }
                 Blank(component, 0);
                 if (contacts != null) ContactsWindow(contacts);
+                if (component is StarGoalsHud) GoalsWindow((StarGoalsHud)component);
+                // The level-up and rank-up popups stay hidden until a level-up or a rank-up shows them.
+                if (component is StarLevelUpDialog) foreach (var popup in new[] { ((StarLevelUpDialog)component).levelUpPopup, ((StarLevelUpDialog)component).rankUpPopup }) popup.SetActive(false);
                 // The project dialog's popup is the image it scales in and out; its rating rows hold five stars, each an
                 // empty and a full one.
                 var complete = component as StarProjectComplete;
@@ -379,6 +382,58 @@ public static class Program
         window.close.AddListener(contacts.Close);
     }
 
+    static GameObject s_GoalCard;
+
+    // The goals window: the button that opens and closes it; the mask, title background and rush button it slides; the
+    // quest card prefab (a prefab of its own, with its goal row's prefab: texts, backgrounds, status and the rush button,
+    // hidden until a goal waits, that skips the wait); its place among the windows that close one another.
+    static void GoalsWindow(StarGoalsHud goals)
+    {
+        Child<Button>(goals.gameObject, "GoalsButton").onClick.AddListener(goals.ToggleGoalsWindow);
+        foreach (var slid in new[] { goals.m_GoalCardContainerMask, goals.rushButton }) slid.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+        goals.m_TitleBackground.AddComponent<Text>().gameObject.AddComponent<gtUIText>();
+        if (s_GoalCard == null) s_GoalCard = Prefab<StarGoalsCard>(card => card.m_CardTask = Prefab<StarGoalTask>(row =>
+        {
+            Blank(row, 0);
+            row.m_SkipButton.AddComponent<Button>().onClick.AddPersistentListener(row.OnClickSkipButton);
+            row.m_SkipButton.SetActive(false);
+        }, typeof(RectTransform)).gameObject, typeof(RectTransform)).gameObject;
+        UnityEngine.Object.DestroyImmediate(goals.m_GoalCard);
+        goals.m_GoalCard = s_GoalCard;
+        var window = goals.gameObject.AddComponent<StarInputHandlerWindow>();
+        window.windowName = "goals";
+        window.close = new UnityEngine.Events.UnityEvent();
+        window.close.AddListener(() => { if (goals.IsGoalsOpen()) goals.GoalWindowClose(); });
+    }
+
+    // The HUD's travel button: tapped, it slides the travel screen (an image) in, listing the places, and out again;
+    // its place among the windows that close one another.
+    static void TravelButton(GameObject hud, StarTravelWindow travel)
+    {
+        travel.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+        var go = Make("TravelButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(StarTravelButton), typeof(StarInputHandlerWindow));
+        var button = go.GetComponent<StarTravelButton>();
+        button.travelWindow = travel.gameObject;
+        button.rootButton = go.GetComponent<Button>();
+        button.rootButton.onClick.AddListener(button.ToggleTravelWindow);
+        var window = go.GetComponent<StarInputHandlerWindow>();
+        window.windowName = "travel";
+        window.close = new UnityEngine.Events.UnityEvent();
+        window.close.AddListener(() => { if (travel.gameObject.activeSelf) button.ToggleTravelWindow(); });
+        go.transform.SetParent(hud.transform);
+        go.SetActive(true);
+    }
+
+    // The options menu's help button (its unread count and the marker shown while there is one) and QQ login button
+    // (its label), each calling its handler.
+    static void OptionsSupportButtons(GameObject buttons)
+    {
+        var help = (HelpShiftButton)Script(Child<RectTransform>(buttons, "HelpButton").gameObject, typeof(HelpShiftButton));
+        help.gameObject.AddComponent<Button>().onClick.AddListener(help.OnClick);
+        var qq = (StarQQLogin)Script(Child<RectTransform>(buttons, "QQButton").gameObject, typeof(StarQQLogin));
+        qq.gameObject.AddComponent<Button>().onClick.AddListener(qq.Click);
+    }
+
     static void PhoneChatBox(StarChatUIObject box)
     {
         box.gameObject.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
@@ -513,6 +568,7 @@ public static class Program
             for (int i = 0; i < parts.Item2; i++) Child<Text>(parts.Item1, "part" + i);
         Child<Button>(place.gameObject, "button");
         place.gameObject.SetActive(false);
+        TravelButton(hud, travel);
         var chat = hud.GetComponentInChildren<StarMPChatWindow>(true);
         chat.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
         chat.chatListMask.AddComponent<ScrollRect>();
@@ -730,6 +786,7 @@ public static class Program
                     button.AddComponent<Button>();
                     Child<Text>(button, "Text");
                 }
+                OptionsSupportButtons(buttons);
                 Script(menu.creditsPopup, typeof(StarCredits));
                 menu.creditsPopup.SetActive(false);
                 screen = menu;

@@ -333,10 +333,11 @@ namespace Game.Tests
         {
             string from = Application.loadedLevelName;
             GoTo(StarPlayerInfo.Instance.m_HomeLocation);
-            var window = GameObject.Find("/SceneHudCanvas/TravelScreen").GetComponent<StarTravelWindow>();
+            var button = UnityEngine.Object.FindObjectOfType<StarTravelButton>();
+            var window = button.travelWindow.GetComponent<StarTravelWindow>();
             StarPlayerInfo.Instance.Reward("cash", 150);
             int cash = StarPlayerInfo.Instance.m_Cash;
-            window.CreateTravelWindow();
+            button.ToggleTravelWindow();
             StarTravelListEntry[] places = null;
             Assert.True(game.RunUntil(() => (places = window.travelList.GetComponentsInChildren<StarTravelListEntry>(true).Where(e => e.locationName != "").ToArray()).Length == 2, 5f));
             Assert.Equal(new[] { "downtown", "restaurant_starbeans" }, places.Select(e => e.locationName));
@@ -344,6 +345,29 @@ namespace Game.Tests
             places[1].transform.GetChild(places[1].transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
             Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);
             Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            GoTo(from);
+        }
+
+        // Outside (at Starbeans) the HUD's travel button, tapped, opens the travel screen listing the places, and
+        // closes it at the next tap.
+        [Fact]
+        public void TravelButtonOpensTheTravelScreenWithThePlacesAndClosesIt()
+        {
+            string from = Application.loadedLevelName;
+            GoTo("restaurant_starbeans");
+            var button = UnityEngine.Object.FindObjectOfType<StarTravelButton>();
+            Assert.True(game.RunUntil(() => button.rootButton.enabled, 5f));
+            Assert.False(button.travelWindow.activeSelf);
+            button.rootButton.onClick.Invoke();
+            Assert.True(button.travelWindow.activeSelf);
+            var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
+            string[] places = null;
+            Assert.True(game.RunUntil(() => (places = list.GetComponentsInChildren<StarTravelListEntry>(true).Select(e => e.locationName).Where(n => n != "").ToArray()).Length == 2, 5f));
+            Assert.Equal(new[] { "downtown", "restaurant_starbeans" }, places);
+            // The next tap counts once the screen has slid in.
+            game.RunUntil(() => false, 1f);
+            button.rootButton.onClick.Invoke();
+            Assert.True(game.RunUntil(() => !button.travelWindow.activeSelf, 5f));
             GoTo(from);
         }
     }

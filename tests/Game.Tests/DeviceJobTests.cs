@@ -97,39 +97,44 @@ namespace Game.Tests
             StarGameManager.Instance.GetComponent<StarFacebookManager>().LoginToFB();
             ASocialManager.Instance.FacebookLogin();
             ASocialManager.Instance.SignInPGS();
-            var login = Program.Window<StarQQLogin>(null);
             var share = Program.Window<StarSocialShareImage>(null);
-            login.gameObject.SetActive(true);
             share.gameObject.SetActive(true);
-            login.Click();
             File.WriteAllBytes(Application.persistentDataPath + "/main_album.png", new byte[0]);
             share.callShareMainAlbum();
             for (int i = 0; i < 3; i++) EngineLoop.Frame();
 
             Assert.False(ASocialManager.Instance.IsFacebookLoggedIn());
             Assert.False(ASocialManager.Instance.isSignedInPGS());
-            Assert.False(StarQQLogin.isLoggedIn);
             Assert.True(string.IsNullOrEmpty(NetworkUserProxy.Instance.FacebookLoginId));
             Assert.Equal(zenmetorId, NetworkUserProxy.Instance.ZenmetorId);
             Assert.Equal(Application.persistentDataPath + "/main_album.png", Device.SharedFiles.Last());
         }
 
+        // The options menu's help button shows the unread count (none, its marker hidden) and, tapped, opens support for
+        // the player; its QQ button reads "QQ" while logged out, and a tap leaves the player logged out, with no dialog.
         [Fact]
-        public void HelpButtonOpensSupportForThePlayerWithNoUnreadReplies()
+        public void OptionsMenuHelpButtonOpensSupportWithNoUnreadRepliesAndItsQQButtonLeavesThePlayerLoggedOut()
         {
-            var help = Program.Window<HelpShiftButton>(null);
-            help.gameObject.SetActive(true);
+            var menu = OptionsMenu();
             try
             {
+                var help = menu.GetComponentInChildren<HelpShiftButton>();
                 Assert.True(game.RunUntil(() => help.notificationCount.text == "0", 5f));
                 Assert.False(help.notificationObject.activeSelf);
-                help.OnClick();
+                help.GetComponent<Button>().onClick.Invoke();
                 Assert.Equal(NetworkUserProxy.Instance.ZenmetorId, SupportDesk.SupportService.UserId);
                 Assert.Equal(AJavaTools.DeviceInfo.GetAndroidID(), SupportDesk.SupportService.UserData["Android_ID"]);
+
+                var qq = menu.GetComponentInChildren<StarQQLogin>();
+                Assert.Equal("QQ", qq.loginStatus.text);
+                qq.GetComponent<Button>().onClick.Invoke();
+                Assert.False(StarQQLogin.isLoggedIn);
+                Assert.False(StarDialogManager.Instance.isDialogOpened());
             }
             finally
             {
-                Object.DestroyImmediate(help.gameObject);
+                menu.OnExitOptionsMenuClicked();
+                game.RunUntil(() => Application.loadedLevelName != "options_menu" && GameFixture.InLocation, 30f);
             }
         }
 

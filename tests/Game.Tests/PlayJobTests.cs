@@ -96,11 +96,13 @@ namespace Game.Tests
             string need = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), level);
             Player.AddXP(int.Parse(need) - Player.m_CurXP - 1);
             Assert.Equal(level, Player.m_CurLevel);
+            // The level-up popup is hidden until a level-up shows it.
+            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+            Assert.False(dialog.levelUpPopup.activeSelf);
             Player.AddXP(1);
             Assert.Equal(level + 1, Player.m_CurLevel);
 
             // The level-up dialog shows; closing it pays the new level's cash.
-            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
             Assert.True(game.RunUntil(() => dialog.levelUpPopup.activeSelf, 5f));
             int cash = Player.m_Cash;
             dialog.GiveLevelUpReward();
@@ -317,6 +319,53 @@ namespace Game.Tests
                 Player.SetCurrency(gtHelpers.Hash("prem"), gems);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        // The goals HUD's button opens the goals window on the active quest's card with its goals (an evergreen date's
+        // to-do, whose first goal waits until the date, with its rush button), and closes it; with no quest it stays
+        // closed. The quests other jobs left are set aside meanwhile.
+        [Fact]
+        public void GoalsButtonOpensTheActiveQuestsCardWithItsGoalsAndClosesIt()
+        {
+            game.FinishTheFirstQuest();
+            var quests = gtSingleton<QuestDataManager>.Instance;
+            var active = quests.GetActiveQuests();
+            var goals = gtSingleton<QuestUIManager>.Instance.m_goals;
+            var otherQuests = active.ToList();
+            var otherGoals = goals.ToList();
+            active.Clear();
+            goals.Clear();
+            var hud = UnityEngine.Object.FindObjectOfType<StarGoalsHud>();
+            var button = hud.transform.Find("GoalsButton").GetComponent<UnityEngine.UI.Button>();
+            try
+            {
+                button.onClick.Invoke();
+                game.RunUntil(() => false, 1f);
+                Assert.False(hud.IsGoalsOpen());
+                Assert.Equal(0, hud.m_GoalCardContainer.transform.childCount);
+
+                game.Submit("runevent date_string evgn_type;date");
+                game.Submit("runevent create_evergreen_social_todo 0;0;restaurant_starbeans");
+                game.Submit("runevent TODO evergreen_social_todo");
+                var todo = active.Single();
+                button.onClick.Invoke();
+                Assert.True(game.RunUntil(() => hud.IsGoalsOpen(), 5f));
+                var card = hud.m_GoalCardContainer.GetComponentsInChildren<StarGoalsCard>().Single();
+                Assert.Equal(todo.linkedQuest.localizedName, card.m_CardTitle.text);
+                Assert.True(card.m_CardTitleBGSelected.activeSelf);
+                var rows = card.m_TaskContainer.GetComponentsInChildren<StarGoalTask>(true);
+                Assert.Equal(todo.linkedQuest.questGoals.Select(g => g.localizedName), rows.Select(r => r.m_TaskText.text));
+                Assert.Equal(new[] { true, false }, rows.Select(r => r.m_SkipButton.activeSelf));
+                button.onClick.Invoke();
+                Assert.True(game.RunUntil(() => !hud.IsGoalsOpen() && hud.m_GoalCardContainer.transform.childCount == 0, 5f));
+            }
+            finally
+            {
+                active.Clear();
+                active.AddRange(otherQuests);
+                goals.Clear();
+                goals.AddRange(otherGoals);
             }
         }
 
