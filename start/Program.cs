@@ -447,12 +447,28 @@ public static class Program
         jar.TaskDefinitionId = "tip_jar";
         jar.taskCanvas = Child<Canvas>(jar.gameObject, "TaskCanvas").gameObject.AddComponent<gtCanvas>();
         jar.gameObject.SetActive(true);
+        StageTasks();
         var mug = Make("tip_mug", typeof(RectTransform), typeof(SkeletonAnimation), typeof(StarHuntAndPeck), typeof(Image), typeof(Button));
         mug.GetComponent<SkeletonAnimation>().skeletonDataAsset = ScriptableObject.CreateInstance<SkeletonDataAsset>();
         var hunt = mug.GetComponent<StarHuntAndPeck>();
         hunt.animations = new[] { "idle", "tap" };
         mug.GetComponent<Button>().onClick.AddListener(() => hunt.OnClick(1));
         mug.SetActive(true);
+    }
+
+    // Starbeans' stage: a task object for each platform of its gigs (evergreen_data:starbeans_platforms), whose category a
+    // gig's working stage starts, with the canvas its marker shows on.
+    static void StageTasks()
+    {
+        int platforms = pellaNo.gtVariableTable.ListManager.GetListSize(gtHelpers.Hash("evergreen_data:starbeans_platforms"));
+        for (int i = 0; i < platforms; i++)
+        {
+            string platform = pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("evergreen_data:starbeans_platforms"), i);
+            var task = Make(platform, typeof(RectTransform), typeof(StarTaskObject)).GetComponent<StarTaskObject>();
+            task.TaskDefinitionId = platform;
+            task.taskCanvas = Child<Canvas>(task.gameObject, "TaskCanvas").gameObject.AddComponent<gtCanvas>();
+            task.gameObject.SetActive(true);
+        }
     }
 
     // The fade: a canvas with a full-screen image and a loading marker.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using pellaNo;
 using pellaNo.GameSystems;
@@ -89,25 +90,164 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
         }
 
+        // A level-up in play: from a new player's level and xp, the Starbeans gig played to a full meter pays its role's
+        // most xp, level 2's threshold; the level-up dialog shows the text of that level, and closing it pays its cash.
         [Fact]
-        public void XpPastTheLevelThresholdLevelsUp()
+        public void AFullGigPaysXpThatLevelsUpAndTheDialogShowsItsText()
         {
-            int level = Player.m_CurLevel;
-            string need = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), level);
-            Player.AddXP(int.Parse(need) - Player.m_CurXP - 1);
-            Assert.Equal(level, Player.m_CurLevel);
-            Player.AddXP(1);
-            Assert.Equal(level + 1, Player.m_CurLevel);
-
-            // The level-up dialog shows; closing it pays the new level's cash.
+            // A level-up that the tests before left open closed, as the player closes it; then a new player's level and xp
+            // (which only the game sets), whatever the tests before paid.
             var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
-            Assert.True(game.RunUntil(() => dialog.levelUpPopup.activeSelf, 5f));
-            int cash = Player.m_Cash;
-            dialog.GiveLevelUpReward();
-            Assert.False(Player.m_showLevelUpDialog);
+            if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
+            typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, 1);
+            typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, 0);
+            Player.m_GoalXP = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1));
+            string from = Application.loadedLevelName;
+            ProjectInstance gig = null;
+            try
+            {
+                gig = StartTheStarbeansGig();
+                while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
+                var xp = gig.role.projectRewards[gtHelpers.Hash("xp")];
+                Assert.Equal(xp.maxReward, CloseTheGigsResult(gig).Single(r => r.First == "xp").Second);
+                Assert.True(game.RunUntil(() => Player.m_CurLevel == 2, 10f), "no level-up");
+
+                // It shows once no other dialog is open.
+                string text = "Level 2! More energy, room for more ideas and a new pose for your album covers.";
+                game.RunUntil(() => dialog.levelUpPopup.activeSelf && dialog.levelUpText.text == text, 5f);
+                Assert.Equal(text, dialog.levelUpText.text);
+                int cash = Player.m_Cash;
+                dialog.GiveLevelUpReward();
+                Assert.False(Player.m_showLevelUpDialog);
+                gtRewardManager.Instance.TriggerAllRewards();
+                int pay = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:cash_reward"), 1));
+                Assert.True(game.RunUntil(() => Player.m_Cash >= cash + pay, 10f));
+            }
+            finally
+            {
+                EndTheGig(gig);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        // During the Starbeans gig the stage's task (of the gig's platform) pays project points: each round raises the
+        // gig's meter, the consumables window opens once it passes 60%, and a full meter ends the gig with the best rating,
+        // whose result pays the role's most cash (an untouched meter's, its least).
+        [Fact]
+        public void TappingTheStageTaskFillsTheGigsMeterOpensTheConsumablesWindowAndGivesTheBestResult()
+        {
+            string from = Application.loadedLevelName;
+            var consumables = gtStaticComponent<StarConsumableManager>.Instance;
+            ProjectInstance gig = null;
+            try
+            {
+                gig = StartTheStarbeansGig();
+                float untouched = gig.basicData.performanceRating;
+                TapTheStageTask(gig);
+                Assert.True(gig.basicData.performanceRating > untouched && gig.basicData.performanceRating < 0.6f);
+                Assert.False(consumables.consumableWindowBox.activeSelf);
+                TapTheStageTask(gig);
+                Assert.True(game.RunUntil(() => consumables.consumableWindowBox.activeSelf, 10f), "no consumables window");
+                Assert.True(gig.basicData.performanceRating >= 0.6f && gig.basicData.performanceRating < 1f);
+                consumables.DismissWindowButton();
+                while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
+                var cash = gig.role.projectRewards[gtHelpers.Hash("cash")];
+                Assert.True(cash.maxReward > cash.minReward);
+                Assert.Equal(cash.maxReward, CloseTheGigsResult(gig).Single(r => r.First == "cash").Second);
+            }
+            finally
+            {
+                consumables.DismissWindowButton();
+                EndTheGig(gig);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
+        // The Starbeans gig that the evergreen pro call offers (brought by the console's eprolvl and eproquests, as below),
+        // taken at Starbeans, and its audition passed through the manager's call there: on, the player at Starbeans.
+        ProjectInstance StartTheStarbeansGig()
+        {
+            game.FinishTheFirstQuest();
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            ChatTreeData call = null;
+            game.Submit("eprolvl 0");
+            game.Submit("eproquests 99");
+            try
+            {
+                Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
+                game.Submit("loadscene restaurant_starbeans");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                chats.ChatOptionSelected(call.nodes[0].options[0], (ok, node) => { });
+            }
+            finally
+            {
+                game.Submit("eprolvl 9");
+                game.Submit("eproquests 2");
+                chats.m_chatTrees.Remove(call);
+                gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+            }
+            var gig = Projects.ProjectInstanceList.Last();
+            Assert.Equal("evgn_pro_restaurant_starbeans", gig.projectDef.name);
+            game.AnswerCall("restaurant_starbeans", "The stage is set for your gig. Ready?", "Let's play!");
+            Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
+            Assert.Same(gig, Projects.CurrActiveProject);
+            return gig;
+        }
+
+        // A gig a failed test left on, taken off, so that the next call comes.
+        static void EndTheGig(ProjectInstance gig)
+        {
+            if (gig == null || !Projects.ProjectInstanceList.Contains(gig)) return;
+            Projects.RemoveProceduralProject(gig.basicData.uniqueId);
+            gtVariableTable.SetValue("evergreen_pro_active", 0);
+        }
+
+        // One round of the gig's stage task at Starbeans: its marker shown (after its cooldown), a tap opens its bubble, its
+        // clicks spend energy, each once the bar has filled, and its project points, collected, go to the gig's meter.
+        void TapTheStageTask(ProjectInstance gig)
+        {
+            var task = UnityEngine.Object.FindObjectsOfType<StarTaskObject>().Single(t => t.TaskDefinitionId == gig.projectDef.platform);
+            StarTaskUIObject marker = null;
+            Assert.True(game.RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive() && marker.gameObject.activeSelf, 15f), "no stage task");
+            Player.SetCurrency(gtHelpers.Hash("energy"), 5);
+            marker.button.onClick.Invoke();
+            Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
+            for (int i = 0; i < task.Definition.TotalClicks; i++)
+            {
+                game.RunUntil(() => false, 0.5f);
+                marker.button.onClick.Invoke();
+            }
+            Assert.True(game.RunUntil(() => !task.IsActive(), 5f), "the round did not end");
+            float rating = gig.basicData.performanceRating + task.Definition.Rewards.Single(r => r.Name == "project").Amount / gig.basicData.targetPerformanceRating;
             gtRewardManager.Instance.TriggerAllRewards();
-            int pay = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:cash_reward"), level));
-            Assert.True(game.RunUntil(() => Player.m_Cash == cash + pay, 10f));
+            Assert.True(game.RunUntil(() => gig.basicData.performanceRating > rating - 0.01f || !Projects.ProjectInstanceList.Contains(gig), 10f), "no project points");
+        }
+
+        // The gig's result, at its best rating, closed as the player closes it: its rewards (collected) and its to-do's
+        // (collected on the goals HUD).
+        List<Pair<string, int>> CloseTheGigsResult(ProjectInstance gig)
+        {
+            var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            // The results waiting before it (another job's) are closed first.
+            for (int i = 0; ; i++)
+            {
+                Assert.True(game.RunUntil(() => dialog.projectCompletePopup.activeSelf, 10f), "no result");
+                if (dialog.m_Project.m_ProjectDefName == gig.projectDef.name || i == 5) break;
+                game.RunUntil(() => false, 1.5f);
+                dialog.CloseDialog();
+                game.RunUntil(() => !dialog.projectCompletePopup.activeSelf, 5f);
+            }
+            Assert.Equal(gig.projectDef.name, dialog.m_Project.m_ProjectDefName);
+            Assert.Equal(1f, dialog.m_Project.m_ProjectRating);
+            var rewards = dialog.m_Rewards.ToList();
+            game.RunUntil(() => false, 1.5f);
+            dialog.CloseDialog();
+            Assert.True(game.RunUntil(() => !dialog.projectCompletePopup.activeSelf, 5f));
+            gtRewardManager.Instance.TriggerAllRewards();
+            UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
+            return rewards;
         }
 
         [Fact]
@@ -431,41 +571,73 @@ namespace Game.Tests
             }
         }
 
-        // Once the song quests are used, a full inspiration goes through the procedural promo the lists name: its call,
-        // its audition and working stage at its location, its result; the quest's collect finishes the loop, which can
-        // start again.
+        // Once the song quests are used, a full inspiration goes through the procedural promo the lists name: its call
+        // brings the recording of the new song at home, whose audition's call opens the song window, where the song is
+        // named; its working stage resets inspiration, and its result and quest bring the signing's call: its audition and
+        // working stage at Starbeans, its result; the quest's collect finishes the loop, and a scene change starts no new
+        // one until inspiration is full again.
         [Fact]
-        public void ProceduralPromoRunsOnceTheSongQuestsAreUsed()
+        public void ProceduralPromoRecordsANewSongAndThenPromotesIt()
         {
             game.FinishTheFirstQuest();
             var lists = gtVariableTable.ListManager;
             var songQuests = Enumerable.Range(0, lists.GetListSize("song_quests:quest_var_name")).Select(i => lists.GetItemAtIndex("song_quests:quest_var_name", i)).ToList();
             var before = songQuests.Select(q => gtVariableTable.GetValue(q)).ToList();
             string from = Application.loadedLevelName;
+            int next = Projects.GetNextProjectID();
             try
             {
                 foreach (var q in songQuests) if (gtVariableTable.GetValue(q) == 0) gtVariableTable.SetValue(q, 2);
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), Player.m_GoalInsp);
-                game.AnswerCall(from, "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
+                int songs = Player.GetSongCount();
+                game.AnswerCall(from, "Full of ideas again? Come home and record your next song!", "Let's record!");
+                var recording = Projects.ProjectInstanceList.Last();
+                Assert.Equal("procedural_promo_recording", recording.projectDef.name);
+                Assert.Equal((int)EProjectStage.Audition, recording.basicData.stage);
+                Assert.Equal(songs + 1, Player.GetSongCount());
+                Assert.Equal(1, gtVariableTable.GetValue("song_loop_active"));
+
+                game.AnswerCall("house_estrella", "The studio is ready. Time to record your next song!", "Start recording");
+                var popup = GameObject.Find("SceneHudCanvas/SongCreateHudObject").GetComponent<StarSongCreationPopup>();
+                Assert.True(popup.m_Window.activeSelf, "no song window");
+                popup.m_SongNameField.GetComponent<UnityEngine.UI.Text>().text = "Encore";
+                popup.NextButton();
+                popup.DoneButton();
+                var song = Player.GetCurrentSong();
+                Assert.Equal("Encore", song.m_SongName);
+                Assert.True(game.RunUntil(() => song.m_BracketKey.Length > 0 && !StarNoticeProcess.InProgress, 20f), "album not published");
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && recording.basicData.stage == (int)EProjectStage.Working && Player.m_CurInsp == 0, 30f), "recording not working");
+                game.FinishSongLoopProject(recording, "procedural_promo_recording");
+
+                // Its call rings at home.
+                game.AnswerCall("house_estrella", "Your new song needs fans! Meet them at the Fan Signing at Starbeans?", "I'm in!");
                 var promo = Projects.ProjectInstanceList.Last();
                 Assert.Equal("procedural_promo_signing", promo.projectDef.name);
                 Assert.Equal((int)EProjectStage.Audition, promo.basicData.stage);
-                Assert.Equal("procedural_promo_signing", Player.GetCurrentSong().GetProjectName());
+                Assert.Same(song, Player.GetCurrentSong());
+                Assert.Equal("procedural_promo_signing", song.GetProjectName());
 
                 game.AnswerCall("restaurant_starbeans", "Your fans are lining up. Ready to sign?", "Start signing");
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && promo.basicData.stage == (int)EProjectStage.Working && Projects.CurrActiveProject == promo, 30f), "promo not working");
                 game.FinishSongLoopProject(promo, "procedural_promo");
                 Assert.Equal(1, gtVariableTable.GetValue("procedural_promo_finish"));
                 Assert.Equal(0, gtVariableTable.GetValue("song_loop_active"));
+                Assert.True(song.m_IsFinished);
+
+                // Inspiration not full, walking home starts nothing.
+                Assert.True(Player.m_CurInsp < Player.m_GoalInsp);
+                game.WalkTo("house_estrella");
                 Assert.Equal(0, gtVariableTable.GetValue("song_loop_start"));
-                Assert.True(Player.m_CurInsp >= Player.m_GoalInsp);
+                Assert.Equal(0, gtVariableTable.GetValue("procedural_promo_recording_start"));
+                Assert.Equal(songs + 1, Player.GetSongCount());
             }
             finally
             {
                 // No new loop starts in the tests that follow.
                 Player.SetCurrency(gtHelpers.Hash("inspiration"), 0);
                 for (int i = 0; i < songQuests.Count; i++) gtVariableTable.SetValue(songQuests[i], before[i]);
-                // The player walks on: no finished project stays the scene's.
+                // The player walks on: no finished project stays the scene's, nor the recording that Done named.
+                Projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
