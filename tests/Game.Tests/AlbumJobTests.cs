@@ -277,7 +277,7 @@ namespace Game.Tests
             return entries;
         }
 
-        // The cover's Characters category, from the sticker's menu: the romantic contact (added by its event) listed and
+        // The cover's Characters category, from the sticker's menu: the romantic contact (Ann, met in play) listed and
         // put on the cover; its pose menu lists the shipped poses: the free one applies, the one for gems at level 2 is
         // refused below that level, then without the gems (the out-of-currency popup instead), then bought.
         void CharactersAndPoses(StarAlbumMenuController menu, AlbumNavigationMenu navigation)
@@ -286,7 +286,6 @@ namespace Game.Tests
             int level = player.m_CurLevel, gems = player.m_Prem;
             // The player's level, which only the game sets.
             Action<int> setLevel = l => typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(player, l);
-            game.Submit("addcontact 1 2");
             navigation.OnClickPrev();
             Entries<StickerSelectRow>(menu);
             navigation.OnClickPrev();
@@ -353,6 +352,7 @@ namespace Game.Tests
         {
             // The song loop's song window: its cover button opens the album maker scene; its menus: a new album, a text
             // typed in its style and coloured, a sticker of the pack.
+            game.MeetContacts();
             int albums = StarPlayerInfo.Instance.m_Albums.Count;
             void ChooseCover(StarSongCreationPopup popup)
             {

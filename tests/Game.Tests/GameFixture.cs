@@ -75,9 +75,11 @@ namespace Game.Tests
         }
 
         // The shipped first quest finished through the game's own path, unless it already is: at Starbeans the manager
-        // calls and gives it (its quest line opens it by itself), then talking with him at his spot meets its goal, and it
-        // is collected on the goals HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin,
-        // evergreen calls, deleting contacts, ...) and the manager's call that rings back where the player came from.
+        // calls and gives it (its quest line opens it by itself); the answer asks the player's name (done with none, the
+        // box refuses it with a dialog; a good one is kept) and opens Starbeans, so the player walks out to downtown and
+        // back by the doors; then talking with the manager at his spot meets its goal, and it is collected on the goals
+        // HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin, evergreen calls, deleting
+        // contacts, ...) and the manager's call that rings back where the player came from.
         public void FinishTheFirstQuest()
         {
             if (gtVariableTable.GetValue("ftue3_done") == 1) return;
@@ -90,6 +92,23 @@ namespace Game.Tests
             Answer(StarPhoneChatWindow.Instance, "On my way!");
             if (quests.GetActiveQuestById(gtHelpers.Hash("first_gig")) == null)
                 throw new InvalidOperationException("The call gave no quest.");
+            var box = GameObject.Find("/SceneHudCanvas/NameEntryBox").GetComponent<StarNameEntry>();
+            var dialog = StarDialogManager.Instance;
+            if (!RunUntil(() => box.holder.activeSelf, 10f))
+                throw new InvalidOperationException("The name box did not show.");
+            box.firstNameInput.text = box.lastNameInput.text = "";
+            box.OnDoneButtonClicked();
+            if (!dialog.isDialogOpened() || !box.holder.activeSelf)
+                throw new InvalidOperationException("An empty name was taken.");
+            dialog.OnClickCenter();
+            RunUntil(() => !dialog.isDialogOpened(), 5f);
+            box.firstNameInput.text = "Kim";
+            box.lastNameInput.text = "Vale";
+            box.OnDoneButtonClicked();
+            if (box.holder.activeSelf || StarPlayerInfo.Instance.m_CharacterFirstName + " " + StarPlayerInfo.Instance.m_CharacterLastName != "Kim Vale")
+                throw new InvalidOperationException("The name was not kept.");
+            WalkTo("downtown");
+            WalkTo("restaurant_starbeans");
             var manager = GameObject.Find("manager").GetComponent<StarChatWindow>();
             manager.ChatWindow.OnClick();
             Answer(manager, "I won't let you down!");
@@ -97,6 +116,26 @@ namespace Game.Tests
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
             AnswerCall(from, "Great first gig! The crowd loved you.", "Thanks!");
+        }
+
+        // Max and Ann met at Starbeans as in play, unless they are contacts already: once the first quest is done, Max
+        // waits at the manager's spot and Ann at the date spot, and each chat's answer adds its NPC (Max a friend, Ann a
+        // romantic contact).
+        public void MeetContacts()
+        {
+            FinishTheFirstQuest();
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            if (contacts.IsContact(1) && contacts.IsContact(2)) return;
+            WalkTo("restaurant_starbeans");
+            foreach (var meet in new[] { Tuple.Create(1, "manager", "Let's be friends!"), Tuple.Create(2, "invite_date", "Can I call you sometime?") })
+            {
+                if (contacts.IsContact(meet.Item1)) continue;
+                var spot = GameObject.Find(meet.Item2).GetComponent<StarChatWindow>();
+                spot.ChatWindow.OnClick();
+                Answer(spot, meet.Item3);
+            }
+            if (!contacts.IsContact(1) || !contacts.IsContact(2))
+                throw new InvalidOperationException("Max and Ann were not met.");
         }
 
         // An open chat's option picked by its text, once the chat shows it; the chat then closes.

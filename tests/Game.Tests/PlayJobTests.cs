@@ -25,8 +25,9 @@ namespace Game.Tests
         static StarPlayerInfo Player { get { return StarPlayerInfo.Instance; } }
         static ProjectManager Projects { get { return gtStaticComponent<ProjectManager>.Instance; } }
 
-        // A new player's first quest: its quest line opens it, the manager calls at Starbeans and gives it, talking with
-        // him at his spot meets its goal, and collecting it sets its flags (the fixture's path).
+        // A new player's first quest: its quest line opens it, the manager calls at Starbeans and gives it (the answer
+        // asks the player's name and opens Starbeans, so the player walks out and back by its doors), talking with him
+        // at his spot meets its goal, and collecting it sets its flags (the fixture's path).
         [Fact]
         public void FirstQuestComesByItselfAndTalkingWithTheManagerAtStarbeansFinishesIt()
         {
@@ -35,6 +36,8 @@ namespace Game.Tests
             Assert.Equal(2, gtVariableTable.GetValue("first_gig"));
             Assert.Equal(1, gtVariableTable.GetValue("talked_to_manager"));
             Assert.Equal(1, gtVariableTable.GetValue("ftue3_done"));
+            Assert.Equal(1, gtVariableTable.GetValue("changed_name"));
+            Assert.False(Player.m_showNameEntryDialog);
         }
 
         [Fact]
@@ -219,16 +222,15 @@ namespace Game.Tests
         }
 
         // Once the first quest is done, an evergreen social call comes in when its timer is due (the last call ended a
-        // day ago) from a contact of the kind it calls for (Ann, romantic, for a date); picking a time makes its to-do,
-        // whose title and tasks read the shipped strings.
+        // day ago) from a contact of the kind it calls for (Ann, met at Starbeans, romantic, for a date; the manager or
+        // Max, friends, for a hangout); picking a time makes its to-do, whose title and tasks read the shipped strings.
         [Fact]
         public void EvergreenSocialCallComesWhenItsTimerIsDueAndItsTodoHasATitleAndTasks()
         {
-            game.FinishTheFirstQuest();
+            game.MeetContacts();
             var chats = gtSingleton<ChatDataManager>.Instance;
             var quests = gtSingleton<QuestDataManager>.Instance;
             var evergreen = StarGameManager.Instance.GetComponent<StarEvergreenManager>();
-            if (!StarGameManager.Instance.GetComponent<StarContactManager>().IsContact(1)) game.Submit("addcontact 1 2");
             ChatTreeData call = null;
             QuestData todo = null;
             try
@@ -270,7 +272,7 @@ namespace Game.Tests
             game.FinishTheFirstQuest();
             var quests = gtSingleton<QuestDataManager>.Instance;
             game.Submit("runevent date_string evgn_type;date");
-            Assert.Equal(">> run event create_evergreen_social_todo", game.Submit("runevent create_evergreen_social_todo 0;0;restaurant_starbeans"));
+            Assert.Equal(">> run event create_evergreen_social_todo", game.Submit("runevent create_evergreen_social_todo 0;2;restaurant_starbeans"));
             game.Submit("runevent TODO evergreen_social_todo");
             var todo = quests.GetActiveQuests().Single(q => q.linkedQuest.fileName == "evergreen_social_todo");
             uint left = quests.GetGoalTimeRemaining(todo.activeGoals[0], todo.startTime);
@@ -305,7 +307,7 @@ namespace Game.Tests
                 game.WalkTo("restaurant_starbeans");
                 Assert.Same(date, Projects.CurrActiveProject);
                 var spot = GameObject.Find("invite_date");
-                Assert.Equal("npc_specific_0", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
+                Assert.Equal("npc_specific_2", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
                 spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
                 game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
                 Assert.Equal((int)EProjectStage.Working, date.basicData.stage);
@@ -389,9 +391,7 @@ namespace Game.Tests
         {
             string from = Application.loadedLevelName;
             string home = Player.m_HomeLocation;
-            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
-            bool added = !contacts.IsContact(1);
-            if (added) game.Submit("addcontact 1 2");
+            game.MeetContacts();
             game.WalkTo(home);
             var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
             button.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
@@ -411,13 +411,13 @@ namespace Game.Tests
                 Assert.Contains(Player.m_Guests, g => g.projectId == party.basicData.uniqueId && g.entityName == "npc_specific_0" && g.anchor == "party_guest");
                 Assert.Equal("npc_specific_0", GameObject.Find("party_guest").GetComponent<StarNPCComponent>().NPCUniqueId);
 
-                // Ann, a contact, invited through the party's invite spot, shows there.
+                // Max, a friend met at Starbeans, invited through the party's invite spot, shows there.
                 var invite = GameObject.Find("party_invite");
                 invite.GetComponentInChildren<StarPartyInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 var window = GameObject.Find("ContactsWindow").GetComponent<StarContactsWindow>();
-                StarHudContactsListEntry ann = null;
-                Assert.True(game.RunUntil(() => (ann = window.contactsList.GetComponentsInChildren<StarHudContactsListEntry>().FirstOrDefault(e => e.npcIndex == 1)) != null, 5f));
-                ann.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                StarHudContactsListEntry max = null;
+                Assert.True(game.RunUntil(() => (max = window.contactsList.GetComponentsInChildren<StarHudContactsListEntry>().FirstOrDefault(e => e.npcIndex == 1)) != null, 5f));
+                max.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 window.OnCallContactClicked();
                 Assert.True(game.RunUntil(() => invite.GetComponent<StarNPCComponent>() != null, 5f));
                 Assert.Equal("npc_specific_1", invite.GetComponent<StarNPCComponent>().NPCUniqueId);
@@ -425,7 +425,6 @@ namespace Game.Tests
             finally
             {
                 ProjectManager.cancelProject(party);
-                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }

@@ -347,29 +347,53 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => StarPlayerInfo.Instance.m_Cash == cash + 50, 10), "no reward");
         }
 
+        // Ann, added by her meeting chat's event, deleted and restored by the restore event.
         [Fact]
         public void ContactAddedByItsEventDeletedAndRestored()
         {
+            game.MeetContacts();
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
-            int index = contacts.FindContactIndex(1);
-            if (index >= 0) contacts.DeleteContact(index);
             int count = contacts.numberOfContacts;
+            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Romantic, contacts.FindContact(2).type);
 
-            Assert.Equal(">> Adding Contact Ann Lee", game.Submit("addcontact 1 2"));
-            var contact = contacts.FindContact(1);
-            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Romantic, contact.type);
-            Assert.Equal(1, contact.relationshipValue);
-            Assert.Equal(count + 1, contacts.numberOfContacts);
+            contacts.DeleteContact(contacts.FindContactIndex(2));
+            Assert.False(contacts.IsContact(2));
+            Assert.True(contacts.FindDeletedContact(2).broken);
+            Assert.Equal(count - 1, contacts.numberOfContacts);
 
-            contacts.DeleteContact(contacts.FindContactIndex(1));
-            Assert.False(contacts.IsContact(1));
-            Assert.True(contacts.FindDeletedContact(1).broken);
-            Assert.Equal(count, contacts.numberOfContacts);
-
-            gtVariableTable.SetValue("contact_npc", 1);
+            gtVariableTable.SetValue("contact_npc", 2);
             Assert.Equal(">> run event restore_deleted_relationship", game.Submit("runevent restore_deleted_relationship contact_npc"));
-            Assert.False(contacts.FindContact(1).broken);
-            Assert.False(contacts.IsDeletedContact(1));
+            Assert.False(contacts.FindContact(2).broken);
+            Assert.False(contacts.IsDeletedContact(2));
+            Assert.Equal(count, contacts.numberOfContacts);
+        }
+
+        // Contacts met in play: the manager from his first call, always available and never deletable (no delete button);
+        // Max and Ann, met at Starbeans, a friend and a romantic contact.
+        [Fact]
+        public void ContactsAreMetInPlayAndTheManagerIsAlwaysAvailableAndKept()
+        {
+            game.MeetContacts();
+            var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
+            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Professional, contacts.FindContact(0).type);
+            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Professional, contacts.FindContact(1).type);
+            Assert.Equal(StarContactManager.ContactDefinition.ContactType.Romantic, contacts.FindContact(2).type);
+            contacts.MakeContactUnavailable(contacts.FindContactIndex(0));
+            Assert.Equal(0, contacts.TimeUntilContactIsAvailable(contacts.FindContactIndex(0)));
+            var window = ContactsWindow;
+            try
+            {
+                game.RunUntil(() => false, 0.1f);
+                window.CreateContactsWindow(StarContactsWindow.Context.None);
+                Entry(window, 0).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Assert.False(window.displayWindow.transform.GetChild(4).gameObject.activeSelf, "a delete button");
+                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Assert.True(window.displayWindow.transform.GetChild(4).gameObject.activeSelf, "no delete button");
+            }
+            finally
+            {
+                window.Close();
+            }
         }
 
         // A character as a location or the store shows it: its skeleton's clothing slots come from the lists.
@@ -479,7 +503,6 @@ namespace Game.Tests
         public void ContactSlotBoughtWithGemsFromTheContactsWindow()
         {
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
-            while (!contacts.ContactListEmpty()) contacts.DeleteContact(0);
             int size = contacts.contactsListSize, bought = contacts.GetBoughtContactSlots();
             int gems = StarPlayerInfo.Instance.m_Prem;
             StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 20);
@@ -506,30 +529,29 @@ namespace Game.Tests
         }
 
         // Once the first quest is done, the contacts window shows the delete button for a contact that may be deleted
-        // (Ann: no guest of the player's); it deletes her once the player says yes.
+        // (Ann, met at Starbeans: no guest of the player's); it deletes her once the player says yes.
         [Fact]
         public void ContactsWindowShowsADeleteButtonForADeletableContact()
         {
-            game.FinishTheFirstQuest();
+            game.MeetContacts();
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
-            if (!contacts.IsContact(1)) game.Submit("addcontact 1 2");
             var window = ContactsWindow;
             try
             {
                 game.RunUntil(() => false, 0.1f);
                 window.CreateContactsWindow(StarContactsWindow.Context.None);
                 Assert.True(game.RunUntil(() => window.contactsList.transform.childCount == contacts.contactsListSize + 1, 5), "list not shown");
-                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Entry(window, 2).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 Assert.True(window.displayWindow.transform.GetChild(4).gameObject.activeSelf, "no delete button");
                 window.OnDeleteContactClicked();
                 Assert.Equal("Delete Contact?", StarDialogManager.Instance.titleText.text);
                 StarDialogManager.Instance.OnClickRight();
-                Assert.False(contacts.IsContact(1));
+                Assert.False(contacts.IsContact(2));
             }
             finally
             {
                 window.Close();
-                if (!contacts.IsContact(1)) game.Submit("addcontact 1 2");
+                contacts.RestoreDeletedContact(2);
             }
         }
 
@@ -556,9 +578,8 @@ namespace Game.Tests
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
             var projects = gtStaticComponent<ProjectManager>.Instance;
             string from = Application.loadedLevelName;
+            game.MeetContacts();
             int gems = StarPlayerInfo.Instance.m_Prem, next = projects.GetNextProjectID();
-            bool added = !contacts.IsContact(1);
-            if (added) game.Submit("addcontact 1 2");
             ProjectInstance date = null;
             try
             {
@@ -566,31 +587,31 @@ namespace Game.Tests
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30));
 
                 // Ann was called to a party a moment ago, so she is busy for the hour; hurrying her costs gems.
-                contacts.MakeContactUnavailable(contacts.FindContactIndex(1));
+                contacts.MakeContactUnavailable(contacts.FindContactIndex(2));
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), 20);
                 var window = ContactsWindow;
                 window.CreateContactsWindow(StarContactsWindow.Context.CallParty);
-                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Entry(window, 2).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 var display = window.displayWindow.transform;
                 Assert.True(display.GetChild(3).gameObject.activeSelf && !display.GetChild(1).gameObject.activeSelf);
                 window.OnHurryContactClicked();
                 StarDialogManager.Instance.OnClickRight();
                 Assert.InRange(StarPlayerInfo.Instance.m_Prem, 15, 16);
-                Assert.Equal(0, contacts.TimeUntilContactIsAvailable(contacts.FindContactIndex(1)));
+                Assert.Equal(0, contacts.TimeUntilContactIsAvailable(contacts.FindContactIndex(2)));
                 Assert.True(display.GetChild(1).gameObject.activeSelf);
                 window.Close();
 
                 // The date spot's invite button: Ann, a romantic contact, is called and her date here begins.
                 GameObject.Find("invite_date").GetComponentInChildren<StarDateInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Entry(window, 2).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 window.OnCallContactClicked();
-                var guest = StarPlayerInfo.Instance.m_Guests.Single(g => g.entityName == "npc_specific_1" && g.anchor == "invite_date");
+                var guest = StarPlayerInfo.Instance.m_Guests.Single(g => g.entityName == "npc_specific_2" && g.anchor == "invite_date");
                 date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == guest.projectId);
                 Assert.Equal("date_restaurant_starbeans", date.projectDef.name);
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == date, 30), "the date did not start here");
 
                 var spot = GameObject.Find("invite_date");
-                Assert.Equal("npc_specific_1", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
+                Assert.Equal("npc_specific_2", spot.GetComponent<StarNPCComponent>().NPCUniqueId);
                 spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
                 game.Answer(spot.GetComponent<StarChatWindow>(), "Let's sit down!");
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && GameObject.Find("invite_date") != spot, 30), "the date did not go on");
@@ -610,7 +631,6 @@ namespace Game.Tests
             {
                 if (date != null && projects.ProjectInstanceList.Contains(date)) ProjectManager.cancelProject(date);
                 projects.SetNextProjectID(next);
-                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("prem"), gems);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
