@@ -116,6 +116,16 @@ namespace Game.Tests
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
             AnswerCall(from, "Great first gig! The crowd loved you.", "Thanks!");
+            // The first evergreen social call comes at once, from a contact of the kind it calls for (the manager, a
+            // friend, for a hangout; for a date, with no romantic contact yet, it waits a day): the player turns it down
+            // where it rings, at Starbeans, and goes back.
+            var social = gtSingleton<ChatDataManager>.Instance.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Social Chat");
+            if (social == null) return;
+            AnswerCall("restaurant_starbeans", social.nodes[0].text[0], "Not right now.");
+            if (from == Application.loadedLevelName) return;
+            if (gtGameManager.GetLocationDataFromSceneName(from) != null) WalkTo(from);
+            else Submit("loadscene " + from);
+            RunUntil(() => InLocation && Application.loadedLevelName == from, 30f);
         }
 
         // Max and Ann met at Starbeans as in play, unless they are contacts already: once the first quest is done, Max
