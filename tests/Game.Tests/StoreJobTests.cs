@@ -160,6 +160,8 @@ namespace Game.Tests
         [Fact]
         public void WeekendEventThatTheServerSchedulesComesBySyncPopsUpAndItsRewardIsClaimed()
         {
+            // Done before the event is scheduled: no sync of the quest's path brings it.
+            game.FinishTheFirstQuest();
             var events = StarEventManager.Instance;
             var saves = StarPlayerInfo.Instance.m_WeekendEvents.events;
             var saved = new List<PlayerSave.WeekendEvent>(saves);
@@ -172,7 +174,6 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("REST_SERVER_FILES", root);
             try
             {
-                game.FinishTheFirstQuest();
                 saves.Clear();
                 StarGameManager.Instance.DemandSave(true);
                 Assert.True(game.RunUntil(() => saves.Count == 1 && saves[0].name == "weekend_gems", 20f), "no event from the sync");
