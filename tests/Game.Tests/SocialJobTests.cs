@@ -647,20 +647,19 @@ namespace Game.Tests
             var player = StarPlayerInfo.Instance;
             string from = Application.loadedLevelName;
             int next = projects.GetNextProjectID();
-            bool added = !contacts.IsContact(1);
-            if (added) game.Submit("addcontact 1 2");
+            game.MeetContacts();
             ProjectInstance date = null, gig = null;
             try
             {
                 game.Submit("loadscene restaurant_starbeans");
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30));
                 // Ann, free again after an earlier date, is called through the date spot; her date runs to its result.
-                contacts.MakeContactAvailable(contacts.FindContactIndex(1));
+                contacts.MakeContactAvailable(contacts.FindContactIndex(2));
                 GameObject.Find("invite_date").GetComponentInChildren<StarDateInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 var window = ContactsWindow;
-                Entry(window, 1).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                Entry(window, 2).OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 window.OnCallContactClicked();
-                date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == player.m_Guests.Last(g => g.entityName == "npc_specific_1" && g.anchor == "invite_date").projectId);
+                date = projects.ProjectInstanceList.Single(p => p.basicData.uniqueId == player.m_Guests.Last(g => g.entityName == "npc_specific_2" && g.anchor == "invite_date").projectId);
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == date, 30), "the date did not start here");
                 var spot = GameObject.Find("invite_date");
                 spot.GetComponent<StarChatWindow>().ChatWindow.OnClick();
@@ -689,7 +688,6 @@ namespace Game.Tests
             {
                 foreach (var p in new[] { date, gig }) if (p != null && projects.ProjectInstanceList.Contains(p)) ProjectManager.cancelProject(p);
                 projects.SetNextProjectID(next);
-                if (added) contacts.DeleteContact(contacts.FindContactIndex(1));
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
             }
