@@ -98,18 +98,27 @@ namespace Game.Tests
         [Fact]
         public void AFullGigPaysXpThatLevelsUpAndTheDialogShowsItsText()
         {
-            // A level-up that the tests before left open closed, as the player closes it; then a new player's level and xp
-            // (which only the game sets), whatever the tests before paid.
-            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
-            if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
-            typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, 1);
-            typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, 0);
-            Player.m_GoalXP = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1));
             string from = Application.loadedLevelName;
             ProjectInstance gig = null;
             try
             {
                 gig = StartTheStarbeansGig();
+                // The results that the tests before left waiting closed and paid, and a level-up they left open closed, as
+                // the player closes them; then a new player's level and xp (which only the game sets).
+                var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+                var results = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+                while (Player.m_CompletedProjects.Count > 0 && game.RunUntil(() => results.projectCompletePopup.activeSelf, 10f))
+                {
+                    game.RunUntil(() => false, 1.5f);
+                    results.CloseDialog();
+                    game.RunUntil(() => !results.projectCompletePopup.activeSelf, 5f);
+                    gtRewardManager.Instance.TriggerAllRewards();
+                }
+                game.RunUntil(() => false, 1f);
+                if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
+                typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, 1);
+                typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, 0);
+                Player.m_GoalXP = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1));
                 // The level-up popup is hidden until a level-up shows it.
                 Assert.False(dialog.levelUpPopup.activeSelf);
                 while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);

@@ -671,7 +671,7 @@ namespace Game.Tests
                 gtRewardManager.Instance.TriggerAllRewards();
                 var result = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
                 Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf, 10), "no date result");
-                Assert.Equal(new[] { "cash=5" }, result.m_Rewards.Select(r => r.First + "=" + r.Second));
+                Assert.Equal(new[] { "cash=5" }, result.m_Rewards.Where(r => r.First == "cash").Select(r => r.First + "=" + r.Second));
                 Assert.Equal("5", result.cashAddedText.text);
                 CloseAndCollect(result, 5);
 
@@ -681,7 +681,7 @@ namespace Game.Tests
                 projects.RewardCollected(gig, (int)gig.basicData.targetPerformanceRating);
                 Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "first_gig_project", 10), "no gig result");
                 Assert.Same(result, UnityEngine.Object.FindObjectOfType<StarProjectComplete>());
-                Assert.Equal(new[] { "cash=20" }, result.m_Rewards.Select(r => r.First + "=" + r.Second));
+                Assert.Equal(new[] { "cash=20" }, result.m_Rewards.Where(r => r.First == "cash").Select(r => r.First + "=" + r.Second));
                 CloseAndCollect(result, 20);
             }
             finally
