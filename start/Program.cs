@@ -576,13 +576,13 @@ public static class Program
         // tracks; each entry its frame (two stripes) and its text.
         foreach (var wheel in new[] { Tuple.Create(song.m_DescriptorList1, "song_descriptors:mood"), Tuple.Create(song.m_DescriptorList2, "genre_song_mapping:music_genre") })
         {
-            var genres = wheel.Item1;
-            genres.m_ColumnList = wheel.Item2;
-            var frame = Child<RectTransform>(genres.m_Entry, "frame").gameObject;
+            var descriptors = wheel.Item1;
+            descriptors.m_ColumnList = wheel.Item2;
+            var frame = Child<RectTransform>(descriptors.m_Entry, "frame").gameObject;
             Child<RectTransform>(frame, "even");
             Child<RectTransform>(frame, "odd");
-            Child<Text>(genres.m_Entry, "text").gameObject.AddComponent<StarStringManagerText>();
-            genres.gameObject.SetActive(true);
+            Child<Text>(descriptors.m_Entry, "text").gameObject.AddComponent<StarStringManagerText>();
+            descriptors.gameObject.SetActive(true);
         }
         // Its camera is the scene's, which it takes when it opens.
         UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
