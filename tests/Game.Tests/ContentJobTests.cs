@@ -341,35 +341,41 @@ namespace Game.Tests
             GoTo(from);
         }
 
-        // The travel screen lists travel_screen's cities and their neighbourhoods; from home, a tap on Starbeans pays
-        // downtown's and Starbeans' entrance costs (location_info) in cash and goes there.
+        // Outside, by the HUD's travel button, the travel screen's place other than the current one, tapped, pays its
+        // entrance cost (location_info) in cash and goes there: from downtown to Starbeans, and back.
         [Fact]
         public void TravellingToANeighbourhoodPaysItsEntranceCostsAndGoesThere()
         {
             string from = Application.loadedLevelName;
-            GoTo(StarPlayerInfo.Instance.m_HomeLocation);
-            var button = UnityEngine.Object.FindObjectOfType<StarTravelButton>();
-            var window = button.travelWindow.GetComponent<StarTravelWindow>();
+            game.FinishTheFirstQuest();
+            game.WalkTo("downtown");
             StarPlayerInfo.Instance.Reward("cash", 150);
-            int cash = StarPlayerInfo.Instance.m_Cash;
-            button.ToggleTravelWindow();
-            StarTravelListEntry[] places = null;
-            Assert.True(game.RunUntil(() => (places = window.travelList.GetComponentsInChildren<StarTravelListEntry>(true).Where(e => e.locationName != "").ToArray()).Length == 2, 5f));
-            Assert.Equal(new[] { "downtown", "restaurant_starbeans" }, places.Select(e => e.locationName));
-            Assert.DoesNotContain(places, e => e.isLocked);
-            places[1].transform.GetChild(places[1].transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
-            Assert.Equal(cash - 150, StarPlayerInfo.Instance.m_Cash);
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+            foreach (var trip in new[] { Tuple.Create("restaurant_starbeans", 50), Tuple.Create("downtown", 100) })
+            {
+                var button = UnityEngine.Object.FindObjectOfType<StarTravelButton>();
+                Assert.True(game.RunUntil(() => button.rootButton.enabled, 5f));
+                button.rootButton.onClick.Invoke();
+                var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
+                StarTravelListEntry place = null;
+                Assert.True(game.RunUntil(() => (place = list.GetComponentsInChildren<StarTravelListEntry>(true).SingleOrDefault(e => e.locationName == trip.Item1 && !e.isPlayerCity)) != null, 5f));
+                int cash = StarPlayerInfo.Instance.m_Cash;
+                place.transform.GetChild(place.transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                Assert.Equal(cash - trip.Item2, StarPlayerInfo.Instance.m_Cash);
+                game.Arrive(trip.Item1);
+            }
             GoTo(from);
         }
 
-        // Outside (at Starbeans) the HUD's travel button, tapped, opens the travel screen listing the places, and
-        // closes it at the next tap.
+        // At home the HUD's travel button stays greyed; outside (downtown), tapped, it opens the travel screen listing its
+        // city and the city's places, and closes it at the next tap.
         [Fact]
         public void TravelButtonOpensTheTravelScreenWithThePlacesAndClosesIt()
         {
             string from = Application.loadedLevelName;
-            GoTo("restaurant_starbeans");
+            game.FinishTheFirstQuest();
+            game.WalkTo(StarPlayerInfo.Instance.m_HomeLocation);
+            Assert.False(game.RunUntil(() => UnityEngine.Object.FindObjectOfType<StarTravelButton>().rootButton.enabled, 1f));
+            game.WalkTo("downtown");
             var button = UnityEngine.Object.FindObjectOfType<StarTravelButton>();
             Assert.True(game.RunUntil(() => button.rootButton.enabled, 5f));
             Assert.False(button.travelWindow.activeSelf);
@@ -377,8 +383,8 @@ namespace Game.Tests
             Assert.True(button.travelWindow.activeSelf);
             var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
             string[] places = null;
-            Assert.True(game.RunUntil(() => (places = list.GetComponentsInChildren<StarTravelListEntry>(true).Select(e => e.locationName).Where(n => n != "").ToArray()).Length == 2, 5f));
-            Assert.Equal(new[] { "downtown", "restaurant_starbeans" }, places);
+            Assert.True(game.RunUntil(() => (places = list.GetComponentsInChildren<StarTravelListEntry>(true).Select(e => e.locationName).Where(n => n != "").ToArray()).Length == 3, 5f));
+            Assert.Equal(new[] { "downtown", "downtown", "restaurant_starbeans" }, places);
             // The next tap counts once the screen has slid in.
             game.RunUntil(() => false, 1f);
             button.rootButton.onClick.Invoke();

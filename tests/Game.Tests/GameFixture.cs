@@ -117,11 +117,17 @@ namespace Game.Tests
                 throw new InvalidOperationException("The first quest did not finish.");
             AnswerCall(from, "Great first gig! The crowd loved you.", "Thanks!");
             // The first evergreen social call comes at once, from a contact of the kind it calls for (the manager, a
-            // friend, for a hangout; for a date, with no romantic contact yet, it waits a day): the player turns it down
-            // where it rings, at Starbeans, and goes back.
+            // friend, for a hangout; for a date, with no romantic contact yet, it waits a day): it rings outside, at once
+            // where the player is (downtown or Starbeans), else at Starbeans, which the console loads; he turns it down and
+            // goes back.
             var social = gtSingleton<ChatDataManager>.Instance.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Social Chat");
             if (social == null) return;
-            AnswerCall("restaurant_starbeans", social.nodes[0].text[0], "Not right now.");
+            if (gtVariableTable.GetValue("is_outside") == 0)
+            {
+                Submit("loadscene restaurant_starbeans");
+                RunUntil(() => InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f);
+            }
+            AnswerCall(Application.loadedLevelName, social.nodes[0].text[0], "Not right now.");
             if (from == Application.loadedLevelName) return;
             if (gtGameManager.GetLocationDataFromSceneName(from) != null) WalkTo(from);
             else Submit("loadscene " + from);
