@@ -116,9 +116,7 @@ namespace Game.Tests
                 }
                 game.RunUntil(() => false, 1f);
                 if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
-                typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, 1);
-                typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, 0);
-                Player.m_GoalXP = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1));
+                SetLevel(1, 0, int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1)));
                 // The level-up popup is hidden until a level-up shows it.
                 Assert.False(dialog.levelUpPopup.activeSelf);
                 while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
@@ -179,17 +177,18 @@ namespace Game.Tests
             }
         }
 
-        // The Starbeans gig that the evergreen pro call offers (brought by the console's eprolvl and eproquests, as below),
-        // taken at Starbeans, and its audition passed through the manager's call there: on, the player at Starbeans.
+        // The Starbeans gig that the evergreen pro call offers (brought by level 10, as below, the player's level put back
+        // once it came), taken at Starbeans, and its audition passed through the manager's call there: on, the player at
+        // Starbeans.
         ProjectInstance StartTheStarbeansGig()
         {
             game.FinishTheFirstQuest();
             var chats = gtSingleton<ChatDataManager>.Instance;
             ChatTreeData call = null;
-            game.Submit("eprolvl 0");
-            game.Submit("eproquests 99");
+            int level = Player.m_CurLevel, xp = Player.m_CurXP, goal = Player.m_GoalXP;
             try
             {
+                GiveLevelsTo10();
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
                 game.Submit("loadscene restaurant_starbeans");
                 Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
@@ -197,8 +196,7 @@ namespace Game.Tests
             }
             finally
             {
-                game.Submit("eprolvl 9");
-                game.Submit("eproquests 2");
+                SetLevel(level, xp, goal);
                 chats.m_chatTrees.Remove(call);
                 gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
             }
@@ -208,6 +206,29 @@ namespace Game.Tests
             Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
             Assert.Same(gig, Projects.CurrActiveProject);
             return gig;
+        }
+
+        // The player raised a level at a time to 10, past the evergreen pro call's level threshold, by the console's
+        // givelevel, each level-up reading that level's data, its dialog closed and its rewards collected as the player
+        // does.
+        void GiveLevelsTo10()
+        {
+            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+            for (int i = Player.m_CurLevel; i < 10; i++)
+            {
+                game.Submit("givelevel 1");
+                if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
+            }
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.Equal(10, Player.m_CurLevel);
+        }
+
+        // The player's level and xp put back (which only the game sets).
+        static void SetLevel(int level, int xp, int goal)
+        {
+            typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, level);
+            typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, xp);
+            Player.m_GoalXP = goal;
         }
 
         // A gig a failed test left on, taken off, so that the next call comes.
@@ -290,10 +311,10 @@ namespace Game.Tests
             }
         }
 
-        // Once the first quest is done, the evergreen pro call comes by itself to a player past its level threshold with
-        // few goals (both set by the console's eprolvl and eproquests, as the shipped levels stop at 3); it names the
-        // Starbeans platform it offers. Each offer, the first at once and the other after "What else do you have?", runs
-        // its gig at Starbeans from the audition to the result dialog and its rewards, and its to-do with it.
+        // Once the first quest is done, the evergreen pro call comes by itself to a player past its level threshold (at
+        // level 10, the player's level put back after) with few goals; it names the Starbeans platform it offers. Each
+        // offer, the first at once and the other after "What else do you have?", runs its gig at Starbeans from the
+        // audition to the result dialog and its rewards, and its to-do with it.
         [Fact]
         public void EvergreenProCallComesByItselfOnceTheFirstQuestIsDoneAndEachOfferRunsItsGig()
         {
@@ -301,23 +322,22 @@ namespace Game.Tests
             var chats = gtSingleton<ChatDataManager>.Instance;
             ChatTreeData call = null;
             string from = Application.loadedLevelName;
-            game.Submit("eprolvl 0");
-            game.Submit("eproquests 99");
+            int level = Player.m_CurLevel, xp = Player.m_CurXP, goal = Player.m_GoalXP;
             try
             {
+                GiveLevelsTo10();
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
                 Assert.Matches("^Hi, this is Blue Records! We'd like you for our (Open Mic|Acoustic Set) at Starbeans\\. Are you in\\?$", call.nodes[0].text[0]);
                 RunProOffer(call, false);
                 // The gig done, the next call comes; its other offer is taken.
                 chats.m_chatTrees.Remove(call);
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no next call");
-                game.Submit("eprolvl 9");
+                SetLevel(level, xp, goal);
                 RunProOffer(call, true);
             }
             finally
             {
-                game.Submit("eprolvl 9");
-                game.Submit("eproquests 2");
+                SetLevel(level, xp, goal);
                 chats.m_chatTrees.Remove(call);
                 gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
                 if (Application.loadedLevelName != from) game.Submit("loadscene " + from);
