@@ -77,8 +77,8 @@ namespace Game.Tests
         // The shipped first quest finished through the game's own path, unless it already is: at Starbeans the manager
         // calls and gives it (its quest line opens it by itself); the answer asks the player's name (done with none, the
         // box refuses it with a dialog; a good one is kept) and opens Starbeans, so the player walks out to downtown and
-        // back by the doors; then talking with the manager at his spot meets its goal, and it is collected on the goals
-        // HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin, evergreen calls, deleting
+        // back by the doors; then talking with the manager at his spot meets its goal, and his answer starts the first gig
+        // there, played to its result; then the quest is collected on the goals HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin, evergreen calls, deleting
         // contacts, ...) and the manager's call that rings back where the player came from.
         public void FinishTheFirstQuest()
         {
@@ -112,6 +112,29 @@ namespace Game.Tests
             var manager = GameObject.Find("manager").GetComponent<StarChatWindow>();
             manager.ChatWindow.OnClick();
             Answer(manager, "I won't let you down!");
+            // The answer starts the first gig there: the stage tapped fills its meter, the consumables window opens at 60%
+            // (dismissed), and a full meter shows the gig's result; closed, its cash collected and a level-up it brings
+            // taken, as the player does, the quest is collected.
+            var projects = gtStaticComponent<ProjectManager>.Instance;
+            ProjectInstance gig = null;
+            RunUntil(() => InLocation && (gig = projects.CurrActiveProject) != null && gtVariableTable.GetValue("is_working") == 1, 30f);
+            if (gig == null || gig.projectDef.name != "first_gig_project")
+                throw new InvalidOperationException("The manager's answer started no gig.");
+            var consumables = gtStaticComponent<StarConsumableManager>.Instance;
+            while (gig.basicData.performanceRating < 0.6f) TapTheStageTask(gig);
+            if (!RunUntil(() => consumables.consumableWindowBox.activeSelf, 10f))
+                throw new InvalidOperationException("No consumables window at 60%.");
+            consumables.DismissWindowButton();
+            while (projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
+            var result = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+            if (!RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "first_gig_project", 10f))
+                throw new InvalidOperationException("No result for the first gig.");
+            RunUntil(() => false, 1.5f);
+            result.CloseDialog();
+            RunUntil(() => !result.projectCompletePopup.activeSelf, 5f);
+            gtRewardManager.Instance.TriggerAllRewards();
+            var levelUp = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+            if (RunUntil(() => levelUp.levelUpPopup.activeSelf, 2f)) levelUp.GiveLevelUpReward();
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
@@ -215,6 +238,27 @@ namespace Game.Tests
             // An answer that changes the scene ends the call with its scene.
             if (!RunUntil(() => phone == null || !phone.m_InPhoneCall, 10f))
                 throw new InvalidOperationException("The call did not end.");
+        }
+
+        // One round of the gig's stage task at Starbeans: its marker shown (after its cooldown), a tap opens its bubble, its
+        // clicks spend energy, each once the bar has filled, and its project points, collected, go to the gig's meter.
+        public void TapTheStageTask(ProjectInstance gig)
+        {
+            var task = UnityEngine.Object.FindObjectsOfType<StarTaskObject>().Single(t => gtHelpers.Hash(t.TaskDefinitionId) == gig.projectDef.pTaskGroups[0].groupName);
+            StarTaskUIObject marker = null;
+            Assert.True(RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive() && marker.gameObject.activeSelf, 15f), "no stage task");
+            StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("energy"), 5);
+            marker.button.onClick.Invoke();
+            Assert.True(RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
+            for (int i = 0; i < task.Definition.TotalClicks; i++)
+            {
+                RunUntil(() => false, 0.5f);
+                marker.button.onClick.Invoke();
+            }
+            Assert.True(RunUntil(() => !task.IsActive(), 5f), "the round did not end");
+            float rating = gig.basicData.performanceRating + task.Definition.Rewards.Single(r => r.Name == "project").Amount / gig.basicData.targetPerformanceRating;
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.True(RunUntil(() => gig.basicData.performanceRating > rating - 0.01f || !gtStaticComponent<ProjectManager>.Instance.ProjectInstanceList.Contains(gig), 10f), "no project points");
         }
 
         // A song loop's project through its working stage to its result, closed, which ends its quest.

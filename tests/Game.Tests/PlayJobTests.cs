@@ -28,7 +28,8 @@ namespace Game.Tests
 
         // A new player's first quest: its quest line opens it, the manager calls at Starbeans and gives it (the answer
         // asks the player's name and opens Starbeans, so the player walks out and back by its doors), talking with him
-        // at his spot meets its goal, and collecting it sets its flags (the fixture's path).
+        // at his spot meets its goal and starts the first gig, played there to its result, and collecting it sets its flags
+        // (the fixture's path).
         [Fact]
         public void FirstQuestComesByItselfAndTalkingWithTheManagerAtStarbeansFinishesIt()
         {
@@ -59,38 +60,47 @@ namespace Game.Tests
             Assert.Equal(1, gtVariableTable.GetValue("gigs_open"));
         }
 
+        // The Starbeans gig, from its audition to its working stage, a consumable used, its rewards and its end.
         [Fact]
         public void ProjectRunsFromAuditionToRewardsAndEnds()
         {
-            int done = Player.m_ProjectsComplete;
-            Assert.Equal(">> run event start_project", game.Submit("runevent start_project first_gig_project"));
-            var gig = Projects.ProjectInstanceList.Last();
-            Assert.Equal("first_gig_project", gig.projectDef.name);
-            Assert.Equal((int)EProjectStage.Working, gig.basicData.stage);
-            Assert.Same(gig, Projects.CurrActiveProject);
+            string from = Application.loadedLevelName;
+            ProjectInstance gig = null;
+            try
+            {
+                gig = StartTheStarbeansGig();
+                int done = Player.m_ProjectsComplete;
+                Assert.Equal((int)EProjectStage.Working, gig.basicData.stage);
 
-            Player.GiveConsumable(StarConsumableManager.ConsumableType.Professional, 1);
-            int stock = Player.NumConsumables(StarConsumableManager.ConsumableType.Professional);
-            Projects.RewardCollected(gig, 5);
-            gtStaticComponent<StarConsumableManager>.Instance.UseConsumableButton();
-            Assert.Equal(StarConsumableManager.ConsumableType.Professional, gig.usedConsumable);
-            Assert.Equal(stock - 1, Player.NumConsumables(StarConsumableManager.ConsumableType.Professional));
+                Player.GiveConsumable(StarConsumableManager.ConsumableType.Professional, 1);
+                int stock = Player.NumConsumables(StarConsumableManager.ConsumableType.Professional);
+                Projects.RewardCollected(gig, 5);
+                gtStaticComponent<StarConsumableManager>.Instance.UseConsumableButton();
+                Assert.Equal(StarConsumableManager.ConsumableType.Professional, gig.usedConsumable);
+                Assert.Equal(stock - 1, Player.NumConsumables(StarConsumableManager.ConsumableType.Professional));
 
-            Projects.RewardCollected(gig, 5);
-            Assert.DoesNotContain(gig, Projects.ProjectInstanceList);
-            Assert.Equal(done + 1, Player.m_ProjectsComplete);
-            Assert.Contains(Player.m_CompletedProjects, p => p.m_ProjectDefName == "first_gig_project");
+                Projects.RewardCollected(gig, 5);
+                Assert.DoesNotContain(gig, Projects.ProjectInstanceList);
+                Assert.Equal(done + 1, Player.m_ProjectsComplete);
+                Assert.Contains(Player.m_CompletedProjects, p => p.m_ProjectDefName == gig.projectDef.name);
 
-            // The complete dialog shows with its rating; closing it takes the project off the list and pays its rewards.
-            var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
-            Assert.True(game.RunUntil(() => dialog.projectCompletePopup.activeSelf, 5f));
-            game.RunUntil(() => false, 1.5f);
-            int cash = Player.m_Cash;
-            int pending = Player.m_CompletedProjects.Count;
-            dialog.CloseDialog();
-            Assert.True(game.RunUntil(() => Player.m_CompletedProjects.Count == pending - 1, 5f));
-            gtRewardManager.Instance.TriggerAllRewards();
-            Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
+                // The complete dialog shows with its rating; closing it takes the project off the list and pays its rewards.
+                var dialog = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+                Assert.True(game.RunUntil(() => dialog.projectCompletePopup.activeSelf, 5f));
+                game.RunUntil(() => false, 1.5f);
+                int cash = Player.m_Cash;
+                int pending = Player.m_CompletedProjects.Count;
+                dialog.CloseDialog();
+                Assert.True(game.RunUntil(() => Player.m_CompletedProjects.Count == pending - 1, 5f));
+                gtRewardManager.Instance.TriggerAllRewards();
+                Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
+            }
+            finally
+            {
+                EndTheGig(gig);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
         }
 
         // A level-up in play: from a new player's level and xp, the Starbeans gig played to a full meter pays its role's
@@ -121,7 +131,7 @@ namespace Game.Tests
                 Player.m_GoalXP = int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1));
                 // The level-up popup is hidden until a level-up shows it.
                 Assert.False(dialog.levelUpPopup.activeSelf);
-                while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
+                while (Projects.ProjectInstanceList.Contains(gig)) game.TapTheStageTask(gig);
                 var xp = gig.role.projectRewards[gtHelpers.Hash("xp")];
                 Assert.Equal(xp.maxReward, CloseTheGigsResult(gig).Single(r => r.First == "xp").Second);
                 Assert.True(game.RunUntil(() => Player.m_CurLevel == 2, 10f), "no level-up");
@@ -158,14 +168,14 @@ namespace Game.Tests
             {
                 gig = StartTheStarbeansGig();
                 float untouched = gig.basicData.performanceRating;
-                TapTheStageTask(gig);
+                game.TapTheStageTask(gig);
                 Assert.True(gig.basicData.performanceRating > untouched && gig.basicData.performanceRating < 0.6f);
                 Assert.False(consumables.consumableWindowBox.activeSelf);
-                TapTheStageTask(gig);
+                game.TapTheStageTask(gig);
                 Assert.True(game.RunUntil(() => consumables.consumableWindowBox.activeSelf, 10f), "no consumables window");
                 Assert.True(gig.basicData.performanceRating >= 0.6f && gig.basicData.performanceRating < 1f);
                 consumables.DismissWindowButton();
-                while (Projects.ProjectInstanceList.Contains(gig)) TapTheStageTask(gig);
+                while (Projects.ProjectInstanceList.Contains(gig)) game.TapTheStageTask(gig);
                 var cash = gig.role.projectRewards[gtHelpers.Hash("cash")];
                 Assert.True(cash.maxReward > cash.minReward);
                 Assert.Equal(cash.maxReward, CloseTheGigsResult(gig).Single(r => r.First == "cash").Second);
@@ -216,27 +226,6 @@ namespace Game.Tests
             if (gig == null || !Projects.ProjectInstanceList.Contains(gig)) return;
             Projects.RemoveProceduralProject(gig.basicData.uniqueId);
             gtVariableTable.SetValue("evergreen_pro_active", 0);
-        }
-
-        // One round of the gig's stage task at Starbeans: its marker shown (after its cooldown), a tap opens its bubble, its
-        // clicks spend energy, each once the bar has filled, and its project points, collected, go to the gig's meter.
-        void TapTheStageTask(ProjectInstance gig)
-        {
-            var task = UnityEngine.Object.FindObjectsOfType<StarTaskObject>().Single(t => t.TaskDefinitionId == gig.projectDef.platform);
-            StarTaskUIObject marker = null;
-            Assert.True(game.RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive() && marker.gameObject.activeSelf, 15f), "no stage task");
-            Player.SetCurrency(gtHelpers.Hash("energy"), 5);
-            marker.button.onClick.Invoke();
-            Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
-            for (int i = 0; i < task.Definition.TotalClicks; i++)
-            {
-                game.RunUntil(() => false, 0.5f);
-                marker.button.onClick.Invoke();
-            }
-            Assert.True(game.RunUntil(() => !task.IsActive(), 5f), "the round did not end");
-            float rating = gig.basicData.performanceRating + task.Definition.Rewards.Single(r => r.Name == "project").Amount / gig.basicData.targetPerformanceRating;
-            gtRewardManager.Instance.TriggerAllRewards();
-            Assert.True(game.RunUntil(() => gig.basicData.performanceRating > rating - 0.01f || !Projects.ProjectInstanceList.Contains(gig), 10f), "no project points");
         }
 
         // The gig's result, at its best rating, closed as the player closes it: its rewards (collected) and its to-do's
