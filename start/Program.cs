@@ -587,14 +587,19 @@ public static class Program
         // Its camera is the scene's, which it takes when it opens.
         UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
         song.m_SCam = null;
-        // The travel screen's list, and its entry (kept hidden): backgrounds, icons and texts, and last its button.
+        // The travel screen's list, and its entry (a prefab, out of the scene, with no parent entry): backgrounds, icons
+        // and texts, and last its button.
         var travel = hud.GetComponentInChildren<StarTravelWindow>(true);
         travel.travelListMask.AddComponent<ScrollRect>();
         var place = travel.locationPrefab;
         foreach (var parts in new[] { Tuple.Create(place.backgrounds, 4), Tuple.Create(place.leftIcons, 2), Tuple.Create(place.rightIcons, 3), Tuple.Create(place.text, 4) })
             for (int i = 0; i < parts.Item2; i++) Child<Text>(parts.Item1, "part" + i);
         Child<Button>(place.gameObject, "button");
-        place.gameObject.SetActive(false);
+        UnityEngine.Object.DestroyImmediate(place.parent.gameObject);
+        place.parent = null;
+        place.transform.SetParent(null);
+        EngineLoop.AddAsset("Prefabs/StarTravelListEntry", place.gameObject);
+        place.gameObject.SetActive(true);
         TravelButton(hud, travel);
         var chat = hud.GetComponentInChildren<StarMPChatWindow>(true);
         chat.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();

@@ -267,6 +267,69 @@ namespace Game.Tests
             Assert.True(RunUntil(() => gig.basicData.performanceRating > rating - 0.01f || !gtStaticComponent<ProjectManager>.Instance.ProjectInstanceList.Contains(gig), 10f), "no project points");
         }
 
+        // The Starbeans gig that the evergreen pro call offers (brought by level 10, as below, the player's level put back
+        // once it came), taken at Starbeans, and its audition passed through the manager's call there: on, the player at
+        // Starbeans.
+        public ProjectInstance StartTheStarbeansGig()
+        {
+            FinishTheFirstQuest();
+            var chats = gtSingleton<ChatDataManager>.Instance;
+            ChatTreeData call = null;
+            var player = StarPlayerInfo.Instance;
+            int level = player.m_CurLevel, xp = player.m_CurXP, goal = player.m_GoalXP;
+            try
+            {
+                GiveLevelsTo10();
+                Assert.True(RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
+                Submit("loadscene restaurant_starbeans");
+                Assert.True(RunUntil(() => InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
+                chats.ChatOptionSelected(call.nodes[0].options[0], (ok, node) => { });
+            }
+            finally
+            {
+                SetLevel(level, xp, goal);
+                chats.m_chatTrees.Remove(call);
+                gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+            }
+            var gig = gtStaticComponent<ProjectManager>.Instance.ProjectInstanceList.Last();
+            Assert.Equal("evgn_pro_restaurant_starbeans", gig.projectDef.name);
+            AnswerCall("restaurant_starbeans", "The stage is set for your gig. Ready?", "Let's play!");
+            Assert.True(RunUntil(() => InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
+            Assert.Same(gig, gtStaticComponent<ProjectManager>.Instance.CurrActiveProject);
+            return gig;
+        }
+
+        // The player raised a level at a time to 10, past the evergreen pro call's level threshold, by the console's
+        // givelevel, each level-up reading that level's data, its dialog closed and its rewards collected as the player
+        // does.
+        public void GiveLevelsTo10()
+        {
+            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+            for (int i = StarPlayerInfo.Instance.m_CurLevel; i < 10; i++)
+            {
+                Submit("givelevel 1");
+                if (StarPlayerInfo.Instance.m_showLevelUpDialog) dialog.GiveLevelUpReward();
+            }
+            gtRewardManager.Instance.TriggerAllRewards();
+            Assert.Equal(10, StarPlayerInfo.Instance.m_CurLevel);
+        }
+
+        // The player's level and xp put back (which only the game sets).
+        public void SetLevel(int level, int xp, int goal)
+        {
+            typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(StarPlayerInfo.Instance, level);
+            typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(StarPlayerInfo.Instance, xp);
+            StarPlayerInfo.Instance.m_GoalXP = goal;
+        }
+
+        // A gig a failed test left on, taken off, so that the next call comes.
+        public void EndTheGig(ProjectInstance gig)
+        {
+            if (gig == null || !gtStaticComponent<ProjectManager>.Instance.ProjectInstanceList.Contains(gig)) return;
+            gtStaticComponent<ProjectManager>.Instance.RemoveProceduralProject(gig.basicData.uniqueId);
+            gtVariableTable.SetValue("evergreen_pro_active", 0);
+        }
+
         // A song loop's project through its working stage to its result, closed, which ends its quest.
         public void FinishSongLoopProject(ProjectInstance project, string quest)
         {

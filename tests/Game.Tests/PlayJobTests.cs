@@ -68,7 +68,7 @@ namespace Game.Tests
             ProjectInstance gig = null;
             try
             {
-                gig = StartTheStarbeansGig();
+                gig = game.StartTheStarbeansGig();
                 int done = Player.m_ProjectsComplete;
                 Assert.Equal((int)EProjectStage.Working, gig.basicData.stage);
 
@@ -97,7 +97,7 @@ namespace Game.Tests
             }
             finally
             {
-                EndTheGig(gig);
+                game.EndTheGig(gig);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
@@ -112,7 +112,7 @@ namespace Game.Tests
             ProjectInstance gig = null;
             try
             {
-                gig = StartTheStarbeansGig();
+                gig = game.StartTheStarbeansGig();
                 // The results that the tests before left waiting closed and paid, and a level-up they left open closed, as
                 // the player closes them; then a new player's level and xp (which only the game sets).
                 var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
@@ -126,7 +126,7 @@ namespace Game.Tests
                 }
                 game.RunUntil(() => false, 1f);
                 if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
-                SetLevel(1, 0, int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1)));
+                game.SetLevel(1, 0, int.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:xp_req"), 1)));
                 // The level-up popup is hidden until a level-up shows it.
                 Assert.False(dialog.levelUpPopup.activeSelf);
                 while (Projects.ProjectInstanceList.Contains(gig)) game.TapTheStageTask(gig);
@@ -147,7 +147,7 @@ namespace Game.Tests
             }
             finally
             {
-                EndTheGig(gig);
+                game.EndTheGig(gig);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
@@ -164,7 +164,7 @@ namespace Game.Tests
             ProjectInstance gig = null;
             try
             {
-                gig = StartTheStarbeansGig();
+                gig = game.StartTheStarbeansGig();
                 float untouched = gig.basicData.performanceRating;
                 game.TapTheStageTask(gig);
                 Assert.True(gig.basicData.performanceRating > untouched && gig.basicData.performanceRating < 0.6f);
@@ -181,72 +181,10 @@ namespace Game.Tests
             finally
             {
                 consumables.DismissWindowButton();
-                EndTheGig(gig);
+                game.EndTheGig(gig);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
             }
-        }
-
-        // The Starbeans gig that the evergreen pro call offers (brought by level 10, as below, the player's level put back
-        // once it came), taken at Starbeans, and its audition passed through the manager's call there: on, the player at
-        // Starbeans.
-        ProjectInstance StartTheStarbeansGig()
-        {
-            game.FinishTheFirstQuest();
-            var chats = gtSingleton<ChatDataManager>.Instance;
-            ChatTreeData call = null;
-            int level = Player.m_CurLevel, xp = Player.m_CurXP, goal = Player.m_GoalXP;
-            try
-            {
-                GiveLevelsTo10();
-                Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
-                game.Submit("loadscene restaurant_starbeans");
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30f));
-                chats.ChatOptionSelected(call.nodes[0].options[0], (ok, node) => { });
-            }
-            finally
-            {
-                SetLevel(level, xp, goal);
-                chats.m_chatTrees.Remove(call);
-                gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
-            }
-            var gig = Projects.ProjectInstanceList.Last();
-            Assert.Equal("evgn_pro_restaurant_starbeans", gig.projectDef.name);
-            game.AnswerCall("restaurant_starbeans", "The stage is set for your gig. Ready?", "Let's play!");
-            Assert.True(game.RunUntil(() => GameFixture.InLocation && gtVariableTable.GetValue("is_working") == 1, 30f));
-            Assert.Same(gig, Projects.CurrActiveProject);
-            return gig;
-        }
-
-        // The player raised a level at a time to 10, past the evergreen pro call's level threshold, by the console's
-        // givelevel, each level-up reading that level's data, its dialog closed and its rewards collected as the player
-        // does.
-        void GiveLevelsTo10()
-        {
-            var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
-            for (int i = Player.m_CurLevel; i < 10; i++)
-            {
-                game.Submit("givelevel 1");
-                if (Player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
-            }
-            gtRewardManager.Instance.TriggerAllRewards();
-            Assert.Equal(10, Player.m_CurLevel);
-        }
-
-        // The player's level and xp put back (which only the game sets).
-        static void SetLevel(int level, int xp, int goal)
-        {
-            typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(Player, level);
-            typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(Player, xp);
-            Player.m_GoalXP = goal;
-        }
-
-        // A gig a failed test left on, taken off, so that the next call comes.
-        static void EndTheGig(ProjectInstance gig)
-        {
-            if (gig == null || !Projects.ProjectInstanceList.Contains(gig)) return;
-            Projects.RemoveProceduralProject(gig.basicData.uniqueId);
-            gtVariableTable.SetValue("evergreen_pro_active", 0);
         }
 
         // The gig's result, at its best rating, closed as the player closes it: its rewards (collected) and its to-do's
@@ -314,19 +252,19 @@ namespace Game.Tests
             int level = Player.m_CurLevel, xp = Player.m_CurXP, goal = Player.m_GoalXP;
             try
             {
-                GiveLevelsTo10();
+                game.GiveLevelsTo10();
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no call");
                 Assert.Matches("^Hi, this is Blue Records! We'd like you for our (Open Mic|Acoustic Set) at Starbeans\\. Are you in\\?$", call.nodes[0].text[0]);
                 RunProOffer(call, false);
                 // The gig done, the next call comes; its other offer is taken.
                 chats.m_chatTrees.Remove(call);
                 Assert.True(game.RunUntil(() => (call = chats.m_chatTrees.LastOrDefault(t => t.name == "Evergreen Pro Chat")) != null, 5f), "no next call");
-                SetLevel(level, xp, goal);
+                game.SetLevel(level, xp, goal);
                 RunProOffer(call, true);
             }
             finally
             {
-                SetLevel(level, xp, goal);
+                game.SetLevel(level, xp, goal);
                 chats.m_chatTrees.Remove(call);
                 gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
                 if (Application.loadedLevelName != from) game.Submit("loadscene " + from);

@@ -637,10 +637,11 @@ namespace Game.Tests
             }
         }
 
-        // Ann's date at Starbeans runs to its result, then a gig there: the two results, shown one after the other in the
-        // same scene, each list and pay their own cash once; the date's cash (none of its role's) is its guest's bonus.
+        // With a house party on at home, Ann's date at Starbeans runs to its result, then the party's: the two results, shown
+        // one after the other in the same scene, each list and pay their own cash once: none of their roles', each its one
+        // guest's bonus (Ann, the manager).
         [Fact]
-        public void ADateResultThenAGigResultInOneSceneEachPayTheirOwnCash()
+        public void ADateResultThenAPartyResultInOneSceneEachPayTheirOwnCash()
         {
             var contacts = StarGameManager.Instance.GetComponent<StarContactManager>();
             var projects = gtStaticComponent<ProjectManager>.Instance;
@@ -648,11 +649,16 @@ namespace Game.Tests
             string from = Application.loadedLevelName;
             int next = projects.GetNextProjectID();
             game.MeetContacts();
-            ProjectInstance date = null, gig = null;
+            ProjectInstance date = null, party = null;
             try
             {
-                game.Submit("loadscene restaurant_starbeans");
-                Assert.True(game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == "restaurant_starbeans", 30));
+                game.WalkTo(player.m_HomeLocation);
+                var button = UnityEngine.Object.FindObjectOfType<StarPartyStartButton>();
+                button.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                button.options[0].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                party = projects.ProjectInstanceList.Last();
+                Assert.True(game.RunUntil(() => GameFixture.InLocation && projects.CurrActiveProject == party, 30), "no party");
+                game.WalkTo("restaurant_starbeans");
                 // Ann, free again after an earlier date, is called through the date spot; her date runs to its result.
                 contacts.MakeContactAvailable(contacts.FindContactIndex(2));
                 GameObject.Find("invite_date").GetComponentInChildren<StarDateInviteButton>().GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
@@ -675,18 +681,16 @@ namespace Game.Tests
                 Assert.Equal("5", result.cashAddedText.text);
                 CloseAndCollect(result, 5);
 
-                // The gig, started and played to its result in the same scene, pays its own cash alone.
-                game.Submit("runevent start_project first_gig_project");
-                gig = projects.ProjectInstanceList.Last();
-                projects.RewardCollected(gig, (int)gig.basicData.targetPerformanceRating);
-                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "first_gig_project", 10), "no gig result");
+                // The party, played to its result in the same scene, pays its own bonus alone.
+                projects.RewardCollected(party, (int)party.basicData.targetPerformanceRating);
+                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "house_party", 10), "no party result");
                 Assert.Same(result, UnityEngine.Object.FindObjectOfType<StarProjectComplete>());
-                Assert.Equal(new[] { "cash=20" }, result.m_Rewards.Where(r => r.First == "cash").Select(r => r.First + "=" + r.Second));
-                CloseAndCollect(result, 20);
+                Assert.Equal(new[] { "cash=5" }, result.m_Rewards.Where(r => r.First == "cash").Select(r => r.First + "=" + r.Second));
+                CloseAndCollect(result, 5);
             }
             finally
             {
-                foreach (var p in new[] { date, gig }) if (p != null && projects.ProjectInstanceList.Contains(p)) ProjectManager.cancelProject(p);
+                foreach (var p in new[] { date, party }) if (p != null && projects.ProjectInstanceList.Contains(p)) ProjectManager.cancelProject(p);
                 projects.SetNextProjectID(next);
                 game.Submit("loadscene " + from);
                 game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
