@@ -358,6 +358,9 @@ namespace Game.Tests
                 var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
                 StarTravelListEntry place = null;
                 Assert.True(game.RunUntil(() => (place = list.GetComponentsInChildren<StarTravelListEntry>(true).SingleOrDefault(e => e.locationName == trip.Item1 && !e.isPlayerCity)) != null, 5f));
+                // The rewards waiting there land first.
+                gtRewardManager.Instance.TriggerAllRewards();
+                game.RunUntil(() => false, 2f);
                 int cash = StarPlayerInfo.Instance.m_Cash;
                 place.transform.GetChild(place.transform.childCount - 1).GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 Assert.Equal(cash - trip.Item2, StarPlayerInfo.Instance.m_Cash);

@@ -177,13 +177,14 @@ namespace Game.Tests
                 throw new InvalidOperationException("Max and Ann were not met.");
         }
 
-        // An open chat's option picked by its text, once the chat shows it; the chat then closes.
+        // An open chat's option picked by its text, once the chat shows it; the chat then closes (an answer that changes the
+        // scene ends the chat with its scene).
         public void Answer(StarChatWindow chat, string option)
         {
             if (!RunUntil(() => chat.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Opened, 10f))
                 throw new InvalidOperationException("The chat did not open.");
             UnityEngine.Object.FindObjectsOfType<StarChatOptionUIObject>().Single(o => o.optionText.text.text == option).OnClick(null);
-            if (!RunUntil(() => chat.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Closed, 10f))
+            if (!RunUntil(() => chat == null || chat.ChatWindow.m_windowState == StarChatUIObject.ChatWindowState.Closed, 10f))
                 throw new InvalidOperationException("The chat did not close.");
         }
 

@@ -493,6 +493,9 @@ namespace Game.Tests
                 Assert.True(game.RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive(), 5f));
                 Action tap = () => marker.button.onClick.Invoke();
                 Player.SetCurrency(gtHelpers.Hash("energy"), 5);
+                // The rewards that earlier jobs left flying land first.
+                gtRewardManager.Instance.TriggerAllRewards();
+                game.RunUntil(() => false, 2f);
                 int cash = Player.m_Cash;
                 tap();
                 Assert.True(game.RunUntil(() => marker.ProgressBarText.gameObject.activeSelf, 5f));
