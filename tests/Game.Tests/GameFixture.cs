@@ -78,8 +78,9 @@ namespace Game.Tests
         // calls and gives it (its quest line opens it by itself); the answer asks the player's name (done with none, the
         // box refuses it with a dialog; a good one is kept) and opens Starbeans, so the player walks out to downtown and
         // back by the doors; then talking with the manager at his spot meets its goal, and his answer starts the first gig
-        // there, played to its result; then the quest is collected on the goals HUD. Its success turns on the jobs that wait for the end of the FTUE (the daily spin, evergreen calls, deleting
-        // contacts, ...) and the manager's call that rings back where the player came from.
+        // there, played to its result; then the quest is collected on the goals HUD. Its success turns on the jobs that
+        // wait for the end of the FTUE (the daily spin, evergreen calls, deleting contacts, ...) and the manager's call that
+        // rings back where the player came from.
         public void FinishTheFirstQuest()
         {
             if (gtVariableTable.GetValue("ftue3_done") == 1) return;
