@@ -386,7 +386,7 @@ namespace Game.Tests
             Assert.True(button.travelWindow.activeSelf);
             var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
             string[] places = null;
-            Assert.True(game.RunUntil(() => (places = list.GetComponentsInChildren<StarTravelListEntry>(true).Select(e => e.locationName).Where(n => n != "").ToArray()).Length == 3, 5f));
+            Assert.True(game.RunUntil(() => (places = list.GetComponentsInChildren<StarTravelListEntry>(true).Select(e => e.locationName).ToArray()).Length == 3, 5f));
             Assert.Equal(new[] { "downtown", "downtown", "restaurant_starbeans" }, places);
             // The next tap counts once the screen has slid in.
             game.RunUntil(() => false, 1f);
