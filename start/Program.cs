@@ -105,6 +105,8 @@ public static class Program
             background.SetActive(true);
             var sceneCamera = Make("Main Camera", typeof(Camera), typeof(SceneCamera));
             sceneCamera.tag = "MainCamera";
+            // The camera holds the scene's background from the moment the scene loads, as a scene's does.
+            sceneCamera.GetComponent<SceneCamera>().UnitySceneBackground = background.GetComponent<StarUnityScene>();
             sceneCamera.SetActive(true);
             var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera));
             foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete),
@@ -588,12 +590,15 @@ public static class Program
         UnityEngine.Object.DestroyImmediate(song.m_SCam.gameObject);
         song.m_SCam = null;
         // The travel screen's list, and its entry (a prefab, out of the scene, with no parent entry): backgrounds, icons
-        // and texts, and last its button.
+        // and texts, and last its button; the entry and its right icons tween (gtImage) as a city expands and collapses.
         var travel = hud.GetComponentInChildren<StarTravelWindow>(true);
         travel.travelListMask.AddComponent<ScrollRect>();
         var place = travel.locationPrefab;
+        place.gameObject.AddComponent<Image>().gameObject.AddComponent<gtImage>();
         foreach (var parts in new[] { Tuple.Create(place.backgrounds, 4), Tuple.Create(place.leftIcons, 2), Tuple.Create(place.rightIcons, 3), Tuple.Create(place.text, 4) })
-            for (int i = 0; i < parts.Item2; i++) Child<Text>(parts.Item1, "part" + i);
+            for (int i = 0; i < parts.Item2; i++)
+                if (parts.Item1 == place.rightIcons) Child<Image>(parts.Item1, "part" + i).gameObject.AddComponent<gtImage>();
+                else Child<Text>(parts.Item1, "part" + i);
         Child<Button>(place.gameObject, "button");
         UnityEngine.Object.DestroyImmediate(place.parent.gameObject);
         place.parent = null;

@@ -341,7 +341,7 @@ namespace Game.Tests
             GoTo(from);
         }
 
-        // Outside, by the HUD's travel button, the travel screen's place other than the current one, tapped, pays its
+        // Outside, by the HUD's travel button, the travel screen's place other than the current one, shown, tapped, pays its
         // entrance cost (location_info) in cash and goes there: from downtown to Starbeans, and back.
         [Fact]
         public void TravellingToANeighbourhoodPaysItsEntranceCostsAndGoesThere()
@@ -357,7 +357,7 @@ namespace Game.Tests
                 button.rootButton.onClick.Invoke();
                 var list = button.travelWindow.GetComponent<StarTravelWindow>().travelList;
                 StarTravelListEntry place = null;
-                Assert.True(game.RunUntil(() => (place = list.GetComponentsInChildren<StarTravelListEntry>(true).SingleOrDefault(e => e.locationName == trip.Item1 && !e.isPlayerCity)) != null, 5f));
+                Assert.True(game.RunUntil(() => (place = list.GetComponentsInChildren<StarTravelListEntry>(true).SingleOrDefault(e => e.locationName == trip.Item1 && !e.isPlayerCity && e.gameObject.activeInHierarchy)) != null, 5f));
                 // The rewards waiting there land first.
                 gtRewardManager.Instance.TriggerAllRewards();
                 game.RunUntil(() => false, 2f);

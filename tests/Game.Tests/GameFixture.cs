@@ -111,16 +111,20 @@ namespace Game.Tests
             WalkTo("downtown");
             WalkTo("restaurant_starbeans");
             var manager = GameObject.Find("manager").GetComponent<StarChatWindow>();
+            int cash = StarPlayerInfo.Instance.m_Cash;
             manager.ChatWindow.OnClick();
             Answer(manager, "I won't let you down!");
-            // The answer starts the first gig there: the stage tapped fills its meter, the consumables window opens at 60%
-            // (dismissed), and a full meter shows the gig's result; closed, its cash collected and a level-up it brings
-            // taken, as the player does, the quest is collected.
+            // The answer starts the first gig there, the quest's goal, which stays open until the gig's result: the stage
+            // tapped fills its meter, the consumables window opens at 60% (dismissed), and a full meter shows the gig's
+            // result; closed, its cash collected and a level-up it brings taken, as the player does, the quest is collected,
+            // once: its 100 cash paid with the gig's, the level-up's and the thanks call's 50, nothing more.
             var projects = gtStaticComponent<ProjectManager>.Instance;
             ProjectInstance gig = null;
             RunUntil(() => InLocation && (gig = projects.CurrActiveProject) != null && gtVariableTable.GetValue("is_working") == 1, 30f);
             if (gig == null || gig.projectDef.name != "first_gig_project")
                 throw new InvalidOperationException("The manager's answer started no gig.");
+            if (quests.GetActiveQuestById(gtHelpers.Hash("first_gig")) == null || gtVariableTable.GetValue("ftue3_done") == 1)
+                throw new InvalidOperationException("The first quest did not wait for the gig.");
             var consumables = gtStaticComponent<StarConsumableManager>.Instance;
             while (gig.basicData.performanceRating < 0.6f) TapTheStageTask(gig);
             if (!RunUntil(() => consumables.consumableWindowBox.activeSelf, 10f))
@@ -131,15 +135,24 @@ namespace Game.Tests
             if (!RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "first_gig_project", 10f))
                 throw new InvalidOperationException("No result for the first gig.");
             RunUntil(() => false, 1.5f);
+            cash += result.m_Rewards.Where(r => r.First == "cash").Sum(r => r.Second) + 100 + 50;
             result.CloseDialog();
             RunUntil(() => !result.projectCompletePopup.activeSelf, 5f);
             gtRewardManager.Instance.TriggerAllRewards();
             var levelUp = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
-            if (RunUntil(() => levelUp.levelUpPopup.activeSelf, 2f)) levelUp.GiveLevelUpReward();
+            if (RunUntil(() => levelUp.levelUpPopup.activeSelf, 2f))
+            {
+                cash += Convert.ToInt32(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:cash_reward"), StarPlayerInfo.Instance.m_CurLevel - 1));
+                levelUp.GiveLevelUpReward();
+            }
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
             AnswerCall(from, "Great first gig! The crowd loved you.", "Thanks!");
+            gtRewardManager.Instance.TriggerAllRewards();
+            RunUntil(() => false, 2f);
+            if (StarPlayerInfo.Instance.m_Cash != cash)
+                throw new InvalidOperationException("The first quest paid " + StarPlayerInfo.Instance.m_Cash + " cash in all, not " + cash + ".");
             // The first evergreen social call comes at once, from a contact of the kind it calls for (the manager, a
             // friend, for a hangout; for a date, with no romantic contact yet, it waits a day): it rings outside, at once
             // where the player is (downtown or Starbeans), else at Starbeans, which the console loads; he turns it down and
@@ -252,6 +265,8 @@ namespace Game.Tests
         // clicks spend energy, each once the bar has filled, and its project points, collected, go to the gig's meter.
         public void TapTheStageTask(ProjectInstance gig)
         {
+            // A tap reaches the stage only while no call or window holds the camera.
+            Assert.True(RunUntil(() => !SceneCamera.Instance.isHudCamera, 2f), "a window holds the camera");
             var task = UnityEngine.Object.FindObjectsOfType<StarTaskObject>().Single(t => gtHelpers.Hash(t.TaskDefinitionId) == gig.projectDef.pTaskGroups[0].groupName);
             StarTaskUIObject marker = null;
             Assert.True(RunUntil(() => (marker = task.GetComponentInChildren<StarTaskUIObject>()) != null && task.IsActive() && marker.gameObject.activeSelf, 15f), "no stage task");
