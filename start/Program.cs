@@ -132,6 +132,7 @@ public static class Program
                 Blank(component, 0);
                 if (contacts != null) ContactsWindow(contacts);
                 if (component is StarGoalsHud) GoalsWindow((StarGoalsHud)component);
+                if (bottomRight != null) PhoneMenu(bottomRight);
                 // The level-up and rank-up popups stay hidden until a level-up or a rank-up shows them.
                 if (component is StarLevelUpDialog) foreach (var popup in new[] { ((StarLevelUpDialog)component).levelUpPopup, ((StarLevelUpDialog)component).rankUpPopup }) popup.SetActive(false);
                 // The project dialog's popup is the image it scales in and out; its rating rows hold five stars, each an
@@ -406,6 +407,28 @@ public static class Program
         window.windowName = "goals";
         window.close = new UnityEngine.Events.UnityEvent();
         window.close.AddListener(() => { if (goals.IsGoalsOpen()) goals.GoalWindowClose(); });
+    }
+
+    // The bottom-right HUD's phone button and its menu, hidden until the button opens it: its list, one button a row
+    // (stacked one under another) for each of the HUD's menu handlers; its place among the windows that close one another.
+    static void PhoneMenu(StarBottomRightHud phone)
+    {
+        Child<Button>(phone.gameObject, "PhoneButton").onClick.AddListener(phone.OnPhoneButtonClicked);
+        phone.phoneList.transform.SetParent(phone.phoneMenu.transform);
+        var entries = new UnityEngine.Events.UnityAction[] { () => phone.OnContactsButtonClicked(1), () => phone.OnContactsButtonClicked(2),
+            () => phone.OnContactsButtonClicked(3), phone.OnStoreButtonClicked, phone.OnOptionsButtonClicked, phone.OnAlbumFeedButtonClicked,
+            phone.OnRecordLabelButtonClicked, phone.OnMusicButtonClicked };
+        for (int i = 0; i < entries.Length; i++)
+        {
+            var entry = Child<Button>(phone.phoneList, "Entry" + i);
+            entry.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, -100f * i);
+            entry.onClick.AddListener(entries[i]);
+        }
+        phone.phoneMenu.gameObject.SetActive(false);
+        var window = phone.gameObject.AddComponent<StarInputHandlerWindow>();
+        window.windowName = "phone";
+        window.close = new UnityEngine.Events.UnityEvent();
+        window.close.AddListener(() => { if (phone.phoneMenu.gameObject.activeSelf) phone.PhoneMenuClose(); });
     }
 
     // The HUD's travel button: tapped, it slides the travel screen (an image) in, listing the places, and out again;

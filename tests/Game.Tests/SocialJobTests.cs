@@ -555,6 +555,31 @@ namespace Game.Tests
             }
         }
 
+        // The HUD's phone button opens the phone menu, each of its entries shown; its contacts entry closes the menu and
+        // opens the contacts window listing the player's contacts (the manager after the first quest).
+        [Fact]
+        public void PhoneButtonOpensTheMenuWhoseContactsEntryOpensTheContactsWindow()
+        {
+            game.FinishTheFirstQuest();
+            var hud = GameObject.Find("BottomHudObject").GetComponent<StarBottomRightHud>();
+            var window = ContactsWindow;
+            try
+            {
+                hud.transform.Find("PhoneButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                var entries = hud.phoneList.GetComponentsInChildren<UnityEngine.UI.Button>(true);
+                Assert.True(hud.phoneMenu.gameObject.activeSelf, "menu not open");
+                Assert.Equal(8, entries.Count(e => e.gameObject.activeInHierarchy));
+                game.RunUntil(() => false, 1f);
+                entries[0].onClick.Invoke();
+                Entry(window, 0);
+                Assert.True(game.RunUntil(() => !hud.phoneMenu.gameObject.activeSelf, 2f), "menu still open");
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
+
         // The location HUD's contacts window.
         static StarContactsWindow ContactsWindow
         {
