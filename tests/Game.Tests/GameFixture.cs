@@ -203,16 +203,17 @@ namespace Game.Tests
         }
 
         // The daily spin that a start or a resume shows once the first quest is done and the redress time has passed: as
-        // the player must before the game goes on, the free spin is taken, its prize (cash in the shipped wheel) collected,
-        // and leaving goes home.
+        // the player must before the game goes on, the free spin is taken, its prize (cash in the shipped wheel) shown and
+        // collected, and once the wheel has changed the prize's slot, leaving goes home.
         public void PastTheDailySpin()
         {
             if (Application.loadedLevelName != "daily_spin") return;
             var spin = UnityEngine.Object.FindObjectOfType<DailySpinManager>();
             spin.OnSpinButtonClicked();
-            if (!RunUntil(() => spin.popupNumberBack.activeSelf, 10f))
+            if (!RunUntil(() => spin.popupNumberBack.activeSelf && !spin.popupIcon.activeSelf, 10f))
                 throw new InvalidOperationException("The daily spin showed no prize.");
             spin.OnThanksClicked();
+            RunUntil(() => false, 0.5f);
             spin.OnLeaveClicked();
             if (!RunUntil(() => InLocation && Application.loadedLevelName != "daily_spin", 30f))
                 throw new InvalidOperationException("The daily spin did not go home.");
