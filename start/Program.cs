@@ -99,7 +99,7 @@ public static class Program
         if (scene != "loadscene")
         {
             // A location: its background (the bounds the camera and the rewards keep to), its camera, its HUD canvas
-            // with the windows the game reaches there, and the Location.
+            // (with the FTUE's HUD toggle, which hides no element) with the windows the game reaches there, and the Location.
             var background = Make("UnityScene", typeof(RectTransform), typeof(StarUnityScene));
             Blank(background.GetComponent<StarUnityScene>());
             background.SetActive(true);
@@ -108,7 +108,7 @@ public static class Program
             // The camera holds the scene's background from the moment the scene loads, as a scene's does.
             sceneCamera.GetComponent<SceneCamera>().UnitySceneBackground = background.GetComponent<StarUnityScene>();
             sceneCamera.SetActive(true);
-            var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera));
+            var hud = Make("SceneHudCanvas", typeof(RectTransform), typeof(Canvas), typeof(StarChatCamera), typeof(StarFTUEHudToggle));
             foreach (var window in new[] { typeof(StarGoalsHud), typeof(StarLevelUpDialog), typeof(StarTimeSkip), typeof(StarProjectComplete),
                 typeof(StarPhoneChatWindow), typeof(StarHudTweeter), typeof(StarBottomRightHud), typeof(StarContactsWindow) })
             {
@@ -651,7 +651,7 @@ public static class Program
         page.SetActive(true);
     }
 
-    // The spots where people are met: each chat anchor an object named after it with a StarChatWindow, where the shipped
+    // The spots where people are met: each chat anchor a chat marker named after it with its StarChatWindow, where the shipped
     // chats place their NPC. At Starbeans the manager and the date spot (invite_date), whose invite button calls a
     // contact for a date; at home the party's guest spot and its invite spot, whose first child is the project invite
     // button the contacts window initialises after a call, beside the party invite button. A project's result lists
@@ -677,7 +677,10 @@ public static class Program
 
     static GameObject ChatAnchor(string anchor)
     {
-        var go = Make(anchor, typeof(RectTransform), typeof(StarChatWindow));
+        var go = Make(anchor, typeof(RectTransform), typeof(StarMarker), typeof(StarChatWindow));
+        var marker = go.GetComponent<StarMarker>();
+        marker.m_MarkerType = StarMarker.EMarkerType.MTChat;
+        marker.markerName = anchor;
         go.SetActive(true);
         return go;
     }

@@ -477,7 +477,7 @@ public class StarContactManager : MonoBehaviour {
 		contactManager.AddContact(System.Int32.Parse(eventData.eventParams[0]), System.Int32.Parse(eventData.eventParams[1]), false);
 	}
 	public static void manageContacts(pellaNo.Manager. QuestEventData eventData) {
-		GameObject.Find("SceneHudCanvas").GetComponent<StarBottomRightHud>().OnContactsButtonClicked(1);
+		GameObject.Find("SceneHudCanvas/BottomHudObject").GetComponent<StarBottomRightHud>().OnContactsButtonClicked(1);
 	}
 	public static void breakupRelationship(pellaNo.Manager. QuestEventData eventData) {
 		StarContactManager contactManager = StarGameManager.Instance.GetComponent<StarContactManager>();

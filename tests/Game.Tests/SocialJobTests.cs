@@ -580,6 +580,37 @@ namespace Game.Tests
             }
         }
 
+        // Quest events the quest, chat and guide data run, through the console as they call them: the FTUE's next HUD step;
+        // a character's animation set at the spot it stands on (none at a spot that isn't there); the contacts window opened
+        // on its contacts tab.
+        [Fact]
+        public void QuestEventsStepTheHudAnimateASpotsCharacterAndOpenTheContacts()
+        {
+            game.FinishTheFirstQuest();
+            game.WalkTo("restaurant_starbeans");
+            int step = gtVariableTable.GetValue("hud_progress");
+            game.Submit("runevent enable_next_hud ;");
+            game.Submit("runevent enable_next_hud ;");
+            Assert.Equal(step + 2, gtVariableTable.GetValue("hud_progress"));
+            var spot = GameObject.Find("manager").transform;
+            StarSpineComponent character = null;
+            Assert.True(game.RunUntil(() => spot.childCount > 0 && (character = spot.GetChild(spot.childCount - 1).GetComponent<StarSpineComponent>()) != null, 10f));
+            var set = typeof(StarSpineComponent).GetField("currentAnimationSet", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            game.Submit("runevent play_animation no_such_marker;Idle");
+            game.Submit("runevent play_animation manager;NPC_IdleOnly");
+            Assert.Equal("NPC_IdleOnly", set.GetValue(character));
+            var window = ContactsWindow;
+            try
+            {
+                game.Submit("runevent manage_contacts ;");
+                Entry(window, 0);
+            }
+            finally
+            {
+                window.Close();
+            }
+        }
+
         // The location HUD's contacts window.
         static StarContactsWindow ContactsWindow
         {
