@@ -581,33 +581,40 @@ namespace Game.Tests
         }
 
         // Quest events the quest, chat and guide data run, through the console as they call them: the FTUE's next HUD step;
-        // a character's animation set at the spot it stands on (none at a spot that isn't there); the contacts window opened
-        // on its contacts tab.
+        // a character's animation set at the spot it stands on (Max at the manager's spot, as before he is met; none at a
+        // spot that isn't there); the contacts window opened on its contacts tab.
         [Fact]
         public void QuestEventsStepTheHudAnimateASpotsCharacterAndOpenTheContacts()
         {
             game.FinishTheFirstQuest();
-            game.WalkTo("restaurant_starbeans");
-            int step = gtVariableTable.GetValue("hud_progress");
-            game.Submit("runevent enable_next_hud ;");
-            game.Submit("runevent enable_next_hud ;");
-            Assert.Equal(step + 2, gtVariableTable.GetValue("hud_progress"));
-            var spot = GameObject.Find("manager").transform;
-            StarSpineComponent character = null;
-            Assert.True(game.RunUntil(() => spot.childCount > 0 && (character = spot.GetChild(spot.childCount - 1).GetComponent<StarSpineComponent>()) != null, 10f));
-            var set = typeof(StarSpineComponent).GetField("currentAnimationSet", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            game.Submit("runevent play_animation no_such_marker;Idle");
-            game.Submit("runevent play_animation manager;NPC_IdleOnly");
-            Assert.Equal("NPC_IdleOnly", set.GetValue(character));
+            int met = gtVariableTable.GetValue("met_max"), full = gtVariableTable.GetValue("is_contacts_list_full");
             var window = ContactsWindow;
             try
             {
+                game.Submit("setvar met_max 0");
+                game.Submit("setvar is_contacts_list_full 0");
+                game.WalkTo("restaurant_starbeans");
+                int step = gtVariableTable.GetValue("hud_progress");
+                game.Submit("runevent enable_next_hud ;");
+                game.Submit("runevent enable_next_hud ;");
+                Assert.Equal(step + 2, gtVariableTable.GetValue("hud_progress"));
+                var spot = GameObject.Find("manager").transform;
+                StarSpineComponent character = null;
+                Assert.True(game.RunUntil(() => spot.childCount > 0 && (character = spot.GetChild(spot.childCount - 1).GetComponent<StarSpineComponent>()) != null, 10f));
+                var set = typeof(StarSpineComponent).GetField("currentAnimationSet", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                game.Submit("runevent play_animation no_such_marker;Idle");
+                game.Submit("runevent play_animation manager;NPC_IdleOnly");
+                Assert.Equal("NPC_IdleOnly", set.GetValue(character));
+                window = ContactsWindow;
                 game.Submit("runevent manage_contacts ;");
                 Entry(window, 0);
             }
             finally
             {
                 window.Close();
+                game.Submit("setvar met_max " + met);
+                game.Submit("setvar is_contacts_list_full " + full);
+                game.WalkTo("downtown");
             }
         }
 
