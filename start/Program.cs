@@ -175,6 +175,7 @@ public static class Program
             {
                 var hudScript = (StarHudScript)Script(hud, typeof(StarHudScript));
                 hudScript.m_EventButton.AddComponent<Button>().onClick.AddListener(hudScript.OnEventsButtonClick);
+                TopBar(hud);
             }
             HudObjects(hud);
             LocationObjects(scene);
@@ -429,6 +430,39 @@ public static class Program
         window.windowName = "phone";
         window.close = new UnityEngine.Events.UnityEvent();
         window.close.AddListener(() => { if (phone.phoneMenu.gameObject.activeSelf) phone.PhoneMenuClose(); });
+    }
+
+    // The location HUD's top bar: the player's level and xp bar, energy (its refill time, and its "get more" tab, hidden
+    // until energy falls below 8), cash, gems and the fame meter (an image, in a colour a listed fame rank); its energy,
+    // cash and gem buttons (the last two found by path, with their images) open the iap store, its others the album
+    // maker, the leaderboards and the options.
+    static void TopBar(GameObject hud)
+    {
+        var go = Make("TopHudObject", typeof(RectTransform));
+        var top = go.AddComponent<StarTopHud>();
+        Serialized(top, 0);
+        top.bottomRightHUD = hud.GetComponentInChildren<StarBottomRightHud>(true);
+        var getMore = Child<RectTransform>(go, "EnergyGetMoreTab").gameObject;
+        top.energyGetMore = Child<Button>(getMore, "GetMoreButton").gameObject.AddComponent<gtUIObject>();
+        top.energyGetMore.GetComponent<Button>().onClick.AddListener(top.OpenEnergyStore);
+        getMore.SetActive(false);
+        Blank(top, 0);
+        top.m_fill_meter.AddComponent<Image>();
+        top.rankFillColors = new Color[StarUtilities.FameRanksValues.Count];
+        for (int i = 0; i < top.rankFillColors.Length; i++) top.rankFillColors[i] = Color.Lerp(Color.white, Color.yellow, (float)i / top.rankFillColors.Length);
+        var bar = Child<RectTransform>(go, "TopBar").gameObject;
+        foreach (var store in new[] { Tuple.Create("EnergyObject", (UnityEngine.Events.UnityAction)top.OpenEnergyStore),
+            Tuple.Create("CashObject", (UnityEngine.Events.UnityAction)top.OpenCashStore), Tuple.Create("PremiumObject", (UnityEngine.Events.UnityAction)top.OpenPremiumStore) })
+        {
+            var add = Child<Button>(Child<RectTransform>(bar, store.Item1).gameObject, "AddButton");
+            Child<Image>(add.gameObject, "Image");
+            add.onClick.AddListener(store.Item2);
+        }
+        Child<Button>(bar, "AlbumButton").onClick.AddListener(top.OnCreateAlbumButtonClicked);
+        Child<Button>(bar, "LeaderboardButton").onClick.AddListener(top.OnLeaderboardButtonClicked);
+        Child<Button>(bar, "OptionsButton").onClick.AddListener(top.OnOptionsButtonClicked);
+        go.transform.SetParent(hud.transform);
+        go.SetActive(true);
     }
 
     // The HUD's travel button: tapped, it slides the travel screen (an image) in, listing the places, and out again;

@@ -250,6 +250,31 @@ namespace Game.Tests
             }
         }
 
+        // A location HUD's top bar: its cash text follows the player's cash, and its cash button opens the iap store on
+        // its cash tab.
+        [Fact]
+        public void TopBarShowsTheCashAndItsCashButtonOpensTheCashStore()
+        {
+            int cash = StarPlayerInfo.Instance.m_Cash;
+            string from = Application.loadedLevelName;
+            try
+            {
+                EnterLocation("downtown");
+                var top = GameObject.Find("TopHudObject").GetComponent<StarTopHud>();
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash + 25);
+                Assert.True(game.RunUntil(() => top.cashText.text.text == StarUtilities.FormatNumber(cash + 25, false), 5f), "cash not shown");
+                StarGameManager.Instance.iapStoreContext = -1;
+                top.transform.Find("TopBar/CashObject/AddButton").GetComponent<Button>().onClick.Invoke();
+                Assert.True(game.RunUntil(() => Application.loadedLevelName == "iap_store" && GameFixture.InLocation, 30f), "no cash store");
+                Assert.Equal((int)StarUtilities.StoreType.CASH, StarGameManager.Instance.iapStoreContext);
+            }
+            finally
+            {
+                StarPlayerInfo.Instance.SetCurrency(gtHelpers.Hash("cash"), cash);
+                EnterLocation(from);
+            }
+        }
+
         void EnterLocation(string scene)
         {
             game.Submit("loadscene " + scene);
