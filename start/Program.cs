@@ -178,6 +178,11 @@ public static class Program
             }
             HudObjects(hud);
             LocationObjects(scene);
+            if (Array.IndexOf(Scenes, scene) < 0)
+            {
+                InspirationMeter(hud);
+                LocationBar(hud);
+            }
             LocationPeople(scene, hud);
             hud.SetActive(true);
             Make("Location", typeof(Location)).SetActive(true);
@@ -447,6 +452,42 @@ public static class Program
         window.close.AddListener(() => { if (travel.gameObject.activeSelf) button.ToggleTravelWindow(); });
         go.transform.SetParent(hud.transform);
         go.SetActive(true);
+    }
+
+    // A location's inspiration meter, a button: tapped, it tells whether inspiration is full. Its creation part holds
+    // its fill (an image), the icon riding on it and the particles a full meter plays; its promotion part, shown in the
+    // song loop, the current song's cover, sales and album rank; its top-song tabs open and close as it animates.
+    static void InspirationMeter(GameObject hud)
+    {
+        var meter = Window<StarInspMeter>(hud.transform);
+        meter.gameObject.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController();
+        meter.gameObject.AddComponent<Image>();
+        meter.gameObject.AddComponent<Button>().onClick.AddListener(meter.OnMeterClick);
+        meter.m_fill_meter.AddComponent<Image>();
+        foreach (var part in new[] { meter.m_fill_meter, meter.m_fill_icon, meter.fullParticles.gameObject, meter.fullParticlesBurst.gameObject })
+            part.transform.SetParent(meter.creationObject.transform);
+        meter.activeAlbumRankText.transform.SetParent(meter.activeAlbumRankGroup.transform);
+        foreach (var part in new[] { meter.albumImage.gameObject, meter.promotionSales.gameObject, meter.activeAlbumRankGroup })
+            part.transform.SetParent(meter.promotionObject.transform);
+        var tabs = new UnityEngine.Events.UnityAction[] { meter.TopSong1Open, meter.TopSong2Open, meter.TopSong3Open, meter.TopSongClose };
+        for (int i = 0; i < tabs.Length; i++) Child<Button>(meter.gameObject, i < 3 ? "TopSong" + (i + 1) : "TopSongClose").onClick.AddListener(tabs[i]);
+        meter.gameObject.SetActive(true);
+    }
+
+    // A location's bar: the place's name or, during a project, the project's name, its time left and its meter, five
+    // segments (each a back, a fill and a full image, blank, whose icon the project's kind swaps) and the bonus, found by path.
+    static void LocationBar(GameObject hud)
+    {
+        var bar = Window<StarLocationHud>(hud.transform);
+        bar.locationText.transform.SetParent(bar.locationContainer.transform);
+        foreach (var part in new Component[] { bar.projectText, bar.timeText, bar.projectMeter }) part.transform.SetParent(bar.projectContainer.transform);
+        var meter = Child<RectTransform>(bar.projectMeter.gameObject, "Meter").gameObject;
+        foreach (string part in new[] { "MeterBack", "MeterFill", "MeterFull", "MeterBonus" })
+        {
+            var row = Child<RectTransform>(meter, part).gameObject;
+            for (int i = 1; i <= (part == "MeterBonus" ? 1 : 5); i++) Child<Image>(row, part + i).gameObject.AddComponent<StarUIImage>();
+        }
+        bar.gameObject.SetActive(true);
     }
 
     // The options menu's help button (its unread count and the marker shown while there is one) and QQ login button

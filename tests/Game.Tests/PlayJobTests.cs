@@ -187,6 +187,34 @@ namespace Game.Tests
             }
         }
 
+        // During the Starbeans gig the location bar shows the gig's name and its time left, and a round of the stage's task
+        // fills another of its meter's segments.
+        [Fact]
+        public void DuringAGigTheLocationBarShowsItsNameTimeLeftAndAMeterFillingWithItsRating()
+        {
+            string from = Application.loadedLevelName;
+            ProjectInstance gig = null;
+            try
+            {
+                gig = game.StartTheStarbeansGig();
+                var bar = UnityEngine.Object.FindObjectOfType<StarLocationHud>();
+                Func<int> full = () => Enumerable.Range(1, 5).Count(i => bar.projectMeter.transform.Find("Meter/MeterFull/MeterFull" + i).gameObject.activeSelf);
+                Assert.True(game.RunUntil(() => bar.timeText.text.text.Length > 0, 5f));
+                Assert.Matches("^([0-9]+[hms] )+$", bar.timeText.text.text);
+                Assert.True(bar.projectContainer.activeSelf);
+                Assert.Equal("Gig at Starbeans", bar.projectText.text.text);
+                int before = full();
+                game.TapTheStageTask(gig);
+                Assert.True(game.RunUntil(() => full() > before, 5f), "no segment filled");
+            }
+            finally
+            {
+                game.EndTheGig(gig);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30f);
+            }
+        }
+
         // The gig's result, at its best rating, closed as the player closes it: its rewards (collected) and its to-do's
         // (collected on the goals HUD).
         List<Pair<string, int>> CloseTheGigsResult(ProjectInstance gig)
