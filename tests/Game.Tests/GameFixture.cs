@@ -145,6 +145,7 @@ namespace Game.Tests
                 cash += Convert.ToInt32(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_data:cash_reward"), StarPlayerInfo.Instance.m_CurLevel - 1));
                 levelUp.GiveLevelUpReward();
             }
+            CloseTheTweet();
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             if (gtVariableTable.GetValue("ftue3_done") != 1)
                 throw new InvalidOperationException("The first quest did not finish.");
@@ -338,6 +339,20 @@ namespace Game.Tests
             typeof(StarPlayerInfo).GetProperty("m_CurLevel").SetValue(StarPlayerInfo.Instance, level);
             typeof(StarPlayerInfo).GetProperty("m_CurXP").SetValue(StarPlayerInfo.Instance, xp);
             StarPlayerInfo.Instance.m_GoalXP = goal;
+        }
+
+        // The tweet a gig's result queued, which shows at once and holds the phone's calls, closed as the player closes it;
+        // a rank-up its fame brings taken, its reward collected.
+        public void CloseTheTweet()
+        {
+            int tweets = StarPlayerInfo.Instance.m_Tweeters.Count;
+            if (tweets == 0) return;
+            Assert.True(RunUntil(() => StarHudTweeter.Instance.m_IsTweetOpen, 5f), "no tweet");
+            StarHudTweeter.Instance.OnCloseButtonClicked();
+            Assert.True(RunUntil(() => StarPlayerInfo.Instance.m_Tweeters.Count < tweets, 5f), "the tweet stayed");
+            if (!StarPlayerInfo.Instance.m_showRankUpDialog) return;
+            UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>().GiveRankUpReward();
+            gtRewardManager.Instance.TriggerAllRewards();
         }
 
         // A gig a failed test left on, taken off, so that the next call comes.

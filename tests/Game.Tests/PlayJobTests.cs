@@ -92,6 +92,7 @@ namespace Game.Tests
                 int pending = Player.m_CompletedProjects.Count;
                 dialog.CloseDialog();
                 Assert.True(game.RunUntil(() => Player.m_CompletedProjects.Count == pending - 1, 5f));
+                game.CloseTheTweet();
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
             }
@@ -207,6 +208,7 @@ namespace Game.Tests
             game.RunUntil(() => false, 1.5f);
             dialog.CloseDialog();
             Assert.True(game.RunUntil(() => !dialog.projectCompletePopup.activeSelf, 5f));
+            game.CloseTheTweet();
             gtRewardManager.Instance.TriggerAllRewards();
             UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
             return rewards;
@@ -313,6 +315,7 @@ namespace Game.Tests
             int cash = Player.m_Cash;
             dialog.CloseDialog();
             Assert.True(game.RunUntil(() => todo.activeGoals[0].currentStatus == GoalStatus.Complete, 5f));
+            game.CloseTheTweet();
             gtRewardManager.Instance.TriggerAllRewards();
             Assert.True(game.RunUntil(() => Player.m_Cash > cash, 10f));
             Assert.Equal(0, gtVariableTable.GetValue("evergreen_pro_active"));

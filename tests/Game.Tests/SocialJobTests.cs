@@ -722,6 +722,71 @@ namespace Game.Tests
             }
         }
 
+        // A rank-up through a gig's tweet: the Starbeans gig's result at its best rating queues a fan's tweet, its 5-star
+        // text; closed, it adds the role's most fame, which ranks up a player one fame short of rank E: the rank-up popup
+        // shows its text, and closed, it pays the rank's cash and gem once.
+        [Fact]
+        public void AGigsTweetClosedAddsItsFameAndRanksUpThePlayerWhosePopupPaysOnce()
+        {
+            var player = StarPlayerInfo.Instance;
+            var projects = gtStaticComponent<ProjectManager>.Instance;
+            var rankProperty = typeof(StarPlayerInfo).GetProperty("m_HighestRankAchieved");
+            string from = Application.loadedLevelName;
+            game.FinishTheFirstQuest();
+            float fame = player.m_CurFame;
+            int rank = player.m_HighestRankAchieved;
+            ProjectInstance gig = null;
+            try
+            {
+                gig = game.StartTheStarbeansGig();
+                // One fame short of rank E, never reached (which only the game sets).
+                game.Submit("givefans " + (StarUtilities.FameRanksValues[1] - 1 - fame));
+                rankProperty.SetValue(player, 0);
+                projects.RewardCollected(gig, (int)gig.basicData.targetPerformanceRating);
+                var result = UnityEngine.Object.FindObjectOfType<StarProjectComplete>();
+                Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == gig.projectDef.name, 10), "no result");
+                game.RunUntil(() => false, 1.5f);
+                result.CloseDialog();
+                var tweeter = StarHudTweeter.Instance;
+                Assert.True(game.RunUntil(() => tweeter.m_IsTweetOpen, 5), "no tweet");
+                var tweet = player.m_Tweeters.Single();
+                Assert.Equal(gtVariableTable.ListManager.GetItemAtIndex("tweets:body_5star", tweet.tweetListIndex), tweeter.bodyText.text);
+                Assert.Equal(gig.role.fameRewardMax, tweet.fame);
+                // The result's rewards and its to-do collected, and a level-up they bring taken.
+                var dialog = UnityEngine.Object.FindObjectOfType<StarLevelUpDialog>();
+                UnityEngine.Object.FindObjectOfType<StarGoalsHud>().OnClickCollect();
+                gtRewardManager.Instance.TriggerAllRewards();
+                game.RunUntil(() => false, 1f);
+                if (player.m_showLevelUpDialog) dialog.GiveLevelUpReward();
+                gtRewardManager.Instance.TriggerAllRewards();
+                game.RunUntil(() => false, 1f);
+                int cash = player.m_Cash, gems = player.m_Prem;
+
+                tweeter.OnCloseButtonClicked();
+                Assert.Equal(StarUtilities.FameRanksValues[1] - 1 + tweet.fame, player.m_CurFame, 3);
+                Assert.Equal(1, player.m_HighestRankAchieved);
+                Assert.True(dialog.rankUpPopup.activeSelf);
+                Assert.Equal("Your fame grows! More fans know your name and come to your gigs.", dialog.rankUpText.text);
+                Assert.True(game.RunUntil(() => player.m_Tweeters.Count == 0, 5), "the tweet stayed");
+                dialog.GiveRankUpReward();
+                gtRewardManager.Instance.TriggerAllRewards();
+                Assert.True(game.RunUntil(() => player.m_Cash == cash + 100 && player.m_Prem == gems + 1, 10), "not paid");
+                game.RunUntil(() => false, 1f);
+                Assert.False(dialog.rankUpPopup.activeSelf);
+                Assert.Equal(cash + 100, player.m_Cash);
+                Assert.Equal(gems + 1, player.m_Prem);
+            }
+            finally
+            {
+                game.CloseTheTweet();
+                rankProperty.SetValue(player, rank);
+                game.Submit("givefans " + (fame - player.m_CurFame));
+                game.EndTheGig(gig);
+                game.Submit("loadscene " + from);
+                game.RunUntil(() => GameFixture.InLocation && Application.loadedLevelName == from, 30);
+            }
+        }
+
         // A shown result closed once its stars are in, as the player closes it, and its cash collected: it pays the given cash.
         void CloseAndCollect(StarProjectComplete result, int pay)
         {
