@@ -133,8 +133,15 @@ public static class Program
                 if (contacts != null) ContactsWindow(contacts);
                 if (component is StarGoalsHud) GoalsWindow((StarGoalsHud)component);
                 if (bottomRight != null) PhoneMenu(bottomRight);
-                // The level-up and rank-up popups stay hidden until a level-up or a rank-up shows them.
-                if (component is StarLevelUpDialog) foreach (var popup in new[] { ((StarLevelUpDialog)component).levelUpPopup, ((StarLevelUpDialog)component).rankUpPopup }) popup.SetActive(false);
+                // The level-up and rank-up popups stay hidden until a level-up or a rank-up shows them; each one's close
+                // button pays its reward.
+                var levelUp = component as StarLevelUpDialog;
+                if (levelUp != null)
+                {
+                    foreach (var popup in new[] { levelUp.levelUpPopup, levelUp.rankUpPopup }) popup.SetActive(false);
+                    levelUp.levelUpCloseButton.AddComponent<Button>().onClick.AddListener(levelUp.GiveLevelUpReward);
+                    levelUp.rankUpCloseButton.AddComponent<Button>().onClick.AddListener(levelUp.GiveRankUpReward);
+                }
                 // The project dialog's popup is the image it scales in and out; its rating rows hold five stars, each an
                 // empty and a full one.
                 var complete = component as StarProjectComplete;
@@ -144,8 +151,13 @@ public static class Program
                     foreach (var row in new[] { complete.stars, complete.hearts, complete.martinis })
                         for (int i = 0; i < 10; i++) new GameObject("Star" + i, typeof(RectTransform)).transform.SetParent(row.transform);
                 }
-                // The tweeter slides its container, an image, in and out.
-                if (component is StarHudTweeter) ((StarHudTweeter)component).container.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+                // The tweeter slides its container, an image, in and out; its close button closes the tweet.
+                var tweeter = component as StarHudTweeter;
+                if (tweeter != null)
+                {
+                    tweeter.container.AddComponent<Image>().gameObject.AddComponent<gtImage>();
+                    Child<Button>(tweeter.container, "CloseButton").onClick.AddListener(tweeter.OnCloseButtonClicked);
+                }
                 // The phone's chat box is animated and holds its answer button's parts.
                 if (component is StarPhoneChatWindow) PhoneChatBox(((StarPhoneChatWindow)component).chatPrefab);
                 go.transform.SetParent(hud.transform);

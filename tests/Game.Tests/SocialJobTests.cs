@@ -800,13 +800,13 @@ namespace Game.Tests
                 game.RunUntil(() => false, 1f);
                 int cash = player.m_Cash, gems = player.m_Prem;
 
-                tweeter.OnCloseButtonClicked();
+                tweeter.container.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 Assert.Equal(StarUtilities.FameRanksValues[1] - 1 + tweet.fame, player.m_CurFame, 3);
                 Assert.Equal(1, player.m_HighestRankAchieved);
                 Assert.True(dialog.rankUpPopup.activeSelf);
                 Assert.Equal("Your fame grows! More fans know your name and come to your gigs.", dialog.rankUpText.text);
                 Assert.True(game.RunUntil(() => player.m_Tweeters.Count == 0, 5), "the tweet stayed");
-                dialog.GiveRankUpReward();
+                dialog.rankUpCloseButton.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => player.m_Cash == cash + 100 && player.m_Prem == gems + 1, 10), "not paid");
                 game.RunUntil(() => false, 1f);
