@@ -762,9 +762,7 @@ public static class Program
     static GameObject ChatAnchor(string anchor)
     {
         var go = Make(anchor, typeof(RectTransform), typeof(StarMarker), typeof(StarChatWindow));
-        var marker = go.GetComponent<StarMarker>();
-        marker.m_MarkerType = StarMarker.EMarkerType.MTChat;
-        marker.markerName = anchor;
+        go.GetComponent<StarMarker>().m_MarkerType = StarMarker.EMarkerType.MTChat;
         go.SetActive(true);
         return go;
     }
