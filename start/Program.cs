@@ -134,10 +134,12 @@ public static class Program
                 if (component is StarGoalsHud) GoalsWindow((StarGoalsHud)component);
                 if (bottomRight != null) PhoneMenu(bottomRight);
                 // The level-up and rank-up popups stay hidden until a level-up or a rank-up shows them; each one's close
-                // button pays its reward.
+                // button, inside its popup, pays its reward.
                 var levelUp = component as StarLevelUpDialog;
                 if (levelUp != null)
                 {
+                    levelUp.levelUpCloseButton.transform.SetParent(levelUp.levelUpPopup.transform);
+                    levelUp.rankUpCloseButton.transform.SetParent(levelUp.rankUpPopup.transform);
                     foreach (var popup in new[] { levelUp.levelUpPopup, levelUp.rankUpPopup }) popup.SetActive(false);
                     levelUp.levelUpCloseButton.AddComponent<Button>().onClick.AddListener(levelUp.GiveLevelUpReward);
                     levelUp.rankUpCloseButton.AddComponent<Button>().onClick.AddListener(levelUp.GiveRankUpReward);

@@ -806,11 +806,16 @@ namespace Game.Tests
                 Assert.True(dialog.rankUpPopup.activeSelf);
                 Assert.Equal("Your fame grows! More fans know your name and come to your gigs.", dialog.rankUpText.text);
                 Assert.True(game.RunUntil(() => player.m_Tweeters.Count == 0, 5), "the tweet stayed");
-                dialog.rankUpCloseButton.GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                var close = dialog.rankUpCloseButton.GetComponent<UnityEngine.UI.Button>();
+                close.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
                 gtRewardManager.Instance.TriggerAllRewards();
                 Assert.True(game.RunUntil(() => player.m_Cash == cash + 100 && player.m_Prem == gems + 1, 10), "not paid");
                 game.RunUntil(() => false, 1f);
                 Assert.False(dialog.rankUpPopup.activeSelf);
+                // Its close button went with it: a second tap pays nothing.
+                close.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+                gtRewardManager.Instance.TriggerAllRewards();
+                game.RunUntil(() => false, 1f);
                 Assert.Equal(cash + 100, player.m_Cash);
                 Assert.Equal(gems + 1, player.m_Prem);
             }
