@@ -181,6 +181,7 @@ public class AuthenticatePlayerFlow {
 			        }
 			        PlayerPrefs.Save();
 					Telbeto.Instance.loginError = ErrorType.DEVICE_BANNED;
+					authenticationInProgress = false;
 					Telbeto.Instance.loginErrorDescription = asm.response.description;
                     if (onAuthenticated != null) {
                         try {
@@ -208,6 +209,7 @@ public class AuthenticatePlayerFlow {
 				        }
 				        PlayerPrefs.Save();
 						Telbeto.Instance.loginError = ErrorType.INVALID_SESSION;
+						authenticationInProgress = false;
 						Telbeto.Instance.loginErrorDescription = "The Session has either expired or is invalid.";
                         if (onAuthenticated != null) {
                             try {
