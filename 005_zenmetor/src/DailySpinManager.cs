@@ -332,6 +332,9 @@ public class DailySpinManager : MonoBehaviour
                 while (lastValue == -1 && (templateIndex + typeIndex + 1) < templateTypes.numItems)
                 {
                     templateIndex++;
+                    if (!previousSelections.ContainsKey(gtHelpers.Hash(templateTypes[typeIndex + templateIndex])))
+                        previousSelections.Add(gtHelpers.Hash(templateTypes[typeIndex + templateIndex]), new List<int>());
+                    listToUse = previousSelections[gtHelpers.Hash(templateTypes[typeIndex + templateIndex])];
                     lastValue = GetPrizeFromList(templateTypes, listToUse, typeIndex + templateIndex);
                 }
 
@@ -398,6 +401,9 @@ public class DailySpinManager : MonoBehaviour
         {
             slot.thumbnailPath = path + iconName;
             slot.thumbnail = (Sprite)Resources.Load(slot.thumbnailPath, typeof(Sprite));
+
+            if (slot.thumbnail != null && spinSlot != null)
+                spinSlot.ReplaceSlot(slot);
 
             if (slot.thumbnail != null && sceneSlot != null)
                 sceneSlot.transform.GetChild(1).GetComponent<Image>().sprite = slot.thumbnail;
@@ -904,11 +910,18 @@ public class DailySpinManager : MonoBehaviour
         gtTweener.AddTween(popup.GetComponent<gtImage>(), 100, gtTweener.EProgressStyle.Linear, false, false).
            TweenScaleX(1.0f).TweenScaleY(1.0f);
 
+        thanksHandled = false;
         BackKeyManager.Instance.AddToStack(this.popup, OnThanksClicked);
     }
 
+    private bool thanksHandled = false;
+
     public void OnThanksClicked()
     {
+        if (thanksHandled)
+            return;
+        thanksHandled = true;
+
         gtTweener.AddTween(popup.GetComponent<gtImage>(), 100, gtTweener.EProgressStyle.Linear, false, false).
            TweenScaleX(0.0f).TweenScaleY(0.0f).WithCallback(PopupClosed); 
 
