@@ -31,7 +31,7 @@ public class DesignVariables
         else if (typeof(T) == typeof(float))
         {
             float floatValue;
-            if(!float.TryParse(valueString, out floatValue))
+            if(!float.TryParse(valueString, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out floatValue))
             {
                 return defaultValue;
             }
