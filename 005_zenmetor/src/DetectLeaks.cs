@@ -52,7 +52,7 @@ public class DetectLeaks : MonoBehaviour
 		{
 			// Clears the busy flag so the new scan starts from an idle state.
 			checkStart = 0f;
-			StopCoroutine(GetGameObjects());
+			StopAllCoroutines();
 			lastCheck = Time.time;
 			StartCoroutine(GetGameObjects());
 		}
