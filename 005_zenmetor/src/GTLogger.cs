@@ -155,7 +155,7 @@ public class gtLogger
     public static BlErrorCode LogWarning(string tag, BlErrorCode err, string message = "")
     {
         if ((!Exists()) ||
-            instance.OutputErrors && 
+            instance.OutputWarnings && 
                 !FilterTag(tag))
         {
             message = (message != string.Empty ? ": " + message : string.Empty);
@@ -383,7 +383,7 @@ public class gtLogger
 
     private static void LogExceptionHelper(Exception exception)
     {
-        string strException = string.Format("Exception: {1}{2}",
+        string strException = string.Format("Exception: {0}: {1}\n{2}",
             exception.Source,
             exception.Message,
             exception.StackTrace);
