@@ -98,8 +98,15 @@ public class GenericRestCall<TRequest, TResponse> : NetworkRestCall
 			Error serverError = null;
 			if(_wwwRequest.error.Contains("400") == true) // Bad request
 			{
-	            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
-	            serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+	            try
+	            {
+	                MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+	                serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+	            }
+	            catch(Exception)
+	            {
+	                serverError = null;
+	            }
 			}
 			
 			if(_onDone != null)
@@ -122,6 +129,7 @@ public class GenericRestCall<TRequest, TResponse> : NetworkRestCall
                 { 
                     _onDone(default(TResponse), false, null); 
                 }
+                worker.Release();
                 return;
             }
 
