@@ -64,6 +64,7 @@ public class GuildMainMenu : MonoBehaviour
 
     public void OnEnable()
     {
+        HasBeenDestroyed = false;
         GuildNameText.text = StarPlayerInfo.Instance.m_GuildName;
         GuildDescText.text = StarPlayerInfo.Instance.m_GuildDesc;
         OneTabGroup.SetActive(true);
