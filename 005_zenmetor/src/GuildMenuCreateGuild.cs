@@ -71,6 +71,7 @@ public class GuildMenuCreateGuild : GuildPopupMenuBase
 
 	void OnEnable()
 	{
+		dialogIsGone = false;
 		Safe.SetActive(creatingGuildText, false);
 	}
 
@@ -312,7 +313,10 @@ public class GuildMenuCreateGuild : GuildPopupMenuBase
 				if (!this.dialogIsGone)
 				{
 					StarGuildsMenu.Instance.HidePopups(false);
-					StarGuildsMenu.Instance.MainMenu.TriggerMembersRefresh();
+					if (StarGuildsMenu.Instance.MainMenu != null)
+					{
+						StarGuildsMenu.Instance.MainMenu.TriggerMembersRefresh();
+					}
 				}
 			}
 		});
