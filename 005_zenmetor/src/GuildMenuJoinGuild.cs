@@ -118,6 +118,11 @@ public class GuildMenuJoinGuild : GuildPopupMenuBase
 				{
 					message = "Search Guilds: Unknown Error 2: no response object.";
 				}
+
+				PopupDialog.DoDialog(
+					pellaNo.gtVariableTable.GetString("guilds_error"),
+					message,
+					null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
 			}
 			else
 			{
