@@ -102,8 +102,10 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
                 {
                     text = "Unknown Error 2";
                 }
+                this.allowButtonClick = true;
                 if (flag)
                 {
+                    Safe.SetActive(this.doingItText, false);
                     PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_errorleavingguild") + ": " + text, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 }
             }
