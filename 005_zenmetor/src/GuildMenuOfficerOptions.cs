@@ -28,6 +28,7 @@ public class GuildMenuOfficerOptions : GuildPopupMenuBase
         this.member = (prm as GuildMainMenu.Member);
         Safe.SetActive(this.doingItText, false);
         this.requestInt++;
+        this.allowButtonClick = true;
         GuildMainMenu mainMenu = StarGuildsMenu.Instance.MainMenu;
         if (this.userNameText != null)
         {
