@@ -22,6 +22,7 @@ public class GuildMenuPickNewCEO : GuildPopupMenuBase
         this.ClearCurrentResults();
         this.SetAsNewCEOButton.interactable = false;
         this.CancelButton.interactable = true;
+        this.allowButtons = true;
         this.requestInt++;
         this.FillWithMembers();
     }
