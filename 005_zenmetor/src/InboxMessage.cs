@@ -58,7 +58,7 @@ public abstract class InboxMessage
 	
 	public virtual void AckMessage( AppProtos.AckEntry.AckType ackType, System.Action ackResponseSuccessCallback )
 	{
-		AckResponseSuccessCallback += ackResponseSuccessCallback;
+		AckResponseSuccessCallback = ackResponseSuccessCallback;
 	}
 	
 	protected virtual void AckSuccess ( RestAck restAck )
@@ -88,9 +88,8 @@ public abstract class InboxMessage
 				StarDialogManager.Instance.Hide();
 			} ,
 			                                       null, null, -1, -1f);
+			StarDialogManager.Instance.Show();
 		}
-		
-		StarDialogManager.Instance.Show();
 	}
 	
 	public virtual string LocalizedTitle
