@@ -214,7 +214,7 @@ public class QuestImporter : gtStaticComponent<QuestImporter>
 		int goalRevealIndex = -1;
 		if ( !int.TryParse( stringTokens[0], out goalRevealIndex ) )
 		{
-
+			goalRevealIndex = -1;
 		}
 		return goalRevealIndex;
 	}
