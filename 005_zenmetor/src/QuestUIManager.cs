@@ -228,7 +228,8 @@ public class QuestUIManager : gtSingleton<QuestUIManager>
             {
                 if (object.ReferenceEquals(goal, m_goals[i].goalData.activeGoals[j]))
                 {
-                    m_goals[i].goalDisplayObject.SetGoalCompleted(j, false);
+                    if (m_goals[i].goalDisplayObject != null)
+                        m_goals[i].goalDisplayObject.SetGoalCompleted(j, false);
                 }
             }
         }
@@ -244,11 +245,13 @@ public class QuestUIManager : gtSingleton<QuestUIManager>
 
         if (quest.linkedQuest.successOutcome.outcomeRewards.Count == 0)
         {
-			StarGoalsHud.Instance.OnEmptyCollect(quest);
+			if (StarGoalsHud.Instance != null)
+				StarGoalsHud.Instance.OnEmptyCollect(quest);
             return;
         }
 
-        StarGoalsHud.Instance.OnClickCollect();
+        if (StarGoalsHud.Instance != null)
+            StarGoalsHud.Instance.OnClickCollect();
 
         m_completedQuests.Add(quest);
     }
@@ -279,6 +282,8 @@ public class QuestUIManager : gtSingleton<QuestUIManager>
 
         for (int i = 0; i < m_goals.Count; i++)
         {
+            if (m_goals[i].goalItem == null || m_goals[i].goalDisplayObject == null)
+                continue;
             m_goals[i].goalItem.transform.localPosition = Reposition(positionOffset);
             positionOffset.y += (m_goals[i].goalDisplayObject.CurrentState == GoalUIState.Open) ? -1f * m_goals[i].goalDisplayObject.Height : -80f;
         }
