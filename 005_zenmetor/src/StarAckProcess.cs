@@ -48,8 +48,10 @@ public class StarAckProcess
 		
 		if (pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance != null) {
 			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Ack Fail \n" + failureStr , "Okay", DialogOkay, null, null, -1, -1);
+			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
+		} else {
+			InProgress = false;
 		}
-		pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{
