@@ -23,6 +23,7 @@ public class AlbumCoverData {
     string albumName;
     
     public AlbumCoverData(string album_name) {
+        albumName = album_name;
     }
 
     public string name {
