@@ -40,8 +40,14 @@ public class StarAlbumEditor : MonoBehaviour
         }
 
         //Save the data
-        bf.Serialize(file, albumData);
-        file.Close();
+        try
+        {
+            bf.Serialize(file, albumData);
+        }
+        finally
+        {
+            file.Close();
+        }
         return;
     }
 
@@ -75,6 +81,11 @@ public class StarAlbumEditor : MonoBehaviour
         catch (System.Exception)
         {
             return null;
+        }
+        finally
+        {
+            if (file != null)
+                file.Close();
         }
 
         return null;
@@ -438,8 +449,9 @@ public class StarAlbumEditor : MonoBehaviour
             yield return StartCoroutine(WaitUntilCharactersAreLoaded(albumCharacters));
         }
 
-        yield return StartCoroutine(
-            WaitUntilBackgroundIsLoaded(backgroundTransform.GetComponent<StarAlbumBackground>()));
+        if (backgroundTransform != null)
+            yield return StartCoroutine(
+                WaitUntilBackgroundIsLoaded(backgroundTransform.GetComponent<StarAlbumBackground>()));
 
         if (albumStickers.Count > 0)
             yield return StartCoroutine(WaitUntilStickersAreLoaded(albumStickers));
@@ -591,7 +603,8 @@ public class StarAlbumEditor : MonoBehaviour
             }
             else
             {
-                Debug.LogWarning("Can't find background " + albumSaveData.backgroundData.backgroundName +
+                Debug.LogWarning("Can't find background " +
+                    (albumSaveData.backgroundData != null ? albumSaveData.backgroundData.backgroundName : "null") +
                     " or save file was corrupt");
             }
         }
