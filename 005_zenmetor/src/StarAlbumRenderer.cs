@@ -436,7 +436,17 @@ public class StarAlbumRenderer : MonoBehaviour
             rawImgObj.transform.position = new Vector3( 10000, 10000, 0 );
             RawImage targetImage = rawImgObj.GetComponent<RawImage>();
 
-            Instance.RenderAlbum(albumFile, targetImage, TextureRenderer.RenderQuality.HIGH_RES, false, PrepCameraForActiveCoverSave, callbackOnComplete );
+            Action onComplete = callbackOnComplete;
+            Action postRender = () =>
+            {
+                // The snapshot sets the image's texture a frame later, so the object outlives it.
+                GameObject.Destroy( rawImgObj, 1f );
+                if( onComplete != null )
+                {
+                    onComplete();
+                }
+            };
+            Instance.RenderAlbum(albumFile, targetImage, TextureRenderer.RenderQuality.HIGH_RES, false, PrepCameraForActiveCoverSave, postRender );
         }
         else
         {
