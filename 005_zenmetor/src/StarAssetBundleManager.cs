@@ -348,6 +348,7 @@ public class StarAssetBundleManager : MonoBehaviour
             // A failed attempt waits one extra frame before the next.
             if (www.assetBundle == null || www.error != null) 
             {
+                if (i < retryAttempts) www.Dispose();
                 yield return null;
 				
             } 
@@ -401,6 +402,8 @@ public class StarAssetBundleManager : MonoBehaviour
         {
             return;
         }
+        if (bundle == null)
+            return;
         m_loadedAssetBundles.Add (Name, new StarLoadedAssetBundleObject (Name, bundle, false));
 
 	}
@@ -443,6 +446,7 @@ public class StarAssetBundleManager : MonoBehaviour
 
             if (www.assetBundle == null || www.error != null)
             {
+                if (i < retryAttempts) www.Dispose();
                 yield return null;
             }
             else if (www.assetBundle != null)
@@ -530,7 +534,8 @@ public class StarAssetBundleManager : MonoBehaviour
         {
             // Ignores m_bundlePersist, so this is how a bundle loaded with keepAlive true gets
             // released.
-            assetToUnload.m_bundleObject.Unload (destroyAllObjects);
+            if (assetToUnload.m_bundleObject != null)
+                assetToUnload.m_bundleObject.Unload (destroyAllObjects);
             assetToUnload = null;
             m_loadedAssetBundles.Remove (p_BundleName);
         }
