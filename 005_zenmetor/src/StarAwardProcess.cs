@@ -21,9 +21,10 @@ public class StarAwardProcess
     {
         ZenmetorCrittercism.BeginTransaction("Server_Award");
 
+        List<Currency> sentCurrencies = new List<Currency>(awardCurrencies);
         RestAward.Success onSuccess = SuccessAward;
-        RestAward.Failure onFailure = FailAward;
-        RestAward restAward = new RestAward(awardCurrencies, onSuccess, onFailure);
+        RestAward.Failure onFailure = errors => { awardCurrencies.AddRange(sentCurrencies); FailAward(errors); };
+        RestAward restAward = new RestAward(sentCurrencies, onSuccess, onFailure);
         awardCurrencies.Clear();
         StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(restAward));
     }
