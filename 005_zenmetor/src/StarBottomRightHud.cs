@@ -225,7 +225,14 @@ public class StarBottomRightHud : gtUIObject
 
     public void OnRecordLabelButtonClicked()
     {
-        if (StarServerEndpoint.GetServerConfigValue("DISABLE_GUILDS") == "TRUE" || StarGameManager.Instance.guildBan)
+        if (StarServerEndpoint.GetServerConfigValue("DISABLE_GUILDS") == "TRUE")
+        {
+            StarDialogManager.Instance.SetupDialog(string.Empty, "This feature is currently not availiable", "okay");
+            StarDialogManager.Instance.Show();
+            return;
+        }
+
+        if (StarGameManager.Instance.guildBan)
         {
             StarDialogManager.Instance.SetupDialog(string.Empty, string.Format(gtVariableTable.FillInString("%temporary_ban_string%"), gtVariableTable.FillInString("%record_label%")), gtVariableTable.FillInString("%general_okay%"));
             StarDialogManager.Instance.Show();
@@ -276,7 +283,7 @@ public class StarBottomRightHud : gtUIObject
             Safe.SetActive(newNotificationOnPhoneMenu, !phoneMenuOpen);
             Safe.SetActive(newNotificationOnAlbumFeedTabGroup, phoneMenuOpen);
             Safe.SetActive(newInboxMessageOnInboxTabGroup, phoneMenuOpen && NetworkManager.Instance.userInfo.userInbox.Count > 0);
-            Safe.SetActive(newInboxMessageOnPhoneButtonGroup, phoneMenuOpen && NetworkManager.Instance.userInfo.userInbox.Count > 0);
+            Safe.SetActive(newInboxMessageOnPhoneButtonGroup, !phoneMenuOpen && NetworkManager.Instance.userInfo.userInbox.Count > 0);
         }
 
         UpdateStoreIcon();
