@@ -74,6 +74,7 @@ public class StarChatCamera : MonoBehaviour {
             }
             else {
                 curZoom = goalZoom;
+                p_SCam.SetZoom (curZoom);
                 isZooming = false;
             }
         }
