@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using zenmetor.Telbeto;
 using ResponseStatus = zenmetor.Telbeto.TelbetoResponseStatus;
@@ -154,12 +155,12 @@ public class StarChatManager
             if (loginStatusText != null)
                 loginStatusText.text = "Can't log in!!!";
 
-            isBanned = true;
+            isBanned = false;
             isLoginStarted = false;
             isLoginSuccess = false;
 
-            //try login again
-            TryTelbetoLogon();
+            //try login again after a delay
+            StarGameManager.Instance.StartCoroutine(RetryLogin());
         }
 
     }
@@ -363,6 +364,16 @@ public class StarChatManager
         {
             string msg = "Telbeto: Leave room failed: " + response.errorType;
             DebugShowErrorAlert(msg);
+        }
+    }
+
+    IEnumerator RetryLogin()
+    {
+        yield return new WaitForSeconds(timeoutInSeconds);
+        if (!isLoginStarted)
+        {
+            isLoginStarted = true;
+            TryTelbetoLogon();
         }
     }
 
