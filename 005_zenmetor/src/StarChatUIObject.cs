@@ -93,6 +93,7 @@ public class StarChatUIObject : gtUIObject
 
     private float finalChatBoxOpenedWidth;
     private int chatOpenSFXkey;
+    private Coroutine m_reEnableInputRoutine;
 
     #endregion
 
@@ -236,7 +237,8 @@ public class StarChatUIObject : gtUIObject
             yield break;
         }
         
-        StarGameManager.Instance.StopCoroutine(ReEnableInput());
+        if (m_reEnableInputRoutine != null)
+            StarGameManager.Instance.StopCoroutine(m_reEnableInputRoutine);
         StarGameManager.Instance.GetComponent<StarInputHandler>().DisableAll();
         m_windowState = ChatWindowState.Zooming;
 
@@ -519,7 +521,7 @@ public class StarChatUIObject : gtUIObject
         transform.GetComponentInParent<Canvas>().sortingOrder = 1;
         SetStartingLook();
 
-        StarGameManager.Instance.StartCoroutine(ReEnableInput());
+        m_reEnableInputRoutine = StarGameManager.Instance.StartCoroutine(ReEnableInput());
     }
 
     IEnumerator ReEnableInput()
@@ -531,7 +533,7 @@ public class StarChatUIObject : gtUIObject
 
     public void SetStyle( bool isRight, bool isQuest,  bool isRomance, bool isSocial )
     {
-        if(isRight == false && !PointsLeft())
+        if((isRight == false) != PointsLeft())
         {
             zoomSpot.GetComponent<RectTransform>().anchoredPosition = new Vector2(  -zoomSpot.GetComponent<RectTransform>().anchoredPosition.x, 
                                                                                     zoomSpot.GetComponent<RectTransform>().anchoredPosition.y);
