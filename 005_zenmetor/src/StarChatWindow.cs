@@ -216,7 +216,7 @@ public class StarChatWindow : BaseChatWindow
 			{
 				for(int i=0 ; i<StarPlayerInfo.Instance.m_Guests.Count ; ++i)
 				{
-					if(StarPlayerInfo.Instance.m_Guests[i].entityName.Contains( contact.npcIndex.ToString() ))
+					if(StarPlayerInfo.Instance.m_Guests[i].entityName == ("npc_specific_" + contact.npcIndex))
 					{
 						return null;
 					}
@@ -286,6 +286,7 @@ public class StarChatWindow : BaseChatWindow
 		else if(chatNode.entityName == "npc_invited")
 		{
 			int prev = randomNPCIndex;
+			randomNPCIndex = -1;
 
 			for(int i=0 ; i<StarPlayerInfo.Instance.m_Guests.Count ; ++i)
 			{
@@ -304,6 +305,7 @@ public class StarChatWindow : BaseChatWindow
 
 			if(randomNPCIndex == -1)
 			{
+				randomNPCIndex = prev;
 				return null;
 			}
 
@@ -361,7 +363,7 @@ public class StarChatWindow : BaseChatWindow
 				npcType = "npc_boy";
 			}
 
-			char[]splitnum = new char[]{'1','2','3','4','5','6','7','8','9'};
+			char[]splitnum = new char[]{'0','1','2','3','4','5','6','7','8','9'};
 
 			//Check if somebody else has spawn already
 			for(int i=0 ; i<maxRandomChatMarkersPerScene ; ++i)
