@@ -206,7 +206,7 @@ public class StarCommandMethods
 	
 		string projectRewardScalesString = (string)cmd.GetParameter("param6");
 		projectPrefix.projectRewardScales = new gtHashTable<SProjectRewardScale>();
-		string[] projectRewardScalesArr = projectRewardScalesString.Split(new char[]{';'});
+		string[] projectRewardScalesArr = projectRewardScalesString.Split(new char[]{';'},System.StringSplitOptions.RemoveEmptyEntries);
 		for(int i=0;i<projectRewardScalesArr.Count();i++)
 		{
 			string reward_key_string = projectRewardScalesArr[i].Split(new char[]{'='})[0];
@@ -247,7 +247,7 @@ public class StarCommandMethods
 			}
 			if (int.TryParse (param2, out intTemp))
 			{
-				if (intTemp == 0 && StarUtilities.FameRanksFanValues.Count == 0 || intTemp > 0 && StarUtilities.FameRanksFanValues.Count > index)
+				if ((intTemp == 0 && StarUtilities.FameRanksFanValues.Count == 0 || intTemp > 0) && StarUtilities.FameRanksFanValues.Count > index)
 					StarUtilities.FameRanksFanValues [index] = intTemp;
 			}
 		}
