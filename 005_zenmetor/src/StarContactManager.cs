@@ -68,7 +68,10 @@ public class StarContactManager : MonoBehaviour {
 		}
 		public bool broken {
 			get { return Def.broken; }
-			set { Def.broken = value; }
+			set {
+				Def.broken = value;
+				StarContactManager.markForSave = true;
+			}
 		}
 		public uint availableTime {
 			get { return Def.availableTime; }
@@ -481,11 +484,17 @@ public class StarContactManager : MonoBehaviour {
 	}
 	public static void breakupRelationship(pellaNo.Manager. QuestEventData eventData) {
 		StarContactManager contactManager = StarGameManager.Instance.GetComponent<StarContactManager>();
-		contactManager.FindContact(gtVariableTable.GetValue(eventData.eventParams[0])).broken = true;
+		ContactDefinition contactDef = contactManager.FindContact(gtVariableTable.GetValue(eventData.eventParams[0]));
+		if (contactDef != null) {
+			contactDef.broken = true;
+		}
 	}
 	public static void restoreRelationship(pellaNo.Manager. QuestEventData eventData) {
 		StarContactManager contactManager = StarGameManager.Instance.GetComponent<StarContactManager>();
-		contactManager.FindContact(gtVariableTable.GetValue(eventData.eventParams[0])).broken = false;
+		ContactDefinition contactDef = contactManager.FindContact(gtVariableTable.GetValue(eventData.eventParams[0]));
+		if (contactDef != null) {
+			contactDef.broken = false;
+		}
 	}
 	public static void restoreDeletedRelationship(pellaNo.Manager. QuestEventData eventData) {
 		StarContactManager contactManager = StarGameManager.Instance.GetComponent<StarContactManager>();
