@@ -66,6 +66,7 @@ public class StarContactsWindow : gtUIObject
     private readonly Color selectedColor = new Color(0.2f, 0.2f, 0.2f, 1.0f);
     public GameObject noInboxMessagesGroup;
     private int facebookFriendFetchFailedCount = 0;
+    private Coroutine facebookFriendAvatarCoroutine;
     public FriendCodeEntryWindow friendCodeEntryWindow;
     public StarBottomRightHud bottomRightHUD;
     string anchor;
@@ -79,6 +80,8 @@ public class StarContactsWindow : gtUIObject
         }
 
         numberOfEntries = 0;
+        gotInboxMessages = 0;
+        gotFriends = 0;
 
         defaultFacebookMessage.SetActive(false);
 
@@ -412,7 +415,7 @@ public class StarContactsWindow : gtUIObject
 
         foreach (string friendZenmetorID in StarPlayerInfo.Instance.LocalFriendPlayerZenmetorIDs)
         {
-            bool found = facebookFriends.Exists(x => x.userID == friendZenmetorID);
+            bool found = facebookFriends.Exists(x => StarFindIDProcess.GetZenmetorID(x.userID) == friendZenmetorID);
             if (found)
                 continue;
             
@@ -594,6 +597,7 @@ public class StarContactsWindow : gtUIObject
                                 Transform curObject = contactsListRectTransform.GetChild(i);
                                 RectTransform rt = curObject.GetComponent<RectTransform>();
                                 rt.anchoredPosition = new Vector2(0, -1 * (i - 1) * rt.sizeDelta.y);
+                                curObject.GetComponent<StarHudContactsListEntry>().entryNumber--;
                             }
                             selectedEntry = -1;
                         }, 
@@ -908,7 +912,9 @@ public class StarContactsWindow : gtUIObject
         bool canShowFacebookInvite = string.IsNullOrEmpty(facebookFriendEntry.facebookID);
         displayWindow.transform.GetChild(4).gameObject.SetActive(canShowFacebookInvite);
 
-        StartCoroutine(DisplayFacebookFriendAvatar(facebookFriendEntry));
+        if (facebookFriendAvatarCoroutine != null)
+            StopCoroutine(facebookFriendAvatarCoroutine);
+        facebookFriendAvatarCoroutine = StartCoroutine(DisplayFacebookFriendAvatar(facebookFriendEntry));
     }
 
     void ShowDisplayWindowNPC(int selectedIndex)
@@ -996,7 +1002,8 @@ public class StarContactsWindow : gtUIObject
 
     void HideDisplayWindow()
     {
-        this.gotFriends = 0;
+        if (currentTabType != TabType.Friends)
+            this.gotFriends = 0;
         displayWindow.SetActive(false);
     }
 
