@@ -99,6 +99,7 @@ public class StarDateInviteButton : MonoBehaviour {
 
         if (StarPlayerInfo.Instance.m_Guests[invitee].location == gtHelpers.Hash(Application.loadedLevelName) &&
             StarPlayerInfo.Instance.m_Guests[invitee].anchor == transform.parent.gameObject.name &&
+            gtStaticComponent<ProjectManager>.Instance.CurrActiveProject != null &&
             StarPlayerInfo.Instance.m_Guests[invitee].projectId == gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.uniqueId) {
 
           guestInvited = true;
