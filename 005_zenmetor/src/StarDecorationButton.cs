@@ -69,7 +69,7 @@ public class StarDecorationButton : MonoBehaviour {
         option_btns[1].EventHandler.RemoveCallbacks(EDecorationState_Type.Cancel);
         option_btns [1].decoState = (int)EDecorationState_Type.Cancel;
 
-        if (cb_onBuyOpt != null) {
+        if (cb_onCancelOpt != null) {
             option_btns[1].EventHandler.AddCallback(EDecorationState_Type.Cancel, cb_onCancelOpt, null, true);
         }
         else {
