@@ -286,7 +286,6 @@ public class StarDialogManager : gtStaticComponent<StarDialogManager>
 		mainText.text = main;
 		mainText.fontSize = (fontSizeOverride < 0) ? kDefaultFontSize : fontSizeOverride;
 		mainText.lineSpacing = (lineSpacingOverride < 0) ? 1f : lineSpacingOverride;
-		mainText.lineSpacing = 1;
 		
 		buttonCallbackData = btnCallbackData;
 		ShowOneButton(btnText, btnCallback);
