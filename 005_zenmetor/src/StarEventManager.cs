@@ -136,8 +136,11 @@ public class StarEventManager : MonoBehaviour
 
 		// UTC offset
 		System.TimeSpan timeOffset = System.DateTime.UtcNow - System.DateTime.Now;
-		nEventStartDate += timeOffset;
-		nEventEndDate += timeOffset;
+		if(serverEventMessage.startDate != 0)
+		{
+			nEventStartDate += timeOffset;
+			nEventEndDate += timeOffset;
+		}
 
 		if (currentDateTime > nEventEndDate) 
 		{
