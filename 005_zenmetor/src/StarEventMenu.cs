@@ -182,6 +182,7 @@ public class StarEventMenu : MonoBehaviour
             if (wasFirstUpdate)
             {
                 // Cache the rewards
+                rewardPanels = new StarEventMenuReward[Mathf.Max(currentEvent.rewardItems.Length, 1)];
                 rewardPanels[0] = FirstRewardObject.GetComponentInChildren<StarEventMenuReward>();
                 rewardPanels[0].StarEventMenu = this;
                 rewardPanels[0].WhichReward = 0;
@@ -328,7 +329,7 @@ public class StarEventMenu : MonoBehaviour
             }
         }
 
-        int rewardIndex = Mathf.Clamp((int)(ProgressBar.fillAmount * rewardPanels.Length), 0, rewardPanels.Length - 1);
+        int rewardIndex = Mathf.Clamp((int)(ProgressBar.fillAmount * currentEvent.rewardItems.Length), 0, currentEvent.rewardItems.Length - 1);
         float collectAmount = Mathf.Max(currentEvent.rewardItems[rewardIndex].collectAmount, 1);
 
         if (eventSave.pointsCollectedLast < eventSave.pointsCollected)
