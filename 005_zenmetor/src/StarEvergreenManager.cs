@@ -254,6 +254,11 @@ public class StarEvergreenManager : MonoBehaviour
 
 		List<string> unlockedScenes = getUnlockedLocations(
 				gtVariableTable.ListManager.GetList(gtHelpers.Hash("evergreen_data:pro_locations")));
+		if( unlockedScenes.Count == 0 )
+		{
+			gtVariableTable.SetValue("evergreen_pro_call_pending", 0);
+			return;
+		}
 		List<evgProOption> proOptions = getProOptions(unlockedScenes);
 		ChatTreeData ctd = CreateProEVGChatTree(callerName, proOptions);
 		if( ctd != null )
@@ -585,7 +590,7 @@ public class StarEvergreenManager : MonoBehaviour
         string currentLocale = Strings.Locale;
         var info = System.Globalization.CultureInfo.CreateSpecificCulture( currentLocale );
 		bool is12Hr = info.DateTimeFormat.ShortTimePattern.Contains( "h" );
-		string formatString = is12Hr ? "h tt" : "H tt"; // drop minutes by default
+		string formatString = is12Hr ? "h tt" : "%H"; // drop minutes by default
 
         return apptTime.ToString( formatString, info );
     }
@@ -788,7 +793,7 @@ public class StarEvergreenManager : MonoBehaviour
 
 		string dateType=string.Empty;
 
-		if( evgQuest.linkedQuest.questGoals[0].goalHashValue1.Contains("date") )
+		if( evgQuest.linkedQuest.questGoals[1].goalHashValue1.Contains("date") )
 			{ dateType = "date"; }
 	   else
         	{ dateType = "hangout"; }
@@ -837,7 +842,7 @@ public class StarEvergreenManager : MonoBehaviour
 
 			newNode.entityName = "npc_specific_"+npc_index.ToString();
 			gtVariableTable.SetValue("evgn_social_npc", npc_index);
-			gtVariableTable.SetString("evgn_fullname", newNode.entityName);
+			gtVariableTable.SetString("evgn_fullname", npcManager.npcList[npc_index].GetFullName());
 			gtVariableTable.SetString("evgn_firstname", npcManager.npcList[npc_index].firstName);
 			gtVariableTable.SetString("evgn_personality", npcDetails.personality);
 			newNode.text.Add(GetSocialEVGChatBody(npcDetails.personality, sceneName));
@@ -1186,6 +1191,7 @@ public class StarEvergreenManager : MonoBehaviour
 		gtVariableTable.SetString(gtHelpers.Hash("procedural_promo_location_path"), locationPath);
 
 		string npcAnchor = gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("procedural_promo_type_" + currentProjectType + ":npc_anchors"), currentProjectIndex -1);
+		evergreenNPCs.Clear();
 		string[] anchors = npcAnchor.Split(';');
 
 		if(anchors.Length == 0)
