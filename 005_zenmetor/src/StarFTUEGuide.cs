@@ -309,7 +309,7 @@ public class StarFTUEGuide : MonoBehaviour
             {
                 hudToggle = targetObj.GetComponent<StarFTUEHudToggle>();
             }
-            if ( targetObj == null )
+            if ( hudToggle == null )
             {
                 return;
             }
