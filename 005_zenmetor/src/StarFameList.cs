@@ -50,7 +50,7 @@ public class StarFameList : MonoBehaviour {
         npcDef.fame = StarGameManager.Instance.m_Player.m_CurFame;
 
         int pos = npcList.BinarySearch(npcDef);
-        pos = ~pos;
+        if (pos < 0) pos = ~pos;
 
         int playerRank = StarUtilities.GetNextFameRankIndex(StarGameManager.Instance.m_Player.m_CurFame);
         int rank = 1;
