@@ -137,12 +137,28 @@ public class StarGameDataDownload : MonoBehaviour
                     continue;
                 }
 
-                dataVersion = dataIntTemp >= dataIntStored ? tempDataVersionID : dataVersion;
+                dataVersion = CompareDataVersions(tempDataVersionID, dataVersion) >= 0 ? tempDataVersionID : dataVersion;
             }
         }
 
 		StarAssetBundleManager.Instance.SetAssetBundleVersion (dataVersion);
         yield break;
+    }
+
+    private static int CompareDataVersions(string a, string b)
+    {
+        string[] pa = a.Split('.');
+        string[] pb = b.Split('.');
+        int count = Mathf.Max(pa.Length, pb.Length);
+        for (int i = 0; i < count; i++)
+        {
+            int va = 0;
+            int vb = 0;
+            if (i < pa.Length) int.TryParse(pa[i], out va);
+            if (i < pb.Length) int.TryParse(pb[i], out vb);
+            if (va != vb) return va.CompareTo(vb);
+        }
+        return 0;
     }
 
     // Download and parse data manifest
@@ -339,6 +355,11 @@ public class StarGameDataDownload : MonoBehaviour
 
     private void ApplyTestCaseData(string caseName, string groupName, string TestCaseData)
     {
+
+        if (TestCaseData.IndexOf(':') < 0)
+        {
+            return;
+        }
 
         string type = (string)TestCaseData.Split(new char[] { ':' })[0];
         string filesToChange = (string)TestCaseData.Split(new char[] { ':' })[1];
