@@ -516,7 +516,7 @@ public class StarGameManager : gtGameManager
         loadingObjects = 0;
 
         EventHandler.Raise(new gtEvent(ESceneTransition_Type.PreSceneChange, sceneName));
-        if (currentLocation.SceneName == "loadscene" || sceneName == "loadscene")
+        if ((currentLocation != null && currentLocation.SceneName == "loadscene") || sceneName == "loadscene")
             return;
 
         if (currentLocation == null)
@@ -524,12 +524,14 @@ public class StarGameManager : gtGameManager
             Instance.m_saveData.previousLocation = string.Empty;
             Instance.m_saveData.previousScene = string.Empty;
         }
-
-        if (!IsSpecialScene(currentLocation.SceneName))
+        else
         {
-            Instance.m_saveData.previousLocation = currentLocation.SceneName;
+            if (!IsSpecialScene(currentLocation.SceneName))
+            {
+                Instance.m_saveData.previousLocation = currentLocation.SceneName;
+            }
+            Instance.m_saveData.previousScene = currentLocation.SceneName;
         }
-        Instance.m_saveData.previousScene = currentLocation.SceneName;
 
         Instance.GetComponent<StarInputHandler>().EnableAll();
     }
@@ -694,7 +696,7 @@ public class StarGameManager : gtGameManager
 
     public void SetLastLocation(string newLocation)
     {
-        if (m_saveData == null || string.IsNullOrEmpty(m_saveData.lastLocation))
+        if (m_saveData == null || string.IsNullOrEmpty(newLocation))
             return;
 
         m_saveData.lastLocation = newLocation;
