@@ -70,7 +70,7 @@ public class StarGoalTask : MonoBehaviour
         if (p_GoalStatus == GoalStatus.Complete)
         {
 			gameObject.SetActive (true);
-			CompleteTask();
+			m_Status.SwapSprite(m_Checked);
         }
 
         if (p_GoalStatus == GoalStatus.Incomplete)
@@ -87,6 +87,11 @@ public class StarGoalTask : MonoBehaviour
         {
             var skipButtonWithSpacing = 173f;
             rect.sizeDelta -= new Vector2(skipButtonWithSpacing, 0);
+        }
+
+        if (p_GoalStatus == GoalStatus.Complete)
+        {
+            CompleteTask();
         }
 
         int line = (int)(m_TaskText.preferredWidth / rect.sizeDelta.x) + 1;
@@ -109,6 +114,7 @@ public class StarGoalTask : MonoBehaviour
 		{
 			m_Complete = true;
 		}
+        m_Status.SwapSprite(m_Checked);
         
         int line = (int)(m_TaskText.preferredWidth / m_TaskText.gameObject.GetComponent<RectTransform>().sizeDelta.x) + 1;
         for (int i = 0; i < line; i++)
