@@ -40,7 +40,7 @@ public class StarGoalsCard : MonoBehaviour
         
         for (int i = 0; i < m_ActiveQuest.activeGoals.Count; ++i)
         {
-            if (m_ActiveQuest.activeGoals[i].linkedGoal.goalTypeName == "time")
+            if (i < m_TaskVerify.Count && m_ActiveQuest.activeGoals[i].linkedGoal.goalTypeName == "time")
             {
                 uint timeleft = gtSingleton<QuestDataManager>.Instance.GetGoalTimeRemaining(m_ActiveQuest.activeGoals[i], m_ActiveQuest.startTime);                
                 m_TaskVerify[i].taskbar.GetComponent<StarGoalCategory>().goalText.SetText(StarGoalCategory.GetGoalText(m_ActiveQuest.activeGoals[i].linkedGoal) + " " + StarUtilities.GetTime(timeleft));
