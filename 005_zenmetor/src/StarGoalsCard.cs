@@ -186,6 +186,7 @@ public class StarGoalsCard : MonoBehaviour
                         task.m_SkipButton.SetActive(false);
                     }
 
+                    m_CardLocation.text = gtVariableTable.FillInString ("%quest_location_path%");
                     showMoreTasks = true;
                 }
             }
@@ -215,6 +216,7 @@ public class StarGoalsCard : MonoBehaviour
         {
             Vector2 tasksPos = m_TaskContainer.GetComponent<RectTransform>().anchoredPosition;
             tasksPos.y += m_CardLocation.gameObject.GetComponent<RectTransform>().sizeDelta.y;
+            m_TaskContainer.GetComponent<RectTransform>().anchoredPosition = tasksPos;
             size.y -= m_CardLocation.gameObject.GetComponent<RectTransform>().sizeDelta.y;
         }
 
