@@ -536,7 +536,7 @@ public class StarGoalsHud : MonoBehaviour
 
         for (int i = 0; i < gtSingleton<QuestUIManager>.Instance.m_completedQuests.Count; ++i)
         {
-            if (awardQ.idHash == gtSingleton<QuestUIManager>.Instance.m_completedQuests[i].idHash)
+            if (awardQ != null && awardQ.idHash == gtSingleton<QuestUIManager>.Instance.m_completedQuests[i].idHash)
             {
                 gtSingleton<QuestUIManager>.Instance.m_completedQuests.RemoveAt(i);
             }
@@ -544,7 +544,7 @@ public class StarGoalsHud : MonoBehaviour
 
         for (int i = 0; i < gtSingleton<QuestUIManager>.Instance.m_goals.Count; ++i)
         {
-            if (awardQ.idHash == gtSingleton<QuestUIManager>.Instance.m_goals[i].goalData.idHash)
+            if (awardQ != null && awardQ.idHash == gtSingleton<QuestUIManager>.Instance.m_goals[i].goalData.idHash)
             {
                 gtSingleton<QuestUIManager>.Instance.m_goals.RemoveAt(i);
             }
