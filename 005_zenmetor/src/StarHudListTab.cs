@@ -179,6 +179,11 @@ public class StarHudListTab : MonoBehaviour {
 			if( subTabs[i].name == "NailsTab" )
 			{
 				bool isBoy = StarPlayerInfo.Instance.m_isBoy;
+				if( StarGameManager.Instance.m_storeType == StarGameManager.EStoreType.Friend )
+				{
+					AppProtos.UserBaseInfo friendUserBaseInfo = StarFindUserBaseInfoProcess.GetUserBaseInfo(StarGameManager.Instance.m_storeFriendZenmetorId);
+					isBoy = friendUserBaseInfo != null && friendUserBaseInfo.isBoy;
+				}
 				if( isBoy )
 				{
 					subTabs[i].DisableSubTab();
