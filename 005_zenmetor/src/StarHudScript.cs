@@ -150,15 +150,17 @@ public class StarHudScript : MonoBehaviour
 			}
 
 			events.Sort((a, b) => {
-				if(a.type == SpecialEvent.EType.OneTimeSale && (a.eventObject as StarOneTimeSaleManager.Event).IsSpecialSale)
-					return 1;
-				if(b.type == SpecialEvent.EType.OneTimeSale && (b.eventObject as StarOneTimeSaleManager.Event).IsSpecialSale)
-					return -1;
+				bool aSpecial = a.type == SpecialEvent.EType.OneTimeSale && (a.eventObject as StarOneTimeSaleManager.Event).IsSpecialSale;
+				bool bSpecial = b.type == SpecialEvent.EType.OneTimeSale && (b.eventObject as StarOneTimeSaleManager.Event).IsSpecialSale;
+				if(aSpecial != bSpecial)
+					return aSpecial ? 1 : -1;
 
-				if(utcNow > a.expireTime) return 1;
-				if(utcNow > b.expireTime) return -1;
+				bool aExpired = utcNow > a.expireTime;
+				bool bExpired = utcNow > b.expireTime;
+				if(aExpired != bExpired)
+					return aExpired ? 1 : -1;
 
-				return a.expireTime < b.expireTime ? -1 : 1;
+				return a.expireTime.CompareTo(b.expireTime);
 			});
 
 			if(events.Count > 0 &&
