@@ -237,6 +237,8 @@ public class StarHudTweeter : MonoBehaviour
 	
 	public void OnCloseButtonClicked()
 	{
+		if (!m_IsTweetOpen || null == activeTweet)
+			return;
 		StarPlayerInfo.Instance.AddFame(StarUtilities.FameAddAmount(StarPlayerInfo.Instance.m_CurFame, activeTweet.fame));
 		m_IsTweetOpen = false;
 		activeTweet.TweetSetVars();
