@@ -172,9 +172,9 @@ public class StarInspMeter : MonoBehaviour
 			promotionObject.SetActive(false);
 			if(inspAmount != StarGameManager.Instance.m_Player.m_CurInsp)
 			{
-				if(inspAmount_start == -1)
+				if(inspAmount_start == -1 || inspAmount_start == StarGameManager.Instance.m_Player.m_CurInsp)
 				{
-					inspAmount_start = (int)inspAmount;
+					inspAmount_start = inspAmount;
 				}
 
 				int sign = ((inspAmount_start > StarGameManager.Instance.m_Player.m_CurInsp)?-1:1);
@@ -191,7 +191,7 @@ public class StarInspMeter : MonoBehaviour
 				m_fill_icon_rt.anchoredPosition = new Vector2( Math.Min(122, img.fillAmount*m_fill_meter.GetComponent<RectTransform>().sizeDelta.x-(m_fill_icon_rt.sizeDelta.x+15)) , m_fill_icon_rt.anchoredPosition.y );
 			}
 		}
-		else if(inSongLoop && songLoopState == false)
+		else if(!inSongLoop && songLoopState == true)
 		{
 			inSongLoop = songLoopState;
 			creationObject.SetActive(false);
