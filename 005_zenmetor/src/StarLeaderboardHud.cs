@@ -251,6 +251,11 @@ public class StarLeaderboardHud : SingletonMonoBehaviour<StarLeaderboardHud>
     {
         pullingServerData = false;
 
+        Safe.SetActive(bracketLoadingGroup, false);
+        Safe.SetActive(scrollList, true);
+        currentState = State.Empty;
+        Safe.SetInteractable(localButton, true);
+
         DisplayErrorDialog("leaderboard_local_pull_fail", error);
     }
 
