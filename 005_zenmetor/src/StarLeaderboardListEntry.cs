@@ -106,7 +106,7 @@ public class StarLeaderboardListEntry : StarScrollListUIEntry
                 if(success.PayloadReply.leaderboardEntries.Count > 0)
                 {
                     Safe.SetActive(StarLeaderboardHud.Instance.mySinglesPopup,false);
-                    StarLeaderboardHud.Instance.PopulateLocalBracket(entryData.album.bracketKey, bracketWeight);
+                    StarLeaderboardHud.Instance.PopulateLocalBracket(bracketKey, bracketWeight);
                 }
                 else
                 {
@@ -148,9 +148,10 @@ public class StarLeaderboardListEntry : StarScrollListUIEntry
         }
         StarAlbumRenderer.Instance.Reset();
         var album = StarAlbumEditor.ConvertByteArrayToAlbumCover( entryData.album.content[0] );
+        string albumId = entryData.album.id;
         StarAlbumRenderer.Instance.RenderAlbumToMain(album, false, () =>
         {
-			string deeplinkAlbumCode = StarDeepLinkController.GenerateCoverArtDeepLink(entryData.album.id);
+			string deeplinkAlbumCode = StarDeepLinkController.GenerateCoverArtDeepLink(albumId);
             string linktext = gtVariableTable.GetStringWithFailedLoc( "general_deep_linking_text" );
             StarSocialShareImage.ShareMainAlbumPNG(string.Format("{0} {1}", deeplinkAlbumCode, linktext));
             StarAnalyticsEvents.AlbumPromoteEvent();
