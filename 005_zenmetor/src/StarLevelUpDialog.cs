@@ -64,7 +64,7 @@ public class StarLevelUpDialog : MonoBehaviour {
         // 人气升级
         if (StarPlayerInfo.Instance.m_showRankUpDialog && !rankUpOpen)
         {
-            SetupRankUpDialog(StarUtilities.GetPreviousFameRankIndex(StarPlayerInfo.Instance.m_CurFame) - 1);
+            SetupRankUpDialog(StarUtilities.GetPreviousFameRankIndex(StarPlayerInfo.Instance.m_CurFame));
         }
     }
 
@@ -126,6 +126,7 @@ public class StarLevelUpDialog : MonoBehaviour {
     {
         levelUpCloseButton.SetActive(false);
         levelUpAnimator.Play("rank_up");
+        yield return null;
         RuntimeAnimatorController ac = levelUpAnimator.runtimeAnimatorController;
         float time = 0;
         for (int i = 0; i < ac.animationClips.Length; i++)
@@ -202,6 +203,9 @@ public class StarLevelUpDialog : MonoBehaviour {
 		} 
 		catch
 		{
+            m_Variables = string.Empty;
+            m_CashValue = 0;
+            m_PremValue = 0;
 		}
         string rankUpTitle = gtVariableTable.FillInString(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_up_window:rankup_default_text"), 0));
         string rankUpText = gtVariableTable.FillInString(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("level_up_window:rankup_default_text"), 1));
@@ -247,6 +251,7 @@ public class StarLevelUpDialog : MonoBehaviour {
     {
         rankUpCloseButton.SetActive(false);
         rankUpAnimator.Play("level_up");
+        yield return null;
         RuntimeAnimatorController ac = rankUpAnimator.runtimeAnimatorController;
         float time = 0;
         for (int i = 0; i < ac.animationClips.Length; i++)
