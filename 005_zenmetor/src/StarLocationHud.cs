@@ -87,7 +87,7 @@ public class StarLocationHud : gtUIObject
 				break;
                 
 				case EProjectStage.WaitForWorkingFinished:
-                    projectMeter.UpdateProjectMeter(proj.basicData.performanceRating, (proj.basicData.auditionBonusThreshold < StarPlayerInfo.Instance.m_CurStyle));
+                    projectMeter.UpdateProjectMeter(proj.basicData.performanceRating, (proj.basicData.auditionBonusThreshold <= StarPlayerInfo.Instance.m_CurStyle));
 					timeText.text.text = "Complete";
                 break;
 			}
@@ -109,7 +109,8 @@ public class StarLocationHud : gtUIObject
 			else
 			{
 				projectContainer.SetActive(false);
-				locationText.text.text = gtGameManager.currentLocation.LocationName;
+				if(locationText != null && location != null)
+					locationText.text.text = gtGameManager.currentLocation.LocationName;
 			}
 		}
 		else
