@@ -132,6 +132,7 @@ public class StarLoginProcess
         {
             if (UnityEngine.Application.loadedLevelName.Contains("loadscene"))
             {
+                UnityEngine.PlayerPrefs.SetString("facebook_temp", NetworkUserProxy.Instance.FacebookLoginId);
                 string dialogString;
 
                 System.DateTime timeJoined = gtHelpers.FromUnixTime(restLogin.PayloadReply.users[0].dateLastUpdated);
