@@ -426,7 +426,9 @@ public class StarMPChatWindow : MonoBehaviour
 																int result = 0;
 
 																if (number != string.Empty) {
-																		result = int.Parse (number);
+																		if (!int.TryParse (number, out result)) {
+																				result = int.MaxValue;
+																		}
 														
 																		string inserti = number;
 
