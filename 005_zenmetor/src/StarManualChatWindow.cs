@@ -9,6 +9,7 @@ public class StarManualChatWindow : StarChatWindow
 	public static StarManualChatWindow Create(StarChatUIObject prefab, string name = "manual_chat_window", Transform parent = null)
 	{
 		GameObject obj = new GameObject (name, typeof(StarManualChatWindow));
+		obj.transform.parent = parent;
 		StarManualChatWindow window = obj.GetComponent<StarManualChatWindow>();
 		
 		window.chatPrefab = prefab;
