@@ -36,6 +36,7 @@ public class StarMarker : pellaNo.Objects.Marker
     }
 
     void Update(){
+        hashName = gtHelpers.Hash(gameObject.name);
         if (hashName != hashMarkerName) {
             markerName = gameObject.name;
             hashMarkerName = gtHelpers.Hash(markerName);
