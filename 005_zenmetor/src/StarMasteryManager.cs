@@ -72,6 +72,10 @@ public class StarMasteryManager : gtStaticComponent<StarMasteryManager> {
                 PlayerMastery playerMastery = new PlayerMastery();
                 playerMastery.numPoints = numPoints;
                 playerMastery.mastery = gtStaticComponent<StarMasteryManager>.Instance.GetMasteryDef(masteryHash);
+                if(playerMastery.mastery == null)
+                {
+                    continue;
+                }
                 playerMastery.currentLevel = gtStaticComponent<StarMasteryManager>.Instance.GetMasteryLevel(playerMastery);
                 playerMasteries.Add(playerMastery);
             }
@@ -159,15 +163,15 @@ public class StarMasteryManager : gtStaticComponent<StarMasteryManager> {
         List<MasteryLevel> levels = playerMastery.mastery.levels;
         for(int i = 0; i < levels.Count; i++)
         {
-            if(levels[i].pointsRequired >= playerMastery.numPoints)
+            if(levels[i].pointsRequired > playerMastery.numPoints)
             {
-                // The first mastery starts with level 1... so i + 1. This is for 
+                // The first mastery starts with level 1... so the i levels before this one are reached. This is for 
                 // Player Mastery objects. Not the defs.
-                return i + 1;
+                return i;
             }
         }
         
-        return 0;
+        return levels.Count;
     }
 
     //--------------------------------------------------------------------------------
