@@ -60,7 +60,7 @@ public class StarMenuItemActivator : MonoBehaviour {
 
 		for(int i=0; i<ObjectsToTurnOff.Length; ++i)
 		{	
-			GameObject gob = (GameObject)ObjectsToTurnOff[i];
+			GameObject gob = ObjectsToTurnOff[i] as GameObject;
 			
 			if(gob == null)
 			{	
