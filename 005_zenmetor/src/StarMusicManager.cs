@@ -146,7 +146,7 @@ public class StarMusicManager : MonoBehaviour
 	{
 		get
 		{
-			return source.isPlaying;
+			return !source.isPlaying;
 		}
 		set
 		{
@@ -480,6 +480,7 @@ public class StarMusicManager : MonoBehaviour
 		
 		if(loadedClip == null)
 		{
+			StarAssetBundleManager.Instance.unloadAssetBundle(trackName,false);
 			yield break;
 		}
 		
