@@ -274,7 +274,6 @@ public class StarNPCManager : MonoBehaviour {
 
     void SaveNPCDetails(string fileName)
     {
-        LoadAllNPCDetails(fileName);
 
         PlayerSave.NPCDetailsList npcDetailsList = new PlayerSave.NPCDetailsList();
 
@@ -631,6 +630,14 @@ public class StarNPCManager : MonoBehaviour {
         bool sameSex = (UnityEngine.Random.Range (0, 100) < sameSexCouplePercent);
         bool done = false;
         bool oppositeExisting = false;
+        bool candidateExists = false;
+        for(int k=0; k<Math.Min(npcList.Count, maxNPCs); k++)
+        {
+            if(k != uniqueIndex1 && npcList[k].partner < -1 && ((npcList[k].gender == npcList[uniqueIndex1].gender) == sameSex))
+                candidateExists = true;
+        }
+        if(!candidateExists)
+            return;
         do
         {
             uniqueIndex2 = UnityEngine.Random.Range(0, maxNPCs);
@@ -656,12 +663,13 @@ public class StarNPCManager : MonoBehaviour {
             float maybeShift = 0.20f;
             bool notMostEntertaining = UnityEngine.Random.Range (1,11) * 0.1f <= maybeShift;
 
-            if(StarGameManager.Instance.GetComponent<StarContactManager>().IsContact(i) || !notMostEntertaining)
+            if(StarGameManager.Instance.GetComponent<StarContactManager>().IsContact(sortedList[i].index) || !notMostEntertaining)
                 continue;
 
             // randomly select direction to go if anyone decides to go for more fame
             int direction = UnityEngine.Random.Range (0, 2) * 2 - 1;
             int distance = UnityEngine.Random.Range (0, 8) * direction;
+            distance = Mathf.Clamp(sortedList[i].index + distance, 0, npcList.Count - 1) - sortedList[i].index;
             float savedFame = npcList[sortedList[i].index].fame;
 
             npcList[sortedList[i].index].fame = npcList[sortedList[i].index + distance].fame;
@@ -919,9 +927,9 @@ public class StarNPCManager : MonoBehaviour {
 
             public NPCDetails(NPCDetails other)
             {
-                npcDetails.personality = string.Empty;
-                npcDetails.fameBucket = 0.0f;
-                npcDetails.fameLeech = 0.0f;
+                npcDetails.personality = other.personality;
+                npcDetails.fameBucket = other.fameBucket;
+                npcDetails.fameLeech = other.fameLeech;
             }
 
             public NPCDetails()
