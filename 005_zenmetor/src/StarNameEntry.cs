@@ -69,6 +69,11 @@ public class StarNameEntry : MonoBehaviour
 
 	public bool IsBlockedName(string firstName, string lastName)
 	{
+		if( StarTextFilter.containsFilterText(firstName) || StarTextFilter.containsFilterText(lastName) )
+		{
+			return true;
+		}
+
 		pellaNo.Manager.SList first_name_list = pellaNo.gtVariableTable.ListManager.GetList( gtHelpers.Hash("blocked_names:first_name") );
 		pellaNo.Manager.SList last_name_list = pellaNo.gtVariableTable.ListManager.GetList( gtHelpers.Hash("blocked_names:last_name") );
 		if( first_name_list == null || last_name_list == null )
@@ -88,11 +93,6 @@ public class StarNameEntry : MonoBehaviour
 			{
 				return true;
 			}
-		}
-
-		if( StarTextFilter.containsFilterText(firstName) || StarTextFilter.containsFilterText(lastName) )
-		{
-			return true;
 		}
 
 		return false;
