@@ -92,7 +92,7 @@ public class StarNoticeProcess : MonoBehaviour
 		notification.albumIds.Add(albumID);
 		notification.senderId = NetworkUserProxy.Instance.ZenmetorId;
 		notification.source = SourceType.DEFAULT;
-		notification.dateCreated = gtHelpers.GetCurrentTimeSeconds();
+		notification.dateCreated = gtHelpers.GetCurrentTimeMilliSeconds();
 		notification.senderName = StarGameManager.Instance.m_Player.m_CharacterFirstName + " " + StarGameManager.Instance.m_Player.m_CharacterLastName;
 		notification.title = songName;
 		request.notificationUserAlbumBroadcasts.Add(notification);
@@ -114,8 +114,8 @@ public class StarNoticeProcess : MonoBehaviour
 					string.Empty, 
 					gtVariableTable.GetStringWithFailedLoc("friend_invite_cannot_send_to_self"),
 					"Okay", DialogOkay, null, null, -1, -1);
+				pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
 			}
-			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
 			return;
 		}
 		
@@ -156,6 +156,7 @@ public class StarNoticeProcess : MonoBehaviour
 		
 		NotificationRequest request = new NotificationRequest();
 		NotificationUserGiftGive notification = new NotificationUserGiftGive();
+		notification.giftIds.Add(giftID);
 		notification.receiverIds.Add(zenmetorID);
 		notification.senderId = NetworkUserProxy.Instance.ZenmetorId;
 		request.notificationUserGiftGives.Add(notification);
@@ -214,8 +215,8 @@ public class StarNoticeProcess : MonoBehaviour
 					string.Empty, 
 					okResponse, 
 					okText, DialogOkay, null, null, -1, -1);
+				gtStaticComponent<StarDialogManager>.Instance.Show();
 			}
-		gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	
 	
@@ -232,8 +233,8 @@ public class StarNoticeProcess : MonoBehaviour
 		
 		if (gtStaticComponent<StarDialogManager>.Instance != null) {
 			gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Notice Fail \n" + failureStr , "Okay", DialogOkay, null, null, -1, -1);
+			gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
-		gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{
