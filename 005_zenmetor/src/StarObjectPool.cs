@@ -23,9 +23,10 @@ public class StarObjectPool : MonoBehaviour
             public void Allocate ()
             {
                 MonoBehaviour m = pooledObject as MonoBehaviour;
-                if (m != null)
+                GameObject go = m != null ? m.gameObject : pooledObject as GameObject;
+                if (go != null)
                 {
-		            m.gameObject.SetActive(true);
+		            go.SetActive(true);
 			    }
 			    this.isAllocated = true;
 		    }
@@ -33,9 +34,10 @@ public class StarObjectPool : MonoBehaviour
 		    public void Free ()
             {
 		        MonoBehaviour m = pooledObject as MonoBehaviour;
-		        if (m !=null)
+		        GameObject go = m != null ? m.gameObject : pooledObject as GameObject;
+		        if (go != null)
                 {
-		            m.gameObject.SetActive(false);
+		            go.SetActive(false);
 			    }
 			    this.isAllocated = false;
 		    }
@@ -87,9 +89,10 @@ public class StarObjectPool : MonoBehaviour
             for (int i = 0; i < objectPool.Count; i++)
             {
                 MonoBehaviour m = objectPool[i].pooledObject as MonoBehaviour;
-                if (m != null)
+                GameObject go = m != null ? m.gameObject : objectPool[i].pooledObject as GameObject;
+                if (go != null)
                 {
-                    UnityEngine.Object.Destroy(m.gameObject);
+                    UnityEngine.Object.Destroy(go);
                 }
             }
 
