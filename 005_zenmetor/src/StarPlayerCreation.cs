@@ -56,6 +56,9 @@ public class StarPlayerCreation : MonoBehaviour {
 		if (onlyOwned) {
 			//remove non owned slots from slotList
 			foreach (int slotKey in StarPlayerInfo.Instance.m_OwnedCustomizations.Keys) {
+				if (excludedSlots.ContainsKey(slotKey)) {
+					continue;
+				}
 				correctGtSlotList.Add(slotKey, gtSlotList[slotKey]);
 			}
 		}
@@ -76,8 +79,15 @@ public class StarPlayerCreation : MonoBehaviour {
 			bool bFoundExists = false;
 			//add couple (may come real at check)
 			int tempBackAddingKey = -1;
+			foreach (int tempkey in randomSlotList.Keys) {
+				if (randomSlotList[tempkey].Contains(correctGtSlotList[slotKey].slotName)) {
+					bFoundExists = true;
+					tempBackAddingKey = tempkey;
+					break;
+				}
+			}
 			foreach (string eslot in correctGtSlotList[slotKey].slotInfo.exclusives) {
-				if (eslot == "none") {
+				if (bFoundExists || eslot == "none") {
 					break;
 				}
 				foreach (int tempkey in randomSlotList.Keys) {
@@ -98,6 +108,9 @@ public class StarPlayerCreation : MonoBehaviour {
 				}
 				//and exclusives if not exists
 				foreach (string eslot in correctGtSlotList[slotKey].slotInfo.exclusives) {
+					if (eslot == "none") {
+						break;
+					}
 					if (!randomSlotList[tempBackAddingKey].Contains(eslot)) {
 						
 						if ((onlyOwned && !correctGtSlotList.ContainsKey(gtHelpers.Hash(eslot))) ||
