@@ -440,7 +440,10 @@ public class StarProjectLoadScene : MonoBehaviour
 
     public void OnDestroy()
     {
-        s_PLInstance = null;
+        if (s_PLInstance == this)
+        {
+            s_PLInstance = null;
+        }
         BackKeyManager.Instance.IsLoadingScreenActive = false;
     }
 
