@@ -54,6 +54,7 @@ public class StarProjectInviteButton : MonoBehaviour
             {
                 if (StarPlayerInfo.Instance.m_Guests[i].location == gtHelpers.Hash(Application.loadedLevelName) 
                     && StarPlayerInfo.Instance.m_Guests[i].anchor == transform.parent.gameObject.name
+                    && gtStaticComponent<ProjectManager>.Instance.CurrActiveProject != null
                     && StarPlayerInfo.Instance.m_Guests[i].projectId == gtStaticComponent<ProjectManager>.Instance.CurrActiveProject.basicData.uniqueId)
                 {
                     IsAlreadyInvited = true;
