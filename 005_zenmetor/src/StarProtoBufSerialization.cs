@@ -287,7 +287,7 @@ public class StarProtoBufSerialization : MonoBehaviour
     {
         lock (saveLoadLock)
         {
-            if (rawSaveData.ContainsKey(gtHelpers.Hash(typeID)))
+            if (rawSaveData.ContainsKey(gtHelpers.Hash(typeID)) && rawSaveData[gtHelpers.Hash(typeID)] != null)
             {
                 MemoryStream stream = new MemoryStream(rawSaveData[gtHelpers.Hash(typeID)]);
                 registeredSaveData[typeID].Load(stream);
