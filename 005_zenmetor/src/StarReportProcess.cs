@@ -23,9 +23,15 @@ public class StarReportProcess
 	}
 	static public void FailureReportZenmetorID(Error error)
 	{
+		InProgress = false;
 		string failureStr = string.Empty;
 		if (error != null) {
 			failureStr = error.message.ToString();
+		}
+		
+		if (gtStaticComponent<StarDialogManager>.Instance != null) {
+			gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Report Fail \n" + failureStr, "Okay");
+			gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
 	}
 }
