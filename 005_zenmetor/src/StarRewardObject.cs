@@ -189,7 +189,7 @@ public class StarRewardObject : MonoBehaviour
         // Drain energy
         if (StarPlayerInfo.Instance.m_EnergyTime != 0)
         {
-            StarPlayerInfo.Instance.m_EnergyTime -= 5;
+            StarPlayerInfo.Instance.m_EnergyTime -= Math.Min(StarPlayerInfo.Instance.m_EnergyTime, 5);
         }
     }
 
@@ -213,7 +213,10 @@ public class StarRewardObject : MonoBehaviour
         // Show the text value
         if (m_TextValue)
         {
-            textDefaultScale = m_TextValue.transform.localScale;
+            if (textDefaultScale == Vector3.zero)
+            {
+                textDefaultScale = m_TextValue.transform.localScale;
+            }
             m_TextValue.transform.localScale = textDefaultScale * scaleItem;
             m_TextValue.text = "+ " + rewardValue.ToString();
         }
@@ -309,18 +312,16 @@ public class StarRewardObject : MonoBehaviour
         {
             ProjectInstance currProject = gtStaticComponent<ProjectManager>.Instance.CurrActiveProject;
 
-            if (currProject == null)
+            if (currProject != null)
             {
-                return;
-            }
-
-            if(currProject.projectDef.genre == "date")
-            {
-                RewardIcons[0].spriteName = "dRomanceS";
-            }
-            else if(currProject.projectDef.genre == "hangout")
-            {
-                RewardIcons[0].spriteName = "dSocialS";
+                if(currProject.projectDef.genre == "date")
+                {
+                    RewardIcons[0].spriteName = "dRomanceS";
+                }
+                else if(currProject.projectDef.genre == "hangout")
+                {
+                    RewardIcons[0].spriteName = "dSocialS";
+                }
             }
         }
 
