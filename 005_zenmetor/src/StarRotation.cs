@@ -15,6 +15,6 @@ public class StarRotation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.eulerAngles = new Vector3(transform.localRotation.x, transform.localRotation.y, (transform.eulerAngles.z+rotationAmount));
+		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y, (transform.eulerAngles.z+rotationAmount));
 	}
 }
