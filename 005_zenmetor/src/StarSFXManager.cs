@@ -129,15 +129,20 @@ public class StarSFXManager : MonoBehaviour
 				gtLog.StackLog("StarSFXManager", "SOUND EFFECT NOT FOUND");
 				return;
 			}
+			AudioClip effectClip = effectMap[keyHash].clip;
+			if (effectClip == null)
+			{
+				return;
+			}
 			if (effectSource.isPlaying)
 			{
 				effectSource.Stop();
 			}
 			if (dimMusic || (dimNonDefault && keyHash != gtHelpers.Hash(defaultKey)))
 			{
-				StarGameManager.Instance.GetComponent<StarMusicManager>().FadeOutTemporarily(effectMap[keyHash].clip.length);
+				StarGameManager.Instance.GetComponent<StarMusicManager>().FadeOutTemporarily(effectClip.length);
 			}
-			effectSource.clip = effectMap[keyHash].clip;
+			effectSource.clip = effectClip;
 			effectSource.Play();
 		}
 
@@ -244,7 +249,7 @@ public class StarSFXManager : MonoBehaviour
 		{
 			sfx_instance = this;
 		}
-		else if (sfx_instance != Instance)
+		else if (sfx_instance != this)
 		{
 			UnityEngine.Object.DestroyImmediate(base.gameObject);
 		}
