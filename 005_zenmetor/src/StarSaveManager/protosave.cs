@@ -11,7 +11,7 @@ namespace StarSaveManager {
 	{
 		private bool _markForSave = true; // make sure new protosaves are always saved
 
-		public bool markForSave { get{ return true;} set { _markForSave = value; } }
+		public bool markForSave { get{ return _markForSave;} set { _markForSave = value; } }
 
 		public virtual void Save(ref MemoryStream m) {}
 
