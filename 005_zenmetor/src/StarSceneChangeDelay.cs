@@ -12,6 +12,7 @@ public class StarSceneChangeDelay : MonoBehaviour {
 
 	private uint sceneOpenTime;
 	private bool timerIsCounting = false;
+	private bool sceneChangeStarted = false;
 
 	public int sceneOpenDuration_seconds;
 	public string nextSceneName;
@@ -30,6 +31,7 @@ public class StarSceneChangeDelay : MonoBehaviour {
 			elapsedTime += Time.deltaTime;
 			if(elapsedTime > (uint)sceneOpenDuration_seconds) {
 				timerIsCounting = false;
+				sceneChangeStarted = true;
 				if(sceneChangeEvents != null) {
 					for(int i = 0; i < sceneChangeEvents.Length; i++){
 						StarQuestEventHandler.QuestEvent(sceneChangeEvents[i]);
@@ -37,7 +39,7 @@ public class StarSceneChangeDelay : MonoBehaviour {
 				}
 				gtGameManager.StartSceneTransition(nextSceneName);
 			}
-		}else if(StarGameManager.Instance.IsTransitionActive()) {
+		}else if(!sceneChangeStarted && StarGameManager.Instance.IsTransitionActive()) {
 			timerIsCounting = true;
 		}
 	}
