@@ -34,6 +34,7 @@ public class StarServerEndpoint
 
         if (serverConfig.error != null)
         {
+            serverConfig.Dispose();
             StarProjectLoadScene.NextLoadStage(null);
 
             yield break;
@@ -47,6 +48,10 @@ public class StarServerEndpoint
             StarProjectLoadScene.NextLoadStage(null);
             yield break;
         }
+        finally
+        {
+            serverConfig.Dispose();
+        }
         //check message of the day
         string messageFile = URL + "/message_" + pellaNo.gtApplication.GetAppVersion() + "/EN/message.csv";
         WWW serverMOTD = new WWW(messageFile);
@@ -54,6 +59,7 @@ public class StarServerEndpoint
 
         if (serverMOTD.error != null)
         {
+            serverMOTD.Dispose();
             StarProjectLoadScene.NextLoadStage(null);
             yield break;
         }
@@ -64,6 +70,10 @@ public class StarServerEndpoint
         catch (Exception)
         {
             StarProjectLoadScene.NextLoadStage(null);
+        }
+        finally
+        {
+            serverMOTD.Dispose();
         }
     }
 
@@ -81,6 +91,7 @@ public class StarServerEndpoint
             if (theLine != null)
             {
                 string[] splitLine = theLine.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                if (splitLine.Length < 2) continue;
                 string theKey = splitLine[0];
                 string theValue = splitLine[1];
                 ConfigKeyValues[theKey] = theValue;
@@ -118,10 +129,10 @@ public class StarServerEndpoint
         {
             string[] splitLine = theLine.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             string theTitle = splitLine[0];
-            string theMessage = splitLine[1];
-            string theButtonText = splitLine[2];
-            string theDate = splitLine[3];
-            string theAlwaysShow = splitLine[4];
+            string theMessage = string.Join(",", splitLine, 1, splitLine.Length - 4);
+            string theButtonText = splitLine[splitLine.Length - 3];
+            string theDate = splitLine[splitLine.Length - 2];
+            string theAlwaysShow = splitLine[splitLine.Length - 1];
 
 
             string theMOTD = PlayerPrefs.GetString("MOTD");
