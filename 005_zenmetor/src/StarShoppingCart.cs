@@ -16,7 +16,7 @@ public class StarShoppingCart : MonoBehaviour
 
     public RectTransform cartListRectTransform;
 
-	private List<int> totalCosts = new List<int>();
+	private List<int> totalCosts = new List<int>(new int[ShopCurrency.GC + 1]);
 
     private int itemsPerColumn;
     private int rowOffset;
@@ -79,6 +79,7 @@ public class StarShoppingCart : MonoBehaviour
         });
 
         newEntry.GetComponent<StarShoppingCartListEntry>().purchase = clothing;
+        newEntry.GetComponent<StarShoppingCartListEntry>().SetInCart(true);
 
         return newEntry;
     }
@@ -116,6 +117,8 @@ public class StarShoppingCart : MonoBehaviour
 		    for (int i = 0; i < cartListRectTransform.childCount; i++)
             {
                 var entry = cartListRectTransform.GetChild(i).GetComponent<StarShoppingCartListEntry>();
+                if (!entry.InCart())
+                    continue;
 
                 purchaseCosts.Add(shop.GetPurchaseCost(entry.purchase));
                 customizationNames.Add(entry.purchase.customizationName);
@@ -165,6 +168,8 @@ public class StarShoppingCart : MonoBehaviour
 		for (int i = 0; i < cartListRectTransform.childCount; i++)
 		{
 			StarClothingListEntry entry = cartListRectTransform.GetChild(i).GetComponent<StarClothingListEntry>();
+			if (!entry.GetComponent<StarShoppingCartListEntry>().InCart())
+				continue;
 			totalCosts[entry.currencyType] += int.Parse(entry.price.text);
 		}
 	}
