@@ -350,6 +350,8 @@ public class StarSpineComponent : MonoBehaviour
 		}
 
 		int num = (end - start) - excludeIndecies.Count;
+        if (num <= 0)
+            return start;
         //randomize within the exclusion
 		int index = UnityEngine.Random.Range(start, start + num);
 		
@@ -830,6 +832,12 @@ public class StarSpineComponent : MonoBehaviour
 		TextureAtlas characterAtlas = GetTextureAtlas(AtlasID, UseAltAtlas);
 		if (characterAtlas == null)
 		{
+            processing_coroutine++;
+            LoadsInProgress -= 1;
+            if (LoadsInProgress == 0 && LoadSymbol != null)
+                LoadSymbol.SetActive(false);
+            RemoveCharacterLoadingCoroutine();
+            mesh.enabled = MeshToggle && (LoadsInProgress == 0);
 			yield break;
 		}
          
@@ -1342,6 +1350,9 @@ public class StarSpineComponent : MonoBehaviour
 
         if (LoadSymbol != null)
             LoadSymbol.SetActive(false);
+
+        if (mesh != null && LoadsInProgress > 0)
+            mesh.enabled = MeshToggle;
 
         for(int r = 0; r < ReferencedAtlases.Count; ++r)
         {
