@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using pellaNo;
 using pellaNo.Collections;
 using System;
+using System.Globalization;
 public class StarSpineTexture
 {
 	public string name = string.Empty;
@@ -208,7 +209,7 @@ public class StarSpineInfo : MonoBehaviour
 			for(int j = 0; j < pivotsArray.Length; j++)
 			{
 				string[] str = pivotsArray[j].Split(new char[] {','});
-				pivots[j] = new Vector2(float.Parse(str[0]),float.Parse(str[1]));
+				pivots[j] = new Vector2(float.Parse(str[0], CultureInfo.InvariantCulture),float.Parse(str[1], CultureInfo.InvariantCulture));
 			}
 			
 			int[] colorHash = new int[colorRegionsArray.Length];
@@ -228,10 +229,13 @@ public class StarSpineInfo : MonoBehaviour
 			else
 			{
 				customInfo.shaders = new List<string>();
-				SpineSlotInfo slotInfo = info.slots[gtHelpers.Hash(parentName)];
-				for(int j = 0; j < info.slots[gtHelpers.Hash(parentName)].slotIndecies.Count; j++)
+				if(info.slots.ContainsKey(gtHelpers.Hash(parentName)) == true)
 				{
-					customInfo.shaders.Add("Spine/Bones");
+					SpineSlotInfo slotInfo = info.slots[gtHelpers.Hash(parentName)];
+					for(int j = 0; j < info.slots[gtHelpers.Hash(parentName)].slotIndecies.Count; j++)
+					{
+						customInfo.shaders.Add("Spine/Bones");
+					}
 				}
 			}
 			if(info.slots.ContainsKey(gtHelpers.Hash(parentName)) == true)
