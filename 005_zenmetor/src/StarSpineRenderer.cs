@@ -260,7 +260,10 @@ public class StarSpineRenderer : MonoBehaviour
     {
         freeSpineTextures.Add(usedRenderData.targetTexture);
         StarSpineComponent spineComp = usedRenderData.targetSpine;
-        Destroy(usedRenderData.targetSpine.gameObject);
+        if (spineComp != null)
+        {
+            Destroy(spineComp.gameObject);
+        }
     }
 
     public SpineRenderData FindRenderDataBySpine(StarSpineComponent spineComp)
