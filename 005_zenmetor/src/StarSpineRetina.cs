@@ -24,6 +24,7 @@ public class StarSpineRetina : MonoBehaviour
 			if(changed)
 			{
 				SkeletonRenderer render = GetComponent<SkeletonRenderer>();
+				if(render.skeletonDataAsset == null) return;
 
 				if(gtHelpers.GetIs2xDevice())
 				{
