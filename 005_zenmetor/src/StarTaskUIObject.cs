@@ -377,6 +377,8 @@ public class StarTaskUIObject : TaskUIObject
 																	.TweenDimensions(new Vector2(mainBackMinWidth, MainBack.rectTransform.sizeDelta.y))
 																	.WithCallback(Contracted);
 		
+		gtTweener.AddTween(m_TaskBG, TweenDuration)
+																	.TweenDimensions(new Vector2(progressBackMinWidth, ProgressBack.rectTransform.sizeDelta.y));
 		gtTweener.AddTween(ProgressBack, TweenDuration)
 																	.TweenDimensions(new Vector2(progressBackMinWidth, ProgressBack.rectTransform.sizeDelta.y));
 		
