@@ -59,6 +59,7 @@ public class StarTipBar : MonoBehaviour
     public void TurnOffTip()
     {
         m_Tip_Enabled = false;
+        m_RawString = string.Empty;
     }
     
     public void ToggleTip()
