@@ -71,7 +71,7 @@ public class StarTopHud : gtUIObject {
     cashAmount = (float)StarGameManager.Instance.m_Player.m_Cash;
     starsAmount = (float)StarGameManager.Instance.m_Player.m_Prem;
     thirdCurAmount = (float)StarGameManager.Instance.m_Player.m_ThirdCurrency;
-    rankAmount = (short)StarGameManager.Instance.m_Player.m_CurFame;
+    rankAmount = (float)StarGameManager.Instance.m_Player.m_CurFame;
 
     string xpString = gtVariableTable.GetString(gtHelpers.Hash("xpbar"));
     Safe.SetText(xpText, gtVariableTable.FillInString(xpString));
