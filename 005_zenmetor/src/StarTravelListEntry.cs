@@ -176,10 +176,10 @@ public class StarTravelListEntry : gtUIObject {
             this.currentLeftIcon = null;
             this.currentRightIcon = null;
 
-            if (this.parent.transform.childCount % 2 == 0) {
+            if (this.childNumber % 2 == 0) {
                 this.currentBackground = backgrounds.transform.GetChild(1).gameObject;
             }
-            else if (this.parent.transform.childCount % 2 == 1) {
+            else if (this.childNumber % 2 != 0) {
                 this.currentBackground = backgrounds.transform.GetChild(2).gameObject;
             }
             if (this.isPlayerCity) this.currentBackground = backgrounds.transform.GetChild(3).gameObject;
