@@ -58,6 +58,11 @@ public class StarTravelWindow : gtUIObject {
     private bool finishedCreating = false;
     public void ClearEntries()
     {
+        if (travelListRectTransform == null) {
+            travelListRectTransform = travelList.GetComponent<RectTransform>();
+        }
+        locationList.Clear();
+        listCreationIndex = 0;
         for (int i = 0; i < travelListRectTransform.childCount; i++)
         {
             GameObject.Destroy(travelListRectTransform.GetChild(i).gameObject);
