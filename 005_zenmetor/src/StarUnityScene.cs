@@ -117,7 +117,7 @@ public class StarUnityScene : MonoBehaviour
 
     public IEnumerator LoadSceneAtlas()
     {
-        if(StarGameManager.Instance == null)
+        while(StarGameManager.Instance == null)
         {
             yield return null;
         }
@@ -295,7 +295,7 @@ public class StarUnityScene : MonoBehaviour
                 // wait two frames to sample the frame delta
                 float deltaTime = Time.deltaTime;
                 yield return null;
-                deltaTime = (Time.deltaTime - deltaTime) * 0.1f;
+                deltaTime = Time.deltaTime;
                 frameRate += 1.0f / deltaTime;
 
                 // wait a few seconds for memory to populate
