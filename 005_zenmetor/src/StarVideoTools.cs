@@ -33,6 +33,10 @@ public class StarVideoTools : MonoBehaviour {
                 {
                     yield break;
                 }
+                finally
+                {
+                    www.Dispose();
+                }
             }
             
             lastPlaySuccess = true;
