@@ -126,6 +126,11 @@ public class TextureRenderer : MonoBehaviour
         renderCam.enabled = false;
 
         targetImage.texture = renderCam.targetTexture;
+
+        if (isRenderingStream && streamTarget != null)
+        {
+            ResumeStream();
+        }
     }
 
     private RenderTexture GetNextRenderTarget(RenderQuality renderQuality)
