@@ -45,7 +45,7 @@ public class UpsertAlbumsProcess
         RestFindUserAlbums requestMyAlbums = new RestFindUserAlbums(onGetMyAlbumSuccess, onGetMyAlbumFail);
         StarGameManager.Instance.StartCoroutine(NetworkManager.Instance.RestCall(requestMyAlbums));
 
-        while (friendCount == -1 && bestAlbumVoteCount == -1)
+        while (bestAlbumVoteCount == -1)
         {
             yield return null;
         }
@@ -99,6 +99,10 @@ public class UpsertAlbumsProcess
     		StarDialogManager.Instance.SetupDialog(String.Empty, "Upsert Album Fail \n" + message, 
     		"Okay", DialogOkay, null, null);
     		StarDialogManager.Instance.Show();
+		}
+		else
+		{
+			InProgress = false;
 		}
 	}
 
