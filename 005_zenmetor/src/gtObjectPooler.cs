@@ -16,7 +16,7 @@ public class gtObjectPooler
 
         if (!lazy)
         {
-            for (int i = 0; i < capacity + 1; i++)
+            for (int i = 0; i < capacity; i++)
             {
                 CreateNewPooledObject();
             }
