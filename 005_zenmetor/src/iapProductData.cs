@@ -55,7 +55,8 @@ public class iapProductData
 
 		if (validProducts == null || productId == null || productId.Length == 0)
 			return null;
-		return validProducts[productId];
+		Product product;
+		return validProducts.TryGetValue(productId, out product) ? product : null;
     }
 
 	public string spriteName { get; private set; }
