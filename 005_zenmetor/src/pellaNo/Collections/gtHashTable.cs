@@ -52,11 +52,15 @@ namespace pellaNo.Collections
 		{
 			get
 			{
-				return this[(int)key];
+				return (ContainsKey(key) ? (T)base[key] : default(T));
 			}
 			set
 			{
-				this[(int)key] = value;
+				if (ContainsKey(key)) {
+					base[key] = value;
+				} else {
+					Add(key, value);
+				}
 			}
 		}
 		
@@ -114,8 +118,10 @@ namespace pellaNo.Collections
 			int count = Int32.Parse(reader.GetAttribute("count"));
 
 			// If there are no elements, return.
-			if (count <= 0)
+			if (count <= 0) {
+				reader.Skip();
 				return;
+			}
 
 			try
 			{
@@ -135,7 +141,7 @@ namespace pellaNo.Collections
 			}
 			catch (Exception e)
 			{
-				throw new gtException("Failed to deserialize " + valueType.Name + " in gtHashTable", e);
+				throw new gtException("Failed to deserialize " + typeName + " in gtHashTable", e);
 			}
 		}
 
