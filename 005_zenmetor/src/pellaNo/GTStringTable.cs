@@ -58,7 +58,7 @@ namespace pellaNo
         /// <param name="stringTable">String table.</param>
         public gtStringTable(gtStringTable stringTable)
         {
-            this.tableDataCapacity = stringTable.tableDataCapacity;
+            this.tableDataCapacity = stringTable.tableDataLen;
             this.tableDataLen = stringTable.tableDataLen;
             this.stringList = new char[stringTable.tableDataLen];
             Array.Copy(stringTable.stringList, this.stringList, this.tableDataLen);
@@ -144,7 +144,9 @@ namespace pellaNo
         public BlErrorCode SerializeOut( gtBuffer outBuffer) {
             outBuffer.AppendValue(kStringTableDataCode);
             outBuffer.AppendValue(this.tableDataLen);
-            outBuffer.AppendValue(this.stringList);
+            char[] outList = new char[this.tableDataLen];
+            Array.Copy(this.stringList, outList, this.tableDataLen);
+            outBuffer.AppendValue(outList);
             return BlErrorCode.kSuccess;
         }                
 
