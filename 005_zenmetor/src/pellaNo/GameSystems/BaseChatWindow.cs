@@ -31,7 +31,7 @@ namespace pellaNo.GameSystems
                     return string.Empty;
 
                 if (currentPage >= pages.Count)
-                    return pages[pages.Count - 1]; // Return last page.
+                    return gtVariableTable.FillInString(pages[pages.Count - 1]); // Return last page.
 
                 return gtVariableTable.FillInString(pages[currentPage]);
             }
