@@ -98,6 +98,12 @@ public class NavigationButton : gtBehaviour
 
         if (navButtonOptions != null)
             activeProjectProjectIDs = navButtonOptions.CheckLocationForProject();
+        else
+        {
+            activeProjectProjectIDs = new List<List<int>>();
+            for (int i = 0; i < targetLocationNames.Length; ++i)
+                activeProjectProjectIDs.Add(new List<int>());
+        }
 
         locked = startLocked;
 
@@ -203,7 +209,7 @@ public class NavigationButton : gtBehaviour
         buttonCanvas.transform.localPosition = Vector3.zero;
         buttonCanvas.transform.localScale = Vector3.one;
         buttonCanvas.canvas.overrideSorting = true;
-        buttonCanvas.canvas.sortingLayerName = "Hud";
+        buttonCanvas.canvas.sortingLayerName = sortingLayer;
         buttonCanvas.canvas.sortingOrder = sortingOrder;
 
         if (!alreadyExists)
@@ -260,6 +266,7 @@ public class NavigationButton : gtBehaviour
             return;
 
         locked = _locked;
+        startLocked = _locked;
 
         if (entranceButtonFlashScene)
             Destroy(entranceButtonFlashScene.gameObject);
@@ -302,7 +309,7 @@ public class NavigationButton : gtBehaviour
         LocationData location;
         int num = GetNumAvailableOptions(out location);
         if (num == 1)
-            ChangeScene(gtGameManager.GetLocationDataFromSceneName(targetLocationNames[0]));
+            ChangeScene(location != null ? location : gtGameManager.GetLocationDataFromSceneName(targetLocationNames[0]));
         else if(buttonType == ButtonTypes.NORMAL && num <= 1)
             ChangeScene(gtGameManager.GetLocationDataFromSceneName(targetLocationNames[0]));
         else if(num > 1)
