@@ -121,6 +121,12 @@ namespace pellaNo.GameSystems
 			this.projectDef = otherClone.projectDef;
 			this.taskManagerSlot = otherClone.taskManagerSlot;
 			this.markedForDeletion = otherClone.markedForDeletion;
+			this.basicData = otherClone.basicData;
+			this.role = otherClone.role;
+			this.prefix = otherClone.prefix;
+			this.isProcedural = otherClone.isProcedural;
+			this.relationshipBonus = otherClone.relationshipBonus;
+			this.usedConsumable = otherClone.usedConsumable;
 		}
 		#endregion
 		
