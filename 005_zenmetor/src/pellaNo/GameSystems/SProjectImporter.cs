@@ -329,6 +329,10 @@ namespace pellaNo.GameSystems
     public BlErrorCode ParseProjectFile(string filename, string json, SProjectDef projectDef)
     {
       var deserializedProjectDef = Json.Deserialize(json) as Dictionary<string, object>;
+      if (deserializedProjectDef == null)
+      {
+        return gtLogger.LogError("game", BlErrorCode.kBadData, string.Format("Project file {0} is not a valid json object", filename));
+      }
 
       // PROJECT
       // name (string)
@@ -519,6 +523,8 @@ namespace pellaNo.GameSystems
         }
       }
 
+      stage.onLoadCmdList = projectDef.auditionStage.onLoadCmdList;
+      stage.onCompleteCmdList = projectDef.auditionStage.onCompleteCmdList;
       projectDef.auditionStage = stage;
       projectDef.auditionChat = chat;
     }
