@@ -110,14 +110,14 @@ namespace pellaNo.Manager
 						for(int i = 0; i < m_keyList.Count; ++i)
 						{
 							string keyOne = m_keyList[i];
-							for(int j = 0; j < m_keyList.Count; ++j)
+							for(int j = i + 1; j < m_keyList.Count; ++j)
 							{
 								string keyTwo = m_keyList[j];
 								if(m_loadedAssetBundles[keyTwo].version < m_loadedAssetBundles[keyOne].version)
 								{ 
 									m_keyList[i] = keyTwo;
 									m_keyList[j] = keyOne;
-									break;
+									keyOne = keyTwo;
 								}
 							}
 						}
@@ -168,6 +168,7 @@ namespace pellaNo.Manager
 				assetBundleRef.assetBundle.Unload(destroyAllObjects);
 				assetBundleRef.assetBundle = null;
 				m_loadedAssetBundles.Remove(key);
+				m_keyList.Remove(key);
 			}
 			else if(m_levelpacks.TryGetValue(key, out levelBundleRef))
 			{
@@ -199,8 +200,8 @@ namespace pellaNo.Manager
 		
 			for(int i = 0; i < m_keyList.Count; ++i)
 			{
-				res = (T[])m_loadedAssetBundles[m_keyList[i]].assetBundle.LoadAssetWithSubAssets(name);
-				if(res != null)
+				res = m_loadedAssetBundles[m_keyList[i]].assetBundle.LoadAssetWithSubAssets<T>(name);
+				if(res != null && res.Length > 0)
                 {
 					break;	
 				}
