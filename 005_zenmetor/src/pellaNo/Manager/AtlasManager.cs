@@ -369,6 +369,15 @@ namespace pellaNo.Manager
 					UnityEngine.Object.DestroyImmediate(atlases[i].AtlasMaterial);
 				}
 			}
+
+			if (OverflowAtlas != null && OverflowAtlas.AtlasMaterial)
+			{
+				if (OverflowAtlas.AtlasMaterial.mainTexture)
+				{
+					UnityEngine.Object.DestroyImmediate(OverflowAtlas.AtlasMaterial.mainTexture);
+				}
+				UnityEngine.Object.DestroyImmediate(OverflowAtlas.AtlasMaterial);
+			}
 		}
 
 		/// <summary>
