@@ -17,6 +17,9 @@ namespace pellaNo.Manager
 
 		// List of sounds currently playing
 		private static Dictionary<string, AudioResource>	audioSources			= new Dictionary<string, AudioResource> ();
+
+		// Sounds that are paused or already reported as complete
+		private static HashSet<AudioResource>	inactiveAudio			= new HashSet<AudioResource> ();
 		
 		// Sound on/off state
 		private bool							m_soundOn				= true;
@@ -35,8 +38,9 @@ namespace pellaNo.Manager
 			for(int i = 0; i < currentSpaceAudio.Count; i++)
 			{
 				AudioResource iter = currentSpaceAudio[i];
-				if( (iter != null) && iter.audioSource && (iter.audioSource.isPlaying == false))
+				if( (iter != null) && iter.audioSource && (iter.audioSource.isPlaying == false) && !inactiveAudio.Contains(iter))
 				{
+					inactiveAudio.Add(iter);
 					iter.RaiseEvent(EAudioEvent_Type.AudioComplete);
 				}
 			}
@@ -111,7 +115,7 @@ namespace pellaNo.Manager
 
 				if(category.ambientId != 0)
 				{
-					Play(categoryId.ToString(), Resources.Load("audio/"+ GetSoundFileName(category.ambientId)) as AudioClip, Vector3.zero, true);
+					Play(categoryId.ToString() + "_ambient", Resources.Load("audio/"+ GetSoundFileName(category.ambientId)) as AudioClip, Vector3.zero, true);
 				}
 			}
 		}
@@ -280,6 +284,7 @@ namespace pellaNo.Manager
 				}
 			}
 	
+			inactiveAudio.Remove(audioRes);
 			audioSources.Remove(audioKeyName);
 		}
 		
@@ -302,7 +307,7 @@ namespace pellaNo.Manager
 				return false;
 			}
 						
-			return audioRes.audioSource.isPlaying;
+			return audioRes.audioSource && audioRes.audioSource.isPlaying;
 		}
 		
 		// Pauses the given sound
@@ -323,6 +328,7 @@ namespace pellaNo.Manager
 			}
 			
 			audioRes.audioSource.Pause();
+			inactiveAudio.Add(audioRes);
 		}
         
 		// Unpauses the given sound
@@ -342,6 +348,7 @@ namespace pellaNo.Manager
 				return;
 			}
 			
+			inactiveAudio.Remove(audioRes);
 			audioRes.audioSource.Play();
 		}
 		
@@ -386,6 +393,7 @@ namespace pellaNo.Manager
 			}
 	        else if(stopResume)
 	        {
+				inactiveAudio.Remove(audioRes);
 				audioRes.audioSource.Play();	
 			}
 		}
