@@ -1462,10 +1462,11 @@ namespace pellaNo.Manager
                 }
                 else
                 {
-                    // Otherwise the first working entry with a helper anchor is removed; its NPC
-                    // entry stays in pNpcs because NPCtoRemove is still -1.
+                    // Otherwise the first working entry with a helper anchor is removed, and its
+                    // NPC index is kept so the pNpcs entry is removed below.
                     if(proj.projectDef.workingStage.pPlacedNpcs[pPlacedNPCs].anchorNodeName == "char_cameraman" || proj.projectDef.workingStage.pPlacedNpcs[pPlacedNPCs].anchorNodeName == "char_interviewer")
                     {
+                        NPCtoRemove = proj.projectDef.workingStage.pPlacedNpcs[pPlacedNPCs].npcIndex;
                         proj.projectDef.workingStage.pPlacedNpcs.RemoveAt(pPlacedNPCs);
                         proj.projectDef.workingStage.numPlacedNpcs = proj.projectDef.workingStage.pPlacedNpcs.Count;
                         break;
@@ -1961,7 +1962,8 @@ namespace pellaNo.Manager
                     // be imported.
                     serializedProjectInstance = gtStaticComponent<ProjectManager>.Instance.CreateProjectFromSerializedData(serializedProjectInstance, saveData.projectTable[i]);
 
-                    projectInstanceList.Add(serializedProjectInstance);
+                    if (serializedProjectInstance != null)
+                        projectInstanceList.Add(serializedProjectInstance);
                 }
 
                 // Runs after the jobs are rebuilt; jobs hold references to the same template
@@ -1971,6 +1973,8 @@ namespace pellaNo.Manager
                     // The template is looked up by saved hash, so a template removed from the
                     // import gives null here.
                     SProjectDef currDef = gtStaticComponent<ProjectManager>.Instance.GetProjectDefByName(saveData.modifiedProjectDefs[i].id);
+                    if (currDef == null)
+                        continue;
 
                     currDef.name = saveData.modifiedProjectDefs[i].name;
                     currDef.nameDesc = saveData.modifiedProjectDefs[i].nameDesc;
@@ -1982,8 +1986,9 @@ namespace pellaNo.Manager
                     currDef.auditionStage.scenes[0].name = saveData.modifiedProjectDefs[i].auditionStage.sceneName;
                     currDef.auditionStage.scenes[0].hashName = gtHelpers.Hash(saveData.modifiedProjectDefs[i].auditionStage.sceneName);
 
-                    // Saved placed NPCs are added to the template's existing list, and the count
+                    // The template's placed NPCs are replaced by the saved ones, and the count
                     // is synced after the loop.
+                    currDef.auditionStage.pPlacedNpcs.Clear();
                     for(int j = 0; j < saveData.modifiedProjectDefs[i].auditionStage.placedNpcs.Count; j++)
                     {
                         SProjectPlacedNpc newPlacedNpc = new SProjectPlacedNpc();
@@ -1999,6 +2004,8 @@ namespace pellaNo.Manager
 
                     currDef.workingStage.scenes[0].name = saveData.modifiedProjectDefs[i].workingStage.sceneName;
                     currDef.workingStage.scenes[0].hashName = gtHelpers.Hash(saveData.modifiedProjectDefs[i].workingStage.sceneName);
+
+                    currDef.workingStage.pPlacedNpcs.Clear();
 
                     for(int j = 0; j < saveData.modifiedProjectDefs[i].workingStage.placedNpcs.Count; j++)
                     {
