@@ -678,7 +678,7 @@ namespace pellaNo.Manager
                                     || (checkGoal.linkedGoal.goalValueRangeMin > 0 
                                     && checkGoal.linkedGoal.goalValueRangeMin <= rangeValue))
                                 {
-                                    if (checkGoal.linkedGoal.goalValueRangeMin == 0
+                                    if (checkGoal.linkedGoal.goalValueRangeMax == 0
                                         || (checkGoal.linkedGoal.goalValueRangeMax > 0
                                         && checkGoal.linkedGoal.goalValueRangeMax >= rangeValue))
                                     {
@@ -878,9 +878,9 @@ namespace pellaNo.Manager
         private void FailQuest(ActiveQuest quest)
         {
             HandleOutcome(quest.linkedQuest.failOutcome, quest);
+            m_saveData.markForSave = true;
             for (int counter = 0; counter < m_questFailedCallbacks.Count; counter++)
             {
-                m_saveData.markForSave = true;
                 m_questFailedCallbacks[counter].Invoke(quest);
             }
             
@@ -909,7 +909,7 @@ namespace pellaNo.Manager
                     return 0;
                 return targetTime - currentTime;
             }
-            return 0;
+            return uint.MaxValue;
         }
 
         /// <summary>
@@ -1015,7 +1015,7 @@ namespace pellaNo.Manager
 
         public static void finishTask(QuestEventData eventData = null)
         {
-            if (gtSingleton<QuestDataManager>.Exists())
+            if (gtSingleton<QuestDataManager>.Exists() && eventData != null)
             {
                 gtSingleton<QuestDataManager>.Instance.GoalProgressCheck(
                     gtHelpers.Hash("chat_task")
