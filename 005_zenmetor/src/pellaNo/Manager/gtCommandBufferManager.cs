@@ -123,10 +123,11 @@ namespace pellaNo.Manager
             else
             {
                 m_commandPool.Release(m_activeCmdBuffer);
+                m_activeCmdBuffer = m_commandPool.GetEnd();
             }
 
 
-            return BlErrorCode.kSuccess;
+            return retVal;
         }
 
         public void DoCommand()
@@ -169,7 +170,7 @@ namespace pellaNo.Manager
             }
 
             // We completed all commands, deactivate our buffer
-            if (m_activeCmdBuffer != null)
+            if (cmd == null && m_activeCmdBuffer != null)
             {
                 m_activeCmdBuffer.Clear();
                 m_commandPool.Release(m_activeCmdBuffer);
