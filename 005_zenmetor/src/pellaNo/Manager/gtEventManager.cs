@@ -206,6 +206,10 @@ namespace pellaNo.Manager
                     {
                         sceneHud = GameObject.Find("/SceneHudCanvas");
                     }
+                    if (sceneHud == null)
+                    {
+                        return;
+                    }
                     if (Input.touchCount == 4)
                     {
                         sceneHud.SetActive(true);
