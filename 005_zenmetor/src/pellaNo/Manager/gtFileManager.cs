@@ -109,6 +109,13 @@ namespace pellaNo.Manager
             }
 
 
+            if (retCode != BlErrorCode.kSuccess)
+            {
+                tempBuffer.EndRead();
+                gtBufferManager.FreeBuffer(tempBuffer);
+                return retCode;
+            }
+
             if (header.version != version)
             {
                 gtLogger.LogError("managers", "Bad Version");
@@ -126,6 +133,12 @@ namespace pellaNo.Manager
                 {
                     buffer.EnsureCapacity(uncompressedData.Length);
                     buffer.AppendData(uncompressedData, 0, uncompressedData.Length);
+                }
+                else
+                {
+                    tempBuffer.EndRead();
+                    gtBufferManager.FreeBuffer(tempBuffer);
+                    return gtLogger.LogError("managers", BlErrorCode.kEndOfFile, string.Empty); // file is invalid
                 }
 
             }
