@@ -1005,8 +1005,12 @@ namespace pellaNo.Manager
 
 			SetScriptDefines();
 
-			componentList = new List<IGtComponent>();
-			updatableComponentList = new List<IGtComponent>();
+			if (componentList == null) {
+				componentList = new List<IGtComponent>();
+			}
+			if (updatableComponentList == null) {
+				updatableComponentList = new List<IGtComponent>();
+			}
 
 			Logger.SetAsSingleton();
 
@@ -1108,16 +1112,17 @@ namespace pellaNo.Manager
 			Resources.UnloadUnusedAssets();
 
 			StarProjectLoadScene.UpdateLoadText("Create Localization Manager", 2, 2);
+			string localizationBundleName = "localization_" + gtLocalizationManager.GetCurrentLanguageCode();
 			if (!ignoreAssetBundlesGameData) {
 				// The bundle name carries the current language code, so a code of en loads
 				// localization_en.
-				yield return StartCoroutine(StarAssetBundleManager.Instance.LoadAssetBundle("localization_" + gtLocalizationManager.GetCurrentLanguageCode(), false));
+				yield return StartCoroutine(StarAssetBundleManager.Instance.LoadAssetBundle(localizationBundleName, false));
 			}
 			// Each data manager is created only after its bundle has finished loading, so it can
 			// read from it; most bundles are unloaded right after creation.
 			gtScriptableObject<gtLocalizationManager>.Create();
 			if (!ignoreAssetBundlesGameData) {
-				StarAssetBundleManager.Instance.unloadAssetBundle("localization", true);
+				StarAssetBundleManager.Instance.unloadAssetBundle(localizationBundleName, true);
 			}
 
 			StarProjectLoadScene.UpdateLoadText("Create String Manager", 2, 3);
@@ -1343,7 +1348,7 @@ namespace pellaNo.Manager
 
 			// Reloading the same scene keeps its bundle; moving elsewhere unloads the old one.
 			if (currentSceneName != nextSceneName) {
-				StarAssetBundleManager.Instance.unloadAssetBundleForce(currentSceneName, true);
+				StarAssetBundleManager.Instance.unloadAssetBundleForce(currentSceneName + "_scene", true);
 			}
 		}
 
