@@ -119,7 +119,8 @@ namespace pellaNo.Manager
 		public void Destroy()
 		{
 			gtLocalizationManager.RemoveLanguageChangeListener( new gtEventHandler.CallbackFunction( OnLanguageChange ) );
-			lists.Clear();
+			if ( lists != null )
+				lists.Clear();
 			lists = null;
 			loadedFile = null;
 			lastCategoryRefAnchor = null;
@@ -172,10 +173,10 @@ namespace pellaNo.Manager
                         field.SetValue(record, long.Parse(data));
                     }else if(field.FieldType == typeof(float))
                     {
-                        field.SetValue(record, float.Parse(data));
+                        field.SetValue(record, float.Parse(data, System.Globalization.CultureInfo.InvariantCulture));
                     }else if(field.FieldType == typeof(double))
                     {
-                        field.SetValue(record, double.Parse(data));
+                        field.SetValue(record, double.Parse(data, System.Globalization.CultureInfo.InvariantCulture));
                     }else if (field.FieldType == typeof(bool))
                     {
                         field.SetValue(record, bool.Parse(data));
@@ -537,9 +538,9 @@ namespace pellaNo.Manager
 							else
 							{
 								if ( gtLocalizationManager.Exists() )
-									newList.items[i] = gtLocalizationManager.Instance.GetLocalizedString( items[i] );
+									newList.items[i] = gtLocalizationManager.Instance.GetLocalizedString( items[i] ).Replace( "[empty_entry]", string.Empty );
 								else
-									newList.items[i] = items[i];
+									newList.items[i] = items[i].Value.Replace( "[empty_entry]", string.Empty );
 							}
 						}
 						
