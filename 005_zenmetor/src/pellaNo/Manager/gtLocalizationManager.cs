@@ -122,7 +122,7 @@ namespace pellaNo.Manager {
 			
 			LocalizationData newLoc = null;
 			//find the actual data for the language code
-			for(int i = 0; i < Instance.localizationList.Count; ++i) {
+			for(int i = 0; Instance.localizationList != null && i < Instance.localizationList.Count; ++i) {
 				if(Instance.localizationList[i].LangCode.CompareTo(currentDefaultLanguage.LanguageCode)==0) {
 					newLoc = Instance.localizationList[i];
 					break;
@@ -130,7 +130,7 @@ namespace pellaNo.Manager {
 			}
 
 			//if the specified code doesn't exist use the primary device language data
-			if(newLoc==null) {
+			if(newLoc==null && Instance.localizationList != null && Instance.localizationList.Count > 0) {
 				newLoc = Instance.localizationList[0];
 			}
 			
@@ -747,8 +747,8 @@ namespace pellaNo.Manager {
 		/// </summary>
 		/// <returns>The English language code.</returns>
 		public string GetBaseLanguageCode() {
-			if (localizationList.Count < 1) {
-				return null;	
+			if (localizationList == null || localizationList.Count < 1 || !localizationList[0].IsBaseLanguage) {
+				return "en";	
 			}
 			
 			return localizationList[0].LangCode;
