@@ -300,8 +300,16 @@ namespace pellaNo.Manager {
 		/// </summary>
 		protected virtual void OnLanguageChange(gtEvent locEvent)
 		{
-			TextAsset[] jsons;
-			BlErrorCode code = gtFileManager.LoadAllTextFilesFromResource(managerInfo.jsonFolder, out jsons);
+			TextAsset[] jsons = null;
+			BlErrorCode code = BlErrorCode.kSuccess;
+
+			//when in the game use asset bundles
+			if (gtGameManager.instance && StarAssetBundleManager.Instance)
+				jsons = StarAssetBundleManager.Instance.LoadAllAssetsOfType<TextAsset>("strings");
+
+			//fall back to the resource folder if the strings were not loaded from asset bundles.
+			if (jsons == null)
+				code = gtFileManager.LoadAllTextFilesFromResource(managerInfo.jsonFolder, out jsons);
 			
 			if (code != BlErrorCode.kSuccess)
 				return;
