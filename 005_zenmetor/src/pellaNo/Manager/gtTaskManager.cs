@@ -364,7 +364,9 @@ namespace pellaNo.Manager
 
 			while (!string.IsNullOrEmpty(prevId))
 			{
-				prev = GetTaskById(prevId);
+				Task found = GetTaskById(prevId);
+				if (found == null) break;
+				prev = found;
 				prevId = prev.Definition.PrevTaskId;
 			}
 
@@ -490,6 +492,8 @@ namespace pellaNo.Manager
 			Task task = list[UnityEngine.Random.Range(0, list.Count)];
 			while (!MoveTaskToActive(task))
 			{
+				list.Remove(task);
+				if (list.Count == 0) return;
 				task = list[UnityEngine.Random.Range(0, list.Count)];	
 			}
 		}
@@ -605,7 +609,10 @@ namespace pellaNo.Manager
 			{
 				dict = (Dictionary<string, object>)Json.Deserialize(file.text);
 			}
-			catch (Exception) {}
+			catch (Exception e)
+			{
+				gtLogger.LogError("manager", "Failed to parse the task JSON file \"{0}\": {1}", filename, e.Message);
+			}
 
 			if (dict != null)
 			{
@@ -615,6 +622,10 @@ namespace pellaNo.Manager
 				loadedTaskFiles.Add(ltf);
 
 				activeTaskFile = ltf;
+			}
+			else
+			{
+				gtLogger.LogError("manager", "The task JSON file \"{0}\" could not be parsed", filename);
 			}
 		}
 
