@@ -42,6 +42,8 @@ namespace pellaNo.Objects
 		Vector3 panTarget = Vector3.zero;
 		float zoomValue = 0f;
 		bool isPanning;
+		bool mouseDownPending;
+		bool mouseUpPending;
 		bool isDragging;					/// <summary> Is the camera being dragged. </summary>
 		Vector3 touchStart = Vector3.zero;	/// <summary> Position of the start of the drag/touch/swipe. </summary>
 		Vector3 velocity = Vector3.zero;	/// <summary> Current speed of the camera. </summary>
@@ -265,8 +267,9 @@ namespace pellaNo.Objects
 					Application.platform != RuntimePlatform.WP8Player &&
 					Application.platform != RuntimePlatform.BlackBerryPlayer)
 				{
-					if(Input.GetMouseButtonDown(gtEventManager.kMouseLeftClick))
+					if(mouseDownPending)
 					{
+						mouseDownPending = false;
 						StartDrag(Input.mousePosition);
 						return;
 					}
@@ -275,8 +278,9 @@ namespace pellaNo.Objects
 						Drag(Input.mousePosition);
 						return;
 					}
-					else if(Input.GetMouseButtonUp(gtEventManager.kMouseLeftClick))
+					else if(mouseUpPending)
 					{
+						mouseUpPending = false;
 						EndDrag(Input.mousePosition);
 						return;
 					}
@@ -324,6 +328,11 @@ namespace pellaNo.Objects
 
 		void Update()
 		{
+			if(Input.GetMouseButtonDown(gtEventManager.kMouseLeftClick))
+				mouseDownPending = true;
+			if(Input.GetMouseButtonUp(gtEventManager.kMouseLeftClick))
+				mouseUpPending = true;
+
 			if (isPanning && panT < panTime)
 				panT += Time.deltaTime;
 
@@ -444,16 +453,16 @@ namespace pellaNo.Objects
 			}
 			else if((pos.x - extraTransformFix.x) - width / 2 < cameraMovementBounds.min.x)
 			{
-				pos.x = cameraMovementBounds.min.x + extraTransformFix.x - extraTransformFix.x + width / 2;
+				pos.x = cameraMovementBounds.min.x + extraTransformFix.x + width / 2;
 			}
 
-			if(pos.y + height / 2 > cameraMovementBounds.max.y)
+			if((pos.y - extraTransformFix.y) + height / 2 > cameraMovementBounds.max.y)
 			{
-				pos.y = cameraMovementBounds.max.y - height / 2;
+				pos.y = cameraMovementBounds.max.y + extraTransformFix.y - height / 2;
 			}
-			else if(pos.y - height / 2 < cameraMovementBounds.min.y)
+			else if((pos.y - extraTransformFix.y) - height / 2 < cameraMovementBounds.min.y)
 			{
-				pos.y = cameraMovementBounds.min.y + height / 2;
+				pos.y = cameraMovementBounds.min.y + extraTransformFix.y + height / 2;
 			}
 		}
 
