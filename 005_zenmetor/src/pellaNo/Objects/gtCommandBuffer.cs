@@ -35,7 +35,9 @@ namespace pellaNo.Objects
 			for(int i = 0; i < jsonCmds.Count; ++i)
 			{
 				gtCommand cmd = new gtCommand();
-				cmd.Init((Dictionary<string, object>)jsonCmds[i]);
+				BlErrorCode err = cmd.Init((Dictionary<string, object>)jsonCmds[i]);
+				if(err != BlErrorCode.kSuccess)
+					return err;
 
 				this.commands.Add(cmd);
 			}
