@@ -323,7 +323,7 @@ namespace pellaNo.Objects
 		 */
 		public virtual void AttachToMarker(Marker marker, bool useMarkerSortLayer = false, int sortOrderOffset = 0, bool useMarkerObjectLayer = false)
 		{
-			if (useMarkerSortLayer)
+			if (useMarkerSortLayer && marker != null)
 			{
 				SetSortingLayer(marker.sortingLayer);
 				SetSortingOrder(marker.sortOrder + sortOrderOffset);
@@ -547,7 +547,7 @@ namespace pellaNo.Objects
 			{
 				if (transform.parent.GetChild(i).gameObject == gameObject)
 				{
-					return transform.parent.GetChild(i).gameObject.GetComponent<gtSceneObject>();
+					return i + 1 < transform.parent.childCount ? transform.parent.GetChild(i + 1).gameObject.GetComponent<gtSceneObject>() : null;
 				}
 			}
 
