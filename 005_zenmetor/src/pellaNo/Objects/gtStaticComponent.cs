@@ -43,7 +43,10 @@ namespace pellaNo.Objects
 		/// </summary>
 		public override void SceneObjectDestroyed()
 		{
-			gtStaticComponent<T>.s_pInstance = null;
+			if (gtStaticComponent<T>.s_pInstance == this)
+			{
+				gtStaticComponent<T>.s_pInstance = null;
+			}
 			base.SceneObjectDestroyed ();
 		}
 
