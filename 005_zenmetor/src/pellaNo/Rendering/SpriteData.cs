@@ -116,7 +116,7 @@ namespace pellaNo.Rendering
             {
                 data.ImageData = null;
                 pellaNo.Manager.gtBufferManager.FreeBuffer(buffer);
-                gtLogger.LogError("rendering", "rawImgDataSz was less than Zero during creation of external sprite with hash name {0}", data.hashName);
+                gtLogger.LogError("rendering", "rawImgDataSz was less than Zero during creation of external sprite with hash name {0}", data.hashVal);
                 return null;
             }
             data.ImageData = buffer.ReadBytes(rawImgDataSz);
@@ -183,7 +183,11 @@ namespace pellaNo.Rendering
 
             SSpriteInfo data = CreateFromExternalSpriteData(bufSprite);
 
-            gtBufferManager.FreeBuffer(bufSprite);
+            // CreateFromExternalSpriteData already returns the buffer to the pool when it fails
+            if (data != null)
+            {
+                gtBufferManager.FreeBuffer(bufSprite);
+            }
             spriteData = null;
             bufSprite = null;
 
