@@ -65,7 +65,7 @@ namespace pellaNo.Rendering
 			name = _name;
 			size = _size;
 
-			pixFmt = AtlasManager.blPixelFormat.RGBA_4444;
+			pixFmt = _pixFmt;
 			atlasMaterial = new Material(Shader.Find("Custom/Transparent Vertex Colour"));
 			if (newData == null)
 			{
@@ -542,7 +542,7 @@ namespace pellaNo.Rendering
 					{
 						return true;
 					}
-					return true;
+					return false;
 				}
 				return false;
 			}
@@ -591,7 +591,7 @@ namespace pellaNo.Rendering
 			else
 			{
 				alphaCoords.x = 0;
-				alphaCoords.w = alphaCoords.w - (gap - alphaCoords.x);
+				alphaCoords.w = alphaCoords.w - (gap - sCoords.x);
 			}
 			
 			if (sCoords.y > gap)
@@ -601,7 +601,7 @@ namespace pellaNo.Rendering
 			else
 			{
 				alphaCoords.y = 0;
-				alphaCoords.h = alphaCoords.h - (gap - alphaCoords.y);
+				alphaCoords.h = alphaCoords.h - (gap - sCoords.y);
 			}
 			
 			if (alphaCoords.x + alphaCoords.w > atlasTexture.width)
