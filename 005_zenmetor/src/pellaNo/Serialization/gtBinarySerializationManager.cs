@@ -94,6 +94,13 @@ namespace pellaNo.Serialization
           var header = new SFileHeader ();
           result = header.Read (loadBuffer);
 
+          if (result == BlErrorCode.kSuccess && header.dataCode != dataCode)
+              result = gtLogger.LogError ("serialization", BlErrorCode.kBadDataCode);
+          else if (result == BlErrorCode.kSuccess && header.version != version)
+              result = gtLogger.LogError ("serialization", BlErrorCode.kBadVersion);
+          else if (result == BlErrorCode.kSuccess && timestamp > 0 && header.timestamp != timestamp)
+              result = gtLogger.LogError ("serialization", BlErrorCode.kBadTimestamp);
+
           if (result != BlErrorCode.kSuccess)
               {
               loadBuffer.EndRead ();
@@ -119,8 +126,6 @@ namespace pellaNo.Serialization
 
               buffer.AppendData (readBytes, 0, header.fileSize);
               }
-
-          buffer.AppendData (bytes);
           }
       catch (Exception e)
           {
@@ -266,6 +271,13 @@ namespace pellaNo.Serialization
               var header = new SFileHeader ();
               result = header.Read (loadBuffer);
 
+              if (result == BlErrorCode.kSuccess && header.dataCode != dataCode)
+                  result = gtLogger.LogError ("serialization", BlErrorCode.kBadDataCode);
+              else if (result == BlErrorCode.kSuccess && header.version != version)
+                  result = gtLogger.LogError ("serialization", BlErrorCode.kBadVersion);
+              else if (result == BlErrorCode.kSuccess && timestamp > 0 && header.timestamp != timestamp)
+                  result = gtLogger.LogError ("serialization", BlErrorCode.kBadTimestamp);
+
               if (result != BlErrorCode.kSuccess)
                   {
                   loadBuffer.EndRead ();
@@ -306,8 +318,10 @@ namespace pellaNo.Serialization
 
               gtBufferManager.FreeBuffer (loadBuffer);
               }
+
+          return result;
           }
-      return BlErrorCode.kSuccess;
+      return BlErrorCode.kBadOperation;
       }
 
 
@@ -418,6 +432,8 @@ namespace pellaNo.Serialization
 
       if (!f.CanRead)
           {
+          f.Close ();
+
           return gtLogger.LogError ("serialization", BlErrorCode.kReadFailed);
           }
 
