@@ -50,7 +50,7 @@ namespace pellaNo.Serialization
           }
       catch (Exception e)
           {
-          throw new gtException ("Failed to serialize object " + obj.ToString (), e);
+          throw new gtException ("Failed to serialize object " + obj, e);
           }
       }
 
@@ -77,7 +77,7 @@ namespace pellaNo.Serialization
           return BlErrorCode.kBufferBusy;
           }
 
-      if (SaveFile == null)
+      if (saveFile == null)
           return BlErrorCode.kEndOfFile;
 
       SaveFile = saveFile;
