@@ -69,8 +69,6 @@ namespace pellaNo.Serialization
 				{
 					gtLogger.LogError("serialization", "[Serialize Section] Failed to serialize object using .Net");
 
-					buffer.ClearData(12);		// pop off the class id/name hash/version
-
 					throw new gtException("Failed to serialize object " + objectData.ToString(), e);
 				}
 
@@ -94,7 +92,6 @@ namespace pellaNo.Serialization
 				catch (Exception e)
 				{
 					gtLogger.LogError("serialization", "[Serialize Section] Failed to serialize IGtSerializable object");
-					buffer.ClearData(12);					// pop off the class id/name hash/version
 
 					gtBufferManager.FreeBuffer(subBuffer);
 					throw e;
@@ -193,7 +190,7 @@ namespace pellaNo.Serialization
 			}
 			catch (Exception e)
 			{
-				throw new gtException("Failed to deserialize " + type.Name + " in gtSerializationSection", e);
+				throw new gtException("Failed to deserialize " + typeStr + " in gtSerializationSection", e);
 			}
 		}
 
