@@ -37,6 +37,7 @@ namespace pellaNo.Social
 
             m_keepThreadAlive = true;
             var t = new System.Threading.Thread(workerThread);
+            t.IsBackground = true;
             t.Start();
         }
 
@@ -70,11 +71,14 @@ namespace pellaNo.Social
         /// <param name="id">ID of the user</param>
         public static SFriendDesc GetFriendDescFromId(string id)
         {
-            for (int i = 0; i < m_friendList.Count; i++)
+            lock (m_internalFriendListMutex)
             {
-                if (m_friendList[i].friendID.CompareTo(id) == 0)
+                for (int i = 0; i < m_friendList.Count; i++)
                 {
-                    return m_friendList[i];
+                    if (m_friendList[i].friendID.CompareTo(id) == 0)
+                    {
+                        return m_friendList[i];
+                    }
                 }
             }
             return null;
@@ -87,12 +91,15 @@ namespace pellaNo.Social
         /// <returns></returns>
         public static SFriendDesc GetFriendDescAtIndex(int index)
         {
-            if (m_friendList.Count <= index)
+            lock (m_internalFriendListMutex)
             {
-                gtLogger.LogError("social", BlErrorCode.kIndexOutOfBounds);
-                return null;
+                if (m_friendList.Count <= index)
+                {
+                    gtLogger.LogError("social", BlErrorCode.kIndexOutOfBounds);
+                    return null;
+                }
+                return m_friendList[index];
             }
-            return m_friendList[index];
         }
 
         public static string GetRawId(string idWithPrefix, EFriendType friendType)
@@ -102,11 +109,14 @@ namespace pellaNo.Social
 
         public static SFriendDesc GetFriendByIndex(int index)
         {
-            if (index < 0 || index >= m_friendList.Count)
+            lock (m_internalFriendListMutex)
             {
-                return null;
+                if (index < 0 || index >= m_friendList.Count)
+                {
+                    return null;
+                }
+                return m_friendList[index];
             }
-            return m_friendList[index];
         }
 
         /// <summary>
@@ -186,6 +196,7 @@ namespace pellaNo.Social
                 potentialUser = new SFriendDesc();
                 potentialUser.type = friendType;
                 potentialUser.friendID = prefixedId;
+                m_friendList.Add(potentialUser);
             }
             potentialUser.displayName = name;
         }
