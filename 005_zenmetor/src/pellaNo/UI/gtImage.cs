@@ -51,7 +51,8 @@ namespace pellaNo.UI
 			}
 			set
 			{
-				unityImage.color = value;
+				if(unityImage)
+					unityImage.color = value;
 			}
 		}
 
