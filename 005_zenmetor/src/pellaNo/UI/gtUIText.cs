@@ -49,7 +49,8 @@ namespace pellaNo.UI
 			}
 			set
 			{
-				uiText.color = value;
+				if(uiText)
+					uiText.color = value;
 			}
 		}
 
@@ -112,7 +113,7 @@ namespace pellaNo.UI
 		{
 			if(unityRectTransform)
 			{
-				if(keepOnSceneChange || text.canvas.GetComponent<gtCanvas>().keepOnSceneChange)
+				if(keepOnSceneChange || (text.canvas && text.canvas.GetComponent<gtCanvas>() && text.canvas.GetComponent<gtCanvas>().keepOnSceneChange))
 				{
 					if(gameObject.activeInHierarchy)
 						StartCoroutine(ResetTextWithDelay(10));
