@@ -130,7 +130,7 @@ namespace pellaNo.Utilities
                         // escape the string
                         // - Wrap double quotes in a string with quotes
                         // - Wrap newly lines in a string with quotes
-                        string item = "\"" + csvStrings[i][j].Replace("\"", "\"\"").Replace("\n", "\\n") + "\",";
+                        string item = "\"" + csvStrings[i][j].Replace("\\", "\\\\").Replace("\"", "\"\"").Replace("\n", "\\n") + "\",";
                         // Quotes are doubled and newlines become backslash-n, which are the forms
                         // ParseCSVLine turns back into one quote and a newline.
                         csvResult += result + item;
@@ -291,6 +291,11 @@ namespace pellaNo.Utilities
                 {
                     // Handles special character escaping next up
                     i++;
+                    if (i >= line.Length)
+                    {
+                        item += c;
+                        break;
+                    }
                     // The sequences b, f, n, r and t become control characters, and any other
                     // escaped character is kept as itself. So backslash-comma adds a comma that
                     // does not split the cell.
