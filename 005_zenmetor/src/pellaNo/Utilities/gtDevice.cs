@@ -54,10 +54,12 @@ namespace pellaNo.Utilities
             // Calls Locale.getDefault() and then the named no-argument string method on the
             // result, such as getDisplayLanguage or getLanguage. This throws where Java is
             // unavailable, which GetLanguageNativeName catches.
-            AndroidJavaClass localeClass = new AndroidJavaClass("java.util.Locale");
-            AndroidJavaObject defaultLocale = localeClass.CallStatic<AndroidJavaObject>("getDefault");
-            string result = defaultLocale.Call<string>(propertyName);
-            return result;
+            using (AndroidJavaClass localeClass = new AndroidJavaClass("java.util.Locale"))
+            using (AndroidJavaObject defaultLocale = localeClass.CallStatic<AndroidJavaObject>("getDefault"))
+            {
+                string result = defaultLocale.Call<string>(propertyName);
+                return result;
+            }
         }
 
         /// <summary>
@@ -131,12 +133,13 @@ namespace pellaNo.Utilities
                 // Gives the source locale's language name in the destination locale's language.
                 // With the same code for both, as GetLanguageName passes, the name comes out in
                 // that language itself.
-                AndroidJavaObject localeDestClass = new AndroidJavaObject("java.util.Locale", destLanguage);
-                AndroidJavaObject localeSrcClass = new AndroidJavaObject("java.util.Locale", srcLanguage);
+                using (AndroidJavaObject localeDestClass = new AndroidJavaObject("java.util.Locale", destLanguage))
+                using (AndroidJavaObject localeSrcClass = new AndroidJavaObject("java.util.Locale", srcLanguage))
+                {
+                    string result = localeSrcClass.Call<string>("getDisplayLanguage", localeDestClass);
 
-                string result = localeSrcClass.Call<string>("getDisplayLanguage", localeDestClass);
-
-                return result;
+                    return result;
+                }
             }
             // any errors - just use default
             catch (System.Exception)
