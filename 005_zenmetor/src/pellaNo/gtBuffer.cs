@@ -83,7 +83,7 @@ namespace pellaNo
 				capacity *= 2;	
 			}
 
-			bufferData = new byte[capacity];
+			bufferData = new byte[capacity < 1 ? 1 : capacity];
 			bufferCapacity = capacity < 1 ? 1 : capacity;
 			bufferSize = 0;
 			currentIndex = 0;
@@ -368,7 +368,7 @@ namespace pellaNo
 				return;
 			}
 			
-			BlErrorCode code = EnsureCapacity(bufferSize + size);
+			BlErrorCode code = EnsureCapacity(Math.Max(bufferSize, destIndex + size));
 			if (code != BlErrorCode.kSuccess)
 			{
 				lastError = code;
@@ -376,7 +376,7 @@ namespace pellaNo
 			}
 			
 			MemoryCopy(data, startIndex, bufferData, destIndex, size);
-			bufferSize += size;
+			bufferSize = Math.Max(bufferSize, destIndex + size);
 		}
 		
 		public void AppendValue(int value)
@@ -575,6 +575,10 @@ namespace pellaNo
 		{
 			Int32 size = ReadInt32();
 			byte[] rawBytes = ReadBytes(size);
+			if (rawBytes == null)
+			{
+				return null;
+			}
 			return System.Text.Encoding.UTF8.GetString(rawBytes);
 		}
 		
