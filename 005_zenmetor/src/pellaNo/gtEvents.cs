@@ -112,6 +112,7 @@ namespace pellaNo
 		public void RaiseEvent(System.Enum type)
 		{
 			gtEvent e = new gtEvent(type, null);
+			List<CallbackInfo> callbackList = new List<CallbackInfo>(this.callbackList);
 			
 			for (int i = 0; i < callbackList.Count; ++i)
 			{
@@ -134,6 +135,7 @@ namespace pellaNo
 		public void Raise(gtEvent pEvent)
 		{
 			object origUserData = pEvent.UserData;
+			List<CallbackInfo> callbackList = new List<CallbackInfo>(this.callbackList);
 			for (int i = 0; i < callbackList.Count; ++i)
 			{
 				if (CompareEventTypes(callbackList[i].Type, pEvent.Type))
