@@ -128,14 +128,14 @@ namespace pellaNo
 				if (sTimedObject.EndTime <= currentTime)
 				{
 					//Progress from 0...1
-					float amount = (float)(currentTime - sTimedObject.EndTime) / (float)sTimedObject.Delaytime + 1;
+					float amount = sTimedObject.Delaytime > 0 ? (float)(currentTime - sTimedObject.EndTime) / (float)sTimedObject.Delaytime + 1 : 1f;
 					gtTimerEvent pEvent = new gtTimerEvent(ETimerEvent_Type.Default, amount, 0);
 					pEvent.UserData = sTimedObject.UserData;
 					
 					//Call callback and remove delayCall object
 					sTimedObject.Callback(pEvent);
 					timedObjectList.Remove(sTimedObject);	
-					break;
+					i--;
 				}
 			}
 		}
@@ -743,8 +743,8 @@ namespace pellaNo
 					break;
 			
 					case gtTweener.ETweenType.Colour: 
-						prog = Mathf.Clamp(prog, 0f, 1f);
-						Color currentColor = Color.Lerp(initialColour, finalColour, prog);
+						float colourProg = Mathf.Clamp(prog, 0f, 1f);
+						Color currentColor = Color.Lerp(initialColour, finalColour, colourProg);
 						tweenedObject.Colour = currentColor;
 					break;
 				}
@@ -781,6 +781,7 @@ namespace pellaNo
 				finalScaleY = initialScaleY;
 				finalX = initialX;
 				finalY = initialY;
+				finalZ = initialZ;
 			}
 			
 			for (int i = 0; i < tweenTypeList.Count; i++)
@@ -867,9 +868,9 @@ namespace pellaNo
 				var _objRect = tweenedObject.gameObject.GetComponent<RectTransform>();
 				this.initialX 				= _objRect.anchoredPosition.x;
 				this.initialY 				= _objRect.anchoredPosition.y;
-				this.initialScaleX 			= _objRect.sizeDelta.x;
-				this.initialScaleY 			= _objRect.sizeDelta.y;
-				this.initialZ 				= _objRect.localRotation.z;
+				this.initialScaleX 			= _objRect.localScale.x;
+				this.initialScaleY 			= _objRect.localScale.y;
+				this.initialZ 				= _objRect.localEulerAngles.z;
 			}
 			this.initialDims 			= new Vector3(tweenedObject.Dimensions.x, tweenedObject.Dimensions.y, 0.0f);
 
@@ -892,7 +893,7 @@ namespace pellaNo
 						if (progress >= progressEventList[i].progressAmount)
 						{
 							gtTweenEvent pEvent = new gtTweenEvent(eventType, tweenedObject.gameObject, progress);
-							pEvent.UserData = progressEventList[i].wasCalled;
+							pEvent.UserData = progressEventList[i].pUserData;
 							progressEventList[i].wasCalled = progressEventList[i].progressCustomCb(pEvent);
 						}
 					}
