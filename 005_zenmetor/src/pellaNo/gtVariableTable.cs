@@ -164,7 +164,7 @@ namespace pellaNo
 
 		public static bool StringExists(string stringValue)
 		{
-			return stringManager.ContainsKey(stringValue);
+			return stringManager != null && stringManager.ContainsKey(stringValue);
 		}
 
 		public static string GetString(int key)
