@@ -85,7 +85,14 @@ namespace Zenmetor.RuntimeDataProtection.Serialization
 				// Reads exactly the prefixed count. An empty string has count 0 and yields an
 				// empty array.
 				var bytes = new byte[length];
-				stream.Read(bytes, 0, length);
+				var read = 0;
+				while (read < length)
+				{
+					var count = stream.Read(bytes, read, length - read);
+					if (count == 0)
+						throw new EndOfStreamException();
+					read += count;
+				}
 				return Encoding.UTF8.GetString(bytes);
 			}
 
