@@ -403,7 +403,7 @@ return "UnsubscribeFromGroupNotificationsResponse: \n"  +
         public override string ToString() {
 return "AddGuildMembersRequest: \n"  + 
        "  guildId: " + guildId + "\n" + 
-       "  playerIds: " + playerIds + "\n" + 
+       "  playerIds: " + (playerIds != null ? string.Join(" ", playerIds.ToArray()) : string.Empty) + "\n" + 
        "  passthrough: " + passthrough;
         }
 	}
@@ -624,7 +624,7 @@ return "CreateGuildResponse: \n"  +
         public override string ToString() {
 return "DeleteGuildsRequest: \n"  + 
        "  ownerPlayerId: " + ownerPlayerId + "\n" + 
-       "  guildIds: " + guildIds + "\n" + 
+       "  guildIds: " + (guildIds != null ? string.Join(" ", guildIds.ToArray()) : string.Empty) + "\n" + 
        "  passthrough: " + passthrough;
         }
 	}
@@ -713,7 +713,7 @@ return "GetGuildMembersResponse: \n"  +
 		public List<string> guildIds { get; set; }
         public override string ToString() {
 return "GetGuildsSummaryRequest: \n"  + 
-       "  guildIds: " + guildIds + "\n" + 
+       "  guildIds: " + (guildIds != null ? string.Join(" ", guildIds.ToArray()) : string.Empty) + "\n" + 
        "  passthrough: " + passthrough;
         }
 	}
@@ -829,7 +829,7 @@ return "    id: " + id + "\n" +
         public override string ToString() {
 return "LeaveGuildRequest: \n"  + 
        "  guildId: " + guildId + "\n" + 
-       "  playerIds: " + playerIds + "\n" + 
+       "  playerIds: " + (playerIds != null ? string.Join(" ", playerIds.ToArray()) : string.Empty) + "\n" + 
        "  passthrough: " + passthrough;
         }
 	}
