@@ -45,7 +45,7 @@ namespace zenmetor.Telbeto
       {
          return "CreatePlayerRequest: " +
             "\n  loginId: "           + this.loginId           +
-            "\n  password: "          + this.password          +
+            "\n  password: "          + (this.password == null ? "" : "********") +
             "\n  gameId: "            + this.gameId            +
             "\n  platform: "          + this.platform          +
             "\n  store: "             + this.store             +
