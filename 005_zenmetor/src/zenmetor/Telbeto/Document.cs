@@ -35,7 +35,7 @@ namespace zenmetor.Telbeto
                     tagString += tag + "  ";
                 }
             }
-            String returnString = "    Total bytes: " + data.Length + 
+            String returnString = "    Total bytes: " + ( data != null ? data.Length : 0 ) + 
                 "\n    ownerType: " + ownerType +
                 "\n    ownerId: " + ownerId +
                 "\n    id: " + id +
