@@ -63,7 +63,7 @@ namespace zenmetor.Telbeto
         public override string ToString()
         {
             string result = "    message: " + this.message + "\n    localizedViewButtonKey: " + this.localizedViewButtonKey + "\n    localizedMessageKey: " +
-                this.localizedMessageKey + "\n    localizedMessageKeyArgs: " + this.localizedMessageKeyArgs + "\n    launchImage: " + this.launchImage;
+                this.localizedMessageKey + "\n    localizedMessageKeyArgs: " + (this.localizedMessageKeyArgs == null ? "" : string.Join(", ", this.localizedMessageKeyArgs)) + "\n    launchImage: " + this.launchImage;
             return result;
         }
     }
