@@ -108,19 +108,19 @@ namespace zenmetor.Telbeto
 
 		public string GetSubjectToDisplay()
 		{
-			string[] subjectSplit = subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
+			string[] subjectSplit = subject == null ? new string[0] : subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
 			return subjectSplit.Length > 2 ?  (subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None))[2].Trim(): subject;
 		}
 		
 		public string GetAllianceToDisplay()
 		{
-			string[] subjectSplit = subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
+			string[] subjectSplit = subject == null ? new string[0] : subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
 			return subjectSplit.Length > 1 ? (subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None))[1].Trim() : string.Empty;
 		}
 		
 		public string GetSenderToDisplay()
 		{
-			string[] subjectSplit = subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
+			string[] subjectSplit = subject == null ? new string[0] : subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None);
 			return subjectSplit.Length > 0 ? (subject.Split(SUBJECT_SPLIT_SEPERATOR, 3, StringSplitOptions.None))[0].Trim() : fromPlayerInfo.playerId;
 		}
 	}
