@@ -74,10 +74,10 @@ namespace zenmetor.Telbeto
 
             if (o is PlayerInfo)
             {
-                return this.playerId.Equals(((PlayerInfo)o).playerId);
+                return this.playerId != null && this.playerId.Equals(((PlayerInfo)o).playerId);
             }
             
-            return this.playerId.Equals(o.ToString());
+            return this.playerId != null && this.playerId.Equals(o.ToString());
         }
         
         public override int GetHashCode()
