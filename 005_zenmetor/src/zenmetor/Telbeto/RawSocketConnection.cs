@@ -159,7 +159,7 @@ namespace zenmetor.Telbeto
                         {
                             //init to empty in case if compression is not being used
                             string payload = string.Empty;
-                            bool compressed = Telbeto.Instance.compression;
+                            bool compressed = false;
                             //for message signing
                             byte[] rawPayload = Bson.SerializeToByteArray(message, bw);
                             byte[] binPayload = rawPayload;
@@ -198,7 +198,7 @@ namespace zenmetor.Telbeto
                                 appHeader.signature = Encryption.GenerateSignature(binPayload, TelbetoClient.Instance.sessionKey);
                             }
                             appHeader.messageType = messageType.GetIntValue();
-                            appHeader.encrypted = Telbeto.Instance.encryption;
+                            appHeader.encrypted = TelbetoClient.Instance.allowEncryption && Telbeto.Instance.encryption;
                             appHeader.compressed = compressed;
 
                             // write the SPB Protocol version
