@@ -6,17 +6,17 @@ namespace zenmetor.Telbeto
     {
         private Exception _ex;
         
-        public TelbetoException(string info)
+        public TelbetoException(string info) : base(info)
         {
             _ex = new Exception(info);
         }
 
-        public TelbetoException(Exception ex)
+        public TelbetoException(Exception ex) : base(ex != null ? ex.Message : null, ex)
         {
             _ex = ex;
         }
 
-        public TelbetoException(string msg, Exception ex)
+        public TelbetoException(string msg, Exception ex) : base(msg, ex)
         {
             _ex = new Exception(msg, ex);
         }
