@@ -113,6 +113,9 @@ namespace zenmetor.Telbeto
                         PlayerPrefs.Save();
                         lastLoginType = string.Empty;
                         this.session = string.Empty;
+                        this.Connect(this.OnConnectedForLogin);
+                        loginState = LoginState.LOGIN_IN_PROGRESS;
+                        return loginState;
                     }
                     else
                     {
@@ -121,7 +124,7 @@ namespace zenmetor.Telbeto
 
                         if (!string.IsNullOrEmpty(decryptedLoginEmailPasswordString))
                         {
-                            string[] decryptedSeparated = decryptedLoginEmailPasswordString.Split(':');
+                            string[] decryptedSeparated = decryptedLoginEmailPasswordString.Split(new char[] { ':' }, 2);
                             loginState = this.LoginEmailPlayer(decryptedSeparated[0], decryptedSeparated[1], this.OnEmailLoginCompleteForLogin);
                             return loginState;
                         }
