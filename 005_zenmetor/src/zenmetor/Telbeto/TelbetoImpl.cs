@@ -658,7 +658,8 @@ namespace zenmetor.Telbeto
 				// Call the delegate that TelbetoClient called us on.
 				try
 				{
-					onDisconnectedToClient(dr, description);
+					if (onDisconnectedToClient != null)
+						onDisconnectedToClient(dr, description);
 				}
 				catch(Exception e)
 				{
@@ -733,8 +734,9 @@ namespace zenmetor.Telbeto
 				// failed
 				TelbetoClient.Instance.LogMessage ("[TelbetoImpl] Connect failed during Reset, need to trigger developers OnDisconnected", LogLevel.LOG_LEVEL_WARN);
 				// A failed reconnect is reported twice, in this order: as a NetworkError
-				// disconnect to the caller's handler, then as false to the reset delegate.
-				onDisconnectedToClient(DisconnectReason.NetworkError, "Unable to connect during a Reset");
+				// disconnect to the caller's handler if one was given, then as false to the reset delegate.
+				if (onDisconnectedToClient != null)
+					onDisconnectedToClient(DisconnectReason.NetworkError, "Unable to connect during a Reset");
 				onResetInternal (false);
 			}
 		}
