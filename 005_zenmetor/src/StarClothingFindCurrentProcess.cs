@@ -108,8 +108,8 @@ public class StarClothingFindCurrentProcess
 		
 		if (gtStaticComponent<StarDialogManager>.Instance != null) {
 			gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Find outfit Fail \n" + failureStr , "Okay", DialogOkay, null, null, -1, -1);
+			gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
-		gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{

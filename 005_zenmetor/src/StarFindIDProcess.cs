@@ -73,8 +73,8 @@ public class StarFindIDProcess
 		
 		if (gtStaticComponent<StarDialogManager>.Instance != null) {
 			gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Find ID Fail \n" + failureStr, "Okay", DialogOkay, null, null, -1, -1);
+			gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
-		gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{

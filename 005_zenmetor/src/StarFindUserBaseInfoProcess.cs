@@ -60,8 +60,8 @@ public class StarFindUserBaseInfoProcess
 		
 		if (gtStaticComponent<StarDialogManager>.Instance != null) {
 			gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Find User Base Info Fail \n" + failureStr , "Okay", DialogOkay, null, null, -1, -1);
+			gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
-		gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{

@@ -34,8 +34,8 @@ public class StarRegPushProcess
 		
 		if (pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance != null) {
 			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.SetupDialog(string.Empty, "Reg Push Fail \n" + failureStr , "Okay", DialogOkay, null, null, -1, -1);
+			pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
 		}
-		pellaNo.Objects.gtStaticComponent<StarDialogManager>.Instance.Show();
 	}
 	static private void DialogOkay(object empty)
 	{
