@@ -96,7 +96,7 @@ public class SendGroupPushNotificationRequest : AbstractTelbetoMessage{
 		String mString = "SendGroupPushNotificationRequest: " + 
 				"\n  groups: " + groupString + 
 				"\n  message: \n" + message + 
-				"\n  localizedMessageKeyArgs: \n" + localizedMessageKeyArgs + 
+				"\n  localizedMessageKeyArgs: \n" + (null != localizedMessageKeyArgs ? String.Join(" ", localizedMessageKeyArgs) : string.Empty) + 
 				"\n  tags: " + tagString + 
 				"\n  customData: " + customDataString + 
 				"\n  scheduledTime: " + scheduledTimeString + 
