@@ -54,7 +54,7 @@ namespace zenmetor.Telbeto
          return "AuthenticateEmailPlayerRequest: " +
             "\n  loginId: "           + this.loginId           +
             "\n  email: "             + this.email             +
-            "\n  password: "          + this.password          +
+            "\n  password: "          + (this.password == null ? "" : "********") +
             "\n  gameId: "            + this.gameId            +
             "\n  platform: "          + this.platform          +
             "\n  store: "             + this.store             +

@@ -50,7 +50,7 @@ namespace zenmetor.Telbeto
       {
          return "AuthenticatePlayerRequest: " +
             "\n  loginId: "           + this.loginId           +
-            "\n  password: "          + this.password          +
+            "\n  password: "          + (this.password == null ? "" : "********") +
             "\n  gameId: "            + this.gameId            +
             "\n  platform: "          + this.platform          +
             "\n  store: "             + this.store             +

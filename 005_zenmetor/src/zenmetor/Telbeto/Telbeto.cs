@@ -63,7 +63,7 @@ namespace zenmetor.Telbeto {
     public override string ToString () {
        string ret = "RegisterEmailPlayerRequest: \n  loginId: " + loginId +
         		"\n  email: " + email +
-        		"\n  password: " + password +
+        		"\n  password: " + (password == null ? "" : "********") +
         		"\n  gameId: " + gameId +
         		"\n  protocolVersion: " + protocolVersion +
         		"\n  clientSdkVersion: " + clientSdkVersion +

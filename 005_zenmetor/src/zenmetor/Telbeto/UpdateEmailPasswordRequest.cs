@@ -32,7 +32,7 @@ namespace zenmetor.Telbeto
 
         public override string ToString()
         {
-            string result = "UpdateEmailPasswordRequest: \n  email: " + email + "\n  oldPassword: " + oldPassword + "\n  newPassword: " + newPassword + "\n  gameId: " + gameId + "\n  protocolVersion: " + protocolVersion + "\n  clientSdkVersion: " + clientSdkVersion + "\n  passthrough: " + passthrough;
+            string result = "UpdateEmailPasswordRequest: \n  email: " + email + "\n  oldPassword: " + (oldPassword == null ? "" : "********") + "\n  newPassword: " + (newPassword == null ? "" : "********") + "\n  gameId: " + gameId + "\n  protocolVersion: " + protocolVersion + "\n  clientSdkVersion: " + clientSdkVersion + "\n  passthrough: " + passthrough;
             return result;
         }
     }
