@@ -54,8 +54,12 @@ public class RestCheckVotes : NetworkRestCall
 
                 if(_wwwRequest.error.Contains("400"))
                 {
-                    MemoryStream errorStream = new MemoryStream(_wwwRequest.bytes);
-                    wwwError = (Error)NetworkManager.Instance.MySerializer.Deserialize(errorStream, null, typeof(Error));
+                    try
+                    {
+                        MemoryStream errorStream = new MemoryStream(_wwwRequest.bytes);
+                        wwwError = (Error)NetworkManager.Instance.MySerializer.Deserialize(errorStream, null, typeof(Error));
+                    }
+                    catch (Exception) { }
                 }
 
                 if (_failure != null)

@@ -55,8 +55,12 @@ public class RestLeaderboard : NetworkRestCall
 
                 if(_wwwRequest.error.Contains("400"))
                 {
-                    MemoryStream errorStream = new MemoryStream(_wwwRequest.bytes);
-                    wwwError = (Error)NetworkManager.Instance.MySerializer.Deserialize(errorStream, null, typeof(Error));
+                    try
+                    {
+                        MemoryStream errorStream = new MemoryStream(_wwwRequest.bytes);
+                        wwwError = (Error)NetworkManager.Instance.MySerializer.Deserialize(errorStream, null, typeof(Error));
+                    }
+                    catch (Exception) { }
                 }
 
                 if (_failure != null)

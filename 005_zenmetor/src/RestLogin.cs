@@ -98,8 +98,12 @@ public class RestLogin : NetworkRestCall
             Error errorProxy = null;
             if (_wwwRequest.error.Contains("400"))
             {
-                MemoryStream memoryStreamFailure = new MemoryStream(_wwwRequest.bytes);
-                errorProxy = (Error) NetworkManager.Instance.MySerializer.Deserialize(memoryStreamFailure, null, typeof (Error));
+                try
+                {
+                    MemoryStream memoryStreamFailure = new MemoryStream(_wwwRequest.bytes);
+                    errorProxy = (Error) NetworkManager.Instance.MySerializer.Deserialize(memoryStreamFailure, null, typeof (Error));
+                }
+                catch (Exception) { }
             }
 
             if (_failure != null)

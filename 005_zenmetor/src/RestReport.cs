@@ -56,8 +56,12 @@ public class RestReport : NetworkRestCall
 			Error serverError = null;
 			if(_wwwRequest.error.Contains("400") == true) // Bad request
 			{
-	            MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
-	            serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+	            try
+	            {
+	                MemoryStream instream = new MemoryStream(_wwwRequest.bytes);
+	                serverError = NetworkManager.Instance.MySerializer.Deserialize(instream, null, typeof(Error)) as Error;
+	            }
+	            catch(Exception) { }
 			}
 			if(_failure != null)
 			{
