@@ -800,7 +800,10 @@ namespace Game.Tests
                 game.RunUntil(() => false, 1f);
                 int cash = player.m_Cash, gems = player.m_Prem;
 
-                tweeter.container.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+                // Tapped twice while the tweet slides away, it pays once.
+                var tweetClose = tweeter.container.transform.Find("CloseButton").GetComponent<UnityEngine.UI.Button>();
+                tweetClose.onClick.Invoke();
+                tweetClose.onClick.Invoke();
                 Assert.Equal(StarUtilities.FameRanksValues[1] - 1 + tweet.fame, player.m_CurFame, 3);
                 Assert.Equal(1, player.m_HighestRankAchieved);
                 Assert.True(dialog.rankUpPopup.activeSelf);
