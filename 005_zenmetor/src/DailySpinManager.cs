@@ -3,6 +3,7 @@ using System.Collections;
 using pellaNo;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using pellaNo.Manager;
 using UnityEngine.UI;
 using pellaNo.UI;
@@ -122,7 +123,7 @@ public class DailySpinManager : MonoBehaviour
         string[] param = colorInfo.Split(';');
         if (param.Length == 3)
         {
-            Color temp = new Color(float.Parse(param[0]), float.Parse(param[1]), float.Parse(param[2]));
+            Color temp = new Color(float.Parse(param[0], CultureInfo.InvariantCulture), float.Parse(param[1], CultureInfo.InvariantCulture), float.Parse(param[2], CultureInfo.InvariantCulture));
             return temp;
         }
         else if (param.Length == 1)
@@ -289,7 +290,7 @@ public class DailySpinManager : MonoBehaviour
                 item.type = templateTypes[typeIndex];
                 item.templateIndex = typeIndex;
 
-                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), typeIndex));
+                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), typeIndex), CultureInfo.InvariantCulture);
                 item.slotColor = ParseColor(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":colors"), typeIndex));
 
                 int index = int.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":positions"), typeIndex));
@@ -315,7 +316,7 @@ public class DailySpinManager : MonoBehaviour
                 item.type = templateTypes[typeIndex];
                 item.templateIndex = typeIndex;
 
-                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), typeIndex));
+                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), typeIndex), CultureInfo.InvariantCulture);
                 item.slotColor = ParseColor(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":colors"), typeIndex));
                 int index = int.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":positions"), typeIndex));
 
@@ -354,7 +355,7 @@ public class DailySpinManager : MonoBehaviour
                 item.type = templateTypes[templateIndex + typeIndex];
                 item.templateIndex = templateIndex + typeIndex;
 
-                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), templateIndex + typeIndex));
+                item.chance = float.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":1_slots"), templateIndex + typeIndex), CultureInfo.InvariantCulture);
                 item.slotColor = ParseColor(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":colors"), templateIndex + typeIndex));
                 int index = int.Parse(pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":positions"), templateIndex + typeIndex));
 
@@ -415,7 +416,7 @@ public class DailySpinManager : MonoBehaviour
         float result = 0.0f;
 
         for (int i = 0; i < weights.numItems; i++)
-            result += float.Parse(weights[i]);
+            result += float.Parse(weights[i], CultureInfo.InvariantCulture);
 
         return result;
     }
@@ -476,7 +477,7 @@ public class DailySpinManager : MonoBehaviour
             for (int i = 0; i < rewardList.numItems; i++)
             {
                 if (excludeList.Contains(i))
-                    subtractWeights += float.Parse(weights[i]);
+                    subtractWeights += float.Parse(weights[i], CultureInfo.InvariantCulture);
             }
 
             float randomRange = UnityEngine.Random.Range(0.0f, GetTotalWeightForRandom(weights) - subtractWeights);
@@ -497,10 +498,10 @@ public class DailySpinManager : MonoBehaviour
                     if (testing)
                     {
                         UnityEngine.Debug.Log("i is " + i);
-                        UnityEngine.Debug.Log("Current Weight " + currentWeight + " + " + float.Parse(weights[i]));
+                        UnityEngine.Debug.Log("Current Weight " + currentWeight + " + " + float.Parse(weights[i], CultureInfo.InvariantCulture));
                     }
 #endif
-                    currentWeight += float.Parse(weights[i]);
+                    currentWeight += float.Parse(weights[i], CultureInfo.InvariantCulture);
                     
                     if (randomRange <= currentWeight)
                         return i;
@@ -801,7 +802,7 @@ public class DailySpinManager : MonoBehaviour
         for (int i = 0; i < similarSlots.Count; i++)
         {
             string chance = pellaNo.gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash(currentTemplate + ":" + similarSlots.Count + "_slots"), similarSlots[i].templateIndex);
-            similarSlots[i].chance = float.Parse(chance) / similarSlots.Count;
+            similarSlots[i].chance = float.Parse(chance, CultureInfo.InvariantCulture) / similarSlots.Count;
         }
     }
 

@@ -1,6 +1,7 @@
 using pellaNo.Objects;
 using pellaNo.Manager;
 using System;
+using System.Globalization;
 using pellaNo.GameSystems;
 using pellaNo.Collections;
 using UnityEngine;
@@ -105,13 +106,13 @@ public class StarCommandMethods
 		string param7 = (string)cmd.GetParameter ("param7");
 		if (param7 != null && param7 != string.Empty)
 		{
-			projectRole.fameRewardMin = float.Parse (param7);
+			projectRole.fameRewardMin = float.Parse (param7, CultureInfo.InvariantCulture);
 		}
 		
 		string param8 = (string)cmd.GetParameter ("param8");
 		if (param8 != null && param8 != string.Empty)
 		{
-			projectRole.fameRewardMax = float.Parse (param8);
+			projectRole.fameRewardMax = float.Parse (param8, CultureInfo.InvariantCulture);
 		}
 		string param9 = (string)cmd.GetParameter("param9");
 		if (param9 != null && param9 != string.Empty)
@@ -201,7 +202,7 @@ public class StarCommandMethods
 		string param7 = (string)cmd.GetParameter("param7");
 		if (param7 != null && param7 != string.Empty)
 		{
-			projectPrefix.fameRewardScale = float.Parse(param7);
+			projectPrefix.fameRewardScale = float.Parse(param7, CultureInfo.InvariantCulture);
 		}
 	
 		string projectRewardScalesString = (string)cmd.GetParameter("param6");
@@ -213,7 +214,7 @@ public class StarCommandMethods
 			string reward_data = projectRewardScalesArr[i].Split(new char[]{'='})[1];
 			int reward_key_index = gtHelpers.Hash(reward_key_string);
 			projectPrefix.projectRewardScales[reward_key_index] = new SProjectRewardScale();
-			projectPrefix.projectRewardScales[reward_key_index].scale = float.Parse(reward_data);
+			projectPrefix.projectRewardScales[reward_key_index].scale = float.Parse(reward_data, CultureInfo.InvariantCulture);
 		}
 
 		projectPrefix.numProjectRewardScales = projectRewardScalesArr.Count();
@@ -240,7 +241,7 @@ public class StarCommandMethods
 				if (StarUtilities.FameRanksName [index] == name)
 					break;
 			}
-			if (double.TryParse (param3, out floatTemp))
+			if (double.TryParse (param3, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatTemp))
 			{
 				if (StarUtilities.FameRanksValues.Count > index)
 					StarUtilities.FameRanksValues [index] = (float)floatTemp;
@@ -255,7 +256,7 @@ public class StarCommandMethods
 		{
 			StarUtilities.FameRanksName.Add (name);
 			
-			if (double.TryParse (param3, out floatTemp))
+			if (double.TryParse (param3, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out floatTemp))
 				StarUtilities.FameRanksValues.Add ((float)floatTemp);
 			
 			if (int.TryParse (param2, out intTemp))

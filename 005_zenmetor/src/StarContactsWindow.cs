@@ -760,7 +760,7 @@ public class StarContactsWindow : gtUIObject
         {
             if (time >= int.Parse(times[i]))
             {
-                cost = cost + float.Parse(costs[i]);
+                cost = cost + float.Parse(costs[i], System.Globalization.CultureInfo.InvariantCulture);
                 time = time - int.Parse(times[i]);
             }
             else

@@ -796,7 +796,7 @@ public class StarEventManager : MonoBehaviour
 			return false;
 		}
 
-		if(!float.TryParse(list[idx], out val))
+		if(!float.TryParse(list[idx], System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out val))
 		{
 			if(showErrors)
 				LogManager.fLog("StarEventManager", "Error! Failed to parse float from '{0}'!", list[idx]);

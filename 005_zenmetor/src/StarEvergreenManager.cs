@@ -7,6 +7,7 @@ using EvergreenNPC = PlayerSave.EvergreenNPC;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 public class StarEvergreenManager : MonoBehaviour
@@ -177,7 +178,7 @@ public class StarEvergreenManager : MonoBehaviour
 
 		if( ! float.TryParse(
 				gtVariableTable.ListManager.GetItemAtIndex("evergreen_data:nextcall_proc",0),
-				out randomCallChance) ) {}
+				NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out randomCallChance) ) {}
 
 		evergreenChatOptions = new evgSocialOption[kNumTimeOptions];
 		for( int i = 0; i < kNumTimeOptions; ++i )
@@ -189,11 +190,11 @@ public class StarEvergreenManager : MonoBehaviour
 
 			if( ! float.TryParse(
                 gtVariableTable.ListManager.GetItemAtIndex("evergreen_data:relationship_bonus", i),
-				out newOption.relationshipBonus) ) {}
+				NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out newOption.relationshipBonus) ) {}
 
             if( ! float.TryParse(
                 gtVariableTable.ListManager.GetItemAtIndex("evergreen_data:datechain_bonus", i),
-				out newOption.dateChainBonus) ) {}
+				NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out newOption.dateChainBonus) ) {}
 			evergreenChatOptions[i] = newOption;
 		}
 
@@ -547,7 +548,7 @@ public class StarEvergreenManager : MonoBehaviour
 		for( int i = 0; i < roleNames.numItems; ++i )
 		{
 			float roleChance;
-			if( ! float.TryParse(roleChances[i], out roleChance) ) {}
+			if( ! float.TryParse(roleChances[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out roleChance) ) {}
 			roleChanceSum += roleChance;
 			roleOpts.Add(new Pair<float, string>(roleChanceSum, roleNames[i]));
 		}
@@ -1227,7 +1228,7 @@ public class StarEvergreenManager : MonoBehaviour
 		StarPlayerInfo.PromoProject promo = new StarPlayerInfo.PromoProject();
 		promo.setProjectName("procedural_promo_" + currentProjectType);
 
-		if(!float.TryParse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("procedural_promo_template_" + currentTemplate + ":weights"), currentProjectIndex - 1), out promo.m_Weight)) { }
+		if(!float.TryParse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("procedural_promo_template_" + currentTemplate + ":weights"), currentProjectIndex - 1), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out promo.m_Weight)) { }
 
 		song.AddPromo(promo);
 

@@ -286,7 +286,7 @@ public class StarHudTweeter : MonoBehaviour
 	public static void showTweeter(QuestEventData eventData)
 	{
 		if(eventData.eventParams.Count > 1)
-			Instance.QueueTweeter(eventData.eventParams[0].Replace("#", ":"), float.Parse(eventData.eventParams[1]));
+			Instance.QueueTweeter(eventData.eventParams[0].Replace("#", ":"), float.Parse(eventData.eventParams[1], System.Globalization.CultureInfo.InvariantCulture));
 		else
 			Instance.QueueTweeter(eventData.eventParams[0], 0);
 	}

@@ -70,8 +70,8 @@ public class StarHuntAndPeck : MonoBehaviour {
 
             DooberRewardInfo rewardInfo = new DooberRewardInfo();
             rewardInfo.rewardType       = rewardType_chance [0];
-            rewardInfo.minChance        = float.Parse(chanceMinMax [0]);
-            rewardInfo.maxChance        = float.Parse(chanceMinMax [1]);
+            rewardInfo.minChance        = float.Parse(chanceMinMax [0], System.Globalization.CultureInfo.InvariantCulture);
+            rewardInfo.maxChance        = float.Parse(chanceMinMax [1], System.Globalization.CultureInfo.InvariantCulture);
 
             rewards.Add(rewardInfo);
         }

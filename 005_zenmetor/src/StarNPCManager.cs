@@ -428,7 +428,7 @@ public class StarNPCManager : MonoBehaviour {
             newDefinition.gender = (ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:gender"), i) == "male") ? NPCDefinition.GenderType.Male : NPCDefinition.GenderType.Female;
             
             newDefinition.profession = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:profession"), i));
-            newDefinition.fame = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame"), i));
+            newDefinition.fame = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame"), i), System.Globalization.CultureInfo.InvariantCulture);
             
             newDefinition.style = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:style"), i));
             
@@ -436,7 +436,7 @@ public class StarNPCManager : MonoBehaviour {
             newDefinition.coupleValue = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:couple_value"), i));
             
             newDefinition.details = new NPCDefinition.NPCDetails();
-            newDefinition.details.fameLeech = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame_leech"), i));
+            newDefinition.details.fameLeech = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame_leech"), i), System.Globalization.CultureInfo.InvariantCulture);
             newDefinition.details.personality = ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:personality"), i);
 
             newDefinition.index = i;
@@ -521,7 +521,7 @@ public class StarNPCManager : MonoBehaviour {
         npcDef.lastName = ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:last_name"), npcIndex);
         npcDef.gender = (ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:gender"), npcIndex) == "male") ? NPCDefinition.GenderType.Male : NPCDefinition.GenderType.Female;
         npcDef.profession = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:profession"), npcIndex));
-        npcDef.fame = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame"), npcIndex));
+        npcDef.fame = float.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:fame"), npcIndex), System.Globalization.CultureInfo.InvariantCulture);
         npcDef.style = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:style"), npcIndex));
         npcDef.partner = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:partner"), npcIndex));
         npcDef.coupleValue = int.Parse(ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:couple_value"), npcIndex));

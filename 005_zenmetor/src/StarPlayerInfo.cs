@@ -2361,7 +2361,7 @@ public class StarPlayerInfo : MonoBehaviour
 			string songProjectFinalPartProject = tempType.Split(new char[]{'_'}, System.StringSplitOptions.RemoveEmptyEntries)[1];
 			easeCall.m_Role = "project_" + songProjectFinalPartProject;
 			string songProjectWeight = p_QuestName.Split(new char[]{':'}, System.StringSplitOptions.RemoveEmptyEntries)[1];
-			easeCall.m_Weight = float.Parse(songProjectWeight);
+			easeCall.m_Weight = float.Parse(songProjectWeight, System.Globalization.CultureInfo.InvariantCulture);
 			
 			int maxLocations = gtVariableTable.ListManager.GetListSize("promo_locations:" + tempSongType);
 			List<string> validLocations = new List<string>();
@@ -3104,7 +3104,7 @@ public class StarPlayerInfo : MonoBehaviour
 		{
 			StarPlayerInfo.PromoProject newPromoProject = new StarPlayerInfo.PromoProject();
 			newPromoProject.setProjectName(eventData.eventParams[0]);
-			newPromoProject.m_Weight = float.Parse(eventData.eventParams[1]);
+			newPromoProject.m_Weight = float.Parse(eventData.eventParams[1], System.Globalization.CultureInfo.InvariantCulture);
 			currentSong.AddPromo(newPromoProject);	
 		}
 	}
@@ -3118,7 +3118,7 @@ public class StarPlayerInfo : MonoBehaviour
 		{
 			StarPlayerInfo.PromoProject newPromoProject = new StarPlayerInfo.PromoProject();
 			newPromoProject.setProjectName(eventData.eventParams[0]);
-			newPromoProject.m_Weight = float.Parse(eventData.eventParams[1]);
+			newPromoProject.m_Weight = float.Parse(eventData.eventParams[1], System.Globalization.CultureInfo.InvariantCulture);
 			currentSong.AddPromo(newPromoProject);	
 		}
 	}

@@ -61,7 +61,7 @@ public class StarTimeSkip : MonoBehaviour
 			//this works because costs are linear over each time range, so we can interpolate
 			if (secondsRemaining >= int.Parse(time_list[i]))
 			{
-				cost += float.Parse(cost_list[i]);
+				cost += float.Parse(cost_list[i], System.Globalization.CultureInfo.InvariantCulture);
 				secondsRemaining -= int.Parse(time_list[i]);
 			}
 			else

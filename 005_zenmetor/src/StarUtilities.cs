@@ -185,8 +185,8 @@ public class StarUtilities
             float brokenFamePrice, brokenCharmPrice;
             float rekindleFame;
             
-            brokenFamePrice = float.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("charm_costs:rekindle_fame"), 0));
-            brokenCharmPrice = float.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("charm_costs:rekindle_cost"), 0));
+            brokenFamePrice = float.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("charm_costs:rekindle_fame"), 0), System.Globalization.CultureInfo.InvariantCulture);
+            brokenCharmPrice = float.Parse(gtVariableTable.ListManager.GetItemAtIndex(gtHelpers.Hash("charm_costs:rekindle_cost"), 0), System.Globalization.CultureInfo.InvariantCulture);
 
             
             rekindleFame = fameForCharm;
