@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Game content (issue 16): language and strings, data bundles from the data server, A/B tests, the intro video,
+    // Game content: language and strings, data bundles from the data server, A/B tests, the intro video,
     // moving between locations.
     [Collection("game")]
     public class ContentJobTests

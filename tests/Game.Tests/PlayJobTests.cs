@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The play jobs (issue 17): quests and goals, quest events, command lists, projects, consumables, progress, evergreen
+    // The play jobs: quests and goals, quest events, command lists, projects, consumables, progress, evergreen
     // calls, the rush timer, tap tasks, house parties and the debug console, each from its entry point in the booted
     // game, on the shipped data.
     [Collection("game")]

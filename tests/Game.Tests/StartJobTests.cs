@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // The start (issue 14): from a clean save the game runs every load stage to its first location, logged in on the
+    // The start: from a clean save the game runs every load stage to its first location, logged in on the
     // REST stand-in, its save files written.
     [Collection("game")]
     public class StartJobTests
