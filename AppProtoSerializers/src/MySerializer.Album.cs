@@ -18,10 +18,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album, b);
 					a = album;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string id = b.ReadString();
+				if (id != null)
 				{
-					a.id = text;
+					a.id = id;
 				}
 			}
 			else if (num == 2)
@@ -32,10 +32,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album2, b);
 					a = album2;
 				}
-				string text2 = b.ReadString();
-				if (text2 != null)
+				string authorId = b.ReadString();
+				if (authorId != null)
 				{
-					a.authorId = text2;
+					a.authorId = authorId;
 				}
 			}
 			else if (num == 3)
@@ -46,15 +46,15 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album3, b);
 					a = album3;
 				}
-				List<byte[]> list = a.content;
-				if (list == null)
+				List<byte[]> content = a.content;
+				if (content == null)
 				{
-					list = new List<byte[]>();
+					content = new List<byte[]>();
 				}
 				int fieldNumber = b.FieldNumber;
 				do
 				{
-					list.Add(ProtoReader.AppendBytes(null, b));
+					content.Add(ProtoReader.AppendBytes(null, b));
 				}
 				while (b.TryReadFieldHeader(fieldNumber));
 			}
@@ -66,8 +66,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album4, b);
 					a = album4;
 				}
-				double num2 = b.ReadDouble();
-				a.finalScore = num2;
+				double finalScore = b.ReadDouble();
+				a.finalScore = finalScore;
 			}
 			else if (num == 5)
 			{
@@ -77,8 +77,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album5, b);
 					a = album5;
 				}
-				int num3 = b.ReadInt32();
-				a.finalGlobalRank = num3;
+				int finalGlobalRank = b.ReadInt32();
+				a.finalGlobalRank = finalGlobalRank;
 			}
 			else if (num == 6)
 			{
@@ -88,8 +88,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album6, b);
 					a = album6;
 				}
-				int num3 = b.ReadInt32();
-				a.finalBracketRank = num3;
+				int finalBracketRank = b.ReadInt32();
+				a.finalBracketRank = finalBracketRank;
 			}
 			else if (num == 7)
 			{
@@ -99,10 +99,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album7, b);
 					a = album7;
 				}
-				string text3 = b.ReadString();
-				if (text3 != null)
+				string bracketKey = b.ReadString();
+				if (bracketKey != null)
 				{
-					a.bracketKey = text3;
+					a.bracketKey = bracketKey;
 				}
 			}
 			else if (num == 8)
@@ -113,8 +113,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album8, b);
 					a = album8;
 				}
-				double num2 = b.ReadDouble();
-				a.baseSales = num2;
+				double baseSales = b.ReadDouble();
+				a.baseSales = baseSales;
 			}
 			else if (num == 9)
 			{
@@ -124,8 +124,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album9, b);
 					a = album9;
 				}
-				int num3 = b.ReadInt32();
-				a.bracketWeight = num3;
+				int bracketWeight = b.ReadInt32();
+				a.bracketWeight = bracketWeight;
 			}
 			else if (num == 10)
 			{
@@ -135,8 +135,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album10, b);
 					a = album10;
 				}
-				bool flag = b.ReadBoolean();
-				a.banned = flag;
+				bool banned = b.ReadBoolean();
+				a.banned = banned;
 			}
 			else if (num == 11)
 			{
@@ -146,8 +146,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album11, b);
 					a = album11;
 				}
-				long num4 = b.ReadInt64();
-				a.dateCreated = num4;
+				long dateCreated = b.ReadInt64();
+				a.dateCreated = dateCreated;
 			}
 			else if (num == 12)
 			{
@@ -157,8 +157,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album12, b);
 					a = album12;
 				}
-				long num4 = b.ReadInt64();
-				a.dateLastUpdated = num4;
+				long dateLastUpdated = b.ReadInt64();
+				a.dateLastUpdated = dateLastUpdated;
 			}
 			else if (num == 13)
 			{
@@ -168,8 +168,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album13, b);
 					a = album13;
 				}
-				long num4 = b.ReadInt64();
-				a.datePublished = num4;
+				long datePublished = b.ReadInt64();
+				a.datePublished = datePublished;
 			}
 			else if (num == 14)
 			{
@@ -179,8 +179,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album14, b);
 					a = album14;
 				}
-				int num3 = b.ReadInt32();
-				a.popularIndex = num3;
+				int popularIndex = b.ReadInt32();
+				a.popularIndex = popularIndex;
 			}
 			else if (num == 15)
 			{
@@ -190,10 +190,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album15, b);
 					a = album15;
 				}
-				string text4 = b.ReadString();
-				if (text4 != null)
+				string songName = b.ReadString();
+				if (songName != null)
 				{
-					a.songName = text4;
+					a.songName = songName;
 				}
 			}
 			else if (num == 16)
@@ -204,10 +204,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album16, b);
 					a = album16;
 				}
-				string text5 = b.ReadString();
-				if (text5 != null)
+				string genre = b.ReadString();
+				if (genre != null)
 				{
-					a.genre = text5;
+					a.genre = genre;
 				}
 			}
 			else if (num == 17)
@@ -218,10 +218,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album17, b);
 					a = album17;
 				}
-				string text6 = b.ReadString();
-				if (text6 != null)
+				string globalKey = b.ReadString();
+				if (globalKey != null)
 				{
-					a.globalKey = text6;
+					a.globalKey = globalKey;
 				}
 			}
 			else if (num == 18)
@@ -232,8 +232,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album18, b);
 					a = album18;
 				}
-				int num3 = b.ReadInt32();
-				a.finalVoteCounter = num3;
+				int finalVoteCounter = b.ReadInt32();
+				a.finalVoteCounter = finalVoteCounter;
 			}
 			else if (num == 19)
 			{
@@ -243,8 +243,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album19, b);
 					a = album19;
 				}
-				int num3 = b.ReadInt32();
-				a.projectSales = num3;
+				int projectSales = b.ReadInt32();
+				a.projectSales = projectSales;
 			}
 			else if (num == 20)
 			{
@@ -254,17 +254,17 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album20, b);
 					a = album20;
 				}
-				List<byte[]> list2 = a.frameOne;
-				if (list2 == null)
+				List<byte[]> frameOne = a.frameOne;
+				if (frameOne == null)
 				{
-					list2 = new List<byte[]>();
+					frameOne = new List<byte[]>();
 				}
-				int fieldNumber2 = b.FieldNumber;
+				int fieldNumber = b.FieldNumber;
 				do
 				{
-					list2.Add(ProtoReader.AppendBytes(null, b));
+					frameOne.Add(ProtoReader.AppendBytes(null, b));
 				}
-				while (b.TryReadFieldHeader(fieldNumber2));
+				while (b.TryReadFieldHeader(fieldNumber));
 			}
 			else if (num == 21)
 			{
@@ -274,17 +274,17 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album21, b);
 					a = album21;
 				}
-				List<byte[]> list3 = a.frameTwo;
-				if (list3 == null)
+				List<byte[]> frameTwo = a.frameTwo;
+				if (frameTwo == null)
 				{
-					list3 = new List<byte[]>();
+					frameTwo = new List<byte[]>();
 				}
-				int fieldNumber3 = b.FieldNumber;
+				int fieldNumber = b.FieldNumber;
 				do
 				{
-					list3.Add(ProtoReader.AppendBytes(null, b));
+					frameTwo.Add(ProtoReader.AppendBytes(null, b));
 				}
-				while (b.TryReadFieldHeader(fieldNumber3));
+				while (b.TryReadFieldHeader(fieldNumber));
 			}
 			else if (num == 22)
 			{
@@ -294,17 +294,17 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album22, b);
 					a = album22;
 				}
-				List<byte[]> list4 = a.frameThree;
-				if (list4 == null)
+				List<byte[]> frameThree = a.frameThree;
+				if (frameThree == null)
 				{
-					list4 = new List<byte[]>();
+					frameThree = new List<byte[]>();
 				}
-				int fieldNumber4 = b.FieldNumber;
+				int fieldNumber = b.FieldNumber;
 				do
 				{
-					list4.Add(ProtoReader.AppendBytes(null, b));
+					frameThree.Add(ProtoReader.AppendBytes(null, b));
 				}
-				while (b.TryReadFieldHeader(fieldNumber4));
+				while (b.TryReadFieldHeader(fieldNumber));
 			}
 			else if (num == 23)
 			{
@@ -314,17 +314,17 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album23, b);
 					a = album23;
 				}
-				List<byte[]> list5 = a.frameFour;
-				if (list5 == null)
+				List<byte[]> frameFour = a.frameFour;
+				if (frameFour == null)
 				{
-					list5 = new List<byte[]>();
+					frameFour = new List<byte[]>();
 				}
-				int fieldNumber5 = b.FieldNumber;
+				int fieldNumber = b.FieldNumber;
 				do
 				{
-					list5.Add(ProtoReader.AppendBytes(null, b));
+					frameFour.Add(ProtoReader.AppendBytes(null, b));
 				}
-				while (b.TryReadFieldHeader(fieldNumber5));
+				while (b.TryReadFieldHeader(fieldNumber));
 			}
 			else if (num == 24)
 			{
@@ -334,10 +334,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album24, b);
 					a = album24;
 				}
-				string text7 = b.ReadString();
-				if (text7 != null)
+				string creatorName = b.ReadString();
+				if (creatorName != null)
 				{
-					a.creatorName = text7;
+					a.creatorName = creatorName;
 				}
 			}
 			else if (num == 25)
@@ -348,8 +348,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album25, b);
 					a = album25;
 				}
-				int num3 = b.ReadInt32();
-				a.finalBracketAlbumCount = num3;
+				int finalBracketAlbumCount = b.ReadInt32();
+				a.finalBracketAlbumCount = finalBracketAlbumCount;
 			}
 			else if (num == 26)
 			{
@@ -359,10 +359,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(album26, b);
 					a = album26;
 				}
-				string text8 = b.ReadString();
-				if (text8 != null)
+				string guildName = b.ReadString();
+				if (guildName != null)
 				{
-					a.guildName = text8;
+					a.guildName = guildName;
 				}
 			}
 			else
@@ -465,22 +465,22 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(analyticsDataV, b);
 					a = analyticsDataV;
 				}
-				int num2 = b.ReadInt32();
-				if (num2 == 1)
+				int value = b.ReadInt32();
+				if (value == 1)
 				{
 					environment = global::AppProtos.Environment.PROD;
 				}
-				else if (num2 == 2)
+				else if (value == 2)
 				{
 					environment = global::AppProtos.Environment.SANDBOX;
 				}
-				else if (num2 == 3)
+				else if (value == 3)
 				{
 					environment = global::AppProtos.Environment.QA;
 				}
 				else
 				{
-					b.ThrowEnumException(typeof(global::AppProtos.Environment), num2);
+					b.ThrowEnumException(typeof(global::AppProtos.Environment), value);
 				}
 				a.analyticsEnvironment = environment;
 			}
@@ -492,22 +492,22 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(analyticsDataV2, b);
 					a = analyticsDataV2;
 				}
-				int num3 = b.ReadInt32();
-				if (num3 == 1)
+				int value = b.ReadInt32();
+				if (value == 1)
 				{
 					environment = global::AppProtos.Environment.PROD;
 				}
-				else if (num3 == 2)
+				else if (value == 2)
 				{
 					environment = global::AppProtos.Environment.SANDBOX;
 				}
-				else if (num3 == 3)
+				else if (value == 3)
 				{
 					environment = global::AppProtos.Environment.QA;
 				}
 				else
 				{
-					b.ThrowEnumException(typeof(global::AppProtos.Environment), num3);
+					b.ThrowEnumException(typeof(global::AppProtos.Environment), value);
 				}
 				a.receiptEnvironment = environment;
 			}
@@ -519,10 +519,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(analyticsDataV3, b);
 					a = analyticsDataV3;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string analyticsGameId = b.ReadString();
+				if (analyticsGameId != null)
 				{
-					a.analyticsGameId = text;
+					a.analyticsGameId = analyticsGameId;
 				}
 			}
 			else if (num == 4)
@@ -533,10 +533,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(analyticsDataV4, b);
 					a = analyticsDataV4;
 				}
-				string text2 = b.ReadString();
-				if (text2 != null)
+				string localCurrencyCode = b.ReadString();
+				if (localCurrencyCode != null)
 				{
-					a.localCurrencyCode = text2;
+					a.localCurrencyCode = localCurrencyCode;
 				}
 			}
 			else if (num == 5)
@@ -547,8 +547,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(analyticsDataV5, b);
 					a = analyticsDataV5;
 				}
-				float num4 = b.ReadSingle();
-				a.localCurrencyAmount = num4;
+				float localCurrencyAmount = b.ReadSingle();
+				a.localCurrencyAmount = localCurrencyAmount;
 			}
 			else
 			{
@@ -624,10 +624,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(appstoreIapValidationRequest, b);
 					a = appstoreIapValidationRequest;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string receipt = b.ReadString();
+				if (receipt != null)
 				{
-					a.receipt = text;
+					a.receipt = receipt;
 				}
 			}
 			else if (num == 2)
@@ -638,10 +638,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(appstoreIapValidationRequest2, b);
 					a = appstoreIapValidationRequest2;
 				}
-				string text2 = b.ReadString();
-				if (text2 != null)
+				string transactionId = b.ReadString();
+				if (transactionId != null)
 				{
-					a.transactionId = text2;
+					a.transactionId = transactionId;
 				}
 			}
 			else if (num == 3)
@@ -652,10 +652,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(appstoreIapValidationRequest3, b);
 					a = appstoreIapValidationRequest3;
 				}
-				string text3 = b.ReadString();
-				if (text3 != null)
+				string productId = b.ReadString();
+				if (productId != null)
 				{
-					a.productId = text3;
+					a.productId = productId;
 				}
 			}
 			else if (num == 4)
@@ -773,10 +773,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(awardPlayerRequest2, b);
 					a = awardPlayerRequest2;
 				}
-				List<global::AppProtos.Currency> list = a.awardedCurrencies;
-				if (list == null)
+				List<global::AppProtos.Currency> awardedCurrencies = a.awardedCurrencies;
+				if (awardedCurrencies == null)
 				{
-					list = new List<AppProtos.Currency>();
+					awardedCurrencies = new List<AppProtos.Currency>();
 				}
 				int fieldNumber = b.FieldNumber;
 				do
@@ -784,7 +784,7 @@ public sealed partial class MySerializer : TypeModel
 					SubItemToken token2 = ProtoReader.StartSubItem(b);
 					global::AppProtos.Currency currency = ReadCurrency(null, b);
 					ProtoReader.EndSubItem(token2, b);
-					list.Add(currency);
+					awardedCurrencies.Add(currency);
 				}
 				while (b.TryReadFieldHeader(fieldNumber));
 			}
@@ -899,8 +899,8 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(awardPlayerResponse3, b);
 					a = awardPlayerResponse3;
 				}
-				bool flag = b.ReadBoolean();
-				a.success = flag;
+				bool success = b.ReadBoolean();
+				a.success = success;
 			}
 			else if (num == 4)
 			{
@@ -910,10 +910,10 @@ public sealed partial class MySerializer : TypeModel
 					ProtoReader.NoteObject(awardPlayerResponse4, b);
 					a = awardPlayerResponse4;
 				}
-				List<global::AppProtos.Currency> list = a.currencies;
-				if (list == null)
+				List<global::AppProtos.Currency> currencies = a.currencies;
+				if (currencies == null)
 				{
-					list = new List<AppProtos.Currency>();
+					currencies = new List<AppProtos.Currency>();
 				}
 				int fieldNumber = b.FieldNumber;
 				do
@@ -921,7 +921,7 @@ public sealed partial class MySerializer : TypeModel
 					SubItemToken token3 = ProtoReader.StartSubItem(b);
 					global::AppProtos.Currency currency = ReadCurrency(null, b);
 					ProtoReader.EndSubItem(token3, b);
-					list.Add(currency);
+					currencies.Add(currency);
 				}
 				while (b.TryReadFieldHeader(fieldNumber));
 			}
