@@ -519,24 +519,24 @@ public sealed partial class MySerializer : TypeModel  {
             case 2:
             obj = obj ?? new AppProtos.CribResponse();
             ProtoReader.NoteObject(obj, reader);
-            List<int> obj2 = obj.cribId;
-        if(obj2 == null) obj2 = new List<int>();
+            List<int> cribId = obj.cribId;
+        if(cribId == null) cribId = new List<int>();
         if(reader.WireType != WireType.String)
             {
-            int num7 = reader.FieldNumber;
+            int field = reader.FieldNumber;
             do{
-            int num8 = reader.ReadInt32();
-            obj2.Add(num8);
+            int item = reader.ReadInt32();
+            cribId.Add(item);
             }
-            while(reader.TryReadFieldHeader(num7));
+            while(reader.TryReadFieldHeader(field));
             }
             else
             {
             SubItemToken stoken2 = ProtoReader.StartSubItem(reader);
             while(ProtoReader.HasSubValue(WireType.Variant, reader))
             {
-            int num8 = reader.ReadInt32();
-            obj2.Add(num8);
+            int item = reader.ReadInt32();
+            cribId.Add(item);
             }
             ProtoReader.EndSubItem(stoken2, reader);
             }
