@@ -32,14 +32,14 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SaveCribItemRequest(), protoReader);
 				}
-				List<Room> list = obj.rooms ?? new List<Room>();
+				List<Room> rooms = obj.rooms ?? new List<Room>();
 				int fieldNumber = protoReader.FieldNumber;
 				do
 				{
 					SubItemToken token = ProtoReader.StartSubItem(protoReader);
 					Room item = MySerializer.ReadRoom(null, protoReader);
 					ProtoReader.EndSubItem(token, protoReader);
-					list.Add(item);
+					rooms.Add(item);
 				}
 				while (protoReader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -138,14 +138,14 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SaveCribItemResponse(), protoReader);
 				}
-				List<Room> list = obj.rooms ?? new List<Room>();
+				List<Room> rooms = obj.rooms ?? new List<Room>();
 				int fieldNumber = protoReader.FieldNumber;
 				do
 				{
 					SubItemToken token3 = ProtoReader.StartSubItem(protoReader);
 					Room item = MySerializer.ReadRoom(null, protoReader);
 					ProtoReader.EndSubItem(token3, protoReader);
-					list.Add(item);
+					rooms.Add(item);
 				}
 				while (protoReader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -177,11 +177,11 @@ public sealed partial class MySerializer : TypeModel
 			MySerializer.WritePayloadSecurity(payloadSecurity, protoWriter);
 			ProtoWriter.EndSubItem(token, protoWriter);
 		}
-		string text = obj.searchWords;
-		if (text != null && text != "")
+		string searchWords = obj.searchWords;
+		if (searchWords != null && searchWords != "")
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, protoWriter);
-			ProtoWriter.WriteString(text, protoWriter);
+			ProtoWriter.WriteString(searchWords, protoWriter);
 		}
 		SearchType searchType = obj.seachType;
 		if (searchType != SearchType.FriendsOnly)
@@ -266,10 +266,10 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
 				}
-				string text = protoReader.ReadString();
-				if (text != null)
+				string searchWords = protoReader.ReadString();
+				if (searchWords != null)
 				{
-					obj.searchWords = text;
+					obj.searchWords = searchWords;
 				}
 				continue;
 			}
@@ -279,8 +279,8 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
 				}
-				int num2 = protoReader.ReadInt32();
-				switch (num2)
+				int value = protoReader.ReadInt32();
+				switch (value)
 				{
 				case 0:
 					searchType = SearchType.FriendsOnly;
@@ -292,7 +292,7 @@ public sealed partial class MySerializer : TypeModel
 					searchType = SearchType.HotBeats;
 					break;
 				default:
-					protoReader.ThrowEnumException(typeof(SearchType), num2);
+					protoReader.ThrowEnumException(typeof(SearchType), value);
 					break;
 				}
 				obj.seachType = searchType;
@@ -304,8 +304,8 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SearchAlbumsRequest(), protoReader);
 				}
-				int num3 = protoReader.ReadInt32();
-				switch (num3)
+				int value = protoReader.ReadInt32();
+				switch (value)
 				{
 				case 0:
 					sortType = SortType.NumOfLikes;
@@ -317,7 +317,7 @@ public sealed partial class MySerializer : TypeModel
 					sortType = SortType.Trending;
 					break;
 				default:
-					protoReader.ThrowEnumException(typeof(SortType), num3);
+					protoReader.ThrowEnumException(typeof(SortType), value);
 					break;
 				}
 				obj.sortType = sortType;
@@ -414,14 +414,14 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SearchAlbumsResponse(), protoReader);
 				}
-				List<Album> list = obj.albums ?? new List<Album>();
+				List<Album> albums = obj.albums ?? new List<Album>();
 				int fieldNumber = protoReader.FieldNumber;
 				do
 				{
 					SubItemToken token2 = ProtoReader.StartSubItem(protoReader);
 					Album item = MySerializer.ReadAlbum(null, protoReader);
 					ProtoReader.EndSubItem(token2, protoReader);
-					list.Add(item);
+					albums.Add(item);
 				}
 				while (protoReader.TryReadFieldHeader(fieldNumber));
 				continue;
@@ -459,11 +459,11 @@ public sealed partial class MySerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, protoWriter);
 			ProtoWriter.WriteInt32(limitCount, protoWriter);
 		}
-		string text = obj.searchKey;
-		if (text != null && text != "")
+		string searchKey = obj.searchKey;
+		if (searchKey != null && searchKey != "")
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.String, protoWriter);
-			ProtoWriter.WriteString(text, protoWriter);
+			ProtoWriter.WriteString(searchKey, protoWriter);
 		}
 		ProtoWriter.AppendExtensionData(obj, protoWriter);
 	}
@@ -504,10 +504,10 @@ public sealed partial class MySerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new SearchGuildRequest(), protoReader);
 				}
-				string text = protoReader.ReadString();
-				if (text != null)
+				string searchKey = protoReader.ReadString();
+				if (searchKey != null)
 				{
-					obj.searchKey = text;
+					obj.searchKey = searchKey;
 				}
 				continue;
 			}
