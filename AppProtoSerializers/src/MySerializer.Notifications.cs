@@ -28,21 +28,21 @@ public sealed partial class MySerializer : TypeModel
 		// Zero is the protobuf default and is left off the wire. For example, time = 1500 writes
 		// tag byte 8 ((1<<3)|0, varint) followed by the varint 1500, while time = 0 writes
 		// nothing. The reader then leaves time at zero, so both cases round-trip.
-		long num = instance.time;
-		if (num != 0L)
+		long time = instance.time;
+		if (time != 0L)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(num, dest);
+			ProtoWriter.WriteInt64(time, dest);
 		}
-		NotificationEnum num2 = instance.type;
+		NotificationEnum type = instance.type;
 		// TYPE_LAST_ONLINE is treated as the default and omitted. Every other value gets field 2
 		// as a varint holding the enum's integer value.
-		if (num2 != NotificationEnum.NONE)
+		if (type != NotificationEnum.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			// Only the named enum members are written. Any other integer cast to NotificationEnum
 			// reaches the default branch, and the library throws its enum exception there.
-			switch (num2)
+			switch (type)
 			{
 				case NotificationEnum.NONE:
 				case NotificationEnum.APPLICATION:
@@ -52,10 +52,10 @@ public sealed partial class MySerializer : TypeModel
 				case NotificationEnum.PROMOTE_TO_OFFICER:
 				case NotificationEnum.DEMOTE_TO_OFFICER:
 				case NotificationEnum.DEMOTE_TO_MEMBER:
-					ProtoWriter.WriteInt32((int)num2, dest);
+					ProtoWriter.WriteInt32((int)type, dest);
 					break;
 				default:
-					ProtoWriter.ThrowEnumException(dest, num2);
+					ProtoWriter.ThrowEnumException(dest, type);
 					break;
 			}
 		}
@@ -142,42 +142,42 @@ public sealed partial class MySerializer : TypeModel
 					}
 					// Wire values 1 to 8 map in order to the eight named members. For example, 6
 					// becomes TYPE_TEAM_JOIN, and 0 or 9 causes the reader's enum exception.
-					int num2 = source.ReadInt32();
-					if (num2 == 1)
+					int value = source.ReadInt32();
+					if (value == 1)
 					{
 						type = NotificationEnum.NONE;
 					}
-					else if (num2 == 2)
+					else if (value == 2)
 					{
 						type = NotificationEnum.APPLICATION;
 					}
-					else if (num2 == 3)
+					else if (value == 3)
 					{
 						type = NotificationEnum.ADD;
 					}
-					else if (num2 == 4)
+					else if (value == 4)
 					{
 						type = NotificationEnum.REMOVE;
 					}
-					else if (num2 == 5)
+					else if (value == 5)
 					{
 						type = NotificationEnum.PROMOTE_TO_FOUNDER;
 					}
-					else if (num2 == 6)
+					else if (value == 6)
 					{
 						type = NotificationEnum.PROMOTE_TO_OFFICER;
 					}
-					else if (num2 == 7)
+					else if (value == 7)
 					{
 						type = NotificationEnum.DEMOTE_TO_OFFICER;
 					}
-					else if (num2 == 8)
+					else if (value == 8)
 					{
 						type = NotificationEnum.DEMOTE_TO_MEMBER;
 					}
 					else
 					{
-						source.ThrowEnumException(typeof(NotificationEnum), num2);
+						source.ThrowEnumException(typeof(NotificationEnum), value);
 					}
 					instance.type = type;
 					continue;
@@ -299,98 +299,98 @@ public sealed partial class MySerializer : TypeModel
 		// Each list element is written with its own field 2 header and length prefix, not as one
 		// packed block. A null list and an empty list both produce no bytes, so a reader cannot
 		// tell them apart.
-		List<NotificationUserGiftGive> list = instance.notificationUserGiftGives;
-		if (list != null)
+		List<NotificationUserGiftGive> notificationUserGiftGives = instance.notificationUserGiftGives;
+		if (notificationUserGiftGives != null)
 		{
-			List<NotificationUserGiftGive>.Enumerator enumerator = list.GetEnumerator();
+			List<NotificationUserGiftGive>.Enumerator enumerator = notificationUserGiftGives.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
-				NotificationUserGiftGive instance2 = enumerator.Current;
+				NotificationUserGiftGive item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 				// The token is taken per element. Each gift-give entry gets its own length prefix,
 				// which is closed before the next header is written.
-				SubItemToken token = ProtoWriter.StartSubItem(instance2, dest);
-				WriteNotificationUserGiftGive(instance2, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserGiftGive(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		// Fields 3 to 8 follow the same per-element pattern, each with its own element type and
 		// its matching Write method.
-		List<NotificationUserFriendInvite> list2 = instance.notificationUserFriendInvites;
-		if (list2 != null)
+		List<NotificationUserFriendInvite> notificationUserFriendInvites = instance.notificationUserFriendInvites;
+		if (notificationUserFriendInvites != null)
 		{
-			List<NotificationUserFriendInvite>.Enumerator enumerator2 = list2.GetEnumerator();
-			while (enumerator2.MoveNext())
+			List<NotificationUserFriendInvite>.Enumerator enumerator = notificationUserFriendInvites.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserFriendInvite instance3 = enumerator2.Current;
+				NotificationUserFriendInvite item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance3, dest);
-				WriteNotificationUserFriendInvite(instance3, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserFriendInvite(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		List<NotificationUserGuildApply> list3 = instance.notificationUserGuildApplies;
-		if (list3 != null)
+		List<NotificationUserGuildApply> notificationUserGuildApplies = instance.notificationUserGuildApplies;
+		if (notificationUserGuildApplies != null)
 		{
-			List<NotificationUserGuildApply>.Enumerator enumerator3 = list3.GetEnumerator();
-			while (enumerator3.MoveNext())
+			List<NotificationUserGuildApply>.Enumerator enumerator = notificationUserGuildApplies.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserGuildApply instance4 = enumerator3.Current;
+				NotificationUserGuildApply item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance4, dest);
-				WriteNotificationUserGuildApply(instance4, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserGuildApply(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		List<NotificationUserGuildInvite> list4 = instance.notificationUserGuildInvites;
-		if (list4 != null)
+		List<NotificationUserGuildInvite> notificationUserGuildInvites = instance.notificationUserGuildInvites;
+		if (notificationUserGuildInvites != null)
 		{
-			List<NotificationUserGuildInvite>.Enumerator enumerator4 = list4.GetEnumerator();
-			while (enumerator4.MoveNext())
+			List<NotificationUserGuildInvite>.Enumerator enumerator = notificationUserGuildInvites.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserGuildInvite instance5 = enumerator4.Current;
+				NotificationUserGuildInvite item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance5, dest);
-				WriteNotificationUserGuildInvite(instance5, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserGuildInvite(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		List<NotificationUserPartyInvite> list5 = instance.notificationUserPartyInvites;
-		if (list5 != null)
+		List<NotificationUserPartyInvite> notificationUserPartyInvites = instance.notificationUserPartyInvites;
+		if (notificationUserPartyInvites != null)
 		{
-			List<NotificationUserPartyInvite>.Enumerator enumerator5 = list5.GetEnumerator();
-			while (enumerator5.MoveNext())
+			List<NotificationUserPartyInvite>.Enumerator enumerator = notificationUserPartyInvites.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserPartyInvite instance6 = enumerator5.Current;
+				NotificationUserPartyInvite item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance6, dest);
-				WriteNotificationUserPartyInvite(instance6, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserPartyInvite(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		List<NotificationUserAlbumBroadcast> list6 = instance.notificationUserAlbumBroadcasts;
-		if (list6 != null)
+		List<NotificationUserAlbumBroadcast> notificationUserAlbumBroadcasts = instance.notificationUserAlbumBroadcasts;
+		if (notificationUserAlbumBroadcasts != null)
 		{
-			List<NotificationUserAlbumBroadcast>.Enumerator enumerator6 = list6.GetEnumerator();
-			while (enumerator6.MoveNext())
+			List<NotificationUserAlbumBroadcast>.Enumerator enumerator = notificationUserAlbumBroadcasts.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserAlbumBroadcast instance7 = enumerator6.Current;
+				NotificationUserAlbumBroadcast item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance7, dest);
-				WriteNotificationUserAlbumBroadcast(instance7, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserAlbumBroadcast(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
-		List<NotificationUserPrivateMsg> list7 = instance.notificationUserPrivateMsgs;
-		if (list7 != null)
+		List<NotificationUserPrivateMsg> notificationUserPrivateMsgs = instance.notificationUserPrivateMsgs;
+		if (notificationUserPrivateMsgs != null)
 		{
-			List<NotificationUserPrivateMsg>.Enumerator enumerator7 = list7.GetEnumerator();
-			while (enumerator7.MoveNext())
+			List<NotificationUserPrivateMsg>.Enumerator enumerator = notificationUserPrivateMsgs.GetEnumerator();
+			while (enumerator.MoveNext())
 			{
-				NotificationUserPrivateMsg instance8 = enumerator7.Current;
+				NotificationUserPrivateMsg item = enumerator.Current;
 				ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-				SubItemToken token = ProtoWriter.StartSubItem(instance8, dest);
-				WriteNotificationUserPrivateMsg(instance8, dest);
+				SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+				WriteNotificationUserPrivateMsg(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
@@ -442,10 +442,10 @@ public sealed partial class MySerializer : TypeModel
 										}
 										// When the instance has no list yet, a new list is created
 										// here and the decoded items are added to it.
-										List<NotificationUserPrivateMsg> list8 = instance.notificationUserPrivateMsgs;
-										if (list8 == null)
+										List<NotificationUserPrivateMsg> notificationUserPrivateMsgs = instance.notificationUserPrivateMsgs;
+										if (notificationUserPrivateMsgs == null)
 										{
-											list8 = new List<NotificationUserPrivateMsg>();
+											notificationUserPrivateMsgs = new List<NotificationUserPrivateMsg>();
 										}
 										// The current field number is saved so that
 										// TryReadFieldHeader consumes the next header only if it
@@ -461,7 +461,7 @@ public sealed partial class MySerializer : TypeModel
 											// one.
 											NotificationUserPrivateMsg item = MySerializer.ReadNotificationUserPrivateMsg(null, source);
 											ProtoReader.EndSubItem(token, source);
-											list8.Add(item);
+											notificationUserPrivateMsgs.Add(item);
 										}
 										while (source.TryReadFieldHeader(fieldNumber));
 										continue;
@@ -474,20 +474,20 @@ public sealed partial class MySerializer : TypeModel
 											ProtoReader.NoteObject(notificationRequest3, source);
 											instance = notificationRequest3;
 										}
-										List<NotificationUserAlbumBroadcast> list9 = instance.notificationUserAlbumBroadcasts;
-										if (list9 == null)
+										List<NotificationUserAlbumBroadcast> notificationUserAlbumBroadcasts = instance.notificationUserAlbumBroadcasts;
+										if (notificationUserAlbumBroadcasts == null)
 										{
-											list9 = new List<NotificationUserAlbumBroadcast>();
+											notificationUserAlbumBroadcasts = new List<NotificationUserAlbumBroadcast>();
 										}
-										int fieldNumber2 = source.FieldNumber;
+										int fieldNumber = source.FieldNumber;
 										do
 										{
 											SubItemToken token = ProtoReader.StartSubItem(source);
 											NotificationUserAlbumBroadcast item = MySerializer.ReadNotificationUserAlbumBroadcast(null, source);
 											ProtoReader.EndSubItem(token, source);
-											list9.Add(item);
+											notificationUserAlbumBroadcasts.Add(item);
 										}
-										while (source.TryReadFieldHeader(fieldNumber2));
+										while (source.TryReadFieldHeader(fieldNumber));
 										continue;
 									}
 								}
@@ -499,20 +499,20 @@ public sealed partial class MySerializer : TypeModel
 										ProtoReader.NoteObject(notificationRequest4, source);
 										instance = notificationRequest4;
 									}
-									List<NotificationUserPartyInvite> list10 = instance.notificationUserPartyInvites;
-									if (list10 == null)
+									List<NotificationUserPartyInvite> notificationUserPartyInvites = instance.notificationUserPartyInvites;
+									if (notificationUserPartyInvites == null)
 									{
-										list10 = new List<NotificationUserPartyInvite>();
+										notificationUserPartyInvites = new List<NotificationUserPartyInvite>();
 									}
-									int fieldNumber3 = source.FieldNumber;
+									int fieldNumber = source.FieldNumber;
 									do
 									{
 										SubItemToken token = ProtoReader.StartSubItem(source);
 										NotificationUserPartyInvite item = MySerializer.ReadNotificationUserPartyInvite(null, source);
 										ProtoReader.EndSubItem(token, source);
-										list10.Add(item);
+										notificationUserPartyInvites.Add(item);
 									}
-									while (source.TryReadFieldHeader(fieldNumber3));
+									while (source.TryReadFieldHeader(fieldNumber));
 									continue;
 								}
 							}
@@ -524,20 +524,20 @@ public sealed partial class MySerializer : TypeModel
 									ProtoReader.NoteObject(notificationRequest5, source);
 									instance = notificationRequest5;
 								}
-								List<NotificationUserGuildInvite> list11 = instance.notificationUserGuildInvites;
-								if (list11 == null)
+								List<NotificationUserGuildInvite> notificationUserGuildInvites = instance.notificationUserGuildInvites;
+								if (notificationUserGuildInvites == null)
 								{
-									list11 = new List<NotificationUserGuildInvite>();
+									notificationUserGuildInvites = new List<NotificationUserGuildInvite>();
 								}
-								int fieldNumber4 = source.FieldNumber;
+								int fieldNumber = source.FieldNumber;
 								do
 								{
 									SubItemToken token = ProtoReader.StartSubItem(source);
 									NotificationUserGuildInvite item = MySerializer.ReadNotificationUserGuildInvite(null, source);
 									ProtoReader.EndSubItem(token, source);
-									list11.Add(item);
+									notificationUserGuildInvites.Add(item);
 								}
-								while (source.TryReadFieldHeader(fieldNumber4));
+								while (source.TryReadFieldHeader(fieldNumber));
 								continue;
 							}
 						}
@@ -549,20 +549,20 @@ public sealed partial class MySerializer : TypeModel
 								ProtoReader.NoteObject(notificationRequest6, source);
 								instance = notificationRequest6;
 							}
-							List<NotificationUserGuildApply> list12 = instance.notificationUserGuildApplies;
-							if (list12 == null)
+							List<NotificationUserGuildApply> notificationUserGuildApplies = instance.notificationUserGuildApplies;
+							if (notificationUserGuildApplies == null)
 							{
-								list12 = new List<NotificationUserGuildApply>();
+								notificationUserGuildApplies = new List<NotificationUserGuildApply>();
 							}
-							int fieldNumber5 = source.FieldNumber;
+							int fieldNumber = source.FieldNumber;
 							do
 							{
 								SubItemToken token = ProtoReader.StartSubItem(source);
 								NotificationUserGuildApply item = MySerializer.ReadNotificationUserGuildApply(null, source);
 								ProtoReader.EndSubItem(token, source);
-								list12.Add(item);
+								notificationUserGuildApplies.Add(item);
 							}
-							while (source.TryReadFieldHeader(fieldNumber5));
+							while (source.TryReadFieldHeader(fieldNumber));
 							continue;
 						}
 					}
@@ -574,20 +574,20 @@ public sealed partial class MySerializer : TypeModel
 							ProtoReader.NoteObject(notificationRequest7, source);
 							instance = notificationRequest7;
 						}
-						List<NotificationUserFriendInvite> list13 = instance.notificationUserFriendInvites;
-						if (list13 == null)
+						List<NotificationUserFriendInvite> notificationUserFriendInvites = instance.notificationUserFriendInvites;
+						if (notificationUserFriendInvites == null)
 						{
-							list13 = new List<NotificationUserFriendInvite>();
+							notificationUserFriendInvites = new List<NotificationUserFriendInvite>();
 						}
-						int fieldNumber6 = source.FieldNumber;
+						int fieldNumber = source.FieldNumber;
 						do
 						{
 							SubItemToken token = ProtoReader.StartSubItem(source);
 							NotificationUserFriendInvite item = MySerializer.ReadNotificationUserFriendInvite(null, source);
 							ProtoReader.EndSubItem(token, source);
-							list13.Add(item);
+							notificationUserFriendInvites.Add(item);
 						}
-						while (source.TryReadFieldHeader(fieldNumber6));
+						while (source.TryReadFieldHeader(fieldNumber));
 						continue;
 					}
 				}
@@ -599,20 +599,20 @@ public sealed partial class MySerializer : TypeModel
 						ProtoReader.NoteObject(notificationRequest8, source);
 						instance = notificationRequest8;
 					}
-					List<NotificationUserGiftGive> list14 = instance.notificationUserGiftGives;
-					if (list14 == null)
+					List<NotificationUserGiftGive> notificationUserGiftGives = instance.notificationUserGiftGives;
+					if (notificationUserGiftGives == null)
 					{
-						list14 = new List<NotificationUserGiftGive>();
+						notificationUserGiftGives = new List<NotificationUserGiftGive>();
 					}
-					int fieldNumber7 = source.FieldNumber;
+					int fieldNumber = source.FieldNumber;
 					do
 					{
 						SubItemToken token = ProtoReader.StartSubItem(source);
 						NotificationUserGiftGive item = MySerializer.ReadNotificationUserGiftGive(null, source);
 						ProtoReader.EndSubItem(token, source);
-						list14.Add(item);
+						notificationUserGiftGives.Add(item);
 					}
-					while (source.TryReadFieldHeader(fieldNumber7));
+					while (source.TryReadFieldHeader(fieldNumber));
 					continue;
 				}
 			}
@@ -759,65 +759,65 @@ public sealed partial class MySerializer : TypeModel
 		}
 		// Each scalar is written only when it differs from its default. For example, id = 0 is
 		// omitted, and id = 7 writes tag byte 8 then varint 7.
-		int num = instance.id;
-		if (num != 0)
+		int id = instance.id;
+		if (id != 0)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(num, dest);
+			ProtoWriter.WriteInt32(id, dest);
 		}
-		string text = instance.eventId;
+		string eventId = instance.eventId;
 		// Both null and "" are skipped, so they produce identical output.
-		if (text != null && text != "")
+		if (eventId != null && eventId != "")
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(text, dest);
+			ProtoWriter.WriteString(eventId, dest);
 		}
 		// startDate, endDate, dateCreated and timeToLive are all int64 varints on fields 3, 4, 6
 		// and 7, and each is skipped when it is 0.
-		long num2 = instance.startDate;
-		if (num2 != 0L)
+		long startDate = instance.startDate;
+		if (startDate != 0L)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(num2, dest);
+			ProtoWriter.WriteInt64(startDate, dest);
 		}
-		long num3 = instance.endDate;
-		if (num3 != 0L)
+		long endDate = instance.endDate;
+		if (endDate != 0L)
 		{
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(num3, dest);
+			ProtoWriter.WriteInt64(endDate, dest);
 		}
 		// message is field 5 and title is field 8. Both are length-delimited UTF-8 strings with
 		// the same null-or-empty skip.
-		string text2 = instance.message;
-		if (text2 != null && text2 != "")
+		string message = instance.message;
+		if (message != null && message != "")
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-			ProtoWriter.WriteString(text2, dest);
+			ProtoWriter.WriteString(message, dest);
 		}
-		long num4 = instance.dateCreated;
-		if (num4 != 0L)
+		long dateCreated = instance.dateCreated;
+		if (dateCreated != 0L)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(num4, dest);
+			ProtoWriter.WriteInt64(dateCreated, dest);
 		}
-		long num5 = instance.timeToLive;
-		if (num5 != 0L)
+		long timeToLive = instance.timeToLive;
+		if (timeToLive != 0L)
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-			ProtoWriter.WriteInt64(num5, dest);
+			ProtoWriter.WriteInt64(timeToLive, dest);
 		}
-		string text3 = instance.title;
-		if (text3 != null && text3 != "")
+		string title = instance.title;
+		if (title != null && title != "")
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
-			ProtoWriter.WriteString(text3, dest);
+			ProtoWriter.WriteString(title, dest);
 		}
 		// Each parameter is written as its own field 9 entry, in list order. Unlike the scalar
 		// strings above, empty strings inside the list are not filtered out.
-		List<string> list = instance.parameters;
-		if (list != null)
+		List<string> parameters = instance.parameters;
+		if (parameters != null)
 		{
-			List<string>.Enumerator enumerator = list.GetEnumerator();
+			List<string>.Enumerator enumerator = parameters.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				string s = enumerator.Current;
