@@ -34,21 +34,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerGeneral> list = instance.notificationServerGenerals;
-                        if (list == null)
+                        List<global::AppProtos.NotificationServerGeneral> notificationServerGenerals = instance.notificationServerGenerals;
+                        if (notificationServerGenerals == null)
                         {
-                            list = new List<global::AppProtos.NotificationServerGeneral>();
+                            notificationServerGenerals = new List<global::AppProtos.NotificationServerGeneral>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerGeneral> obj = list;
+                            List<global::AppProtos.NotificationServerGeneral> target = notificationServerGenerals;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerGeneral item = ReadNotificationServerGeneral(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 3:
@@ -57,21 +57,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerGift> list3 = instance.notificationServerGifts;
-                        if (list3 == null)
+                        List<global::AppProtos.NotificationServerGift> notificationServerGifts = instance.notificationServerGifts;
+                        if (notificationServerGifts == null)
                         {
-                            list3 = new List<global::AppProtos.NotificationServerGift>();
+                            notificationServerGifts = new List<global::AppProtos.NotificationServerGift>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerGift> obj = list3;
+                            List<global::AppProtos.NotificationServerGift> target = notificationServerGifts;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerGift item = ReadNotificationServerGift(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 4:
@@ -80,21 +80,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerEvent> list5 = instance.notificationServerEvents;
-                        if (list5 == null)
+                        List<global::AppProtos.NotificationServerEvent> notificationServerEvents = instance.notificationServerEvents;
+                        if (notificationServerEvents == null)
                         {
-                            list5 = new List<global::AppProtos.NotificationServerEvent>();
+                            notificationServerEvents = new List<global::AppProtos.NotificationServerEvent>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerEvent> obj = list5;
+                            List<global::AppProtos.NotificationServerEvent> target = notificationServerEvents;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerEvent item = ReadNotificationServerEvent(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 5:
@@ -103,21 +103,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerSpecific> list7 = instance.notificationServerSpecifics;
-                        if (list7 == null)
+                        List<global::AppProtos.NotificationServerSpecific> notificationServerSpecifics = instance.notificationServerSpecifics;
+                        if (notificationServerSpecifics == null)
                         {
-                            list7 = new List<global::AppProtos.NotificationServerSpecific>();
+                            notificationServerSpecifics = new List<global::AppProtos.NotificationServerSpecific>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerSpecific> obj = list7;
+                            List<global::AppProtos.NotificationServerSpecific> target = notificationServerSpecifics;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerSpecific item = ReadNotificationServerSpecific(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 6:
@@ -126,21 +126,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerSpecificGift> list9 = instance.notificationServerSpecificGifts;
-                        if (list9 == null)
+                        List<global::AppProtos.NotificationServerSpecificGift> notificationServerSpecificGifts = instance.notificationServerSpecificGifts;
+                        if (notificationServerSpecificGifts == null)
                         {
-                            list9 = new List<global::AppProtos.NotificationServerSpecificGift>();
+                            notificationServerSpecificGifts = new List<global::AppProtos.NotificationServerSpecificGift>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerSpecificGift> obj = list9;
+                            List<global::AppProtos.NotificationServerSpecificGift> target = notificationServerSpecificGifts;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerSpecificGift item = ReadNotificationServerSpecificGift(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 7:
@@ -149,21 +149,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationServerSpecificGems> list11 = instance.notificationServerSpecificGemses;
-                        if (list11 == null)
+                        List<global::AppProtos.NotificationServerSpecificGems> notificationServerSpecificGemses = instance.notificationServerSpecificGemses;
+                        if (notificationServerSpecificGemses == null)
                         {
-                            list11 = new List<global::AppProtos.NotificationServerSpecificGems>();
+                            notificationServerSpecificGemses = new List<global::AppProtos.NotificationServerSpecificGems>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationServerSpecificGems> obj = list11;
+                            List<global::AppProtos.NotificationServerSpecificGems> target = notificationServerSpecificGemses;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationServerSpecificGems item = ReadNotificationServerSpecificGems(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 8:
@@ -172,21 +172,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGiftGive> list13 = instance.notificationUserGiftGives;
-                        if (list13 == null)
+                        List<global::AppProtos.NotificationUserGiftGive> notificationUserGiftGives = instance.notificationUserGiftGives;
+                        if (notificationUserGiftGives == null)
                         {
-                            list13 = new List<global::AppProtos.NotificationUserGiftGive>();
+                            notificationUserGiftGives = new List<global::AppProtos.NotificationUserGiftGive>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGiftGive> obj = list13;
+                            List<global::AppProtos.NotificationUserGiftGive> target = notificationUserGiftGives;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGiftGive item = ReadNotificationUserGiftGive(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 9:
@@ -195,21 +195,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserFriendInvite> list15 = instance.notificationUserFriendInvites;
-                        if (list15 == null)
+                        List<global::AppProtos.NotificationUserFriendInvite> notificationUserFriendInvites = instance.notificationUserFriendInvites;
+                        if (notificationUserFriendInvites == null)
                         {
-                            list15 = new List<global::AppProtos.NotificationUserFriendInvite>();
+                            notificationUserFriendInvites = new List<global::AppProtos.NotificationUserFriendInvite>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserFriendInvite> obj = list15;
+                            List<global::AppProtos.NotificationUserFriendInvite> target = notificationUserFriendInvites;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserFriendInvite item = ReadNotificationUserFriendInvite(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 10:
@@ -218,21 +218,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGuildApply> list17 = instance.notificationUserGuildApplies;
-                        if (list17 == null)
+                        List<global::AppProtos.NotificationUserGuildApply> notificationUserGuildApplies = instance.notificationUserGuildApplies;
+                        if (notificationUserGuildApplies == null)
                         {
-                            list17 = new List<global::AppProtos.NotificationUserGuildApply>();
+                            notificationUserGuildApplies = new List<global::AppProtos.NotificationUserGuildApply>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGuildApply> obj = list17;
+                            List<global::AppProtos.NotificationUserGuildApply> target = notificationUserGuildApplies;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGuildApply item = ReadNotificationUserGuildApply(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 11:
@@ -241,21 +241,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGuildInvite> list19 = instance.notificationUserGuildInvites;
-                        if (list19 == null)
+                        List<global::AppProtos.NotificationUserGuildInvite> notificationUserGuildInvites = instance.notificationUserGuildInvites;
+                        if (notificationUserGuildInvites == null)
                         {
-                            list19 = new List<global::AppProtos.NotificationUserGuildInvite>();
+                            notificationUserGuildInvites = new List<global::AppProtos.NotificationUserGuildInvite>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGuildInvite> obj = list19;
+                            List<global::AppProtos.NotificationUserGuildInvite> target = notificationUserGuildInvites;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGuildInvite item = ReadNotificationUserGuildInvite(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 12:
@@ -264,21 +264,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserPartyInvite> list21 = instance.notificationUserPartyInvites;
-                        if (list21 == null)
+                        List<global::AppProtos.NotificationUserPartyInvite> notificationUserPartyInvites = instance.notificationUserPartyInvites;
+                        if (notificationUserPartyInvites == null)
                         {
-                            list21 = new List<global::AppProtos.NotificationUserPartyInvite>();
+                            notificationUserPartyInvites = new List<global::AppProtos.NotificationUserPartyInvite>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserPartyInvite> obj = list21;
+                            List<global::AppProtos.NotificationUserPartyInvite> target = notificationUserPartyInvites;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserPartyInvite item = ReadNotificationUserPartyInvite(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 13:
@@ -287,21 +287,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserAlbumBroadcast> list23 = instance.notificationUserAlbumBroadcasts;
-                        if (list23 == null)
+                        List<global::AppProtos.NotificationUserAlbumBroadcast> notificationUserAlbumBroadcasts = instance.notificationUserAlbumBroadcasts;
+                        if (notificationUserAlbumBroadcasts == null)
                         {
-                            list23 = new List<global::AppProtos.NotificationUserAlbumBroadcast>();
+                            notificationUserAlbumBroadcasts = new List<global::AppProtos.NotificationUserAlbumBroadcast>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserAlbumBroadcast> obj = list23;
+                            List<global::AppProtos.NotificationUserAlbumBroadcast> target = notificationUserAlbumBroadcasts;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserAlbumBroadcast item = ReadNotificationUserAlbumBroadcast(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 14:
@@ -326,21 +326,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.FriendsOnlineStatus> list25 = instance.friendsOnlineStatus;
-                        if (list25 == null)
+                        List<global::AppProtos.FriendsOnlineStatus> friendsOnlineStatus = instance.friendsOnlineStatus;
+                        if (friendsOnlineStatus == null)
                         {
-                            list25 = new List<global::AppProtos.FriendsOnlineStatus>();
+                            friendsOnlineStatus = new List<global::AppProtos.FriendsOnlineStatus>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.FriendsOnlineStatus> obj = list25;
+                            List<global::AppProtos.FriendsOnlineStatus> target = friendsOnlineStatus;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.FriendsOnlineStatus item = ReadFriendsOnlineStatus(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 16:
@@ -349,21 +349,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGuildJoined> list27 = instance.notificationUserGuildJoined;
-                        if (list27 == null)
+                        List<global::AppProtos.NotificationUserGuildJoined> notificationUserGuildJoined = instance.notificationUserGuildJoined;
+                        if (notificationUserGuildJoined == null)
                         {
-                            list27 = new List<global::AppProtos.NotificationUserGuildJoined>();
+                            notificationUserGuildJoined = new List<global::AppProtos.NotificationUserGuildJoined>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGuildJoined> obj = list27;
+                            List<global::AppProtos.NotificationUserGuildJoined> target = notificationUserGuildJoined;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGuildJoined item = ReadNotificationUserGuildJoined(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 17:
@@ -372,21 +372,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGuildLeft> list29 = instance.notificationUserGuildLeft;
-                        if (list29 == null)
+                        List<global::AppProtos.NotificationUserGuildLeft> notificationUserGuildLeft = instance.notificationUserGuildLeft;
+                        if (notificationUserGuildLeft == null)
                         {
-                            list29 = new List<global::AppProtos.NotificationUserGuildLeft>();
+                            notificationUserGuildLeft = new List<global::AppProtos.NotificationUserGuildLeft>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGuildLeft> obj = list29;
+                            List<global::AppProtos.NotificationUserGuildLeft> target = notificationUserGuildLeft;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGuildLeft item = ReadNotificationUserGuildLeft(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 18:
@@ -395,21 +395,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        List<global::AppProtos.NotificationUserGuildUpdate> list31 = instance.notificationUserGuildUpdate;
-                        if (list31 == null)
+                        List<global::AppProtos.NotificationUserGuildUpdate> notificationUserGuildUpdate = instance.notificationUserGuildUpdate;
+                        if (notificationUserGuildUpdate == null)
                         {
-                            list31 = new List<global::AppProtos.NotificationUserGuildUpdate>();
+                            notificationUserGuildUpdate = new List<global::AppProtos.NotificationUserGuildUpdate>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.NotificationUserGuildUpdate> obj = list31;
+                            List<global::AppProtos.NotificationUserGuildUpdate> target = notificationUserGuildUpdate;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.NotificationUserGuildUpdate item = ReadNotificationUserGuildUpdate(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 19:
@@ -418,8 +418,8 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.SyncResponse(), source);
                         }
-                        long num2 = source.ReadInt64();
-                        instance.dateLastUpdated = num2;
+                        long dateLastUpdated = source.ReadInt64();
+                        instance.dateLastUpdated = dateLastUpdated;
                         continue;
                     }
                 default:
@@ -444,12 +444,12 @@ public sealed partial class MySerializer : TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.UpsertAlbumsRequest), ((object)instance).GetType());
         }
-        global::AppProtos.PayloadSecurity foreignObj = instance.payloadSecurity;
-        if (foreignObj != null)
+        global::AppProtos.PayloadSecurity payloadSecurity = instance.payloadSecurity;
+        if (payloadSecurity != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(foreignObj, dest);
-            WritePayloadSecurity(foreignObj, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(payloadSecurity, dest);
+            WritePayloadSecurity(payloadSecurity, dest);
             ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         List<global::AppProtos.Album> albums = instance.albums;
@@ -509,21 +509,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.UpsertAlbumsRequest(), source);
                         }
-                        List<global::AppProtos.Album> list5 = instance.albums;
-                        if (list5 == null)
+                        List<global::AppProtos.Album> albums = instance.albums;
+                        if (albums == null)
                         {
-                            list5 = new List<global::AppProtos.Album>();
+                            albums = new List<global::AppProtos.Album>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.Album> obj = list5;
+                            List<global::AppProtos.Album> target = albums;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.Album item = ReadAlbum(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 case 3:
@@ -532,8 +532,8 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.UpsertAlbumsRequest(), source);
                         }
-                        var num2 = source.ReadInt32();
-                        instance.updateNames = num2;
+                        var updateNames = source.ReadInt32();
+                        instance.updateNames = updateNames;
                         continue;
                     }
                 default:
@@ -558,20 +558,20 @@ public sealed partial class MySerializer : TypeModel
         {
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.UpsertAlbumsResponse), ((object)instance).GetType());
         }
-        global::AppProtos.PayloadSecurity foreignObj = instance.payloadSecurity;
-        if (foreignObj != null)
+        global::AppProtos.PayloadSecurity payloadSecurity = instance.payloadSecurity;
+        if (payloadSecurity != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(foreignObj, dest);
-            WritePayloadSecurity(foreignObj, dest);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(payloadSecurity, dest);
+            WritePayloadSecurity(payloadSecurity, dest);
             ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
-        global::AppProtos.Error foreignObj2 = instance.error;
-        if (foreignObj2 != null)
+        global::AppProtos.Error error = instance.error;
+        if (error != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoWriter.StartSubItem(foreignObj2, dest);
-            WriteError(foreignObj2, dest);
+            ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoWriter.StartSubItem(error, dest);
+            WriteError(error, dest);
             ProtoBuf.ProtoWriter.EndSubItem(token3, dest);
         }
         List<global::AppProtos.Album> albums = instance.albums;
@@ -641,21 +641,21 @@ public sealed partial class MySerializer : TypeModel
                         {
                             ProtoBuf.ProtoReader.NoteObject(instance = new global::AppProtos.UpsertAlbumsResponse(), source);
                         }
-                        List<global::AppProtos.Album> list5 = instance.albums;
-                        if (list5 == null)
+                        List<global::AppProtos.Album> albums = instance.albums;
+                        if (albums == null)
                         {
-                            list5 = new List<global::AppProtos.Album>();
+                            albums = new List<global::AppProtos.Album>();
                         }
-                        int num2 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do
                         {
-                            List<global::AppProtos.Album> obj = list5;
+                            List<global::AppProtos.Album> target = albums;
                             global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             global::AppProtos.Album item = ReadAlbum(null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(token2, source);
-                            obj.Add(item);
+                            target.Add(item);
                         }
-                        while (source.TryReadFieldHeader(num2));
+                        while (source.TryReadFieldHeader(fieldNumber));
                         continue;
                     }
                 default:
