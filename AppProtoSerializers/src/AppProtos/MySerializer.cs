@@ -84,8 +84,8 @@ using AppProtos;
                         }
                         // Read as a signed 32-bit varint, so negative offsets are accepted and
                         // stored as they arrive.
-                        int num4 = reader.ReadInt32();
-                        obj.timezoneOffset = num4;
+                        int timezoneOffset = reader.ReadInt32();
+                        obj.timezoneOffset = timezoneOffset;
                         continue;
                     case 6:
                         if (obj == null)
@@ -93,10 +93,10 @@ using AppProtos;
                             obj = new global::AppProtos.LoginRequest();
                             global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                        int num5 = reader.ReadInt32();
+                        int value = reader.ReadInt32();
                         // Wire value 1 maps to iOS and 2 to Android; any other number, including
                         // 0, goes to ThrowEnumException instead of being stored.
-                        switch (num5)
+                        switch (value)
                         {
                             case 1:
                                 deviceType = global::AppProtos.DeviceType.ios;
@@ -105,7 +105,7 @@ using AppProtos;
                                 deviceType = global::AppProtos.DeviceType.android;
                                 break;
                             default:
-                                reader.ThrowEnumException(typeof(global::AppProtos.DeviceType), num5);
+                                reader.ThrowEnumException(typeof(global::AppProtos.DeviceType), value);
                                 break;
                         }
                         obj.deviceType = deviceType;
@@ -145,8 +145,8 @@ using AppProtos;
                         }
                         // Unlike the string fields, the boolean is assigned unconditionally, so an
                         // explicit false on the wire clears an earlier true.
-                        bool flag = reader.ReadBoolean();
-                        obj.mergeDeviceAccount = flag;
+                        bool mergeDeviceAccount = reader.ReadBoolean();
+                        obj.mergeDeviceAccount = mergeDeviceAccount;
                         continue;
                     default:
                         if (obj == null)
@@ -183,8 +183,8 @@ using AppProtos;
             // case.
             if (obj.GetType() != typeof(global::AppProtos.LoginResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.LoginResponse), obj.GetType());
             {
-                AppProtos.PayloadSecurity obj2 = obj.payloadSecurity;
-                if (obj2 != null)
+                AppProtos.PayloadSecurity payloadSecurity = obj.payloadSecurity;
+                if (payloadSecurity != null)
                 {
                     // Tag for field 1 with the length-delimited wire type, which encodes as the
                     // single byte 10; the nested bytes follow their length prefix.
@@ -193,19 +193,19 @@ using AppProtos;
                     // must receive after WritePayloadSecurity, so the writer can settle the length
                     // prefix once the nested size is known; dropping or reordering the pair breaks
                     // the framing.
-                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
-                    WritePayloadSecurity(obj2, writer);
+                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(payloadSecurity, writer);
+                    WritePayloadSecurity(payloadSecurity, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_payloadSecurity, writer);
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.User> list = obj.users;
-                if (list != null)
+                System.Collections.Generic.List<global::AppProtos.User> users = obj.users;
+                if (users != null)
                 {
                     // Each user is written as its own field 2 entry with a separate header and
                     // length prefix, so three users produce three tagged sub-items; a null or
                     // empty list writes nothing.
-                    foreach (global::AppProtos.User subitem in list)
+                    foreach (global::AppProtos.User subitem in users)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
@@ -243,12 +243,12 @@ using AppProtos;
             {
                 // Error is field 4 in this message but field 2 in LongPollingResponse, so field
                 // numbers have to be checked per message when editing.
-                AppProtos.Error obj2 = obj.error;
-                if (obj2 != null)
+                AppProtos.Error error = obj.error;
+                if (error != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.SubItemToken token_error = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
-                    WriteError(obj2, writer);
+                    global::ProtoBuf.SubItemToken token_error = global::ProtoBuf.ProtoWriter.StartSubItem(error, writer);
+                    WriteError(error, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_error, writer);
                 }
             }
@@ -294,25 +294,25 @@ using AppProtos;
                         }
                         // Starts from the object's users list, or from a new list when it has
                         // none, before collecting elements.
-                        global::System.Collections.Generic.List<global::AppProtos.User> list = obj.users;
-                        if (list == null)
+                        global::System.Collections.Generic.List<global::AppProtos.User> users = obj.users;
+                        if (users == null)
                         {
-                            list = new global::System.Collections.Generic.List<global::AppProtos.User>();
+                            users = new global::System.Collections.Generic.List<global::AppProtos.User>();
                         }
                         // Remembers the field number so the loop below can keep consuming
                         // consecutive entries of the same repeated field without going back
                         // through the outer switch.
-                        int num4 = reader.FieldNumber;
+                        int fieldNumber = reader.FieldNumber;
                         do
                         {
                             var token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Passing null makes ReadUser build a fresh User for each element, so
                             // elements are never merged into one another.
-                            var val3 = ReadUser(null, reader);
+                            var item = ReadUser(null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            list.Add(val3);
+                            users.Add(item);
                         }
-                        while (reader.TryReadFieldHeader(num4));
+                        while (reader.TryReadFieldHeader(fieldNumber));
                         continue;
                     case 3:
                         if (obj == null)
@@ -323,8 +323,8 @@ using AppProtos;
                         // Uses the same mapping as WriteLoginResponse, 1 for Fail and 2 for
                         // Success; any other number goes to ThrowEnumException before obj.status
                         // is touched.
-                        int num5 = reader.ReadInt32();
-                        switch (num5)
+                        int rawValue = reader.ReadInt32();
+                        switch (rawValue)
                         {
                             case 1:
                                 status = global::AppProtos.LoginResponse.Status.NewUserCreated;
@@ -333,7 +333,7 @@ using AppProtos;
                                 status = global::AppProtos.LoginResponse.Status.ExistingUserFound;
                                 break;
                             default:
-                                reader.ThrowEnumException(typeof(global::AppProtos.LoginResponse.Status), num5);
+                                reader.ThrowEnumException(typeof(global::AppProtos.LoginResponse.Status), rawValue);
                                 break;
                         }
                         obj.status = status;
@@ -348,9 +348,9 @@ using AppProtos;
                         // and the result replaces obj.error only when it is non-null.
                         AppProtos.Error error = obj.error;
                         var token_error = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-                        AppProtos.Error obj5 = ReadError(error, reader);
+                        AppProtos.Error newError = ReadError(error, reader);
                         global::ProtoBuf.ProtoReader.EndSubItem(token_error, reader);
-                        AppProtos.Error value5 = obj5;
+                        AppProtos.Error value5 = newError;
                         if (value5 != null) obj.error = value5;
                         continue;
                     default:
@@ -429,12 +429,12 @@ using AppProtos;
             // Subclasses are rejected for the same reason as in WriteLoginResponse.
             if (obj.GetType() != typeof(global::AppProtos.LongPollingRequest)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.LongPollingRequest), obj.GetType());
             {
-                AppProtos.PayloadSecurity obj2 = obj.payloadSecurity;
-                if (obj2 != null)
+                AppProtos.PayloadSecurity payloadSecurity = obj.payloadSecurity;
+                if (payloadSecurity != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
-                    WritePayloadSecurity(obj2, writer);
+                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(payloadSecurity, writer);
+                    WritePayloadSecurity(payloadSecurity, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_payloadSecurity, writer);
                 }
             }
@@ -516,8 +516,8 @@ using AppProtos;
                         }
                         // Booleans are assigned directly, so an explicit false on the wire
                         // overrides an earlier true.
-                        bool flag = reader.ReadBoolean();
-                        obj.initial = flag;
+                        bool initial = reader.ReadBoolean();
+                        obj.initial = initial;
                         continue;
                     case 4:
                         if (obj == null)
@@ -525,8 +525,8 @@ using AppProtos;
                             obj = new global::AppProtos.LongPollingRequest();
                             global::ProtoBuf.ProtoReader.NoteObject(obj, reader);
                         }
-                        bool flag2 = reader.ReadBoolean();
-                        obj.heartbeat = flag2;
+                        bool heartbeat = reader.ReadBoolean();
+                        obj.heartbeat = heartbeat;
                         continue;
                     default:
                         if (obj == null)
@@ -558,22 +558,22 @@ using AppProtos;
         {
             if (obj.GetType() != typeof(global::AppProtos.LongPollingResponse)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::AppProtos.LongPollingResponse), obj.GetType());
             {
-                AppProtos.PayloadSecurity obj2 = obj.payloadSecurity;
-                if (obj2 != null)
+                AppProtos.PayloadSecurity payloadSecurity = obj.payloadSecurity;
+                if (payloadSecurity != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
-                    WritePayloadSecurity(obj2, writer);
+                    global::ProtoBuf.SubItemToken token_payloadSecurity = global::ProtoBuf.ProtoWriter.StartSubItem(payloadSecurity, writer);
+                    WritePayloadSecurity(payloadSecurity, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_payloadSecurity, writer);
                 }
             }
             {
-                AppProtos.Error obj2 = obj.error;
-                if (obj2 != null)
+                AppProtos.Error error = obj.error;
+                if (error != null)
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                    global::ProtoBuf.SubItemToken token_error = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
-                    WriteError(obj2, writer);
+                    global::ProtoBuf.SubItemToken token_error = global::ProtoBuf.ProtoWriter.StartSubItem(error, writer);
+                    WriteError(error, writer);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token_error, writer);
                 }
             }
@@ -587,12 +587,12 @@ using AppProtos;
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerGeneral> list = obj.notificationServerGenerals;
-                if (list != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerGeneral> notificationServerGenerals = obj.notificationServerGenerals;
+                if (notificationServerGenerals != null)
                 {
                     // Each general notification gets its own field 4 header, and elements go onto
                     // the wire in list order.
-                    foreach (global::AppProtos.NotificationServerGeneral subitem in list)
+                    foreach (global::AppProtos.NotificationServerGeneral subitem in notificationServerGenerals)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
                         global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
@@ -602,168 +602,168 @@ using AppProtos;
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerGift> list1 = obj.notificationServerGifts;
-                if (list1 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerGift> notificationServerGifts = obj.notificationServerGifts;
+                if (notificationServerGifts != null)
                 {
                     // Gifts follow as field 5, one sub-item per gift, so a reader sees them after
                     // all general notifications.
-                    foreach (global::AppProtos.NotificationServerGift subitem1 in list1)
+                    foreach (global::AppProtos.NotificationServerGift subitem in notificationServerGifts)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token1 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem1, writer);
-                        WriteNotificationServerGift(subitem1, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token1, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationServerGift(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerEvent> list2 = obj.notificationServerEvents;
-                if (list2 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerEvent> notificationServerEvents = obj.notificationServerEvents;
+                if (notificationServerEvents != null)
                 {
-                    foreach (global::AppProtos.NotificationServerEvent subitem2 in list2)
+                    foreach (global::AppProtos.NotificationServerEvent subitem in notificationServerEvents)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem2, writer);
-                        WriteNotificationServerEvent(subitem2, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationServerEvent(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecific> list3 = obj.notificationServerSpecifics;
-                if (list3 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecific> notificationServerSpecifics = obj.notificationServerSpecifics;
+                if (notificationServerSpecifics != null)
                 {
-                    foreach (global::AppProtos.NotificationServerSpecific subitem3 in list3)
+                    foreach (global::AppProtos.NotificationServerSpecific subitem in notificationServerSpecifics)
                     {
                         // Each list uses a distinct field number from 4 upward, and that number is
                         // how a reader tells the notification kinds apart, since all of them share
                         // the length-delimited wire type.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token3 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem3, writer);
-                        WriteNotificationServerSpecific(subitem3, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token3, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationServerSpecific(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecificGift> list4 = obj.notificationServerSpecificGifts;
-                if (list4 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecificGift> notificationServerSpecificGifts = obj.notificationServerSpecificGifts;
+                if (notificationServerSpecificGifts != null)
                 {
-                    foreach (global::AppProtos.NotificationServerSpecificGift subitem4 in list4)
+                    foreach (global::AppProtos.NotificationServerSpecificGift subitem in notificationServerSpecificGifts)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem4, writer);
-                        WriteNotificationServerSpecificGift(subitem4, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationServerSpecificGift(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecificGems> list5 = obj.notificationServerSpecificGemses;
-                if (list5 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationServerSpecificGems> notificationServerSpecificGemses = obj.notificationServerSpecificGemses;
+                if (notificationServerSpecificGemses != null)
                 {
-                    foreach (global::AppProtos.NotificationServerSpecificGems subitem5 in list5)
+                    foreach (global::AppProtos.NotificationServerSpecificGems subitem in notificationServerSpecificGemses)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token5 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem5, writer);
-                        WriteNotificationServerSpecificGems(subitem5, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token5, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationServerSpecificGems(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserGiftGive> list6 = obj.notificationUserGiftGives;
-                if (list6 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserGiftGive> notificationUserGiftGives = obj.notificationUserGiftGives;
+                if (notificationUserGiftGives != null)
                 {
-                    foreach (global::AppProtos.NotificationUserGiftGive subitem6 in list6)
+                    foreach (global::AppProtos.NotificationUserGiftGive subitem in notificationUserGiftGives)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token6 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem6, writer);
-                        WriteNotificationUserGiftGive(subitem6, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token6, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserGiftGive(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserFriendInvite> list7 = obj.notificationUserFriendInvites;
-                if (list7 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserFriendInvite> notificationUserFriendInvites = obj.notificationUserFriendInvites;
+                if (notificationUserFriendInvites != null)
                 {
-                    foreach (global::AppProtos.NotificationUserFriendInvite subitem7 in list7)
+                    foreach (global::AppProtos.NotificationUserFriendInvite subitem in notificationUserFriendInvites)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token7 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem7, writer);
-                        WriteNotificationUserFriendInvite(subitem7, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token7, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserFriendInvite(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserGuildApply> list8 = obj.notificationUserGuildApplies;
-                if (list8 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserGuildApply> notificationUserGuildApplies = obj.notificationUserGuildApplies;
+                if (notificationUserGuildApplies != null)
                 {
                     // Guild applications use field 12; StartSubItem and EndSubItem must enclose
                     // exactly one WriteNotificationUserGuildApply call so each length prefix
                     // matches its element.
-                    foreach (global::AppProtos.NotificationUserGuildApply subitem8 in list8)
+                    foreach (global::AppProtos.NotificationUserGuildApply subitem in notificationUserGuildApplies)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token8 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem8, writer);
-                        WriteNotificationUserGuildApply(subitem8, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token8, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserGuildApply(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserGuildInvite> list9 = obj.notificationUserGuildInvites;
-                if (list9 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserGuildInvite> notificationUserGuildInvites = obj.notificationUserGuildInvites;
+                if (notificationUserGuildInvites != null)
                 {
-                    foreach (global::AppProtos.NotificationUserGuildInvite subitem9 in list9)
+                    foreach (global::AppProtos.NotificationUserGuildInvite subitem in notificationUserGuildInvites)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token9 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem9, writer);
-                        WriteNotificationUserGuildInvite(subitem9, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token9, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserGuildInvite(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserPartyInvite> list10 = obj.notificationUserPartyInvites;
-                if (list10 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserPartyInvite> notificationUserPartyInvites = obj.notificationUserPartyInvites;
+                if (notificationUserPartyInvites != null)
                 {
-                    foreach (global::AppProtos.NotificationUserPartyInvite subitem10 in list10)
+                    foreach (global::AppProtos.NotificationUserPartyInvite subitem in notificationUserPartyInvites)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token10 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem10, writer);
-                        WriteNotificationUserPartyInvite(subitem10, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token10, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserPartyInvite(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserAlbumBroadcast> list11 = obj.notificationUserAlbumBroadcasts;
-                if (list11 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserAlbumBroadcast> notificationUserAlbumBroadcasts = obj.notificationUserAlbumBroadcasts;
+                if (notificationUserAlbumBroadcasts != null)
                 {
-                    foreach (global::AppProtos.NotificationUserAlbumBroadcast subitem11 in list11)
+                    foreach (global::AppProtos.NotificationUserAlbumBroadcast subitem in notificationUserAlbumBroadcasts)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token11 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem11, writer);
-                        WriteNotificationUserAlbumBroadcast(subitem11, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token11, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserAlbumBroadcast(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
             {
-                System.Collections.Generic.List<global::AppProtos.NotificationUserPrivateMsg> list12 = obj.notificationUserPrivateMsgs;
-                if (list12 != null)
+                System.Collections.Generic.List<global::AppProtos.NotificationUserPrivateMsg> notificationUserPrivateMsgs = obj.notificationUserPrivateMsgs;
+                if (notificationUserPrivateMsgs != null)
                 {
-                    foreach (global::AppProtos.NotificationUserPrivateMsg subitem12 in list12)
+                    foreach (global::AppProtos.NotificationUserPrivateMsg subitem in notificationUserPrivateMsgs)
                     {
                         // Field 16 is the first tag here that no longer fits in one byte: (16 <<
                         // 3) | 2 = 130, which encodes as the two varint bytes 130 and 1.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token12 = global::ProtoBuf.ProtoWriter.StartSubItem(subitem12, writer);
-                        WriteNotificationUserPrivateMsg(subitem12, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(token12, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(subitem, writer);
+                        WriteNotificationUserPrivateMsg(subitem, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
