@@ -59,22 +59,22 @@ using AppProtos;
                 // dateCreated is written as a plain Int64 varint, not zigzag, and only when it is
                 // non-zero. A value of 0 is therefore indistinguishable from an absent field on
                 // the reading side.
-                long val0 = obj.dateCreated;
-                if (val0 != default(long))
+                long dateCreated = obj.dateCreated;
+                if (dateCreated != default(long))
                 {
                     // The header here is (3 << 3) | 0 = 24. The varint grows with magnitude: 300
                     // takes the two bytes 0xAC 0x02.
                     ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(dateCreated, dest);
                 }
             }
 
             {
-                long val0 = obj.dateLastUpdated;
-                if (val0 != default(long))
+                long dateLastUpdated = obj.dateLastUpdated;
+                if (dateLastUpdated != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(dateLastUpdated, dest);
                 }
             }
 
@@ -93,11 +93,11 @@ using AppProtos;
             {
                 // Only true is written. False is left out entirely, so a reader merging into a
                 // User whose isBoy is already true keeps true.
-                bool val0 = (bool)obj.isBoy;
-                if (val0 == true)
+                bool isBoy = (bool)obj.isBoy;
+                if (isBoy == true)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteBoolean(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteBoolean(isBoy, dest);
                 }
             }
 
@@ -105,20 +105,20 @@ using AppProtos;
                 // The cast and the default test mean 0 is never sent. A negative value such as -1
                 // is still written, and WriteInt32 on a Variant field sign-extends it into a
                 // ten-byte varint under the protobuf int32 rule.
-                int val0 = (int)obj.style;
-                if (val0 != default(int))   // note: explicit "default" check
+                int style = (int)obj.style;
+                if (style != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(style, dest);
                 }
             }
 
             {
-                int val0 = (int)obj.fame;
-                if (val0 != default(int))   // note: explicit "default" check
+                int fame = (int)obj.fame;
+                if (fame != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(fame, dest);
                 }
             }
 
@@ -137,60 +137,60 @@ using AppProtos;
             {
             }
             {
-                int val0 = (int)obj.energy;
-                if (val0 != default(int))   // note: explicit "default" check
+                int energy = (int)obj.energy;
+                if (energy != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(energy, dest);
                 }
             }
 
             {
                 // xp is Int64, so it can pass the int range. For example, 5,000,000,000 needs 33
                 // bits and so five varint bytes.
-                long val0 = obj.xp;
-                if (val0 != default(long))
+                long xp = obj.xp;
+                if (xp != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(xp, dest);
                 }
             }
 
             {
-                int val0 = (int)obj.level;
-                if (val0 != default(int))   // note: explicit "default" check
+                int level = (int)obj.level;
+                if (level != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(level, dest);
                 }
             }
 
             {
                 // A balance of 0 is omitted. The reader only ends with 0 if the User it fills
                 // already holds 0; merging into a User holding 120 leaves 120.
-                long val0 = obj.softCurrency;
-                if (val0 != default(long))
+                long softCurrency = obj.softCurrency;
+                if (softCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(softCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.hardCurrency;
-                if (val0 != default(long))
+                long hardCurrency = obj.hardCurrency;
+                if (hardCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(hardCurrency, dest);
                 }
             }
 
             {
-                int val0 = (int)obj.banned;
-                if (val0 != default(int))   // note: explicit "default" check
+                int banned = (int)obj.banned;
+                if (banned != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(banned, dest);
                 }
             }
 
@@ -260,38 +260,38 @@ using AppProtos;
                 // The status is compared with its enum default, numeric 0, and skipped when equal.
                 // Any other value goes through the switch, so only the three named members can
                 // reach the wire.
-                global::AppProtos.OnlineStatus val0 = (global::AppProtos.OnlineStatus)obj.status;
-                if (val0 != default(global::AppProtos.OnlineStatus)) // note: explicit "default" check
+                global::AppProtos.OnlineStatus status = (global::AppProtos.OnlineStatus)obj.status;
+                if (status != default(global::AppProtos.OnlineStatus)) // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, dest);
                     // Every named case writes the same int cast; the switch exists to reject
                     // undefined values. For example, (OnlineStatus)7 reaches default, and
                     // ThrowEnumException ends the write after the field-23 header is already in
                     // dest.
-                    switch (val0)
+                    switch (status)
                     {
                         case global::AppProtos.OnlineStatus.ONLINE:
-                            ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
+                            ProtoBuf.ProtoWriter.WriteInt32((int)status, dest);
                             break;
                         case global::AppProtos.OnlineStatus.OFFLINE:
-                            ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
+                            ProtoBuf.ProtoWriter.WriteInt32((int)status, dest);
                             break;
                         case global::AppProtos.OnlineStatus.BUSY:
-                            ProtoBuf.ProtoWriter.WriteInt32((int)val0, dest);
+                            ProtoBuf.ProtoWriter.WriteInt32((int)status, dest);
                             break;
                         default:
-                            ProtoBuf.ProtoWriter.ThrowEnumException(dest, val0);
+                            ProtoBuf.ProtoWriter.ThrowEnumException(dest, status);
                             break;
                     }
                 }
             }
 
             {
-                int val0 = (int)obj.streetCredValue;
-                if (val0 != default(int))   // note: explicit "default" check
+                int streetCredValue = (int)obj.streetCredValue;
+                if (streetCredValue != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(streetCredValue, dest);
                 }
             }
 
@@ -378,11 +378,11 @@ using AppProtos;
             {
             }
             {
-                int val0 = (int)obj.fans;
-                if (val0 != default(int))   // note: explicit "default" check
+                int fans = (int)obj.fans;
+                if (fans != default(int))   // note: explicit "default" check
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt32(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt32(fans, dest);
                 }
             }
 
@@ -404,74 +404,74 @@ using AppProtos;
                 // Currency fields 34 to 41 are each an independent Int64 under the zero-omission
                 // rule. Their numbers do not follow their names; for example, thirdCurrency is 35
                 // and awardableThirdCurrency is 40, so match fields by number.
-                long val0 = obj.awardableEventCurrency;
-                if (val0 != default(long))
+                long awardableEventCurrency = obj.awardableEventCurrency;
+                if (awardableEventCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(awardableEventCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.thirdCurrency;
-                if (val0 != default(long))
+                long thirdCurrency = obj.thirdCurrency;
+                if (thirdCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(thirdCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.guildCurrency;
-                if (val0 != default(long))
+                long guildCurrency = obj.guildCurrency;
+                if (guildCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(36, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(guildCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.eventCurrency;
-                if (val0 != default(long))
+                long eventCurrency = obj.eventCurrency;
+                if (eventCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(eventCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.awardableSoftCurrency;
-                if (val0 != default(long))
+                long awardableSoftCurrency = obj.awardableSoftCurrency;
+                if (awardableSoftCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(awardableSoftCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.awardableHardCurrency;
-                if (val0 != default(long))
+                long awardableHardCurrency = obj.awardableHardCurrency;
+                if (awardableHardCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(awardableHardCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.awardableThirdCurrency;
-                if (val0 != default(long))
+                long awardableThirdCurrency = obj.awardableThirdCurrency;
+                if (awardableThirdCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(40, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(awardableThirdCurrency, dest);
                 }
             }
 
             {
-                long val0 = obj.awardableGuildCurrency;
-                if (val0 != default(long))
+                long awardableGuildCurrency = obj.awardableGuildCurrency;
+                if (awardableGuildCurrency != default(long))
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(41, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteInt64(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteInt64(awardableGuildCurrency, dest);
                 }
             }
 
@@ -502,11 +502,11 @@ using AppProtos;
             {
                 // Only true is sent. Setting cheater to false on the writing side does not clear
                 // it in a User that a reader merges into.
-                bool val0 = (bool)obj.cheater;
-                if (val0 == true)
+                bool cheater = (bool)obj.cheater;
+                if (cheater == true)
                 {
                     ProtoBuf.ProtoWriter.WriteFieldHeader(44, global::ProtoBuf.WireType.Variant, dest);
-                    ProtoBuf.ProtoWriter.WriteBoolean(val0, dest);
+                    ProtoBuf.ProtoWriter.WriteBoolean(cheater, dest);
                 }
             }
 
@@ -773,28 +773,28 @@ using AppProtos;
                         ProtoBuf.ProtoReader.NoteObject(newobj, source);
                         obj = newobj;
                     }
-                     // val9 is stored only for wire values 0, 1 and 2, which map to the three
+                     // status is stored only for wire values 0, 1 and 2, which map to the three
                      // named members. Any other value, such as 5, reaches ThrowEnumException, and
                      // the read stops with an exception before any assignment.
-                     global::AppProtos.OnlineStatus val9 = default(global::AppProtos.OnlineStatus);
+                     global::AppProtos.OnlineStatus status = default(global::AppProtos.OnlineStatus);
                         int statusValue = source.ReadInt32();
                         switch (statusValue)
                         {
                             case 0:
-                                val9 = global::AppProtos.OnlineStatus.ONLINE;
+                                status = global::AppProtos.OnlineStatus.ONLINE;
                                 break;
                             case 1:
-                                val9 = global::AppProtos.OnlineStatus.OFFLINE;
+                                status = global::AppProtos.OnlineStatus.OFFLINE;
                                 break;
                             case 2:
-                                val9 = global::AppProtos.OnlineStatus.BUSY;
+                                status = global::AppProtos.OnlineStatus.BUSY;
                                 break;
                             default:
                                 source.ThrowEnumException(typeof(global::AppProtos.OnlineStatus), statusValue);
                                 break;
 
                         }
-                        obj.status = (global::AppProtos.OnlineStatus)val9;
+                        obj.status = (global::AppProtos.OnlineStatus)status;
                         continue;
                     case 24:
                     if(obj == null) {
