@@ -7,40 +7,40 @@ using System.Xml.Serialization;
 public sealed partial class MyPlayerSerializer : TypeModel {
 	private static void WriteContactDefinition(PlayerSave.ContactDefinition obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.ContactDefinition)) ThrowUnexpectedSubtype(typeof(PlayerSave.ContactDefinition), obj.GetType());
-		var val = obj.npcIndex;
-		if(val != 0) {
+		var npcIndex = obj.npcIndex;
+		if(npcIndex != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val, dest);
+			ProtoWriter.WriteInt32(npcIndex, dest);
 		}
 		
-		var val2 = obj.isRomantic;
-		if(val2) {
+		var isRomantic = obj.isRomantic;
+		if(isRomantic) {
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(val2, dest);
+			ProtoWriter.WriteBoolean(isRomantic, dest);
 		}
 		
-		var val3 = obj.relationshipValue;
-		if(val3 != 0) {
+		var relationshipValue = obj.relationshipValue;
+		if(relationshipValue != 0) {
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val3, dest);
+			ProtoWriter.WriteInt32(relationshipValue, dest);
 		}
 		
-		var val4 = obj.broken;
-		if(val4) {
+		var broken = obj.broken;
+		if(broken) {
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-			ProtoWriter.WriteBoolean(val4, dest);
+			ProtoWriter.WriteBoolean(broken, dest);
 		}
 		
-		var val5 = obj.lastInvite;
-		if(val5 != 0) {
+		var lastInvite = obj.lastInvite;
+		if(lastInvite != 0) {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-			ProtoWriter.WriteUInt32(val5, dest);
+			ProtoWriter.WriteUInt32(lastInvite, dest);
 		}
 		
-		var val6 = obj.availableTime;
-		if(val6 != 0) {
+		var availableTime = obj.availableTime;
+		if(availableTime != 0) {
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-			ProtoWriter.WriteUInt32(val6, dest);
+			ProtoWriter.WriteUInt32(availableTime, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -53,9 +53,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var npcIndex = source.ReadInt32();
 					
-					obj.npcIndex = val;
+					obj.npcIndex = npcIndex;
 					continue;
 				}
 				case 2: {
@@ -63,9 +63,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadBoolean();
+					var isRomantic = source.ReadBoolean();
 					
-					obj.isRomantic = val;
+					obj.isRomantic = isRomantic;
 					continue;
 				}
 				case 3: {
@@ -73,9 +73,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var relationshipValue = source.ReadInt32();
 					
-					obj.relationshipValue = val;
+					obj.relationshipValue = relationshipValue;
 					continue;
 				}
 				case 4: {
@@ -83,9 +83,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadBoolean();
+					var broken = source.ReadBoolean();
 					
-					obj.broken = val;
+					obj.broken = broken;
 					continue;
 				}
 				case 5: {
@@ -93,9 +93,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadUInt32();
+					var lastInvite = source.ReadUInt32();
 					
-					obj.lastInvite = val;
+					obj.lastInvite = lastInvite;
 					continue;
 				}
 				case 6: {
@@ -103,9 +103,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactDefinition();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadUInt32();
+					var availableTime = source.ReadUInt32();
 					
-					obj.availableTime = val;
+					obj.availableTime = availableTime;
 					continue;
 				}
 				default: {
@@ -126,42 +126,42 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteContactsLists(PlayerSave.ContactsLists obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.ContactsLists)) ThrowUnexpectedSubtype(typeof(PlayerSave.ContactsLists), obj.GetType());
-		var val = obj.contactsListSize;
-		if(val != 0) {
+		var contactsListSize = obj.contactsListSize;
+		if(contactsListSize != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val, dest);
+			ProtoWriter.WriteInt32(contactsListSize, dest);
 		}
 		
-		var val2 = obj.contactCount;
-		if(val2 != 0) {
+		var contactCount = obj.contactCount;
+		if(contactCount != 0) {
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val2, dest);
+			ProtoWriter.WriteInt32(contactCount, dest);
 		}
 		
-		var val3 = obj.currentContacts;
-		if(val3 != null) {
-			foreach(var val3Item in val3) {
+		var currentContacts = obj.currentContacts;
+		if(currentContacts != null) {
+			foreach(var item in currentContacts) {
 				ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-				var token = ProtoWriter.StartSubItem(val3Item, dest);
-				WriteContactDefinition(val3Item, dest);
+				var token = ProtoWriter.StartSubItem(item, dest);
+				WriteContactDefinition(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		
-		var val4 = obj.deletedContacts;
-		if(val4 != null) {
-			foreach(var val4Item in val4) {
+		var deletedContacts = obj.deletedContacts;
+		if(deletedContacts != null) {
+			foreach(var item in deletedContacts) {
 				ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-				var token = ProtoWriter.StartSubItem(val4Item, dest);
-				WriteContactDefinition(val4Item, dest);
+				var token = ProtoWriter.StartSubItem(item, dest);
+				WriteContactDefinition(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		
-		var val5 = obj.boughtContactSlots;
-		if(val5 != 0) {
+		var boughtContactSlots = obj.boughtContactSlots;
+		if(boughtContactSlots != 0) {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val5, dest);
+			ProtoWriter.WriteInt32(boughtContactSlots, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -174,9 +174,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactsLists();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var contactsListSize = source.ReadInt32();
 					
-					obj.contactsListSize = val;
+					obj.contactsListSize = contactsListSize;
 					continue;
 				}
 				case 2: {
@@ -184,9 +184,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactsLists();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var contactCount = source.ReadInt32();
 					
-					obj.contactCount = val;
+					obj.contactCount = contactCount;
 					continue;
 				}
 				case 3: {
@@ -194,14 +194,14 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactsLists();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val2 = obj.currentContacts;
-					if(val2 == null) val2 = new List<PlayerSave.ContactDefinition>();
+					var currentContacts = obj.currentContacts;
+					if(currentContacts == null) currentContacts = new List<PlayerSave.ContactDefinition>();
 					fieldNumber = source.FieldNumber;
 					do {
-						var tmp = ProtoReader.StartSubItem(source);
+						var token = ProtoReader.StartSubItem(source);
 						var item = ReadContactDefinition(null, source);
-						ProtoReader.EndSubItem(tmp, source);
-						val2.Add(item);
+						ProtoReader.EndSubItem(token, source);
+						currentContacts.Add(item);
 					} while(source.TryReadFieldHeader(fieldNumber));
 					continue;
 				}
@@ -210,14 +210,14 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactsLists();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val2 = obj.deletedContacts;
-					if(val2 == null) val2 = new List<PlayerSave.ContactDefinition>();
+					var deletedContacts = obj.deletedContacts;
+					if(deletedContacts == null) deletedContacts = new List<PlayerSave.ContactDefinition>();
 					fieldNumber = source.FieldNumber;
 					do {
-						var tmp = ProtoReader.StartSubItem(source);
+						var token = ProtoReader.StartSubItem(source);
 						var item = ReadContactDefinition(null, source);
-						ProtoReader.EndSubItem(tmp, source);
-						val2.Add(item);
+						ProtoReader.EndSubItem(token, source);
+						deletedContacts.Add(item);
 					} while(source.TryReadFieldHeader(fieldNumber));
 					continue;
 				}
@@ -226,9 +226,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.ContactsLists();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var boughtContactSlots = source.ReadInt32();
 					
-					obj.boughtContactSlots = val;
+					obj.boughtContactSlots = boughtContactSlots;
 					continue;
 				}
 				default: {
@@ -249,42 +249,42 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteCustomization(PlayerSave.Customization obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.Customization)) ThrowUnexpectedSubtype(typeof(PlayerSave.Customization), obj.GetType());
-		var val = obj.customizationIndex;
-		if(val != 0) {
+		var customizationIndex = obj.customizationIndex;
+		if(customizationIndex != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val, dest);
+			ProtoWriter.WriteInt32(customizationIndex, dest);
 		}
 		
-		var val2 = obj.customizationName;
-		if(val2 != null && val2 != "") {
+		var customizationName = obj.customizationName;
+		if(customizationName != null && customizationName != "") {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(val2, dest);
+			ProtoWriter.WriteString(customizationName, dest);
 		}
 		
-		var val3 = obj.slotName;
-		if(val3 != null && val3 != "") {
+		var slotName = obj.slotName;
+		if(slotName != null && slotName != "") {
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(val3, dest);
+			ProtoWriter.WriteString(slotName, dest);
 		}
 		
-		var val4 = obj.colorName;
-		if(val4 != null && val4 != "") {
+		var colorName = obj.colorName;
+		if(colorName != null && colorName != "") {
 			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-			ProtoWriter.WriteString(val4, dest);
+			ProtoWriter.WriteString(colorName, dest);
 		}
 		
-		var val5 = obj.color;
-		if(val5 != 0) {
+		var color = obj.color;
+		if(color != 0) {
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-			ProtoWriter.WriteUInt32(val5, dest);
+			ProtoWriter.WriteUInt32(color, dest);
 		}
 		
-		var val6 = obj.pivotOverrides;
-		if(val6 != null) {
-			foreach(var val6Item in val6) {
+		var pivotOverrides = obj.pivotOverrides;
+		if(pivotOverrides != null) {
+			foreach(var item in pivotOverrides) {
 				ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-				var token = ProtoWriter.StartSubItem(val6Item, dest);
-				WriteVector2(val6Item, dest);
+				var token = ProtoWriter.StartSubItem(item, dest);
+				WriteVector2(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
@@ -299,9 +299,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var customizationIndex = source.ReadInt32();
 					
-					obj.customizationIndex = val;
+					obj.customizationIndex = customizationIndex;
 					continue;
 				}
 				case 2: {
@@ -309,9 +309,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.customizationName = val;
+					var customizationName = source.ReadString();
+					if(customizationName != null) {
+						obj.customizationName = customizationName;
 					}
 					continue;
 				}
@@ -320,9 +320,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.slotName = val;
+					var slotName = source.ReadString();
+					if(slotName != null) {
+						obj.slotName = slotName;
 					}
 					continue;
 				}
@@ -331,9 +331,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.colorName = val;
+					var colorName = source.ReadString();
+					if(colorName != null) {
+						obj.colorName = colorName;
 					}
 					continue;
 				}
@@ -342,9 +342,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadUInt32();
+					var color = source.ReadUInt32();
 					
-					obj.color = val;
+					obj.color = color;
 					continue;
 				}
 				case 6: {
@@ -352,14 +352,14 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.Customization();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val2 = obj.pivotOverrides;
-					if(val2 == null) val2 = new List<PlayerSave.Vector2>();
+					var pivotOverrides = obj.pivotOverrides;
+					if(pivotOverrides == null) pivotOverrides = new List<PlayerSave.Vector2>();
 					fieldNumber = source.FieldNumber;
 					do {
-						var tmp = ProtoReader.StartSubItem(source);
+						var token = ProtoReader.StartSubItem(source);
 						var item = ReadVector2(null, source);
-						ProtoReader.EndSubItem(tmp, source);
-						val2.Add(item);
+						ProtoReader.EndSubItem(token, source);
+						pivotOverrides.Add(item);
 					} while(source.TryReadFieldHeader(fieldNumber));
 					continue;
 				}
@@ -381,16 +381,16 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteEvergreenNPC(PlayerSave.EvergreenNPC obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.EvergreenNPC)) ThrowUnexpectedSubtype(typeof(PlayerSave.EvergreenNPC), obj.GetType());
-		var val = obj.npc;
-		if(val != null && val != "") {
+		var npc = obj.npc;
+		if(npc != null && npc != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(val, dest);
+			ProtoWriter.WriteString(npc, dest);
 		}
 		
-		var val2 = obj.anchor;
-		if(val2 != null && val2 != "") {
+		var anchor = obj.anchor;
+		if(anchor != null && anchor != "") {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(val2, dest);
+			ProtoWriter.WriteString(anchor, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -403,9 +403,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenNPC();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.npc = val;
+					var npc = source.ReadString();
+					if(npc != null) {
+						obj.npc = npc;
 					}
 					continue;
 				}
@@ -414,9 +414,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenNPC();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.anchor = val;
+					var anchor = source.ReadString();
+					if(anchor != null) {
+						obj.anchor = anchor;
 					}
 					continue;
 				}
@@ -438,56 +438,56 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteEvergreenPromo(PlayerSave.EvergreenPromo obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.EvergreenPromo)) ThrowUnexpectedSubtype(typeof(PlayerSave.EvergreenPromo), obj.GetType());
-		var val = obj.currentTemplate;
-		if(val != null && val != "") {
+		var currentTemplate = obj.currentTemplate;
+		if(currentTemplate != null && currentTemplate != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(val, dest);
+			ProtoWriter.WriteString(currentTemplate, dest);
 		}
 		
-		var val2 = obj.currentProjectType;
-		if(val2 != null && val2 != "") {
+		var currentProjectType = obj.currentProjectType;
+		if(currentProjectType != null && currentProjectType != "") {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(val2, dest);
+			ProtoWriter.WriteString(currentProjectType, dest);
 		}
 		
-		var val3 = obj.currentProjectLocation;
-		if(val3 != null && val3 != "") {
+		var currentProjectLocation = obj.currentProjectLocation;
+		if(currentProjectLocation != null && currentProjectLocation != "") {
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(val3, dest);
+			ProtoWriter.WriteString(currentProjectLocation, dest);
 		}
 		
-		var val4 = obj.currentProjectName;
-		if(val4 != null && val4 != "") {
+		var currentProjectName = obj.currentProjectName;
+		if(currentProjectName != null && currentProjectName != "") {
 			ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-			ProtoWriter.WriteString(val4, dest);
+			ProtoWriter.WriteString(currentProjectName, dest);
 		}
 		
-		var val5 = obj.currentRole;
-		if(val5 != null && val5 != "") {
+		var currentRole = obj.currentRole;
+		if(currentRole != null && currentRole != "") {
 			ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-			ProtoWriter.WriteString(val5, dest);
+			ProtoWriter.WriteString(currentRole, dest);
 		}
 		
-		var val6 = obj.evergreenNPCs;
-		if(val6 != null) {
-			foreach(var val6Item in val6) {
+		var evergreenNPCs = obj.evergreenNPCs;
+		if(evergreenNPCs != null) {
+			foreach(var item in evergreenNPCs) {
 				ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-				var token = ProtoWriter.StartSubItem(val6Item, dest);
-				WriteEvergreenNPC(val6Item, dest);
+				var token = ProtoWriter.StartSubItem(item, dest);
+				WriteEvergreenNPC(item, dest);
 				ProtoWriter.EndSubItem(token, dest);
 			}
 		}
 		
-		var val7 = obj.currentProjectIndex;
-		if(val7 != 0) {
+		var currentProjectIndex = obj.currentProjectIndex;
+		if(currentProjectIndex != 0) {
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val7, dest);
+			ProtoWriter.WriteInt32(currentProjectIndex, dest);
 		}
 		
-		var val8 = obj.currentTypeIndex;
-		if(val8 != 0) {
+		var currentTypeIndex = obj.currentTypeIndex;
+		if(currentTypeIndex != 0) {
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val8, dest);
+			ProtoWriter.WriteInt32(currentTypeIndex, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -500,9 +500,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.currentTemplate = val;
+					var currentTemplate = source.ReadString();
+					if(currentTemplate != null) {
+						obj.currentTemplate = currentTemplate;
 					}
 					continue;
 				}
@@ -511,9 +511,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.currentProjectType = val;
+					var currentProjectType = source.ReadString();
+					if(currentProjectType != null) {
+						obj.currentProjectType = currentProjectType;
 					}
 					continue;
 				}
@@ -522,9 +522,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.currentProjectLocation = val;
+					var currentProjectLocation = source.ReadString();
+					if(currentProjectLocation != null) {
+						obj.currentProjectLocation = currentProjectLocation;
 					}
 					continue;
 				}
@@ -533,9 +533,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.currentProjectName = val;
+					var currentProjectName = source.ReadString();
+					if(currentProjectName != null) {
+						obj.currentProjectName = currentProjectName;
 					}
 					continue;
 				}
@@ -544,9 +544,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.currentRole = val;
+					var currentRole = source.ReadString();
+					if(currentRole != null) {
+						obj.currentRole = currentRole;
 					}
 					continue;
 				}
@@ -555,14 +555,14 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val2 = obj.evergreenNPCs;
-					if(val2 == null) val2 = new List<PlayerSave.EvergreenNPC>();
+					var evergreenNPCs = obj.evergreenNPCs;
+					if(evergreenNPCs == null) evergreenNPCs = new List<PlayerSave.EvergreenNPC>();
 					fieldNumber = source.FieldNumber;
 					do {
-						var tmp = ProtoReader.StartSubItem(source);
+						var token = ProtoReader.StartSubItem(source);
 						var item = ReadEvergreenNPC(null, source);
-						ProtoReader.EndSubItem(tmp, source);
-						val2.Add(item);
+						ProtoReader.EndSubItem(token, source);
+						evergreenNPCs.Add(item);
 					} while(source.TryReadFieldHeader(fieldNumber));
 					continue;
 				}
@@ -571,9 +571,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var currentProjectIndex = source.ReadInt32();
 					
-					obj.currentProjectIndex = val;
+					obj.currentProjectIndex = currentProjectIndex;
 					continue;
 				}
 				case 8: {
@@ -581,9 +581,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.EvergreenPromo();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var currentTypeIndex = source.ReadInt32();
 					
-					obj.currentTypeIndex = val;
+					obj.currentTypeIndex = currentTypeIndex;
 					continue;
 				}
 				default: {
@@ -604,28 +604,28 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteGameManagerSave(PlayerSave.GameManagerSave obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.GameManagerSave)) ThrowUnexpectedSubtype(typeof(PlayerSave.GameManagerSave), obj.GetType());
-		var val = obj.lastLocation;
-		if(val != null && val != "") {
+		var lastLocation = obj.lastLocation;
+		if(lastLocation != null && lastLocation != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(val, dest);
+			ProtoWriter.WriteString(lastLocation, dest);
 		}
 		
-		var val2 = obj.previousLocation;
-		if(val2 != null && val2 != "") {
+		var previousLocation = obj.previousLocation;
+		if(previousLocation != null && previousLocation != "") {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			ProtoWriter.WriteString(val2, dest);
+			ProtoWriter.WriteString(previousLocation, dest);
 		}
 		
-		var val3 = obj.previousScene;
-		if(val3 != null && val3 != "") {
+		var previousScene = obj.previousScene;
+		if(previousScene != null && previousScene != "") {
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-			ProtoWriter.WriteString(val3, dest);
+			ProtoWriter.WriteString(previousScene, dest);
 		}
 		
-		var val4 = obj.lastProjectID;
-		if(val4 != 0) {
+		var lastProjectID = obj.lastProjectID;
+		if(lastProjectID != 0) {
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val4, dest);
+			ProtoWriter.WriteInt32(lastProjectID, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
@@ -638,9 +638,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.GameManagerSave();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.lastLocation = val;
+					var lastLocation = source.ReadString();
+					if(lastLocation != null) {
+						obj.lastLocation = lastLocation;
 					}
 					continue;
 				}
@@ -649,9 +649,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.GameManagerSave();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.previousLocation = val;
+					var previousLocation = source.ReadString();
+					if(previousLocation != null) {
+						obj.previousLocation = previousLocation;
 					}
 					continue;
 				}
@@ -660,9 +660,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.GameManagerSave();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadString();
-					if(val != null) {
-						obj.previousScene = val;
+					var previousScene = source.ReadString();
+					if(previousScene != null) {
+						obj.previousScene = previousScene;
 					}
 					continue;
 				}
@@ -671,9 +671,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 						obj = new PlayerSave.GameManagerSave();
 						ProtoReader.NoteObject(obj, source);
 					}
-					var val = source.ReadInt32();
+					var lastProjectID = source.ReadInt32();
 					
-					obj.lastProjectID = val;
+					obj.lastProjectID = lastProjectID;
 					continue;
 				}
 				default: {
@@ -694,24 +694,24 @@ public sealed partial class MyPlayerSerializer : TypeModel {
 	}
 	private static void WriteGiftToSend(PlayerSave.GiftToSend obj, ProtoWriter dest) {
 		if(obj.GetType() != typeof(PlayerSave.GiftToSend)) ThrowUnexpectedSubtype(typeof(PlayerSave.GiftToSend), obj.GetType());
-		var val = obj.targetZenmetorId;
-		if(val != null && val != "") {
+		var targetZenmetorId = obj.targetZenmetorId;
+		if(targetZenmetorId != null && targetZenmetorId != "") {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-			ProtoWriter.WriteString(val, dest);
+			ProtoWriter.WriteString(targetZenmetorId, dest);
 		}
 		
-		var val2 = obj.customizationKeys;
-		if(val2 != null) {
-			foreach(var val2Item in val2) {
+		var customizationKeys = obj.customizationKeys;
+		if(customizationKeys != null) {
+			foreach(var item in customizationKeys) {
 				ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-				ProtoWriter.WriteString(val2Item, dest);
+				ProtoWriter.WriteString(item, dest);
 			}
 		}
 		
-		var val3 = obj.stylePoints;
-		if(val3 != 0) {
+		var stylePoints = obj.stylePoints;
+		if(stylePoints != 0) {
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-			ProtoWriter.WriteInt32(val3, dest);
+			ProtoWriter.WriteInt32(stylePoints, dest);
 		}
 		ProtoWriter.AppendExtensionData(obj, dest);
 	}
