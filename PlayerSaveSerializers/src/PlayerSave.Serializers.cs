@@ -30,10 +30,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 						ProtoReader.NoteObject(language2, b);
 						a = language2;
 					}
-					string text = b.ReadString();
-					if (text != null)
+					string langKey = b.ReadString();
+					if (langKey != null)
 					{
-						a.LangKey = text;
+						a.LangKey = langKey;
 					}
 				}
 			}
@@ -115,10 +115,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 					ProtoReader.NoteObject(languageEntry2, b);
 					a = languageEntry2;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string locString = b.ReadString();
+				if (locString != null)
 				{
-					a.locString = text;
+					a.locString = locString;
 					continue;
 				}
 				continue;
@@ -131,10 +131,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 					ProtoReader.NoteObject(languageEntry3, b);
 					a = languageEntry3;
 				}
-				string text2 = b.ReadString();
-				if (text2 != null)
+				string key = b.ReadString();
+				if (key != null)
 				{
-					a.key = text2;
+					a.key = key;
 					continue;
 				}
 				continue;
@@ -395,11 +395,11 @@ public sealed partial class MyPlayerSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteInt32(coupleValue, b);
 		}
-		int index = a.partner;
-		if (index != 0)
+		int partner = a.partner;
+		if (partner != 0)
 		{
 			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-			ProtoWriter.WriteInt32(index, b);
+			ProtoWriter.WriteInt32(partner, b);
 		}
 		int style = a.style;
 		if (style != 0)
@@ -407,11 +407,11 @@ public sealed partial class MyPlayerSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
 			ProtoWriter.WriteInt32(style, b);
 		}
-		int index2 = a.index;
-		if (index2 != 0)
+		int index = a.index;
+		if (index != 0)
 		{
 			ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
-			ProtoWriter.WriteInt32(index2, b);
+			ProtoWriter.WriteInt32(index, b);
 		}
 		bool modifiedDefinition = a.modifiedDefinition;
 		if (modifiedDefinition)
@@ -443,10 +443,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 					ProtoReader.NoteObject(npcdefinition, b);
 					a = npcdefinition;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string firstName = b.ReadString();
+				if (firstName != null)
 				{
-					a.firstName = text;
+					a.firstName = firstName;
 					continue;
 				}
 				continue;
@@ -459,10 +459,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 					ProtoReader.NoteObject(npcdefinition2, b);
 					a = npcdefinition2;
 				}
-				string text2 = b.ReadString();
-				if (text2 != null)
+				string lastName = b.ReadString();
+				if (lastName != null)
 				{
-					a.lastName = text2;
+					a.lastName = lastName;
 					continue;
 				}
 				continue;
@@ -739,10 +739,10 @@ public sealed partial class MyPlayerSerializer : TypeModel
 					ProtoReader.NoteObject(npcdetails4, b);
 					a = npcdetails4;
 				}
-				string text = b.ReadString();
-				if (text != null)
+				string personality = b.ReadString();
+				if (personality != null)
 				{
-					a.personality = text;
+					a.personality = personality;
 				}
 			}
 		}
