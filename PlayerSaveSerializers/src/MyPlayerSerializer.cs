@@ -114,43 +114,43 @@ public sealed partial class MyPlayerSerializer : TypeModel {
    if((object)((object)value).GetType() !=  (object)typeof(PlayerSave.ActiveCategory)) TypeModel.ThrowUnexpectedSubtype(typeof(PlayerSave.ActiveCategory), ((object)value).GetType());
    // Zero is the protobuf default, so a zero int is left out of the output entirely. On reading,
    // an absent field leaves the member untouched.
-   int num = value.maxActiveTasks;
-   if(num != 0) {
+   int maxActiveTasks = value.maxActiveTasks;
+   if(maxActiveTasks != 0) {
      // The header packs the field number and wire type into one varint: (1 << 3) | 0 = 8, so
      // maxActiveTasks = 5 is written as the bytes 8, 5.
      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
      // A negative int such as -1 is sign-extended to 64 bits and takes ten varint bytes, while
      // values from 0 to 127 take one byte.
-     ProtoWriter.WriteInt32((int)num, writer);
+     ProtoWriter.WriteInt32((int)maxActiveTasks, writer);
    }
-   int num1 = value.activeCategoryId;
-   if(num1 != 0) {
+   int activeCategoryId = value.activeCategoryId;
+   if(activeCategoryId != 0) {
      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num1, writer);
+     ProtoWriter.WriteInt32((int)activeCategoryId, writer);
    }
-   int num2 = value.activeProjectId;
-   if(num2 != 0) {
+   int activeProjectId = value.activeProjectId;
+   if(activeProjectId != 0) {
      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num2, writer);
+     ProtoWriter.WriteInt32((int)activeProjectId, writer);
    }
-   int num3 = value.activeCategoryType;
-   if(num3 != 0) {
+   int activeCategoryType = value.activeCategoryType;
+   if(activeCategoryType != 0) {
      ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num3, writer);
+     ProtoWriter.WriteInt32((int)activeCategoryType, writer);
    }
    // A null list and an empty list both write nothing, so a reader cannot tell the two apart.
-   List<PlayerSave.IntTaskSaveDataPair> nums = value.taskSaveData;
-   if(nums != null) {
-     List<PlayerSave.IntTaskSaveDataPair> nums1 = nums;
-     foreach(PlayerSave.IntTaskSaveDataPair num4 in nums1) {
+   List<PlayerSave.IntTaskSaveDataPair> taskSaveData = value.taskSaveData;
+   if(taskSaveData != null) {
+     List<PlayerSave.IntTaskSaveDataPair> items = taskSaveData;
+     foreach(PlayerSave.IntTaskSaveDataPair intTaskSaveDataPair in items) {
        // Each element gets its own header, (5 << 3) | 2 = 42, so a list of three pairs appears as
        // three consecutive field-5 records rather than one packed block.
        ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
        // StartSubItem reserves the length prefix and EndSubItem fills it in once the nested pair
        // is written. Every start must therefore be matched by an end on the same writer before the
        // next field header.
-       SubItemToken subItemToken = ProtoWriter.StartSubItem((object)num4, writer);
-       MyPlayerSerializer.WriteIntTaskSaveDataPair(num4, writer);
+       SubItemToken subItemToken = ProtoWriter.StartSubItem((object)intTaskSaveDataPair, writer);
+       MyPlayerSerializer.WriteIntTaskSaveDataPair(intTaskSaveDataPair, writer);
        ProtoWriter.EndSubItem(subItemToken, writer);
      }
    }
@@ -181,8 +181,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          }
          // If field 1 appears twice, each occurrence overwrites the previous one, so the last
          // value in the stream wins.
-         int num1 = reader.ReadInt32();
-         value.maxActiveTasks = num1;
+         int maxActiveTasks = reader.ReadInt32();
+         value.maxActiveTasks = maxActiveTasks;
          continue;
        case 2:
          if((object)value == null) {
@@ -190,8 +190,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeCategory1, reader);
            value = activeCategory1;
          }
-         int num2 = reader.ReadInt32();
-         value.activeCategoryId = num2;
+         int activeCategoryId = reader.ReadInt32();
+         value.activeCategoryId = activeCategoryId;
          continue;
        case 3:
          if((object)value == null) {
@@ -199,8 +199,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeCategory2, reader);
            value = activeCategory2;
          }
-         int num3 = reader.ReadInt32();
-         value.activeProjectId = num3;
+         int activeProjectId = reader.ReadInt32();
+         value.activeProjectId = activeProjectId;
          continue;
        case 4:
          if((object)value == null) {
@@ -208,8 +208,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeCategory3, reader);
            value = activeCategory3;
          }
-         int num4 = reader.ReadInt32();
-         value.activeCategoryType = num4;
+         int activeCategoryType = reader.ReadInt32();
+         value.activeCategoryType = activeCategoryType;
          continue;
        case 5:
          if((object)value == null) {
@@ -219,10 +219,10 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          }
          // When a list already exists, elements are appended to it, so reading into an object that
          // already holds pairs adds to them instead of replacing them.
-         List<PlayerSave.IntTaskSaveDataPair> num5 = value.taskSaveData;
-         if((object)num5 == null) {
+         List<PlayerSave.IntTaskSaveDataPair> taskSaveData = value.taskSaveData;
+         if((object)taskSaveData == null) {
            List<PlayerSave.IntTaskSaveDataPair> intTaskSaveDataPairs = new List<PlayerSave.IntTaskSaveDataPair>();
-           num5 = intTaskSaveDataPairs;
+           taskSaveData = intTaskSaveDataPairs;
          }
          // Saves the current field number, so the loop below keeps consuming records only while
          // the next header repeats it.
@@ -231,13 +231,13 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          // a run of consecutive field-5 records is read in one pass. A record separated from the
          // run by other fields returns to the switch and is handled on a later pass.
          do {
-           List<PlayerSave.IntTaskSaveDataPair> nums = num5;
+           List<PlayerSave.IntTaskSaveDataPair> target = taskSaveData;
            SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
            // Passing null makes ReadIntTaskSaveDataPair start each record from no object, so every
            // record yields its own pair instance.
            PlayerSave.IntTaskSaveDataPair intTaskSaveDataPair = MyPlayerSerializer.ReadIntTaskSaveDataPair(null, reader);
            ProtoReader.EndSubItem(subItemToken, reader);
-           nums.Add(intTaskSaveDataPair);
+           target.Add(intTaskSaveDataPair);
          }
          while (reader.TryReadFieldHeader(num));
          continue;
@@ -276,15 +276,15 @@ public sealed partial class MyPlayerSerializer : TypeModel {
      MyPlayerSerializer.WriteQuestGoalData(questGoalDatum, writer);
      ProtoWriter.EndSubItem(subItemToken, writer);
    }
-   int num = value.currentStatus;
-   if(num != 0) {
+   int currentStatus = value.currentStatus;
+   if(currentStatus != 0) {
      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num, writer);
+     ProtoWriter.WriteInt32((int)currentStatus, writer);
    }
-   int num1 = value.progressCount;
-   if(num1 != 0) {
+   int progressCount = value.progressCount;
+   if(progressCount != 0) {
      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num1, writer);
+     ProtoWriter.WriteInt32((int)progressCount, writer);
    }
    ProtoWriter.AppendExtensionData((IExtensible)value, writer);
  }
@@ -319,8 +319,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeGoal1, reader);
            value = activeGoal1;
          }
-         int num1 = reader.ReadInt32();
-         value.currentStatus = num1;
+         int currentStatus = reader.ReadInt32();
+         value.currentStatus = currentStatus;
          continue;
        case 3:
          if((object)value == null) {
@@ -328,8 +328,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeGoal2, reader);
            value = activeGoal2;
          }
-         int num2 = reader.ReadInt32();
-         value.progressCount = num2;
+         int progressCount = reader.ReadInt32();
+         value.progressCount = progressCount;
          continue;
        default:
          if((object)value == null) {
@@ -360,27 +360,27 @@ public sealed partial class MyPlayerSerializer : TypeModel {
      MyPlayerSerializer.WriteQuestData(questDatum, writer);
      ProtoWriter.EndSubItem(subItemToken, writer);
    }
-   int num = value.idHash;
-   if(num != 0) {
+   int idHash = value.idHash;
+   if(idHash != 0) {
      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num, writer);
+     ProtoWriter.WriteInt32((int)idHash, writer);
    }
    // startTime is unsigned, so it goes through WriteUInt32 and never takes the ten-byte form of
    // negative ints. A value of 4,000,000,000 still fits in five varint bytes.
-   uint num1 = value.startTime;
-   if(num1 != 0) {
+   uint startTime = value.startTime;
+   if(startTime != 0) {
      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-     ProtoWriter.WriteUInt32((uint)num1, writer);
+     ProtoWriter.WriteUInt32((uint)startTime, writer);
    }
    // Each ActiveGoal is written through WriteActiveGoal as its own field-4 record, with header (4
    // << 3) | 2 = 34.
-   List<PlayerSave.ActiveGoal> nums = value.activeGoals;
-   if(nums != null) {
-     List<PlayerSave.ActiveGoal> nums1 = nums;
-     foreach(PlayerSave.ActiveGoal num2 in nums1) {
+   List<PlayerSave.ActiveGoal> activeGoals = value.activeGoals;
+   if(activeGoals != null) {
+     List<PlayerSave.ActiveGoal> items = activeGoals;
+     foreach(PlayerSave.ActiveGoal activeGoal in items) {
        ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
-       SubItemToken subItemToken1 = ProtoWriter.StartSubItem((object)num2, writer);
-       MyPlayerSerializer.WriteActiveGoal(num2, writer);
+       SubItemToken subItemToken1 = ProtoWriter.StartSubItem((object)activeGoal, writer);
+       MyPlayerSerializer.WriteActiveGoal(activeGoal, writer);
        ProtoWriter.EndSubItem(subItemToken1, writer);
      }
    }
@@ -415,8 +415,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)activeQuest1, reader);
            value = activeQuest1;
          }
-         int num1 = reader.ReadInt32();
-         value.idHash = num1;
+         int idHash = reader.ReadInt32();
+         value.idHash = idHash;
          continue;
        case 3:
          if((object)value == null) {
@@ -426,8 +426,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          }
          // Read with ReadUInt32 to match the unsigned write, so values above int.MaxValue come
          // back unchanged.
-         uint num2 = reader.ReadUInt32();
-         value.startTime = num2;
+         uint startTime = reader.ReadUInt32();
+         value.startTime = startTime;
          continue;
        case 4:
          if((object)value == null) {
@@ -437,18 +437,18 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          }
          // As with the task pairs in ReadActiveCategory, goals are appended to an existing list,
          // and each record starts from ReadActiveGoal(null, ...).
-         List<PlayerSave.ActiveGoal> num3 = value.activeGoals;
-         if((object)num3 == null) {
-           List<PlayerSave.ActiveGoal> activeGoals = new List<PlayerSave.ActiveGoal>();
-           num3 = activeGoals;
+         List<PlayerSave.ActiveGoal> activeGoals = value.activeGoals;
+         if((object)activeGoals == null) {
+           List<PlayerSave.ActiveGoal> newActiveGoals = new List<PlayerSave.ActiveGoal>();
+           activeGoals = newActiveGoals;
          }
          num = reader.FieldNumber;
          do {
-           List<PlayerSave.ActiveGoal> nums = num3;
+           List<PlayerSave.ActiveGoal> target = activeGoals;
            SubItemToken subItemToken1 = ProtoReader.StartSubItem(reader);
            PlayerSave.ActiveGoal activeGoal = MyPlayerSerializer.ReadActiveGoal(null, reader);
            ProtoReader.EndSubItem(subItemToken1, reader);
-           nums.Add(activeGoal);
+           target.Add(activeGoal);
          }
          while (reader.TryReadFieldHeader(num));
          continue;
@@ -472,36 +472,36 @@ public sealed partial class MyPlayerSerializer : TypeModel {
  // write PlayerSave.AlbumBackground
  private static void WriteAlbumBackground(PlayerSave.AlbumBackground value, ProtoWriter writer) {
    if((object)((object)value).GetType() !=  (object)typeof(PlayerSave.AlbumBackground)) TypeModel.ThrowUnexpectedSubtype(typeof(PlayerSave.AlbumBackground), ((object)value).GetType());
-   string str = value.backgroundName;
+   string backgroundName = value.backgroundName;
    // Null and empty strings are both skipped, so after a round trip an empty backgroundName cannot
    // be told apart from an unset one.
-   if(str != null && str != "") {
+   if(backgroundName != null && backgroundName != "") {
      ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-     ProtoWriter.WriteString(str, writer);
+     ProtoWriter.WriteString(backgroundName, writer);
    }
-   float num = value.anchoredPositionX;
+   float anchoredPositionX = value.anchoredPositionX;
    // The comparison treats -0f as equal to 0f, so negative zero is also skipped. NaN compares
    // unequal to 0f and is written.
-   if(num != 0f) {
+   if(anchoredPositionX != 0f) {
      // Floats use wire type Fixed32, which is always four bytes. Field 2 gives the header (2 << 3)
      // | 5 = 21.
      ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num, writer);
+     ProtoWriter.WriteSingle(anchoredPositionX, writer);
    }
-   float num1 = value.anchoredPositionY;
-   if(num1 != 0f) {
+   float anchoredPositionY = value.anchoredPositionY;
+   if(anchoredPositionY != 0f) {
      ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num1, writer);
+     ProtoWriter.WriteSingle(anchoredPositionY, writer);
    }
-   float num2 = value.sizeDeltaX;
-   if(num2 != 0f) {
+   float sizeDeltaX = value.sizeDeltaX;
+   if(sizeDeltaX != 0f) {
      ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num2, writer);
+     ProtoWriter.WriteSingle(sizeDeltaX, writer);
    }
-   float num3 = value.sizeDeltaY;
-   if(num3 != 0f) {
+   float sizeDeltaY = value.sizeDeltaY;
+   if(sizeDeltaY != 0f) {
      ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num3, writer);
+     ProtoWriter.WriteSingle(sizeDeltaY, writer);
    }
    ProtoWriter.AppendExtensionData((IExtensible)value, writer);
  }
@@ -519,9 +519,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumBackground, reader);
            value = albumBackground;
          }
-         string str = reader.ReadString();
-         if(str != null) {
-           value.backgroundName = str;
+         string backgroundName = reader.ReadString();
+         if(backgroundName != null) {
+           value.backgroundName = backgroundName;
          }
          continue;
        case 2:
@@ -532,8 +532,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
          }
          // ReadSingle reads the four little-endian bytes back, which restores exactly the float
          // the writer produced.
-         float num1 = reader.ReadSingle();
-         value.anchoredPositionX = num1;
+         float anchoredPositionX = reader.ReadSingle();
+         value.anchoredPositionX = anchoredPositionX;
          continue;
        case 3:
          if((object)value == null) {
@@ -541,8 +541,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumBackground2, reader);
            value = albumBackground2;
          }
-         float num2 = reader.ReadSingle();
-         value.anchoredPositionY = num2;
+         float anchoredPositionY = reader.ReadSingle();
+         value.anchoredPositionY = anchoredPositionY;
          continue;
        case 4:
          if((object)value == null) {
@@ -550,8 +550,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumBackground3, reader);
            value = albumBackground3;
          }
-         float num3 = reader.ReadSingle();
-         value.sizeDeltaX = num3;
+         float sizeDeltaX = reader.ReadSingle();
+         value.sizeDeltaX = sizeDeltaX;
          continue;
        case 5:
          if((object)value == null) {
@@ -559,8 +559,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumBackground4, reader);
            value = albumBackground4;
          }
-         float num4 = reader.ReadSingle();
-         value.sizeDeltaY = num4;
+         float sizeDeltaY = reader.ReadSingle();
+         value.sizeDeltaY = sizeDeltaY;
          continue;
        default:
          if((object)value == null) {
@@ -584,35 +584,35 @@ public sealed partial class MyPlayerSerializer : TypeModel {
    // Unlike AlbumBackground, field 1 here is anchoredPositionX rather than a name, even though
    // many members share names across the two messages.
    if((object)((object)value).GetType() !=  (object)typeof(PlayerSave.AlbumCharacter)) TypeModel.ThrowUnexpectedSubtype(typeof(PlayerSave.AlbumCharacter), ((object)value).GetType());
-   float num = value.anchoredPositionX;
-   if(num != 0f) {
+   float anchoredPositionX = value.anchoredPositionX;
+   if(anchoredPositionX != 0f) {
      ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num, writer);
+     ProtoWriter.WriteSingle(anchoredPositionX, writer);
    }
-   float num1 = value.anchoredPositionY;
-   if(num1 != 0f) {
+   float anchoredPositionY = value.anchoredPositionY;
+   if(anchoredPositionY != 0f) {
      ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num1, writer);
+     ProtoWriter.WriteSingle(anchoredPositionY, writer);
    }
-   float num2 = value.sizeDeltaX;
-   if(num2 != 0f) {
+   float sizeDeltaX = value.sizeDeltaX;
+   if(sizeDeltaX != 0f) {
      ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num2, writer);
+     ProtoWriter.WriteSingle(sizeDeltaX, writer);
    }
-   float num3 = value.sizeDeltaY;
-   if(num3 != 0f) {
+   float sizeDeltaY = value.sizeDeltaY;
+   if(sizeDeltaY != 0f) {
      ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num3, writer);
+     ProtoWriter.WriteSingle(sizeDeltaY, writer);
    }
-   float num4 = value.rotationZ;
-   if(num4 != 0f) {
+   float rotationZ = value.rotationZ;
+   if(rotationZ != 0f) {
      ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num4, writer);
+     ProtoWriter.WriteSingle(rotationZ, writer);
    }
-   string str = value.prefabCharacterName;
-   if(str != null && str != "") {
+   string prefabCharacterName = value.prefabCharacterName;
+   if(prefabCharacterName != null && prefabCharacterName != "") {
      ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
-     ProtoWriter.WriteString(str, writer);
+     ProtoWriter.WriteString(prefabCharacterName, writer);
    }
    // The customizations are a nested message, written through WriteListCustomizations inside a
    // sub-item. A null reference leaves field 7 out.
@@ -623,23 +623,23 @@ public sealed partial class MyPlayerSerializer : TypeModel {
      MyPlayerSerializer.WriteListCustomizations(listCustomizations, writer);
      ProtoWriter.EndSubItem(subItemToken, writer);
    }
-   float num5 = value.scaleX;
-   if(num5 != 0f) {
+   float scaleX = value.scaleX;
+   if(scaleX != 0f) {
      ProtoWriter.WriteFieldHeader(8, WireType.Fixed32, writer);
-     ProtoWriter.WriteSingle(num5, writer);
+     ProtoWriter.WriteSingle(scaleX, writer);
    }
-   int num6 = value.orderInLayer;
-   if(num6 != 0) {
+   int orderInLayer = value.orderInLayer;
+   if(orderInLayer != 0) {
      // Field 9 with wire type Variant gives the header (9 << 3) | 0 = 72. A negative order such as
      // -1 then adds ten value bytes.
      ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
-     ProtoWriter.WriteInt32((int)num6, writer);
+     ProtoWriter.WriteInt32((int)orderInLayer, writer);
    }
-   string str1 = value.poseName;
-   if(str1 != null && str1 != "") {
+   string poseName = value.poseName;
+   if(poseName != null && poseName != "") {
      // Headers for fields up to 15 fit in one byte, and field 10 encodes as (10 << 3) | 2 = 82.
      ProtoWriter.WriteFieldHeader(10, WireType.String, writer);
-     ProtoWriter.WriteString(str1, writer);
+     ProtoWriter.WriteString(poseName, writer);
    }
    ProtoWriter.AppendExtensionData((IExtensible)value, writer);
  }
@@ -655,8 +655,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter, reader);
            value = albumCharacter;
          }
-         float num1 = reader.ReadSingle();
-         value.anchoredPositionX = num1;
+         float anchoredPositionX = reader.ReadSingle();
+         value.anchoredPositionX = anchoredPositionX;
          continue;
        case 2:
          if((object)value == null) {
@@ -664,8 +664,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter1, reader);
            value = albumCharacter1;
          }
-         float num2 = reader.ReadSingle();
-         value.anchoredPositionY = num2;
+         float anchoredPositionY = reader.ReadSingle();
+         value.anchoredPositionY = anchoredPositionY;
          continue;
        case 3:
          if((object)value == null) {
@@ -673,8 +673,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter2, reader);
            value = albumCharacter2;
          }
-         float num3 = reader.ReadSingle();
-         value.sizeDeltaX = num3;
+         float sizeDeltaX = reader.ReadSingle();
+         value.sizeDeltaX = sizeDeltaX;
          continue;
        case 4:
          if((object)value == null) {
@@ -682,8 +682,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter3, reader);
            value = albumCharacter3;
          }
-         float num4 = reader.ReadSingle();
-         value.sizeDeltaY = num4;
+         float sizeDeltaY = reader.ReadSingle();
+         value.sizeDeltaY = sizeDeltaY;
          continue;
        case 5:
          if((object)value == null) {
@@ -691,8 +691,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter4, reader);
            value = albumCharacter4;
          }
-         float num5 = reader.ReadSingle();
-         value.rotationZ = num5;
+         float rotationZ = reader.ReadSingle();
+         value.rotationZ = rotationZ;
          continue;
        case 6:
          if((object)value == null) {
@@ -700,9 +700,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter5, reader);
            value = albumCharacter5;
          }
-         string str = reader.ReadString();
-         if(str != null) {
-           value.prefabCharacterName = str;
+         string prefabCharacterName = reader.ReadString();
+         if(prefabCharacterName != null) {
+           value.prefabCharacterName = prefabCharacterName;
          }
          continue;
        case 7:
@@ -728,8 +728,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter7, reader);
            value = albumCharacter7;
          }
-         float num6 = reader.ReadSingle();
-         value.scaleX = num6;
+         float scaleX = reader.ReadSingle();
+         value.scaleX = scaleX;
          continue;
        case 9:
          if((object)value == null) {
@@ -737,8 +737,8 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter8, reader);
            value = albumCharacter8;
          }
-         int num7 = reader.ReadInt32();
-         value.orderInLayer = num7;
+         int orderInLayer = reader.ReadInt32();
+         value.orderInLayer = orderInLayer;
          continue;
        case 10:
          if((object)value == null) {
@@ -746,9 +746,9 @@ public sealed partial class MyPlayerSerializer : TypeModel {
            ProtoReader.NoteObject((object)albumCharacter9, reader);
            value = albumCharacter9;
          }
-         string str1 = reader.ReadString();
-         if(str1 != null) {
-           value.poseName = str1;
+         string poseName = reader.ReadString();
+         if(poseName != null) {
+           value.poseName = poseName;
          }
          continue;
        default:
