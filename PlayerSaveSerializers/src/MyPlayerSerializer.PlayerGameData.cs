@@ -20,326 +20,326 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
         }
         // Both null and "" are left out of the output. On load the reader then leaves firstName as
         // the instance already had it, so the two values cannot be told apart once saved.
-        string __vals0a = instance.firstName;
-        if (__vals0a != null) {
-            if (__vals0a != "") {
+        string firstName = instance.firstName;
+        if (firstName != null) {
+            if (firstName != "") {
                 // The field header packs the field number and the wire type into one varint as
                 // (number << 3) | wireType. For field 1 with the length-delimited String type (2),
                 // that is (1 << 3) | 2 = 10, a single byte.
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(__vals0a, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(firstName, dest);
             }
         }
         // Same rule as firstName: lastName is written only when it is non-null and non-empty.
-        string __vals0b = instance.lastName;
-        if (__vals0b != null) {
-            if (__vals0b != "") {
+        string lastName = instance.lastName;
+        if (lastName != null) {
+            if (lastName != "") {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(__vals0b, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(lastName, dest);
             }
         }
         // Booleans are written only when true. A false flag takes no bytes, and on load the member
         // keeps whatever value the target instance already holds.
-        bool __vals1 = instance.isBoy;
-        if (__vals1) {
+        bool isBoy = instance.isBoy;
+        if (isBoy) {
             // Variant header for field 3 is (3 << 3) | 0 = 24. WriteBoolean then emits the varint
             // 1.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals1, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(isBoy, dest);
         }
         // Zero ints are skipped. A negative int is still written, and under protobuf int32 rules a
         // negative value is sign-extended to a 10-byte varint.
-        int __vals2 = instance.curLevel;
-        if (__vals2 != (int)0) {
+        int curLevel = instance.curLevel;
+        if (curLevel != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals2, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(curLevel, dest);
         }
         // The same skip-on-zero rule applies to every int field from here through realFriends
         // (field 20).
-        int __vals3 = instance.highestRankAchieved;
-        if (__vals3 != (int)0) {
+        int highestRankAchieved = instance.highestRankAchieved;
+        if (highestRankAchieved != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals3, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(highestRankAchieved, dest);
         }
-        int __vals4 = instance.curXP;
-        if (__vals4 != (int)0) {
+        int curXP = instance.curXP;
+        if (curXP != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals4, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(curXP, dest);
         }
         // Worked example for cash = 1500. The header is (7 << 3) | 0 = 56, one byte. The varint is
         // 1500 & 0x7F = 92 with the continuation bit set (0xDC), then 1500 >> 7 = 11 (0x0B). That
         // makes 3 bytes in all.
-        int __vals5 = instance.cash;
-        if (__vals5 != (int)0) {
+        int cash = instance.cash;
+        if (cash != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals5, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(cash, dest);
         }
-        int __vals6 = instance.prem;
-        if (__vals6 != (int)0) {
+        int prem = instance.prem;
+        if (prem != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals6, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(prem, dest);
         }
-        int __vals7 = instance.thirdCurrency;
-        if (__vals7 != (int)0) {
+        int thirdCurrency = instance.thirdCurrency;
+        if (thirdCurrency != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals7, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(thirdCurrency, dest);
         }
-        int __vals8 = instance.curEnergy;
-        if (__vals8 != (int)0) {
+        int curEnergy = instance.curEnergy;
+        if (curEnergy != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals8, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(curEnergy, dest);
         }
-        int __vals9 = instance.curInsp;
-        if (__vals9 != (int)0) {
+        int curInsp = instance.curInsp;
+        if (curInsp != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals9, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(curInsp, dest);
         }
-        int __vals10 = instance.curStyle;
-        if (__vals10 != (int)0) {
+        int curStyle = instance.curStyle;
+        if (curStyle != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals10, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(curStyle, dest);
         }
         // Floats are compared with != 0f. Negative zero compares equal to zero and is skipped,
         // while NaN compares unequal and is written.
-        float __vals11 = instance.curFame;
-        if (__vals11 != (float)0) {
+        float curFame = instance.curFame;
+        if (curFame != (float)0) {
             // Fixed32 always takes 4 bytes, whatever the value. This differs from the varint ints
             // around it.
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Fixed32, dest);
-            global::ProtoBuf.ProtoWriter.WriteSingle(__vals11, dest);
+            global::ProtoBuf.ProtoWriter.WriteSingle(curFame, dest);
         }
         // energyTime is an unsigned 64-bit varint, so it never hits the 10-byte negative case that
         // int fields can. Its header (14 << 3) = 112 still fits in one byte.
-        ulong __vals12 = instance.energyTime;
-        if (__vals12 != (ulong)0) {
+        ulong energyTime = instance.energyTime;
+        if (energyTime != (ulong)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteUInt64(__vals12, dest);
+            global::ProtoBuf.ProtoWriter.WriteUInt64(energyTime, dest);
         }
-        int __vals13 = instance.timesMonetized;
-        if (__vals13 != (int)0) {
+        int timesMonetized = instance.timesMonetized;
+        if (timesMonetized != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals13, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(timesMonetized, dest);
         }
         // From field 16 on, the header needs two bytes. (16 << 3) | 0 = 128 reaches the 7-bit
         // varint limit, so totalRevenue costs one byte more than the fields above when it is
         // non-zero.
-        int __vals14 = instance.totalRevenue;
-        if (__vals14 != (int)0) {
+        int totalRevenue = instance.totalRevenue;
+        if (totalRevenue != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals14, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(totalRevenue, dest);
         }
         // gameTime follows the curFame rule: written as a 4-byte Fixed32 only when it is not equal
         // to 0f.
-        float __vals15 = instance.gameTime;
-        if (__vals15 != (float)0) {
+        float gameTime = instance.gameTime;
+        if (gameTime != (float)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Fixed32, dest);
-            global::ProtoBuf.ProtoWriter.WriteSingle(__vals15, dest);
+            global::ProtoBuf.ProtoWriter.WriteSingle(gameTime, dest);
         }
-        int __vals16 = instance.todosClomplete;
-        if (__vals16 != (int)0) {
+        int todosClomplete = instance.todosClomplete;
+        if (todosClomplete != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals16, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(todosClomplete, dest);
         }
-        int __vals17 = instance.projectsComplete;
-        if (__vals17 != (int)0) {
+        int projectsComplete = instance.projectsComplete;
+        if (projectsComplete != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals17, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(projectsComplete, dest);
         }
-        int __vals18 = instance.realFriends;
-        if (__vals18 != (int)0) {
+        int realFriends = instance.realFriends;
+        if (realFriends != (int)0) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(__vals18, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(realFriends, dest);
         }
         // Repeated messages are written unpacked. Each TweetInfo gets its own field-21 header and
         // length prefix. A null list and an empty list both write nothing, so the reader sees them
         // the same way.
-        global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> __vals19 = instance.tweeters;
-        if (__vals19 != null) {
+        global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> tweeters = instance.tweeters;
+        if (tweeters != null) {
             // The List<T> enumerator checks the list's version on each MoveNext. Changing tweeters
             // while this loop runs throws InvalidOperationException, so the list must stay
             // unchanged for the length of the write.
-            global::System.Collections.Generic.List<global::PlayerSave.TweetInfo>.Enumerator __enum19 = __vals19.GetEnumerator();
+            global::System.Collections.Generic.List<global::PlayerSave.TweetInfo>.Enumerator enumerator = tweeters.GetEnumerator();
             // Disposing the struct enumerator through using matches foreach semantics. Nothing is
             // held open beyond the loop.
-            using (__enum19) {
-                while (__enum19.MoveNext()) {
-                    global::PlayerSave.TweetInfo __vali19 = __enum19.Current;
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    global::PlayerSave.TweetInfo item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(21, global::ProtoBuf.WireType.String, dest);
                     // StartSubItem opens a length-prefixed region, WriteTweetInfo fills its body,
                     // and EndSubItem closes it with the final length. The three calls must stay
                     // paired in this order, or the prefix and the bytes that follow are misplaced.
-                    global::ProtoBuf.SubItemToken __value19 = global::ProtoBuf.ProtoWriter.StartSubItem(__vali19, dest);
-                    WriteTweetInfo(__vali19, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(__value19, dest);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    WriteTweetInfo(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         // Consumable counts are written unpacked, one field-22 header per element. Unlike the
         // scalar ints above, a 0 element is still written, so [0, 5] comes out as two header-value
         // pairs and the list keeps its length and order.
-        global::System.Collections.Generic.List<int> __vals20 = instance.numConsumables;
-        if (__vals20 != null) {
-            global::System.Collections.Generic.List<int>.Enumerator __enum20 = __vals20.GetEnumerator();
-            using (__enum20) {
-                while (__enum20.MoveNext()) {
-                    int __vali20 = __enum20.Current;
+        global::System.Collections.Generic.List<int> numConsumables = instance.numConsumables;
+        if (numConsumables != null) {
+            global::System.Collections.Generic.List<int>.Enumerator enumerator = numConsumables.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    int item = enumerator.Current;
                     // The field-22 header is (22 << 3) | 0 = 176, two bytes as a varint. Each
                     // element therefore costs at least three bytes in this unpacked form.
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
-                    global::ProtoBuf.ProtoWriter.WriteInt32(__vali20, dest);
+                    global::ProtoBuf.ProtoWriter.WriteInt32(item, dest);
                 }
             }
         }
         // homeLocation and tipBarText follow the firstName rule: only non-null, non-empty values
         // are written.
-        string __vals21 = instance.homeLocation;
-        if (__vals21 != null) {
-            if (__vals21 != "") {
+        string homeLocation = instance.homeLocation;
+        if (homeLocation != null) {
+            if (homeLocation != "") {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(__vals21, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(homeLocation, dest);
             }
         }
-        string __vals22 = instance.tipBarText;
-        if (__vals22 != null) {
-            if (__vals22 != "") {
+        string tipBarText = instance.tipBarText;
+        if (tipBarText != null) {
+            if (tipBarText != "") {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.String, dest);
-                global::ProtoBuf.ProtoWriter.WriteString(__vals22, dest);
+                global::ProtoBuf.ProtoWriter.WriteString(tipBarText, dest);
             }
         }
         // The four dialog and tab flags and the push-notification flag (fields 25 to 29) are each
         // written only when true.
-        bool __vals23 = instance.showLevelUpDialog;
-        if (__vals23) {
+        bool showLevelUpDialog = instance.showLevelUpDialog;
+        if (showLevelUpDialog) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals23, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(showLevelUpDialog, dest);
         }
-        bool __vals24 = instance.showRankUpDialog;
-        if (__vals24) {
+        bool showRankUpDialog = instance.showRankUpDialog;
+        if (showRankUpDialog) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals24, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(showRankUpDialog, dest);
         }
-        bool __vals25 = instance.showNameEntryDialog;
-        if (__vals25) {
+        bool showNameEntryDialog = instance.showNameEntryDialog;
+        if (showNameEntryDialog) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals25, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(showNameEntryDialog, dest);
         }
-        bool __vals26 = instance.showMorningTab;
-        if (__vals26) {
+        bool showMorningTab = instance.showMorningTab;
+        if (showMorningTab) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(28, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals26, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(showMorningTab, dest);
         }
-        bool __vals27 = instance.sendPushNotifications;
-        if (__vals27) {
+        bool sendPushNotifications = instance.sendPushNotifications;
+        if (sendPushNotifications) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(29, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(__vals27, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(sendPushNotifications, dest);
         }
         // Each IntLongPair is written as its own length-delimited field-30 entry through
         // WriteIntLongPair, in list order.
-        global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> __vals28 = instance.huntAndPecks;
-        if (__vals28 != null) {
-            global::System.Collections.Generic.List<global::PlayerSave.IntLongPair>.Enumerator __enum28 = __vals28.GetEnumerator();
-            using (__enum28) {
-                while (__enum28.MoveNext()) {
-                    global::PlayerSave.IntLongPair __vali28 = __enum28.Current;
+        global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> huntAndPecks = instance.huntAndPecks;
+        if (huntAndPecks != null) {
+            global::System.Collections.Generic.List<global::PlayerSave.IntLongPair>.Enumerator enumerator = huntAndPecks.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    global::PlayerSave.IntLongPair item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(30, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.SubItemToken __value28 = global::ProtoBuf.ProtoWriter.StartSubItem(__vali28, dest);
-                    WriteIntLongPair(__vali28, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(__value28, dest);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    WriteIntLongPair(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         // Each blocked ID gets its own field-31 header. Unlike the scalar string fields, an
         // element is written even when it is "", so an empty ID survives a round trip as an entry.
-        global::System.Collections.Generic.List<string> __vals29 = instance.blockedPlayerIDs;
-        if (__vals29 != null) {
-            global::System.Collections.Generic.List<string>.Enumerator __enum29 = __vals29.GetEnumerator();
-            using (__enum29) {
-                while (__enum29.MoveNext()) {
-                    string __vali29 = __enum29.Current;
+        global::System.Collections.Generic.List<string> blockedPlayerIDs = instance.blockedPlayerIDs;
+        if (blockedPlayerIDs != null) {
+            global::System.Collections.Generic.List<string>.Enumerator enumerator = blockedPlayerIDs.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    string item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(31, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(__vali29, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(item, dest);
                 }
             }
         }
         // Album entries are nested messages under field 32. Their bodies come from WriteAlbumSave
         // between the paired sub-item calls.
-        global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> __vals30 = instance.savedAlbumData;
-        if (__vals30 != null) {
-            global::System.Collections.Generic.List<global::PlayerSave.AlbumSave>.Enumerator __enum30 = __vals30.GetEnumerator();
-            using (__enum30) {
-                while (__enum30.MoveNext()) {
-                    global::PlayerSave.AlbumSave __vali30 = __enum30.Current;
+        global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> savedAlbumData = instance.savedAlbumData;
+        if (savedAlbumData != null) {
+            global::System.Collections.Generic.List<global::PlayerSave.AlbumSave>.Enumerator enumerator = savedAlbumData.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    global::PlayerSave.AlbumSave item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(32, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.SubItemToken __value30 = global::ProtoBuf.ProtoWriter.StartSubItem(__vali30, dest);
-                    WriteAlbumSave(__vali30, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(__value30, dest);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    WriteAlbumSave(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         // Friend IDs use field 33 and follow the same per-element layout as blockedPlayerIDs.
-        global::System.Collections.Generic.List<string> __vals31 = instance.friendZenmetorIDs;
-        if (__vals31 != null) {
-            global::System.Collections.Generic.List<string>.Enumerator __enum31 = __vals31.GetEnumerator();
-            using (__enum31) {
-                while (__enum31.MoveNext()) {
-                    string __vali31 = __enum31.Current;
+        global::System.Collections.Generic.List<string> friendZenmetorIDs = instance.friendZenmetorIDs;
+        if (friendZenmetorIDs != null) {
+            global::System.Collections.Generic.List<string>.Enumerator enumerator = friendZenmetorIDs.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    string item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(33, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(__vali31, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(item, dest);
                 }
             }
         }
         // A single nested object is written whenever the reference is non-null, whatever its
         // contents. The reader then sees field 34 and builds or merges a WeekendEvents. A null
         // reference writes nothing and leaves the loaded member as the target instance had it.
-        global::PlayerSave.WeekendEvents __vals32 = instance.weekendEvents;
-        if (__vals32 != null) {
+        global::PlayerSave.WeekendEvents weekendEvents = instance.weekendEvents;
+        if (weekendEvents != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(34, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken __value32 = global::ProtoBuf.ProtoWriter.StartSubItem(__vals32, dest);
-            WriteWeekendEvents(__vals32, dest);
-            global::ProtoBuf.ProtoWriter.EndSubItem(__value32, dest);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(weekendEvents, dest);
+            WriteWeekendEvents(weekendEvents, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // oneTimeSales follows the same rule as weekendEvents, under field 35 with
         // WriteOneTimeSales.
-        global::PlayerSave.OneTimeSales __vals33 = instance.oneTimeSales;
-        if (__vals33 != null) {
+        global::PlayerSave.OneTimeSales oneTimeSales = instance.oneTimeSales;
+        if (oneTimeSales != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(35, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken __value33 = global::ProtoBuf.ProtoWriter.StartSubItem(__vals33, dest);
-            WriteOneTimeSales(__vals33, dest);
-            global::ProtoBuf.ProtoWriter.EndSubItem(__value33, dest);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(oneTimeSales, dest);
+            WriteOneTimeSales(oneTimeSales, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // guildData follows the same rule under field 36, with WriteGuildData producing the body.
-        global::PlayerSave.GuildData __vals34 = instance.guildData;
-        if (__vals34 != null) {
+        global::PlayerSave.GuildData guildData = instance.guildData;
+        if (guildData != null) {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(36, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken __value34 = global::ProtoBuf.ProtoWriter.StartSubItem(__vals34, dest);
-            WriteGuildData(__vals34, dest);
-            global::ProtoBuf.ProtoWriter.EndSubItem(__value34, dest);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(guildData, dest);
+            WriteGuildData(guildData, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         // Gift entries are written one length-delimited field-37 item per element, through
         // WriteGiftToSend.
-        global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> __vals35 = instance.giftsToSend;
-        if (__vals35 != null) {
-            global::System.Collections.Generic.List<global::PlayerSave.GiftToSend>.Enumerator __enum35 = __vals35.GetEnumerator();
-            using (__enum35) {
-                while (__enum35.MoveNext()) {
-                    global::PlayerSave.GiftToSend __vali35 = __enum35.Current;
+        global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> giftsToSend = instance.giftsToSend;
+        if (giftsToSend != null) {
+            global::System.Collections.Generic.List<global::PlayerSave.GiftToSend>.Enumerator enumerator = giftsToSend.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    global::PlayerSave.GiftToSend item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(37, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.SubItemToken __value35 = global::ProtoBuf.ProtoWriter.StartSubItem(__vali35, dest);
-                    WriteGiftToSend(__vali35, dest);
-                    global::ProtoBuf.ProtoWriter.EndSubItem(__value35, dest);
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, dest);
+                    WriteGiftToSend(item, dest);
+                    global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
         }
         // unfriends is the highest known field, 38, written one string per element like the other
         // ID lists.
-        global::System.Collections.Generic.List<string> __vals36 = instance.unfriends;
-        if (__vals36 != null) {
-            global::System.Collections.Generic.List<string>.Enumerator __enum36 = __vals36.GetEnumerator();
-            using (__enum36) {
-                while (__enum36.MoveNext()) {
-                    string __vali36 = __enum36.Current;
+        global::System.Collections.Generic.List<string> unfriends = instance.unfriends;
+        if (unfriends != null) {
+            global::System.Collections.Generic.List<string>.Enumerator enumerator = unfriends.GetEnumerator();
+            using (enumerator) {
+                while (enumerator.MoveNext()) {
+                    string item = enumerator.Current;
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(38, global::ProtoBuf.WireType.String, dest);
-                    global::ProtoBuf.ProtoWriter.WriteString(__vali36, dest);
+                    global::ProtoBuf.ProtoWriter.WriteString(item, dest);
                 }
             }
         }
@@ -370,12 +370,12 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    string val1;
+                    string firstName;
                     // ReadString consumes the length-delimited bytes for field 1.
-                    val1 = source.ReadString();
+                    firstName = source.ReadString();
                     // A null read result never overwrites the existing firstName.
-                    if (val1 != null) {
-                        instance.firstName = val1;
+                    if (firstName != null) {
+                        instance.firstName = firstName;
                     }
                     continue;
                 }
@@ -384,10 +384,10 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    string val1;
-                    val1 = source.ReadString();
-                    if (val1 != null) {
-                        instance.lastName = val1;
+                    string lastName;
+                    lastName = source.ReadString();
+                    if (lastName != null) {
+                        instance.lastName = lastName;
                     }
                     continue;
                 }
@@ -396,11 +396,11 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
+                    bool isBoy;
                     // Field 3 only exists in the data when isBoy was true at save time. Absence
                     // leaves the instance's current value, which is not necessarily false.
-                    val2 = source.ReadBoolean();
-                    instance.isBoy = val2;
+                    isBoy = source.ReadBoolean();
+                    instance.isBoy = isBoy;
                     continue;
                 }
                 case 4: {
@@ -408,12 +408,12 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
+                    int curLevel;
                     // Zero was never written, so this case runs only for non-zero values. Reading
                     // data saved with curLevel 0 into an instance whose curLevel is 7 leaves 7 in
                     // place.
-                    val3 = source.ReadInt32();
-                    instance.curLevel = val3;
+                    curLevel = source.ReadInt32();
+                    instance.curLevel = curLevel;
                     continue;
                 }
                 case 5: {
@@ -421,9 +421,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.highestRankAchieved = val3;
+                    int highestRankAchieved;
+                    highestRankAchieved = source.ReadInt32();
+                    instance.highestRankAchieved = highestRankAchieved;
                     continue;
                 }
                 case 6: {
@@ -431,9 +431,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.curXP = val3;
+                    int curXP;
+                    curXP = source.ReadInt32();
+                    instance.curXP = curXP;
                     continue;
                 }
                 case 7: {
@@ -441,11 +441,11 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
+                    int cash;
                     // cash, prem and thirdCurrency are read as plain int32 varints. A value saved
                     // as 1500 comes back through the 3-byte encoding traced in the writer.
-                    val3 = source.ReadInt32();
-                    instance.cash = val3;
+                    cash = source.ReadInt32();
+                    instance.cash = cash;
                     continue;
                 }
                 case 8: {
@@ -453,9 +453,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.prem = val3;
+                    int prem;
+                    prem = source.ReadInt32();
+                    instance.prem = prem;
                     continue;
                 }
                 case 9: {
@@ -463,9 +463,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.thirdCurrency = val3;
+                    int thirdCurrency;
+                    thirdCurrency = source.ReadInt32();
+                    instance.thirdCurrency = thirdCurrency;
                     continue;
                 }
                 case 10: {
@@ -473,9 +473,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.curEnergy = val3;
+                    int curEnergy;
+                    curEnergy = source.ReadInt32();
+                    instance.curEnergy = curEnergy;
                     continue;
                 }
                 case 11: {
@@ -483,9 +483,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.curInsp = val3;
+                    int curInsp;
+                    curInsp = source.ReadInt32();
+                    instance.curInsp = curInsp;
                     continue;
                 }
                 case 12: {
@@ -493,9 +493,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.curStyle = val3;
+                    int curStyle;
+                    curStyle = source.ReadInt32();
+                    instance.curStyle = curStyle;
                     continue;
                 }
                 case 13: {
@@ -503,11 +503,11 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    float val4;
+                    float curFame;
                     // ReadSingle consumes exactly 4 bytes, matching the Fixed32 wire type used
                     // when curFame was written.
-                    val4 = source.ReadSingle();
-                    instance.curFame = val4;
+                    curFame = source.ReadSingle();
+                    instance.curFame = curFame;
                     continue;
                 }
                 case 14: {
@@ -515,11 +515,11 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    ulong val5;
+                    ulong energyTime;
                     // energyTime is read back as the unsigned 64-bit varint that WriteUInt64
                     // produced.
-                    val5 = source.ReadUInt64();
-                    instance.energyTime = val5;
+                    energyTime = source.ReadUInt64();
+                    instance.energyTime = energyTime;
                     continue;
                 }
                 case 15: {
@@ -527,9 +527,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.timesMonetized = val3;
+                    int timesMonetized;
+                    timesMonetized = source.ReadInt32();
+                    instance.timesMonetized = timesMonetized;
                     continue;
                 }
                 case 16: {
@@ -537,9 +537,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.totalRevenue = val3;
+                    int totalRevenue;
+                    totalRevenue = source.ReadInt32();
+                    instance.totalRevenue = totalRevenue;
                     continue;
                 }
                 case 17: {
@@ -547,9 +547,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    float val4;
-                    val4 = source.ReadSingle();
-                    instance.gameTime = val4;
+                    float gameTime;
+                    gameTime = source.ReadSingle();
+                    instance.gameTime = gameTime;
                     continue;
                 }
                 case 18: {
@@ -557,9 +557,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.todosClomplete = val3;
+                    int todosClomplete;
+                    todosClomplete = source.ReadInt32();
+                    instance.todosClomplete = todosClomplete;
                     continue;
                 }
                 case 19: {
@@ -567,9 +567,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.projectsComplete = val3;
+                    int projectsComplete;
+                    projectsComplete = source.ReadInt32();
+                    instance.projectsComplete = projectsComplete;
                     continue;
                 }
                 case 20: {
@@ -577,9 +577,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    int val3;
-                    val3 = source.ReadInt32();
-                    instance.realFriends = val3;
+                    int realFriends;
+                    realFriends = source.ReadInt32();
+                    instance.realFriends = realFriends;
                     continue;
                 }
                 case 21: {
@@ -589,27 +589,27 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // When the instance already holds a tweeters list, the elements read here are
                     // appended after its current entries rather than replacing them.
-                    global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> list21 = instance.tweeters;
-                    if (list21 == null) {
-                        list21 = new global::System.Collections.Generic.List<global::PlayerSave.TweetInfo>();
+                    global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> tweeters = instance.tweeters;
+                    if (tweeters == null) {
+                        tweeters = new global::System.Collections.Generic.List<global::PlayerSave.TweetInfo>();
                     }
                     {
                         // The field number is saved because the loop below consumes a run of
                         // consecutive field-21 entries in one go. The header of the first entry
                         // has already been read by the outer loop.
-                        int num21 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> obj21 = list21;
+                            global::System.Collections.Generic.List<global::PlayerSave.TweetInfo> target = tweeters;
                             // StartSubItem reads the length prefix and limits the reader to that
                             // many bytes. ReadTweetInfo therefore stops at the element's end, and
                             // EndSubItem restores the outer limit.
-                            global::ProtoBuf.SubItemToken token21 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Passing null makes ReadTweetInfo build a fresh object for every
                             // element, so no two entries share an instance.
-                            global::PlayerSave.TweetInfo obj21b = ReadTweetInfo(null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token21, source);
-                            obj21.Add(obj21b);
-                        } while (source.TryReadFieldHeader(num21));
+                            global::PlayerSave.TweetInfo item = ReadTweetInfo(null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            target.Add(item);
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -618,32 +618,32 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    global::System.Collections.Generic.List<int> list22 = instance.numConsumables;
-                    if (list22 == null) {
-                        list22 = new global::System.Collections.Generic.List<int>();
+                    global::System.Collections.Generic.List<int> numConsumables = instance.numConsumables;
+                    if (numConsumables == null) {
+                        numConsumables = new global::System.Collections.Generic.List<int>();
                     }
                     // Both repeated-int encodings are accepted. The writer emits unpacked Variant
                     // entries, but a packed, length-delimited block is also readable.
                     if (source.WireType != global::ProtoBuf.WireType.String) {
                         // Unpacked path: one varint per field-22 header, continuing while the
                         // following headers are also field 22.
-                        int num22 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            list22.Add(source.ReadInt32());
-                        } while (source.TryReadFieldHeader(num22));
+                            numConsumables.Add(source.ReadInt32());
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     } else {
                         // Packed path: a single length prefix wraps several varints with no
                         // headers between them.
-                        global::ProtoBuf.SubItemToken token22 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // HasSubValue returns true while bytes remain inside the packed block. A
                         // block holding the varints 1, 2 and 3 appends three elements and then
                         // stops at the block's end.
                         while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source)) {
-                            list22.Add(source.ReadInt32());
+                            numConsumables.Add(source.ReadInt32());
                         }
                         // EndSubItem moves the reader past the packed block so the outer loop
                         // resumes at the next header.
-                        global::ProtoBuf.ProtoReader.EndSubItem(token22, source);
+                        global::ProtoBuf.ProtoReader.EndSubItem(token, source);
                     }
                     continue;
                 }
@@ -652,12 +652,12 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    string val1;
+                    string homeLocation;
                     // homeLocation and tipBarText share the string rule: a null result from
                     // ReadString leaves the member unchanged.
-                    val1 = source.ReadString();
-                    if (val1 != null) {
-                        instance.homeLocation = val1;
+                    homeLocation = source.ReadString();
+                    if (homeLocation != null) {
+                        instance.homeLocation = homeLocation;
                     }
                     continue;
                 }
@@ -666,10 +666,10 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    string val1;
-                    val1 = source.ReadString();
-                    if (val1 != null) {
-                        instance.tipBarText = val1;
+                    string tipBarText;
+                    tipBarText = source.ReadString();
+                    if (tipBarText != null) {
+                        instance.tipBarText = tipBarText;
                     }
                     continue;
                 }
@@ -678,11 +678,11 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
+                    bool showLevelUpDialog;
                     // Each dialog flag is present only when it was true at save time. Absent flags
                     // keep the instance's current values.
-                    val2 = source.ReadBoolean();
-                    instance.showLevelUpDialog = val2;
+                    showLevelUpDialog = source.ReadBoolean();
+                    instance.showLevelUpDialog = showLevelUpDialog;
                     continue;
                 }
                 case 26: {
@@ -690,9 +690,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
-                    val2 = source.ReadBoolean();
-                    instance.showRankUpDialog = val2;
+                    bool showRankUpDialog;
+                    showRankUpDialog = source.ReadBoolean();
+                    instance.showRankUpDialog = showRankUpDialog;
                     continue;
                 }
                 case 27: {
@@ -700,9 +700,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
-                    val2 = source.ReadBoolean();
-                    instance.showNameEntryDialog = val2;
+                    bool showNameEntryDialog;
+                    showNameEntryDialog = source.ReadBoolean();
+                    instance.showNameEntryDialog = showNameEntryDialog;
                     continue;
                 }
                 case 28: {
@@ -710,9 +710,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
-                    val2 = source.ReadBoolean();
-                    instance.showMorningTab = val2;
+                    bool showMorningTab;
+                    showMorningTab = source.ReadBoolean();
+                    instance.showMorningTab = showMorningTab;
                     continue;
                 }
                 case 29: {
@@ -720,9 +720,9 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    bool val2;
-                    val2 = source.ReadBoolean();
-                    instance.sendPushNotifications = val2;
+                    bool sendPushNotifications;
+                    sendPushNotifications = source.ReadBoolean();
+                    instance.sendPushNotifications = sendPushNotifications;
                     continue;
                 }
                 case 30: {
@@ -732,21 +732,21 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // When huntAndPecks already holds entries, new pairs are appended after them.
                     // Reading twice into the same object doubles the list.
-                    global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> list30 = instance.huntAndPecks;
-                    if (list30 == null) {
-                        list30 = new global::System.Collections.Generic.List<global::PlayerSave.IntLongPair>();
+                    global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> huntAndPecks = instance.huntAndPecks;
+                    if (huntAndPecks == null) {
+                        huntAndPecks = new global::System.Collections.Generic.List<global::PlayerSave.IntLongPair>();
                     }
                     {
-                        int num30 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> obj30 = list30;
-                            global::ProtoBuf.SubItemToken token30 = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::System.Collections.Generic.List<global::PlayerSave.IntLongPair> target = huntAndPecks;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Each pair is read into a new object bounded by its own sub-item
                             // length.
-                            global::PlayerSave.IntLongPair obj30b = ReadIntLongPair(null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token30, source);
-                            obj30.Add(obj30b);
-                        } while (source.TryReadFieldHeader(num30));
+                            global::PlayerSave.IntLongPair item = ReadIntLongPair(null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            target.Add(item);
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -757,17 +757,17 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // An existing blockedPlayerIDs list receives the read IDs after its current
                     // entries.
-                    global::System.Collections.Generic.List<string> list31 = instance.blockedPlayerIDs;
-                    if (list31 == null) {
-                        list31 = new global::System.Collections.Generic.List<string>();
+                    global::System.Collections.Generic.List<string> blockedPlayerIDs = instance.blockedPlayerIDs;
+                    if (blockedPlayerIDs == null) {
+                        blockedPlayerIDs = new global::System.Collections.Generic.List<string>();
                     }
                     {
                         // Blocked IDs are read one string per consecutive field-31 header, in the
                         // order they were written.
-                        int num31 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            list31.Add(source.ReadString());
-                        } while (source.TryReadFieldHeader(num31));
+                            blockedPlayerIDs.Add(source.ReadString());
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -776,21 +776,21 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> list32 = instance.savedAlbumData;
-                    if (list32 == null) {
-                        list32 = new global::System.Collections.Generic.List<global::PlayerSave.AlbumSave>();
+                    global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> savedAlbumData = instance.savedAlbumData;
+                    if (savedAlbumData == null) {
+                        savedAlbumData = new global::System.Collections.Generic.List<global::PlayerSave.AlbumSave>();
                     }
                     {
                         // Album entries are read in the same consecutive-run loop, each as its own
                         // bounded sub-item.
-                        int num32 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> obj32 = list32;
-                            global::ProtoBuf.SubItemToken token32 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                            global::PlayerSave.AlbumSave obj32b = ReadAlbumSave(null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token32, source);
-                            obj32.Add(obj32b);
-                        } while (source.TryReadFieldHeader(num32));
+                            global::System.Collections.Generic.List<global::PlayerSave.AlbumSave> target = savedAlbumData;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::PlayerSave.AlbumSave item = ReadAlbumSave(null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            target.Add(item);
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -799,17 +799,17 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                         instance = new global::PlayerSave.PlayerGameData();
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
-                    global::System.Collections.Generic.List<string> list33 = instance.friendZenmetorIDs;
-                    if (list33 == null) {
-                        list33 = new global::System.Collections.Generic.List<string>();
+                    global::System.Collections.Generic.List<string> friendZenmetorIDs = instance.friendZenmetorIDs;
+                    if (friendZenmetorIDs == null) {
+                        friendZenmetorIDs = new global::System.Collections.Generic.List<string>();
                     }
                     {
                         // Friend IDs under field 33 are read one string per consecutive header, in
                         // stored order.
-                        int num33 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            list33.Add(source.ReadString());
-                        } while (source.TryReadFieldHeader(num33));
+                            friendZenmetorIDs.Add(source.ReadString());
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -821,16 +821,16 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     // The current weekendEvents object, which may be null, is passed to
                     // ReadWeekendEvents so that the stored fields merge into it. This differs from
                     // list elements, which always start from null.
-                    global::PlayerSave.WeekendEvents obj34 = instance.weekendEvents;
-                    global::ProtoBuf.SubItemToken token34 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::PlayerSave.WeekendEvents obj34b = ReadWeekendEvents(obj34, source);
-                    global::ProtoBuf.ProtoReader.EndSubItem(token34, source);
-                    global::PlayerSave.WeekendEvents val34;
-                    val34 = obj34b;
+                    global::PlayerSave.WeekendEvents existing = instance.weekendEvents;
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::PlayerSave.WeekendEvents read = ReadWeekendEvents(existing, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    global::PlayerSave.WeekendEvents weekendEvents;
+                    weekendEvents = read;
                     // The result is assigned only when non-null. A null result leaves the previous
                     // weekendEvents reference in place.
-                    if (val34 != null) {
-                        instance.weekendEvents = val34;
+                    if (weekendEvents != null) {
+                        instance.weekendEvents = weekendEvents;
                     }
                     continue;
                 }
@@ -841,14 +841,14 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // oneTimeSales merges into the existing object in the same way, inside a
                     // bounded sub-item.
-                    global::PlayerSave.OneTimeSales obj35 = instance.oneTimeSales;
-                    global::ProtoBuf.SubItemToken token35 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::PlayerSave.OneTimeSales obj35b = ReadOneTimeSales(obj35, source);
-                    global::ProtoBuf.ProtoReader.EndSubItem(token35, source);
-                    global::PlayerSave.OneTimeSales val35;
-                    val35 = obj35b;
-                    if (val35 != null) {
-                        instance.oneTimeSales = val35;
+                    global::PlayerSave.OneTimeSales existing = instance.oneTimeSales;
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::PlayerSave.OneTimeSales read = ReadOneTimeSales(existing, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    global::PlayerSave.OneTimeSales oneTimeSales;
+                    oneTimeSales = read;
+                    if (oneTimeSales != null) {
+                        instance.oneTimeSales = oneTimeSales;
                     }
                     continue;
                 }
@@ -859,14 +859,14 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // guildData is merged into the current object, and the returned reference
                     // replaces it only when non-null.
-                    global::PlayerSave.GuildData obj36 = instance.guildData;
-                    global::ProtoBuf.SubItemToken token36 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    global::PlayerSave.GuildData obj36b = ReadGuildData(obj36, source);
-                    global::ProtoBuf.ProtoReader.EndSubItem(token36, source);
-                    global::PlayerSave.GuildData val36;
-                    val36 = obj36b;
-                    if (val36 != null) {
-                        instance.guildData = val36;
+                    global::PlayerSave.GuildData existing = instance.guildData;
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    global::PlayerSave.GuildData read = ReadGuildData(existing, source);
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    global::PlayerSave.GuildData guildData;
+                    guildData = read;
+                    if (guildData != null) {
+                        instance.guildData = guildData;
                     }
                     continue;
                 }
@@ -877,19 +877,19 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // Gift entries are appended to an existing giftsToSend list in stored order,
                     // each built from null.
-                    global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> list37 = instance.giftsToSend;
-                    if (list37 == null) {
-                        list37 = new global::System.Collections.Generic.List<global::PlayerSave.GiftToSend>();
+                    global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> giftsToSend = instance.giftsToSend;
+                    if (giftsToSend == null) {
+                        giftsToSend = new global::System.Collections.Generic.List<global::PlayerSave.GiftToSend>();
                     }
                     {
-                        int num37 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> obj37 = list37;
-                            global::ProtoBuf.SubItemToken token37 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                            global::PlayerSave.GiftToSend obj37b = ReadGiftToSend(null, source);
-                            global::ProtoBuf.ProtoReader.EndSubItem(token37, source);
-                            obj37.Add(obj37b);
-                        } while (source.TryReadFieldHeader(num37));
+                            global::System.Collections.Generic.List<global::PlayerSave.GiftToSend> target = giftsToSend;
+                            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                            global::PlayerSave.GiftToSend item = ReadGiftToSend(null, source);
+                            global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                            target.Add(item);
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
@@ -900,15 +900,15 @@ public sealed partial class MyPlayerSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     // Unfriended IDs are appended to an existing unfriends list, one per
                     // consecutive field-38 header.
-                    global::System.Collections.Generic.List<string> list38 = instance.unfriends;
-                    if (list38 == null) {
-                        list38 = new global::System.Collections.Generic.List<string>();
+                    global::System.Collections.Generic.List<string> unfriends = instance.unfriends;
+                    if (unfriends == null) {
+                        unfriends = new global::System.Collections.Generic.List<string>();
                     }
                     {
-                        int num38 = source.FieldNumber;
+                        int fieldNumber = source.FieldNumber;
                         do {
-                            list38.Add(source.ReadString());
-                        } while (source.TryReadFieldHeader(num38));
+                            unfriends.Add(source.ReadString());
+                        } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     continue;
                 }
