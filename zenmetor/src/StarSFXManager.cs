@@ -351,14 +351,14 @@ public class StarSFXManager : MonoBehaviour
 	public void PlayEventSFX(string fileName)
 	{
 		int hash = gtHelpers.Hash(fileName);
-		if (triggerGroups[20].ContainsKey(hash))
+		if (triggerGroups[(int)sfxTriggerEvent.OnSFXQuestEvent].ContainsKey(hash))
 		{
-			triggerGroups[20].Play(hash);
+			triggerGroups[(int)sfxTriggerEvent.OnSFXQuestEvent].Play(hash);
 		}
 		else
 		{
 			RegisterSFXTrigger(sfxTriggerEvent.OnSFXQuestEvent, fileName, hash);
-			triggerGroups[20].Play(hash);
+			triggerGroups[(int)sfxTriggerEvent.OnSFXQuestEvent].Play(hash);
 		}
 	}
 
@@ -402,28 +402,28 @@ public class StarSFXManager : MonoBehaviour
 
 	private void SetupTriggerGroups()
 	{
-		triggerGroups = new sfxTriggerGroup[26];
+		triggerGroups = new sfxTriggerGroup[(int)sfxTriggerEvent.Count];
 		for (int i = 0; i < triggerGroups.Length; i++)
 		{
 			string groupName = ((!Enum.IsDefined(typeof(sfxTriggerEvent), i)) ? i.ToString() : ((sfxTriggerEvent)i).ToString());
-			GameObject gameObject = new GameObject("SFX_Source_" + groupName);
-			gameObject.transform.position = base.transform.position;
-			gameObject.transform.parent = base.transform;
-			AudioSource audioSource = gameObject.AddComponent<AudioSource>();
+			GameObject sourceObject = new GameObject("SFX_Source_" + groupName);
+			sourceObject.transform.position = base.transform.position;
+			sourceObject.transform.parent = base.transform;
+			AudioSource audioSource = sourceObject.AddComponent<AudioSource>();
 			audioSource.clip = null;
 			audioSource.volume = 1f;
 			audioSource.pitch = 1f;
 			audioSource.loop = false;
 			triggerGroups[i] = new sfxTriggerGroup(audioSource);
 		}
-		triggerGroups[11].dimMusic = true;
-		triggerGroups[5].dimMusic = true;
-		triggerGroups[16].dimMusic = true;
-		triggerGroups[23].dimMusic = true;
-		triggerGroups[20].dimMusic = true;
-		triggerGroups[25].dimMusic = false;
-		triggerGroups[25].dimNonDefault = true;
-		triggerGroups[1].dimNonDefault = true;
+		triggerGroups[(int)sfxTriggerEvent.OnProjectComplete].dimMusic = true;
+		triggerGroups[(int)sfxTriggerEvent.OnAddContact].dimMusic = true;
+		triggerGroups[(int)sfxTriggerEvent.OnLevelUp].dimMusic = true;
+		triggerGroups[(int)sfxTriggerEvent.OnUseConsumable].dimMusic = true;
+		triggerGroups[(int)sfxTriggerEvent.OnSFXQuestEvent].dimMusic = true;
+		triggerGroups[(int)sfxTriggerEvent.OnDailySpin].dimMusic = false;
+		triggerGroups[(int)sfxTriggerEvent.OnDailySpin].dimNonDefault = true;
+		triggerGroups[(int)sfxTriggerEvent.OnConvoOpen].dimNonDefault = true;
 	}
 
 	public static void playSfx(QuestEventData eventData)
