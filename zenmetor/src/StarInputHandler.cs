@@ -79,11 +79,10 @@ public class StarInputHandler : MonoBehaviour
 
   public void DisableScreen()
   {
-    SceneCamera instance = SceneCamera.Instance;
     this.DisableScrolling();
 
-    if ((Object) this.inputBlocker != (Object) null)
-      this.inputBlocker.GetComponent<RectTransform>().localScale = (Vector3) new Vector2(1f, 1f);
+    if (this.inputBlocker != null)
+      this.inputBlocker.GetComponent<RectTransform>().localScale = new Vector2(1f, 1f);
     // The reward manager is optional; without it, only the blocker and scrolling change.
     if (!gtStaticComponent<gtRewardManager>.Exists())
       return;
@@ -92,10 +91,9 @@ public class StarInputHandler : MonoBehaviour
 
   public void EnableScreen()
   {
-    SceneCamera instance = SceneCamera.Instance;
     this.EnableScrolling();
-    if ((Object) this.inputBlocker != (Object) null)
-      this.inputBlocker.GetComponent<RectTransform>().localScale = (Vector3) new Vector2(0f, 0f);
+    if (this.inputBlocker != null)
+      this.inputBlocker.GetComponent<RectTransform>().localScale = new Vector2(0f, 0f);
     if (!gtStaticComponent<gtRewardManager>.Exists())
       return;
     gtStaticComponent<gtRewardManager>.Instance.PauseRewardAutotrigger(false);
@@ -106,7 +104,7 @@ public class StarInputHandler : MonoBehaviour
   public void DisableScrolling()
   {
     SceneCamera instance = SceneCamera.Instance;
-    if (!((Object) instance != (Object) null))
+    if (instance == null)
       return;
     // Marking the camera as a HUD camera is how scrolling is stopped; EnableScrolling sets it back
     // to false.
@@ -116,7 +114,7 @@ public class StarInputHandler : MonoBehaviour
   public void EnableScrolling()
   {
     SceneCamera instance = SceneCamera.Instance;
-    if (!((Object) instance != (Object) null))
+    if (instance == null)
       return;
     instance.isHudCamera = false;
   }
@@ -143,7 +141,7 @@ public class StarInputHandler : MonoBehaviour
 
   public void CloseWindows(string closer)
   {
-    foreach (int key in (System.Collections.IEnumerable) this.functions.Keys)
+    foreach (int key in this.functions.Keys)
     {
       // Example: with "shop" and "map" registered, CloseWindows("shop") invokes only map's event.
       // An unregistered closer closes every window.
