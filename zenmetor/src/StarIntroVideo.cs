@@ -17,7 +17,7 @@ public class StarIntroVideo : MonoBehaviour
   {
     string current = StarIntroVideo.GetCurrentVideo();
     if (current != string.Empty)
-      yield return (object) StarGameManager.Instance.StartCoroutine(StarVideoTools.PlayVideo(current, false, string.Empty));
+      yield return StarGameManager.Instance.StartCoroutine(StarVideoTools.PlayVideo(current, false, string.Empty));
 
     // The video is marked only after the yield, so only once playback has finished.
     gtVariableTable.SetValue(current, 1);

@@ -33,7 +33,7 @@ public class StarSocialShareImage : MonoBehaviour
       gtStaticComponent<StarDialogManager>.Instance.Show();
     }
     else
-      StarSocialShareImage.OnShareToOthers((object) null);
+      StarSocialShareImage.OnShareToOthers(null);
   }
 
   public void callShareMainAlbum()
