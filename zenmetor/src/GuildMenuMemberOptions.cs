@@ -33,13 +33,13 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
         if (doingItText != null && doingItText.gameObject.activeSelf)
         {
             this.timer += Time.deltaTime * 5f;
-            int num = (int)this.timer % 4;
+            int dotCount = (int)this.timer % 4;
             doingItText.text = string.Format("{0}{1}{2}{3}", new object[]
             {
                 pellaNo.gtVariableTable.GetString("guilds_leavingguild"),
-                (num < 1) ? string.Empty : ".",
-                (num < 2) ? string.Empty : ".",
-                (num < 3) ? string.Empty : "."
+                (dotCount < 1) ? string.Empty : ".",
+                (dotCount < 2) ? string.Empty : ".",
+                (dotCount < 3) ? string.Empty : "."
             });
         }
         this.leaveGuildButton.interactable = this.allowButtonClick;
@@ -79,34 +79,34 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
             "/api/guildutility", 
             delegate(GuildUtilityResponse response, bool success, Error error)
         {
-            bool flag = thisRequestInt == this.requestInt;
+            bool isCurrentRequest = thisRequestInt == this.requestInt;
             if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
-                string text = "Unknown Error 1";
+                string message = "Unknown Error 1";
                 if (!success)
                 {
                     if (error != null)
                     {
-                        text = error.message.ToString();
+                        message = error.message.ToString();
                     }
                 }
                 else if (response != null)
                 {
-                    text = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
-                    if (string.IsNullOrEmpty(text))
+                    message = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
+                    if (string.IsNullOrEmpty(message))
                     {
-                        text = response.retVal.ToString();
+                        message = response.retVal.ToString();
                     }
                 }
                 else
                 {
-                    text = "Unknown Error 2";
+                    message = "Unknown Error 2";
                 }
                 this.allowButtonClick = true;
-                if (flag)
+                if (isCurrentRequest)
                 {
                     Safe.SetActive(this.doingItText, false);
-                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_errorleavingguild") + ": " + text, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_errorleavingguild") + ": " + message, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 }
             }
             else
@@ -117,11 +117,11 @@ public class GuildMenuMemberOptions : GuildPopupMenuBase
                 StarPlayerInfo.Instance.m_GuildName = null;
                 StarPlayerInfo.Instance.m_GuildDesc = null;
                 StarGameManager.Instance.DemandSave(false);
-                if (flag)
+                if (isCurrentRequest)
                 {
                     StarGuildsMenu.Instance.CloseGuildsMenu();
                 }
-                if (flag)
+                if (isCurrentRequest)
                 {
                     PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_leftguild"), pellaNo.gtVariableTable.GetString("guilds_leftguild_message"), null, delegate
                     {

@@ -57,13 +57,13 @@ public class GuildMenuOfficerOptions : GuildPopupMenuBase
         if (this.doingItText != null && this.doingItText.gameObject.activeSelf)
         {
             this.timer += Time.deltaTime * 5f;
-            int num = (int)this.timer % 4;
+            int dotCount = (int)this.timer % 4;
             this.doingItText.text = string.Format("{0}{1}{2}{3}", new object[]
             {
                 this.doingItText_text,
-                (num < 1) ? string.Empty : ".",
-                (num < 2) ? string.Empty : ".",
-                (num < 3) ? string.Empty : "."
+                (dotCount < 1) ? string.Empty : ".",
+                (dotCount < 2) ? string.Empty : ".",
+                (dotCount < 3) ? string.Empty : "."
             });
         }
         this.promoteMemberButton.interactable = (this.allowPromoteButton && this.allowButtonClick);
@@ -129,39 +129,39 @@ public class GuildMenuOfficerOptions : GuildPopupMenuBase
             "/api/guildutility", 
             delegate(GuildUtilityResponse response, bool success, Error error)
         {
-            bool flag = thisRequestInt == this.requestInt;
-            if (flag)
+            bool isCurrentRequest = thisRequestInt == this.requestInt;
+            if (isCurrentRequest)
             {
                 StarGuildsMenu.Instance.HidePopups(false);
             }
             if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
-                string text = "Unknown Error 1";
+                string message = "Unknown Error 1";
                 if (!success)
                 {
                     if (error != null)
                     {
-                        text = error.message.ToString();
+                        message = error.message.ToString();
                     }
                 }
                 else if (response != null)
                 {
-                    text = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
-                    if (string.IsNullOrEmpty(text))
+                    message = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
+                    if (string.IsNullOrEmpty(message))
                     {
-                        text = response.retVal.ToString();
+                        message = response.retVal.ToString();
                     }
                 }
                 else
                 {
-                    text = "Unknown Error 2";
+                    message = "Unknown Error 2";
                 }
-                if (flag)
+                if (isCurrentRequest)
                 {
-                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString(errorMessageKey) + ": " + text, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString(errorMessageKey) + ": " + message, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 }
             }
-            else if (flag)
+            else if (isCurrentRequest)
             {
                 PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString(successTitleKey), pellaNo.gtVariableTable.GetString(successBodyKey), null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 GuildMainMenu guildMainMenu = (StarGuildsMenu.Instance != null) ? StarGuildsMenu.Instance.MainMenu : null;

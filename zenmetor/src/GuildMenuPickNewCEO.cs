@@ -166,39 +166,39 @@ public class GuildMenuPickNewCEO : GuildPopupMenuBase
             "/api/guildutility", 
             delegate(GuildUtilityResponse response, bool success, Error error)
         {
-            bool flag = thisRequestInt == this.requestInt;
-            if (flag)
+            bool isCurrentRequest = thisRequestInt == this.requestInt;
+            if (isCurrentRequest)
             {
                 StarGuildsMenu.Instance.HidePopups(false);
             }
             if (!success || response == null || response.retVal != GuildCode.SUCCESS)
             {
-                string text = "Unknown Error 1";
+                string message = "Unknown Error 1";
                 if (!success)
                 {
                     if (error != null)
                     {
-                        text = error.message.ToString();
+                        message = error.message.ToString();
                     }
                 }
                 else if (response != null)
                 {
-                    text = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
-                    if (string.IsNullOrEmpty(text))
+                    message = pellaNo.gtVariableTable.GetString("guilds_" + response.retVal.ToString().ToLowerInvariant());
+                    if (string.IsNullOrEmpty(message))
                     {
-                        text = response.retVal.ToString();
+                        message = response.retVal.ToString();
                     }
                 }
                 else
                 {
-                    text = "Unknown Error 2";
+                    message = "Unknown Error 2";
                 }
-                if (flag)
+                if (isCurrentRequest)
                 {
-                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_error_promoting_to_ceo") + ": " + text, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
+                    PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_error"), pellaNo.gtVariableTable.GetString("guilds_error_promoting_to_ceo") + ": " + message, null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 }
             }
-            else if (flag)
+            else if (isCurrentRequest)
             {
                 PopupDialog.DoDialog(pellaNo.gtVariableTable.GetString("guilds_ceo_promotion_done_title"), pellaNo.gtVariableTable.GetString("guilds_ceo_promotion_done_body"), null, null, null, null, null, null, "HudPrefab/Guilds/PopupDialog_Guild");
                 if (StarGuildsMenu.Instance != null && StarGuildsMenu.Instance.MainMenu != null)
