@@ -24,16 +24,16 @@ public class PopupDialog : MonoBehaviour
         {
             original = Resources.Load("HudPrefab/PopupDialog");
         }
-        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(original);
-        gameObject.transform.SetAsLastSibling();
-        Canvas component = gameObject.GetComponent<Canvas>();
-        if (component != null)
+        GameObject dialogObject = (GameObject)UnityEngine.Object.Instantiate(original);
+        dialogObject.transform.SetAsLastSibling();
+        Canvas canvas = dialogObject.GetComponent<Canvas>();
+        if (canvas != null)
         {
-            component.renderMode = RenderMode.ScreenSpaceCamera;
+            canvas.renderMode = RenderMode.ScreenSpaceCamera;
         }
-        PopupDialog component2 = gameObject.GetComponent<PopupDialog>();
-        component2.Init(titleText, mainBodyText, buttonOneText, buttonOneOnClickCB, buttonTwoText, buttonTwoOnClickCB, buttonThreeText, buttonThreeOnClickCB);
-        return component2;
+        PopupDialog dialog = dialogObject.GetComponent<PopupDialog>();
+        dialog.Init(titleText, mainBodyText, buttonOneText, buttonOneOnClickCB, buttonTwoText, buttonTwoOnClickCB, buttonThreeText, buttonThreeOnClickCB);
+        return dialog;
     }
 
     private void Init(string titleText, string mainBodyText, string buttonOneText, Action buttonOneOnClickCB, string buttonTwoText, Action buttonTwoOnClickCB, string buttonThreeText, Action buttonThreeOnClickCB)
