@@ -241,17 +241,17 @@ public class StarPhoneChatWindow : StarChatWindow
   public bool PhoneAnimationCompleteEvent()
   {
     phoneCallRinging = false;
-    float num = 0f;
+    float phoneIconY = 0f;
     if (Camera.main.aspect >= 1.7)
     {
-      num = 260f;
+      phoneIconY = 260f;
     }
     else if (Camera.main.aspect > 1.3)
     {
-      num = 400f;
+      phoneIconY = 400f;
     }
     gtTweener.AddTween(phoneIcon, 500.0, gtTweener.EProgressStyle.EaseIn, true, true)
-      .TweenYRect(num).TweenXRect(-230f).WithCallback(PhoneAnimationComplete);
+      .TweenYRect(phoneIconY).TweenXRect(-230f).WithCallback(PhoneAnimationComplete);
     gtTweener.AddTween(phoneIcon, 500.0, gtTweener.EProgressStyle.EaseIn, true, false).TweenScaleY(2f).TweenScaleX(2f);
     gtTweener.AddTween(phoneBackground, 300.0, gtTweener.EProgressStyle.EaseIn, true, false).TweenAlpha(0f);
     gtTweener.AddTween(phoneText, 300.0, gtTweener.EProgressStyle.EaseIn, true, false).TweenAlpha(0f);
