@@ -504,7 +504,7 @@ public class StarEventManager : MonoBehaviour
 		numPointsCollectedAmount = useActualCollectedAmount ? eventSave.pointsCollected : eventSave.pointsCollectedLast;
 		barProgress01 = 0;
 
-		for(int i=0; i<4; ++i)	
+		for(int i=0; i<kMaxNumRewards; ++i)	
 		{
 			float reqPointCount = currentEvent.rewardItems[i].collectAmount;
 			if(numPointsCollectedAmount + 0.001f >= reqPointCount){

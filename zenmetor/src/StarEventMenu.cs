@@ -23,7 +23,7 @@ public class StarEventMenu : MonoBehaviour
     StarEventManager.Event currentEvent;
     bool menuStartedBeforeEventWentActive;
 
-    StarEventMenuReward[] rewardPanels = new StarEventMenuReward[4];
+    StarEventMenuReward[] rewardPanels = new StarEventMenuReward[StarEventManager.kMaxNumRewards];
     bool isInitialUpdate = true;
 
     public static StarEventMenu Instance { get;private set; }
