@@ -260,7 +260,7 @@ public class StarMPChatWindow : MonoBehaviour
 	        }
 
 	        chatPrefab.GetComponent<StarMPChatListEntry>().message.text = string.Empty;
-	        chatListRectTransform.sizeDelta = new Vector2(chatListRectTransform.sizeDelta.x, (float) currentHeight);
+	        chatListRectTransform.sizeDelta = new Vector2(chatListRectTransform.sizeDelta.x, currentHeight);
 	    }
 
 	    private void UpdateEntryNumbers()

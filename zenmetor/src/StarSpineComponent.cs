@@ -1279,7 +1279,7 @@ public class StarSpineComponent : MonoBehaviour
 				refreshBlends = false;
                 refreshBlendIndecies.Clear();
 			}
-			SkeletonAnimation skelAnim = (SkeletonAnimation)GetComponent<SkeletonAnimation>();
+			SkeletonAnimation skelAnim = GetComponent<SkeletonAnimation>();
 			skelAnim.state.Apply(GetComponent<SkeletonRenderer>().skeleton);
 		}
 

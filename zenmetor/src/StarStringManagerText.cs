@@ -21,17 +21,17 @@ public class StarStringManagerText : MonoBehaviour {
 		if(m_StringTag == null)
 			return;
 		
-		if((InputField) GetComponent<InputField>() && !m_StringTag.Equals(string.Empty))
+		if(GetComponent<InputField>() && !m_StringTag.Equals(string.Empty))
 		{
 			GetComponent<InputField>().text = gtVariableTable.FillInString(m_StringTag);
 		}
 		
-		if((Text) GetComponent<Text>() && !m_StringTag.Equals(string.Empty))
+		if(GetComponent<Text>() && !m_StringTag.Equals(string.Empty))
 		{
 			GetComponent<Text>().text = gtVariableTable.FillInString(m_StringTag);	
 		}
 		
-		if((Text) GetComponent<Text>() && !m_StringTag.Equals(string.Empty) && this.gameObject.name.Equals("version"))
+		if(GetComponent<Text>() && !m_StringTag.Equals(string.Empty) && this.gameObject.name.Equals("version"))
 		{
 			GetComponent<Text>().text += " C" + AJavaTools.GameInfo.GetVersionCode() + " " + AJavaTools.Properties.GetBuildTag();
 		}

@@ -246,7 +246,7 @@ public class StarTaskUIObject : TaskUIObject
 		}
 		
 		//Calculate the widths of the components
-		float textWidth = SetTitle((string) task.Definition.Text);
+		float textWidth = SetTitle(task.Definition.Text);
 		ProgressBarText.rectTransform.sizeDelta = new Vector2(textWidth, ProgressBarText.rectTransform.sizeDelta.y);
 		if(textWidth < MinProgressBarWidth)
 		{
@@ -465,7 +465,7 @@ public class StarTaskUIObject : TaskUIObject
 		if(task.IsTaskCompleted())
 		{
 			//Calculate the widths of the components
-	        float textWidth = SetTitle((string) task.Definition.Text);
+	        float textWidth = SetTitle(task.Definition.Text);
 
 	        ProgressBarText.rectTransform.sizeDelta = new Vector2(textWidth, ProgressBarText.rectTransform.sizeDelta.y);
 			
