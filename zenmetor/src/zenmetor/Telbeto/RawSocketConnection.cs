@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 
@@ -532,13 +533,18 @@ namespace zenmetor.Telbeto
                                 EdgeMessageType msg_type = new EdgeMessageType(recvBufferMessageType);
                                 TelbetoClient.Instance.LogMessage("[RawSocketConnection] Deserializing message with message type: " + msg_type.GetStringValue(), LogLevel.LOG_LEVEL_DEBUG);
 
-                                //decrypt if it was previously encrypted - assume message is compressed if its encrypted
-                                if (appHeader.encrypted || appHeader.compressed)
-                                {
-                                    int padding = (int)recvBufferExpectedSize - HeaderBufferSize - HeaderBufferSize - appHeaderSize;
+                                int padding = (int)recvBufferExpectedSize - HeaderBufferSize - HeaderBufferSize - appHeaderSize;
+                                byte[] bPayload = br.ReadBytes(padding);
 
+                                //SIG: the sender signs the payload bytes as sent (the base64 if compressed/encrypted, otherwise the raw bytes)
+                                if (!CryptographicOperations.FixedTimeEquals(Encoding.UTF8.GetBytes(Encryption.GenerateSignature(bPayload, TelbetoClient.Instance.sessionKey)), Encoding.UTF8.GetBytes(appHeader.signature ?? string.Empty)))
+                                {
+                                    TelbetoClient.Instance.LogMessage("[RawSocketConnection] Received message with a wrong signature, message type: " + msg_type.GetStringValue(), LogLevel.LOG_LEVEL_WARN);
+                                }
+                                //decrypt if it was previously encrypted - assume message is compressed if its encrypted
+                                else if (appHeader.encrypted || appHeader.compressed)
+                                {
                                     //we are going to assume the payload is in base64, review fwk defect #2298
-                                    byte[] bPayload = br.ReadBytes(padding);
                                     string strPayload = System.Text.Encoding.UTF8.GetString(bPayload);
                                     byte[] payload;
 
@@ -567,7 +573,7 @@ namespace zenmetor.Telbeto
                                 }
                                 else
                                 {
-                                    finalObj = Bson.Deserialize(type, br);
+                                    finalObj = Bson.DeserializeFromBson(bPayload, type);
                                 }
                             }
                             else
