@@ -19,13 +19,15 @@ namespace zenmetor.Telbeto
          this.passthrough = null;
       }
 
-      public AssociateFacebookToAdditionalPlayerRequest(string loginId,   string email,
-                                                        string password,  string gameId,
-                                                        PlatformType      platform,
-                                                        string            store,
-                                                        string            passthrough)
+      public AssociateFacebookToAdditionalPlayerRequest(string loginId,     string accessToken,
+                                                        string   clientId,  string clientSecret,
+                                                        string     gameId,  PlatformType platform,
+                                                        string      store,  string passthrough)
       {
          this.loginId      = loginId;
+         this.accessToken  = accessToken;
+         this.clientId     = clientId;
+         this.clientSecret = clientSecret;
          this.gameId      = gameId;
          this.platform    = platform;
          this.store       = store;
