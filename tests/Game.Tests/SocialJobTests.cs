@@ -412,6 +412,7 @@ namespace Game.Tests
             var ann = new OtherPlayer(game.Port);
             var gift = new NotificationUserGiftGive { senderName = "Ann Other", title = "3" };
             gift.giftIds.Add("hairs:long");
+            gift.giftIds.Add("hairs:short");
             gift.receiverIds.Add(NetworkUserProxy.Instance.ZenmetorId);
             Notice(ann, new NotificationRequest { notificationUserGiftGives = { gift } });
             WebMsgClothingGift shown = null;
@@ -423,9 +424,14 @@ namespace Game.Tests
                 Func<int> owned = () => StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash("hairs")] == null ? 0
                     : StarPlayerInfo.Instance.m_OwnedCustomizations[gtHelpers.Hash("hairs")].Count(c => c.customizationIndex == 1);
                 Assert.Equal(0, owned());
-                entry.Init(shown, 0);
-                entry.OnButtonPressed(0);
-                Assert.True(game.RunUntil(() => owned() == 1 && !NetworkManager.Instance.userInfo.userInbox.Contains(shown), 10), "gift not accepted");
+                Assert.Equal(2, NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgClothingGift>().Count());
+                foreach (var each in NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgClothingGift>().ToList())
+                {
+                    entry.Init(each, 0);
+                    entry.OnButtonPressed(0);
+                    Assert.True(game.RunUntil(() => !NetworkManager.Instance.userInfo.userInbox.Contains(each), 10), "gift not accepted");
+                }
+                Assert.Equal(1, owned());
                 SyncUntil(() => true, "no sync");
                 Assert.Empty(NetworkManager.Instance.userInfo.userInbox.OfType<WebMsgClothingGift>());
                 Assert.Equal(1, owned());

@@ -72,8 +72,8 @@ public class UserWebInfo
     /// </summary>
     public AppProtos.User m_User = new AppProtos.User();
     /// <summary>
-    /// Always sorted by DateCreated, newest first, and holds no two entries with the same msgID,
-    /// because AddToInbox is the only place in this class that adds to it.
+    /// Always sorted by DateCreated, newest first, and holds no two entries with the same msgID
+    /// but the gifts of one friend gift notification, as AddToInbox drops the others.
     /// </summary>
     public List<InboxMessage> userInbox = new List<InboxMessage>();
     /// <summary>
@@ -424,7 +424,8 @@ public class UserWebInfo
     public void RecieveMsgs(SyncResponse p_Payload)
     {
         // The payload is stored before any processing. The lists below are handled in a fixed
-        // order, and every inbox add goes through AddToInbox's duplicate and sort rules.
+        // order, and every inbox add but a friend gift's goes through AddToInbox's duplicate and
+        // sort rules.
         messageInboxPayload = p_Payload;
 
         // 
@@ -694,7 +695,10 @@ public class UserWebInfo
                             someClothingGift.AddExtraParam("stylePoints", stylePoints);
                         }
                     }
-                    AddToInbox(someClothingGift);
+                    // The gifts of one notification share its id, which their acks name, so they are
+                    // added here, past AddToInbox's duplicate check; the check above stops a repeated sync.
+                    userInbox.Add(someClothingGift);
+                    userInbox.Sort((x, y) => y.DateCreated.CompareTo(x.DateCreated));
                     successfullyAddedAtLeastOneClothing = true;
                 }
             }
