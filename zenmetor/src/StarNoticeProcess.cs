@@ -173,6 +173,7 @@ public class StarNoticeProcess : MonoBehaviour
 		
 		NotificationRequest request = new NotificationRequest();
 		NotificationUserGuildInvite notification = new NotificationUserGuildInvite();
+		notification.guildId = guildID;
 		notification.receiverIds.Add(zenmetorID);
 		notification.senderId = NetworkUserProxy.Instance.ZenmetorId;
 		request.notificationUserGuildInvites.Add(notification);
