@@ -339,6 +339,10 @@ public class DailySpinManager : MonoBehaviour
                     lastValue = GetPrizeFromList(templateTypes, listToUse, typeIndex + templateIndex);
                 }
 
+                //Every pool is used up: the last one tried gives a prize again, as a similar slot
+                if (lastValue == -1)
+                    lastValue = GetPrizeFromList(templateTypes, new List<int>(), templateIndex + typeIndex);
+
                 if (lastValue == -1)
                     return;
 
