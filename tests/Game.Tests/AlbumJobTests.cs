@@ -249,16 +249,15 @@ namespace Game.Tests
         }
 
         // The queued album of an author the player has blocked (from the author's profile page) is skipped: asked for
-        // once, its broadcast acknowledged once and dropped; the next player's album shows.
+        // once, its broadcast acknowledged once and dropped; the next player's album, broadcast once the feed is empty, shows.
         [Fact]
         public void AlbumFeedSkipsABlockedAuthorsAlbum()
         {
             var author = new OtherPlayer("feed-blocked");
             var blocked = author.Publish("Blocked Song");
-            var next = new OtherPlayer("feed-next").Publish("Next Song");
             var userInfo = NetworkManager.Instance.userInfo;
             StarGameManager.Instance.DemandSave(true);
-            Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(blocked.id) != null && userInfo.FindAlbumFeedMessage(next.id) != null, 20), "broadcasts not received");
+            Assert.True(game.RunUntil(() => userInfo.FindAlbumFeedMessage(blocked.id) != null, 20), "broadcast not received");
             string msgId = userInfo.FindAlbumFeedMessage(blocked.id).msgID;
             StarProfilePage.Instance.InitializeProfile("feed-blocked Player", author.Security.zenmetorId);
             StarProfilePage.Instance.blockUserButton.onClick.Invoke();
@@ -271,6 +270,10 @@ namespace Game.Tests
             try
             {
                 var feed = FeedScreen();
+                // The feed runs dry on the blocked album, the ones before it skipped; an album broadcast later shows.
+                Assert.True(game.RunUntil(() => { if (feed.likeButton.interactable) feed.OnSkipButtonClicked(); return userInfo.albumMsgs.Count == 0; }, 30), "feed not emptied");
+                new OtherPlayer("feed-next").Publish("Next Song");
+                StarGameManager.Instance.DemandSave(true);
                 ShowSong(feed, "Next Song");
                 Assert.Null(userInfo.FindAlbumFeedMessage(blocked.id));
                 Assert.True(game.RunUntil(() => acks() > 0, 10), "not acknowledged");

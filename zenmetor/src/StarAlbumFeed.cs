@@ -119,6 +119,7 @@ public class StarAlbumFeed : MonoBehaviour
 
         if (NetworkManager.Instance.userInfo.albumMsgs.Count == 0)
         {
+            loading = false;
             HideInfo();
             return;
         }
