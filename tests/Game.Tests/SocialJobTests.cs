@@ -754,6 +754,8 @@ namespace Game.Tests
                 projects.RewardCollected(party, (int)party.basicData.targetPerformanceRating);
                 Assert.True(game.RunUntil(() => result.projectCompletePopup.activeSelf && result.m_Project.m_ProjectDefName == "house_party", 10), "no party result");
                 Assert.Same(result, UnityEngine.Object.FindObjectOfType<StarProjectComplete>());
+                // Its guest's entry heads the list, in the date's entry's place.
+                Assert.Equal(100f, result.assistanceList.transform.GetChild(0).GetComponent<RectTransform>().anchoredPosition.y);
                 Assert.Equal(new[] { "cash=5" }, result.m_Rewards.Where(r => r.First == "cash").Select(r => r.First + "=" + r.Second));
                 CloseAndCollect(result, 5);
             }

@@ -353,9 +353,9 @@ public class StarProjectComplete : MonoBehaviour
 
         bool addedNPC = false;
 
-        for (int i = 0; i < assistanceList.transform.childCount; ++i)
+        for (int i = assistanceList.transform.childCount - 1; i >= 0; --i)
         {
-            Destroy(assistanceList.transform.GetChild(i).gameObject);
+            DestroyImmediate(assistanceList.transform.GetChild(i).gameObject);
         }
 
         foreach (string guestName in guestNames)
