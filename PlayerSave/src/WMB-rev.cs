@@ -157,6 +157,7 @@ namespace PlayerSave
   {
     private string _variableName = string.Empty;
     private int _variableValue;
+    private int _changeType;
     private global::ProtoBuf.IExtension extensionObject;
     [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"variableName", DataFormat = global::ProtoBuf.DataFormat.Default), DefaultValue("")]
     public string variableName
@@ -169,6 +170,12 @@ namespace PlayerSave
     {
       get { return _variableValue; }
       set { _variableValue = value; }
+    }
+    [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"changeType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), DefaultValue(default(int))]
+    public int changeType
+    {
+      get { return _changeType; }
+      set { _changeType = value; }
     }
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       => global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);

@@ -836,6 +836,12 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(variableValue, writer);
 		}
+		int changeType = obj.changeType;
+		if (changeType != 0)
+		{
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(changeType, writer);
+		}
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
 
@@ -870,6 +876,18 @@ public sealed partial class MyPlayerSerializer : ProtoBuf.Meta.TypeModel
 				}
 				int variableValue = reader.ReadInt32();
 				obj.variableValue = variableValue;
+				break;
+			}
+			case 3:
+			{
+				if (obj == null)
+				{
+					global::PlayerSave.QuestVarChangeData questVarChangeData5 = new global::PlayerSave.QuestVarChangeData();
+					ProtoReader.NoteObject(questVarChangeData5, reader);
+					obj = questVarChangeData5;
+				}
+				int changeType = reader.ReadInt32();
+				obj.changeType = changeType;
 				break;
 			}
 			default:

@@ -39,6 +39,17 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void QuestOutcomeKeepsAVariableChangeThatAdds()
+        {
+            var outcome = new pellaNo.Manager.QuestOutcome();
+            outcome.outcomeVarChanges.Add(new pellaNo.Manager.QuestVarChangeData("fans", 5, pellaNo.Manager.VarChangeType.Change));
+
+            var back = new pellaNo.Manager.QuestOutcome((QuestOutcome)Read(Write(outcome.ToProtoForm()), null, typeof(QuestOutcome)));
+
+            Assert.Equal(pellaNo.Manager.VarChangeType.Change, back.outcomeVarChanges[0].changeType);
+        }
+
+        [Fact]
         public void LanguageFileIsReadWithItsEntries()
         {
             var file = new Language { LangKey = "fr" };

@@ -77,6 +77,7 @@ namespace pellaNo.Manager
 		{
 			variableName = qvcd.variableName;
 			variableValue = qvcd.variableValue;
+			changeType = (VarChangeType)qvcd.changeType;
 		}
 		
 		public PlayerSave.QuestVarChangeData ToProtoForm()
@@ -84,7 +85,8 @@ namespace pellaNo.Manager
 			return new PlayerSave.QuestVarChangeData()
 			{
 				variableName = variableName,
-				variableValue = variableValue
+				variableValue = variableValue,
+				changeType = (int)changeType
 			};
 		}
 	}
