@@ -229,9 +229,10 @@ namespace pellaNo.Manager
 		}
 
 		/// <summary>
-		/// With no trees registered this returns before m_saveData exists. The loop points each
-		/// entry's baseChatNode at nodes[firstNodeIndex] of the tree whose hashed name equals the
-		/// entry's chatTreeName.
+		/// With no trees registered this returns before m_saveData exists. Otherwise m_saveData is
+		/// the progress registered with the serialization manager, or a new one when there is no
+		/// such manager. The loop points each entry's baseChatNode at nodes[firstNodeIndex] of the
+		/// tree whose hashed name equals the entry's chatTreeName.
 		/// </summary>
 		protected override void Init()
 		{
@@ -240,7 +241,10 @@ namespace pellaNo.Manager
 				return;					// If someone is sending us nothing then don't bother initializing anything
 			}
 
-			this.m_saveData = new SSaveData();
+			if (gtStaticComponent<gtSerializationManager>.Exists())
+				gtStaticComponent<gtSerializationManager>.Instance.RegisterSerializedData(kVariableTableTypeId, kVariableTableName, kVariableTableVersion, out this.m_saveData);
+			else
+				this.m_saveData = new SSaveData();
 
 			// now find the chat trees that should be active (meaning we need to link them to the actual trees we know about)
 			for (int i = 0; i < this.m_saveData.m_activeChatTrees.Count; ++i)
