@@ -440,6 +440,7 @@ public class StarNPCManager : MonoBehaviour {
             newDefinition.details.personality = ListManager.GetItemAtIndex(gtHelpers.Hash("npc_list:personality"), i);
 
             newDefinition.index = i;
+            newDefinition.modifiedDefinition = false;
             
             newDefinition.customizations = new gtHashTable<StarPlayerInfo.Customization>();
             SList clothesList = ListManager.GetList( (newDefinition.gender == NPCDefinition.GenderType.Male) ? gtHelpers.Hash("boy:slots") : gtHelpers.Hash("girl:slots") );
@@ -804,7 +805,7 @@ public class StarNPCManager : MonoBehaviour {
         public float fame
         {
             get { return npcDef.fame; }
-            set { npcDef.fame = value; }
+            set { npcDef.fame = value; npcDef.modifiedDefinition = true; }
         }
         public int coupleValue
         {
@@ -814,7 +815,7 @@ public class StarNPCManager : MonoBehaviour {
         public int partner
         {
             get { return npcDef.partner; }
-            set { npcDef.partner = value; }
+            set { npcDef.partner = value; npcDef.modifiedDefinition = true; }
         }
         public int style
         {
